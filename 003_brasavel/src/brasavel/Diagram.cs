@@ -1,0 +1,150 @@
+/*
+ * A double-buffered control that draws a pie of running versus stopped time, with a title and
+ * lines of totals. SetData stores the work time and takes the stop time as the rest of the
+ * start-to-stop span. Diagram_Paint reads those fields on each repaint and scales the pie, fonts
+ * and gaps to the client size. SetData does not request a repaint.
+ */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+
+namespace brasavel {
+  public class Diagram: UserControl {
+    private System.ComponentModel.IContainer components;
+
+    public Diagram() {
+      InitializeComponent();
+      this.DoubleBuffered = true;
+
+
+    }
+    /// <summary>
+    /// Example: 08:00 to 20:00 with 9h of work gives nowork of 3h. Copying the ticks keeps the
+    /// clock value but leaves the DateTimeKind unspecified.
+    /// </summary>
+    public void SetData( DateTime start, DateTime stop, TimeSpan work ) {
+      TimeSpan total = stop - start;
+      dowork = work;
+      nowork = total - dowork;
+      wstart = new DateTime( start.Ticks );
+      wstop = new DateTime( stop.Ticks );
+      }
+    TimeSpan nowork;
+    TimeSpan dowork;
+    DateTime wstart;
+    DateTime wstop;
+    
+    void Diagram_Paint( object sender, PaintEventArgs e ) {
+      Size sz = ClientSize;
+
+      float mMax = 1000f;
+      float mC = mMax / sz.Height; //1000/300=3.33
+      float mC1 = mMax / sz.Width; //1000/400=2.5
+      // mMax becomes the larger of 1000/height and 1000/width, so mD = 700/mMax is 70% of the
+      // smaller side; at 500x500 this gives mMax 2 and a 350 px pie at (75, 75).
+      if( mC > mC1 ) mMax = mC; else mMax = mC1;
+
+      TimeSpan totalwork = dowork + nowork;
+      double totalsec = totalwork.TotalSeconds;
+      double rabsec = dowork.TotalSeconds;
+
+      // 6h of 24h gives 25% and a 90 degree sweep, leaving 270 degrees for stop.
+      double mWorkPrc = 100.00 * rabsec / totalsec;      
+      double mWorkAngle = 360.0 * rabsec / totalsec; //градусы
+      double mWorkAngle1 = 360 - mWorkAngle; //градусы
+
+      float mD = 700f / mMax;
+      float mX = sz.Width / 2f - mD / 2f;
+      float mY = sz.Height / 2f - mD / 2f;
+
+      Rectangle rPie = new Rectangle( new Point( (int)mX, (int)mY ),
+                                      new Size( (int)mD, (int)mD ) );
+      // GDI+ angles run clockwise from the x axis, so 280 starts the green sector just past twelve
+      // o'clock, and the red sector starts where the green one ends.
+      float mStartAngle = 280;
+  
+      SolidBrush brush1 = new SolidBrush( Color.Green );
+      e.Graphics.FillPie( brush1, rPie, mStartAngle, (float)mWorkAngle );
+      brush1 = new SolidBrush( Color.Red );
+      e.Graphics.FillPie( brush1, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+
+      Pen pen2 = new Pen( Color.Black, 3 ); //толщина ручки
+      e.Graphics.DrawPie( pen2, rPie, mStartAngle, (float)mWorkAngle );
+      e.Graphics.DrawPie( pen2, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+
+      //=======================================================
+      //Заголовок
+      Font font1 = new Font( "Arial", 25f / mMax );
+      string str = string.Format("Данные о включениях с  {0:s}  по  {1:s}",wstart.ToString(),wstop.ToString());
+
+      SizeF rvg = e.Graphics.MeasureString( str, font1 );
+      Rectangle rx = new Rectangle( new Point( 0, 0 ),
+                                    new Size( ClientSize.Width, (int)rvg.Height*2 +1 ) );
+      StringFormat snrg = new StringFormat();
+      snrg.Alignment = StringAlignment.Center;
+      snrg.LineAlignment = StringAlignment.Center;
+
+      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Black), rx, snrg );
+
+      //Время наработки
+      float fs = 18f / mMax;
+      font1 = new Font("Arial",fs);
+      int dh = (int)font1.GetHeight();
+      // (int)TotalHours rolls whole days into hours: 1 day 2h 5min shows as 26ч 05мин 00c.
+      str = string.Format("Суммарный период {0:d}ч {1:d2}мин {2:d2}c", (int)totalwork.TotalHours,totalwork.Minutes,totalwork.Seconds );
+      rvg = e.Graphics.MeasureString( str, font1 );
+      snrg.Alignment = StringAlignment.Center;
+      snrg.LineAlignment = StringAlignment.Center;
+
+      Point Xt = new Point( 0 , rPie.Bottom + (int)(10f / mMax) );
+      Size sizt = new Size(sz.Width, (int)rvg.Height +1 );
+      rx = new Rectangle( Xt, sizt );
+      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Black), rx, snrg );
+      // The second line moves down by the first line's measured height plus 5/mMax, and the third
+      // by the font's line height.
+      int dy = (int)rvg.Height +1 +(int)(5f / mMax);
+      rx.Offset( new Point( 0, dy ) );
+      //время работы
+      str = string.Format("   В режиме работы {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)dowork.TotalHours,dowork.Minutes,dowork.Seconds,mWorkPrc);
+      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Green), rx, snrg );
+      rx.Offset( new Point( 0, dh ) );
+      // Stop share is the remainder of 100, so both printed shares sum to 100.
+      str = string.Format("   В режиме стопа {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)nowork.TotalHours,nowork.Minutes,nowork.Seconds,100.0-mWorkPrc);
+      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Red), rx, snrg );
+      }
+    private void Diagram_Resize( object sender, EventArgs e ) {
+      }
+
+    protected override void Dispose(bool disposing) {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+    
+    #region Component Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+            this.SuspendLayout();
+            // 
+            // Diagram
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "Diagram";
+            this.Size = new System.Drawing.Size(500, 500);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Diagram_Paint);
+            this.Resize += new System.EventHandler(this.Diagram_Resize);
+            this.ResumeLayout(false);
+
+    }
+    #endregion
+    }
+  }

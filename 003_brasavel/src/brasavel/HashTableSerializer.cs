@@ -1,0 +1,50 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Runtime.Serialization;
+using brasavel;
+
+namespace brasavel
+{
+    public static class HashTableSerializer
+    {
+        public static void BinaryFormatterSerialize(Hashtable hashTable, string fileName)
+        {
+            BinaryFormatter binaryFormatter = new BinaryFormatter();
+            using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
+            {
+                try
+                {
+                    binaryFormatter.Serialize(fileStream, hashTable);
+                }
+                catch (Exception) { }
+                finally { fileStream.Close(); }
+            }
+        }
+
+        public static Hashtable BinaryFormatterDeserialize(string fileName)
+        {
+            Hashtable hashTable = null;
+            try
+            {
+                FileStream fileStream = new FileStream(fileName, FileMode.Open);
+                try
+                {
+                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    hashTable = (Hashtable)binaryFormatter.Deserialize(fileStream);
+                }
+                catch (SerializationException)
+                {
+                    LoggerIC.Log.Info("Не удалось данные из файла " + fileName);
+                }
+                finally { fileStream.Close(); }
+            }
+            catch (Exception) {
+                LoggerIC.Log.Info("Не найден файл " + fileName);
+                return hashTable;
+            }
+            return hashTable;
+        }
+    }
+}

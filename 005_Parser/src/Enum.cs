@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+
+namespace Parser
+{
+    public class Enum
+    {
+        private string name = "";
+        private int position = 0;
+        private List<ValueEnum> _values = null;
+
+        public Enum()
+        {
+            _values = new List<ValueEnum>();
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+        public int Position
+        {
+            get { return position; }
+            set { position = value; }
+        }
+        public List<ValueEnum> Values
+        {
+            get { return _values; }
+            set { _values = value; }
+
+        }
+
+        public ValueEnum ValueInPosition(int index)
+        {
+            foreach (ValueEnum v in Values)
+            {
+                if (v.Position == index)
+                    return v;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Drawing;
+
+
+namespace Parser
+{
+    public class ValueEnum
+    {
+
+        private string name = "";
+        private Color color = Color.FromArgb(255,0,0,0);
+        private int position = 0;
+
+
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        public Color Color
+        {
+            get { return color; }
+            set 
+            { 
+                color = value;
+                color = Color.FromArgb(255, color);
+            }
+        }
+
+        public int Position
+        {
+            get { return position; }
+            set { position = value; }
+        }
+    }
+}
