@@ -6,7 +6,6 @@
  * or list without a null check, so the action must leave it assigned, or the method throws after
  * the reading has finished.
  */
-using Parser.Part2;
 using System;
 using System.Linq;
 

@@ -6,7 +6,6 @@
  * The two dictionaries map upper-case keys to the lowercase tag and attribute names that the
  * readers and the logging look up.
  */
-using Parser.Part2;
 using System.Collections.Generic;
 using System.Xml.Linq;
 

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 
 namespace Parser
 {
-    public class Enum
+    public class EnumItem
     {
         private string name = "";
         private int position = 0;
         private List<ValueEnum> _values = null;
 
-        public Enum()
+        public EnumItem()
         {
             _values = new List<ValueEnum>();
         }
@@ -19,7 +19,7 @@ namespace Parser
             get { return name; }
             set { name = value; }
         }
-        public int Position
+        public int Index
         {
             get { return position; }
             set { position = value; }
@@ -35,7 +35,7 @@ namespace Parser
         {
             foreach (ValueEnum v in Values)
             {
-                if (v.Position == index)
+                if (v.Index == index)
                     return v;
             }
             return null;

@@ -56,5 +56,10 @@ namespace Parser
         public ushort ReadTime { get { return this.read_time_offset; } set { this.read_time_offset = value; } }
 
         public string DeviceName { get { return this.device_name; } set { this.device_name = value; } }
+
+        public string FieldNumber { get; set; }
+        public string NodeNumber { get; set; }
+        public string HoleNumber { get; set; }
+        public string field_ShowOnTheDisplay { get; set; }
     }
 }

@@ -103,6 +103,15 @@ namespace Parser
         }
         
         /// <summary>
+        ///   Ищет локализованную строку, похожую на Ошибка чтения файла конфигурации &apos;{0}&apos;
+        /// </summary>
+        internal static string ErroReadFile {
+            get {
+                return ResourceManager.GetString("ErroReadFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Ищет локализованную строку, похожую на Ошибка парсинга конфигурационного файла.
         /// </summary>
         internal static string ErrorCriticalOfConfigurationFileParsing {
@@ -139,7 +148,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Ошибка чтения в секции быстрых кривых &apos;{0:D}&apos;.
+        ///   Ищет локализованную строку, похожую на Ошибка чтения в секции быстрых кривых.
         /// </summary>
         internal static string ErrorOfReadingInFastTrendsSection_Format {
             get {
@@ -166,11 +175,20 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Неверно указан размер структуры. Указанный размер 0x{1:X4}, возможно 0x{2:X4}.
+        ///   Ищет локализованную строку, похожую на Файл конфигурации &apos;{0}&apos; не найден.
         /// </summary>
         internal static string FileNotExists_Format {
             get {
                 return ResourceManager.GetString("FileNotExists_Format", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Размер файла конфигурации &apos;{0}&apos; равен нулю.
+        /// </summary>
+        internal static string FileSizeZero {
+            get {
+                return ResourceManager.GetString("FileSizeZero", resourceCulture);
             }
         }
         

@@ -28,7 +28,7 @@ namespace Parser
             }
         }
 
-        public int Position
+        public int Index
         {
             get { return position; }
             set { position = value; }
