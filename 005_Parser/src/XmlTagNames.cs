@@ -199,7 +199,10 @@ namespace Parser
     /// </summary>
     public class ErrorDescription
     {
-        public enum ErrorType { Message, Warning, Critical };
+        public enum ErrorType { Message, Warning, Critical,
+            // The same three levels under the names the viewer's forms and image readers use.
+            Notes = Message, Caution = Warning, UnSupported = Warning, ArchiveWarning = Warning,
+            Stop = Critical, Error = Critical, FORMAT = Critical, ArchiveError = Critical };
         /// <summary>
         /// Stamps the local time at construction; the two-argument constructor chains here, so
         /// every instance gets a timestamp.
