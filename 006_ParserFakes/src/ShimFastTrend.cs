@@ -10,6 +10,8 @@
  */
 namespace Parser.Fakes
 {
+    using Microsoft.QualityTools.Testing.Fakes;
+    
     /// <summary>
     /// Оболочка совместимости для FastTrend
     /// </summary>
