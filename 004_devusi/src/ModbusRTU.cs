@@ -156,7 +156,7 @@ namespace devusi
                 catch (Exception exc) { throw new ModbusRTUException("Ошибка чтения данных из устройства.", exc); }
                 if (read_bytes >= 4)
                 {
-                    if (!(send[0] == ba[0] && send[1] == ba[1])) return ba[3];
+                    if (!(send[0] == ba[0] && send[1] == ba[1])) return ba[2];
                 }
                 if (read_bytes >= num_recive_bytes)
                 {

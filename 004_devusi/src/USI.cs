@@ -158,7 +158,7 @@ namespace devusi {
 			result.Well = this.GetBlock0Data(beus.IDD.Well, block_0);
 			ushort date = this.GetBlock0Data(beus.IDD.ReadDate, block_0);
 			ushort time = this.GetBlock0Data(beus.IDD.ReadTime, block_0);
-			if (date == 0) date = 0x101;
+			if (date == 0) date = 101;
 			string smonday = date.ToString("d4");
 			string stimehm = time.ToString("d4");
 			int monday = Convert.ToInt32(smonday.Substring(0, 2), 10);
@@ -242,8 +242,8 @@ namespace devusi {
 				}
 			foreach (string file in list_files) {
 				Parser.Beus buf = new Parser.Beus(file);
-				buf.ParserXML();
-				if (buf.IDD.ISA == id0) return buf;
+				buf.ReadConfigHeader();
+				if (buf.IDD.ISA == id0) { buf.ParserXML(); return buf; }
 			}
 			return null;
 		}
@@ -303,7 +303,7 @@ namespace devusi {
 				StringBuilder strbuf = new StringBuilder();
 				strbuf.Append(":");
 				for (int i = 0; i < buf.Count; i++) strbuf.AppendFormat("{0:X4}", buf[i]);
-				strbuf.Append(".\n");
+				strbuf.Append(".");
 				file.Write(strbuf.ToString());
 			}
 			file.Close();
@@ -315,7 +315,7 @@ namespace devusi {
 			string a3 = string.Format("-0000-{0:X4}-{1:X4}", ai.CU_H, ai.CU_L);
 			string a4 = string.Format("-{0:X4}-{1:X4}", ai.DTRead.Month * 100 + ai.DTRead.Day, ai.DTRead.Hour * 100 + ai.DTRead.Minute);
 			string a5 = string.Format("-{0:X4}-0000-0000-0000-{1:X4}", ai.SoftVersion, ai.NumBlocks);
-			string a6 = string.Format("{0:s}{1:s}{2:s}{3:s}{4:s}\n", a1, a2, a3, a4, a5);
+			string a6 = string.Format("{0:s}{1:s}{2:s}{3:s}{4:s}", a1, a2, a3, a4, a5);
 			return a6;
 		}
 		/// <summary>
