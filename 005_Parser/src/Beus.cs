@@ -499,8 +499,8 @@ namespace Parser
         }
         /// <summary>
         /// Looks up the enumeration with index 0 and reports every setting whose Index equals the
-        /// index of one of its values. Example: if enumeration 0 has values with indices 3 and 5,
-        /// settings with index 5 are reported and one with index 4 is not. Nothing happens when no
+        /// index of none of its values. Example: if enumeration 0 has values with indices 3 and 5,
+        /// a setting with index 4 is reported and one with index 5 is not. Nothing happens when no
         /// enumeration 0 exists. Settings must be non-null; SettingsBlock calls it only after
         /// checking.
         /// </summary>
@@ -510,7 +510,7 @@ namespace Parser
 
             if (enumWithIndex != null)
             {
-                var listByIndex = Settings.ValueSettings.Where(setting => enumWithIndex.Values.Any(valueEnum => valueEnum.Index == setting.Index)).ToList();
+                var listByIndex = Settings.ValueSettings.Where(setting => !enumWithIndex.Values.Any(valueEnum => valueEnum.Index == setting.Index)).ToList();
 
                 if (listByIndex.Any())
                 {

@@ -67,7 +67,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В блоке, индексом {0:D}, обнаружен дубликат индекса значения перечисления.
+        ///   Ищет локализованную строку, похожую на Обнаружен дубликат индекса {1} значения перечисления &apos;{0}&apos; (цвет {2}).
         /// </summary>
         internal static string DuplicateOfIndexEnumerationValueIsDetected_Format {
             get {
@@ -193,7 +193,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Не поддерживаемый формат {0:X2} в группе параметров {1}.
+        ///   Ищет локализованную строку, похожую на Не поддерживаемый формат {0:X2} в группе параметров {1}, позиция {2}.
         /// </summary>
         internal static string FormatNotSupported_Format {
             get {
@@ -202,7 +202,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Блок &apos;{0}&apos; не найден.
+        ///   Ищет локализованную строку, похожую на Блок перечисления &apos;{0}&apos; не найден (блок {1}, позиция {2}).
         /// </summary>
         internal static string GroupNotFound_Format_1 {
             get {
@@ -211,7 +211,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В блоке &apos;{0}&apos; нет дочерних элементов.
+        ///   Ищет локализованную строку, похожую на Блок перечисления &apos;{0}&apos; не найден (блок {1}).
         /// </summary>
         internal static string GroupNotFound_Format_2 {
             get {
@@ -220,7 +220,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В файле конфигурации не найден границы описания секции &apos;{0}&apos;.
+        ///   Ищет локализованную строку, похожую на {0} В файле конфигурации не найдена секция &apos;{1}&apos;.
         /// </summary>
         internal static string HeaderTagNotFound_Format {
             get {
@@ -229,7 +229,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Начального блока &lt;SETTINGS&gt; не найдено.
+        ///   Ищет локализованную строку, похожую на Настройка с индексом {0} не найдена в перечислении 0 (блок {1}, позиция {2}).
         /// </summary>
         internal static string In0GroupSettingNotFound_Format {
             get {
@@ -310,7 +310,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В блоке &lt;MEASURES&gt; имеется дубликат индекса {0}.
+        ///   Ищет локализованную строку, похожую на В блоке &apos;{1}&apos; имеется дубликат позиции параметра {0}.
         /// </summary>
         internal static string PositionDuplicateInMeasure_Format {
             get {
@@ -337,7 +337,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В блоке &lt;GRAPHICS&gt; имеется дубликат индекса {0}.
+        ///   Ищет локализованную строку, похожую на В блоке &apos;{1}&apos; имеется дубликат позиции блока {0}.
         /// </summary>
         internal static string PositionDuplicateOfBlockInImageFile_Format {
             get {
@@ -400,7 +400,7 @@ namespace Parser
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на В конфигурации не найден тип в группе параметров {0}.
+        ///   Ищет локализованную строку, похожую на В конфигурации не найден тип {0} блока &apos;{1}&apos;.
         /// </summary>
         internal static string TypeOfBlockInConfigurationNotFound_Format {
             get {
