@@ -14,9 +14,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using static InfoPortalEX2.CommandButton;
-using static InfoPortalEX2.CommandButtonsPanel;
-using static brasavel.CustomFilterDialogControl;
+using brasavel.CustomFilterDialogControl;
 using Syncfusion.GridHelperClasses;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Grid;

@@ -3,35 +3,8 @@ using System.Data;
 
 namespace brasavel
 {
-    public class IxnomexEHFParserWrapper
+    public class IxnomexEHFStructs
     {
-        public struct ARHIVE_INFO
-        {
-            public int Field;
-            public int Cluster;
-            public int Well;
-            public string Plant;
-            public string TimeCreation;
-            public string WorkCondition;
-            public string NameKSU;
-            public string SerialNumberKSU;
-            public string SoftVersionKSU;
-            public string DataNameKS;
-            public string GraphDynamogramName;
-            public string TypeDynamogram;
-            public string PanelType;
-            public string NKTType;
-            public string EquipmentUsage;
-            public int ContolGraphCount;
-            public string Comment;
-            public int MinStrokeLength;
-            public int MaxStrokeLength;
-            public int ADMeasurement;
-            public int PointsDynamogram;
-            public double NormStrokeLength;
-            public int PointsPrognosis;
-        }
-
         public struct KSU_INFO
         {
             public string NameKSU;

@@ -7,7 +7,7 @@ using log4net.Config;
 
 namespace brasavel
 {
-    public static class Logger
+    public static class LoggerIC
     {
         #region зона полей
 

@@ -111,7 +111,7 @@ namespace image
         {
             System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
             double MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
             DateTime StartTime = DateTime.Now;
 
             //поток конвертированных блоков
@@ -124,7 +124,7 @@ namespace image
             var str = System.Text.Encoding.ASCII.GetString(data);
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             StartTime = DateTime.Now; 
 
@@ -163,7 +163,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             return blocks;
         }
@@ -177,7 +177,7 @@ namespace image
         {
             System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
             double MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
             DateTime StartTime = DateTime.Now;
 
             //поток конвертированных блоков
@@ -190,7 +190,7 @@ namespace image
             string str = System.Text.Encoding.ASCII.GetString(data);
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             StartTime = DateTime.Now; 
             
@@ -258,7 +258,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             return blocks;
         }
@@ -272,7 +272,7 @@ namespace image
         {
             System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
             double MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
             DateTime StartTime = DateTime.Now;
 
             //поток конвертированных блоков
@@ -280,7 +280,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             StartTime = DateTime.Now; 
             
@@ -353,7 +353,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Parsing strImage by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             return blocks;
         }
@@ -366,7 +366,7 @@ namespace image
         {
             System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
             double MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Before GetImageString MEM: " + MemSize.ToString());
             DateTime StartTime = DateTime.Now;
 
             //поток конвертированных блоков
@@ -374,7 +374,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH After GetImageString TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             StartTime = DateTime.Now; 
             
@@ -454,7 +454,7 @@ namespace image
 
             currentProc = System.Diagnostics.Process.GetCurrentProcess();
             MemSize = currentProc.WorkingSet64 / 1000;
-            brasavel.Logger.Log.Info("ARH Parsing Image by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
+            brasavel.LoggerIC.Log.Info("ARH Parsing Image by Hex-block TIME: " + (DateTime.Now - StartTime).ToString() + " MEM: " + MemSize.ToString());
 
             return blocks;
         }

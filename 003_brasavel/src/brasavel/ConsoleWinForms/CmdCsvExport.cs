@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using static brasavel.LocalizationStringsResources.ConsoleWinFormsStrings;
-using static brasavel.Utils.DataTableUtils;
 
 namespace brasavel.ConsoleWinForms
 {

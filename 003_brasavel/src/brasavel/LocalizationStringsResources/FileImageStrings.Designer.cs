@@ -240,6 +240,12 @@ namespace brasavel.LocalizationStringsResources {
             }
         }
         
+        internal static string CurrentState_Talneza {
+            get {
+                return ResourceManager.GetString("CurrentState_Talneza", resourceCulture);
+            }
+        }
+        
         internal static string CurrentUnbalance_Format {
             get {
                 return ResourceManager.GetString("CurrentUnbalance_Format", resourceCulture);
@@ -541,6 +547,12 @@ namespace brasavel.LocalizationStringsResources {
         }
         
         internal static string STOP {
+            get {
+                return ResourceManager.GetString("Stop", resourceCulture);
+            }
+        }
+        
+        internal static string Stop {
             get {
                 return ResourceManager.GetString("Stop", resourceCulture);
             }
