@@ -9,12 +9,14 @@ namespace Tests.Devusi
     /// <summary>
     /// USI against the stand-in device (stubs/UsiDevice), started per test on its own pseudo-terminal
     /// with two archives: usi_1234.arh (3 blocks, the second one 130 words, so two file-record reads)
-    /// and usi_1234_nodate.arh (2 blocks, read date 0 in block 0). The test host runs with the
+    /// and usi_1234_nodate.arh (2 blocks, read date 0 in block 0); their configuration is the parser's
+    /// sample_isa1234.xml (data/parser, beside a configuration of another ISA). The test host runs with the
     /// ptymodem shim preloaded (obj/pty.runsettings of the stand-in), so SerialPort opens the pty.
     /// </summary>
     public class UsiTests : IDisposable
     {
         static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "devusi");
+        static readonly string Configs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "parser");
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "usi-" + Guid.NewGuid().ToString("N"));
         readonly Settings.Setting settings = new Settings.Setting();
@@ -24,7 +26,7 @@ namespace Tests.Devusi
         public UsiTests()
         {
             Directory.CreateDirectory(dir);
-            settings.FoldersXML.Add(Data);
+            settings.FoldersXML.Add(Configs);
             usi = new USI(settings);
             usi.RSTimeOut = 1000;
         }
@@ -85,7 +87,7 @@ namespace Tests.Devusi
             Connect();
             ArchInfo ai = usi.GetInfoArch(0);
             Assert.Equal(1234, ai.ISA);
-            Assert.Equal("USI test", ai.DeviceName);
+            Assert.Equal("Sample", ai.DeviceName);
             Assert.Equal(new int[] { 17, 42, 305 }, new int[] { ai.Field, ai.Cluster, ai.Well });
             Assert.Equal("1.62", ai.SoftVersionToStr);
             Assert.Equal("00065538", ai.CUToStr);
