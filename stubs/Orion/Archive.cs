@@ -13,13 +13,13 @@
  *                                   DeviceName
  *   [journal]  or  [journal: Title] the first one is the main journal (old-parser tab 1), each
  *                                   further one is an extra tab (2, 3, ...) named by its title
- *     columns = №; Дата и время; Ток, А *; Режим #0000FF
+ *     columns = №; Дата/Время; Ток, А *; Режим #0000FF
  *                                   column names; a trailing "*" puts the column on graphs, a
  *                                   trailing #RRGGBB gives its colour (default #000000)
  *     start = Пуск                  main journal only, optional: text that begins a start event
  *     stop = Останов                ... a stop event; the text after it (":" trimmed) is the cause
  *     change = Изменение уставки    ... a settings change: "<change> <descriptor> = <value>"
- *     changes = Изменения уставок; №; Дата и время; Уставка
+ *     changes = Изменения уставок; №; Дата/Время; Уставка
  *                                   name and three column names of the settings-changes table
  *     12; 2024-03-01 08:00:00; 12,5; Авто
  *                                   a row: number; time (yyyy-MM-dd HH:mm:ss); one cell per data
