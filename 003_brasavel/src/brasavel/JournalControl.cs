@@ -79,7 +79,7 @@ namespace brasavel
             // A second localizer gets all four prefix options switched on through getstring. It
             // then replaces the first as the process-wide provider.
             GridLocalizer localazer = new GridLocalizer();
-            localazer.getstring(UseAnalogPrefix: true, UseDiskretPrefix: true, UseAbstractPrefix: true, UseConstantPrefix:true);
+            localazer.getstring(true, true, true, true);
             LocalizationProvider.Provider = (ILocalizationProvider)localazer;
 
             // With the default false, the non-Orion colour dialog is used until the host sets the

@@ -2673,7 +2673,13 @@ namespace brasavel
         /// Метод добавлен для перемещения контрольного курсора  в методе enterPlanerTab(string father, object filter) в классе MainForm
         /// Возвращает положение контрольного курсора по оси X или признак того, что курсор не выставлен
         /// </summary>
-        public double get_select_point()
+        public double select_point
+        {
+            get { return GetSelectPoint(); }
+            set { SetSelectPoint(value); }
+        }
+
+        private double GetSelectPoint()
         {
             // This returns the X of the first curve with an empty label, which is normally the
             // cursor line from a double-click or set_select_point. -1.010101E7 is returned when
@@ -2702,7 +2708,7 @@ namespace brasavel
             }
             return -1.010101E7;
         }
-        public void set_select_point(double X_Point)
+        private void SetSelectPoint(double X_Point)
         {
             // This draws the cursor at a given X in every pane, as a double-click would, but the
             // label's Y comes from the curve value at exactly that X.

@@ -12,7 +12,7 @@ namespace image
     {
         public enum LenType { HEAD, CRC, MARKER };
 
-        public static UInt16 str2ushort(string str, out ErrorDescription error)
+        public UInt16 str2ushort(string str, out ErrorDescription error)
         {
             error = null;
             try
@@ -29,7 +29,7 @@ namespace image
             }
         }
 
-        public static UInt16 CRC16(List<UInt16> data, int start, int len)
+        public UInt16 CRC16(List<UInt16> data, int start, int len)
         {
             if (data.Count < start + len) return 0;
             UInt16 crc = 0xFFFF;
@@ -54,12 +54,195 @@ namespace image
         }
 
         /// <summary>
+        /// CRC16 (Modbus) слов data[offset] .. data[offset + len - 1], старший байт слова первым.
+        /// </summary>
+        public UInt16 CRC16_1(List<UInt16> data, int offset, int len)
+        {
+            if (data.Count < offset + len) return 0;
+            UInt16 crc = 0xFFFF;
+
+            for (int i = offset; i < offset + len; i++)
+            {
+                UInt16 w = data[i];
+                for (int s = 0; s < 2; s++)
+                {
+                    crc ^= (s == 0) ? (UInt16)(w >> 8) : (UInt16)(w & 0xFF);
+
+                    for (int j = 0; j < 8; j++)
+                        if ((crc & 0x0001) != 0) crc = (UInt16)((crc >> 1) ^ 0xA001);
+                        else crc = (UInt16)(crc >> 1);
+                }
+            }
+
+            return crc;
+        }
+
+        /// <summary>
+        /// Слово из текста (4 шестнадцатеричных символа); ошибка преобразования добавляется в el
+        /// с подписью caption, результат тогда 0.
+        /// </summary>
+        public UInt16 ConverStringTouShort(string str, string caption, ref ErrorList el)
+        {
+            ErrorDescription ed;
+            UInt16 value = str2ushort(str, out ed);
+            if (ed != null)
+            {
+                ed.Error = String.Format("{0:s}{1:s}", caption, ed.Error);
+                el.Add(ed);
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Слова блока образа как строки по 4 шестнадцатеричных символа ("01F90002" -> "01F9", "0002").
+        /// </summary>
+        public static List<string> GetListBlokH16Number(string blok)
+        {
+            List<string> words = new List<string>(blok.Length / 4);
+            for (int i = 0; i + 4 <= blok.Length; i += 4)
+            {
+                words.Add(blok.Substring(i, 4));
+            }
+            return words;
+        }
+
+        /// <summary>
+        /// Равны ли два шестнадцатеричных значения ("00AB", "ab", "0xAB"); текст, который не
+        /// читается как число, не равен ничему.
+        /// </summary>
+        public static bool IsHexValueEqual(string hex1, string hex2)
+        {
+            ushort v;
+            return TryParseHex(hex2, out v) && IsHexValueEqual(hex1, v);
+        }
+
+        public static bool IsHexValueEqual(string hex, ushort value)
+        {
+            ushort v;
+            return TryParseHex(hex, out v) && v == value;
+        }
+
+        private static bool TryParseHex(string hex, out ushort value)
+        {
+            value = 0;
+            if (hex == null) return false;
+            hex = hex.Trim();
+            if (hex.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) hex = hex.Substring(2);
+            return UInt16.TryParse(hex, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out value);
+        }
+
+        /// <summary>
+        /// Значение уставки elem.valueSetting из слов блока уставок (GetListBlokH16Number):
+        /// upos1/upos2 - текст слов Position и Position+1, Words_5 - пять слов даты и времени
+        /// импорта/экспорта (позиции 760, 765, 770, 775, 780), VValue - значение в формате уставки.
+        /// Ошибки добавляются в el, VValue тогда остается null.
+        /// </summary>
+        public void ConvertFormatSettings_block(in Beus b, in List<string> words, ref ValInfo elem, ref ErrorList el)
+        {
+            ValueSetting vs = elem.valueSetting;
+            elem.VValue = null;
+            if (vs.Position < 0 || vs.Position >= words.Count)
+            {
+                el.Add(new ErrorDescription(ErrorDescription.ErrorType.Warning,
+                    String.Format(brasavel.LocalizationStringsResources.FileImageStrings.PositionInSettingsBlockNotFound_Format, elem.captionSettings, vs.Position)));
+                return;
+            }
+
+            elem.upos1 = words[vs.Position];
+            elem.upos2 = vs.Position + 1 < words.Count ? words[vs.Position + 1] : string.Empty;
+            UInt16 v = ConverStringTouShort(elem.upos1, elem.captionSettings, ref el);
+            UInt16 v2 = elem.upos2 == string.Empty ? (UInt16)0 : ConverStringTouShort(elem.upos2, elem.captionSettings, ref el);
+            elem.Words_5 = new List<ushort>();
+
+            try
+            {
+                if (vs.Position == 760 || vs.Position == 765 || vs.Position == 770 || vs.Position == 775 || vs.Position == 780)
+                {
+                    if (vs.Position + 4 < words.Count)
+                    {
+                        for (int i = 0; i < 5; i++)
+                        {
+                            elem.Words_5.Add(ConverStringTouShort(words[vs.Position + i], elem.captionSettings, ref el));
+                        }
+                        elem.VValue = ConvertFormat(in b, vs.EnumID, vs.FormatID, v, 0, elem.Words_5);
+                    }
+                }
+                else
+                {
+                    elem.VValue = ConvertFormat(in b, vs.EnumID, vs.FormatID, v, v2, elem.Words_5);
+                }
+            }
+            catch (ImageExeption ex)
+            {
+                ErrorDescription item = new ErrorDescription(ErrorDescription.ErrorType.Warning,
+                    String.Format(brasavel.LocalizationStringsResources.FileImageStrings.ErrorOfSettingsFormat_Format, elem.captionSettings, vs.Position, ex.Message));
+                item.Tag = new List<ushort> { v };
+                el.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Дата и время из частей. При неверных частях: если isShowDateTimeErrorsJournalRows -
+        /// 01.01.2000, иначе исключение.
+        /// </summary>
+        public DateTime GetFullDataTime(int year, int month, int day,
+            int hour, int minute, int second, bool isShowDateTimeErrorsJournalRows = false)
+        {
+            try
+            {
+                return new DateTime(year, month, day, hour, minute, second);
+            }
+            catch (Exception)
+            {
+                if (isShowDateTimeErrorsJournalRows)
+                {
+                    return new DateTime(2000, 1, 1, 0, 0, 0);
+                }
+                else
+                {
+                    throw new Exception();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Сохраняет настройки программы в файл (BinaryFormatter).
+        /// </summary>
+        public void SerializeConfig(string fileName, Settings.Setting config)
+        {
+            using (FileStream fs = new FileStream(fileName, FileMode.Create))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, config);
+            }
+        }
+
+        /// <summary>
+        /// Читает настройки программы из файла; false, если файла нет или он не читается.
+        /// </summary>
+        public bool DeserializeConfig(string fileName, ref Settings.Setting config)
+        {
+            if (!File.Exists(fileName)) return false;
+            try
+            {
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                {
+                    config = (Settings.Setting)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Получить длину блока
         /// </summary>
         /// <param name="type"></param>
         /// <param name="lt"></param>
         /// <returns></returns>
-        public static Int32 LengthType(int type, LenType lt)
+        public Int32 LengthType(int type, LenType lt)
         {
             switch (lt)
             {
@@ -362,7 +545,7 @@ namespace image
          * Функция будет анализировать схемы 
          * 
          * **/
-        public static List<string> ReadBloks(Stream stream)
+        public List<string> ReadBloks(Stream stream)
         {
             System.Diagnostics.Process currentProc = System.Diagnostics.Process.GetCurrentProcess();
             double MemSize = currentProc.WorkingSet64 / 1000;
@@ -459,7 +642,7 @@ namespace image
             return blocks;
         }
 
-        public static List<UInt16> str2ushorts(string str)
+        public List<UInt16> str2ushorts(string str)
         {
             List<UInt16> l = new List<ushort>();
 
@@ -474,7 +657,7 @@ namespace image
             return l;
         }
 
-        public static List<UInt16> str2ushorts(string str, string caption, ref ErrorList el)
+        public List<UInt16> str2ushorts(string str, string caption, ref ErrorList el)
         {
             List<UInt16> l = new List<ushort>();
 
@@ -494,7 +677,7 @@ namespace image
         }
 
         ///<summary>формат согласно standartimage.cs</summary> 
-        public static VValue ConvertFormat(Beus b, int ie, int format, UInt16 v, UInt16 v2, List<ushort> Words_5)
+        public VValue ConvertFormat(in Beus b, int ie, int format, UInt16 v, UInt16 v2, List<ushort> Words_5)
         {
             string s = "";
             const int ERRVALUE = 0xFFFE;
@@ -787,7 +970,7 @@ namespace image
         }
 
         ///<summary>формат согласно standartimage.cs</summary> 
-        public static List<UInt16> DeconvertFormat(Beus b, int enumID, int format, int position, string inputValueString) //                                          отсылаемое значение пользователем
+        public List<UInt16> DeconvertFormat(Beus b, int enumID, int format, int position, string inputValueString) //                                          отсылаемое значение пользователем
         {
             List<UInt16> res = new List<UInt16>();
 

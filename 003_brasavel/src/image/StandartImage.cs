@@ -247,6 +247,19 @@ namespace image
         }
 
         /// <summary>
+        /// Получение массива битов ushort числа.
+        /// </summary>
+        public static UInt16[] UshortToBin(UInt16 number)
+        {
+            UInt16[] arr = new UInt16[16];
+            for (Int32 i = 0; i < 16; i++)
+            {
+                arr[i] = (UInt16)((number >> i) & 1);
+            }
+            return arr;
+        }
+
+        /// <summary>
         /// Gives one byte per bit in the opposite order to UshortToBin: element i holds bit i, so 5
         /// gives 1, 0, 1 in elements 0 to 2 and zeros in the rest.
         /// </summary>

@@ -27,16 +27,16 @@ namespace brasavel.IxnomexEHFParserWrapper
     public class IxnomexEHFImage
     {
         /// <summary>
-        /// Only read and written through the FileName property; ParseImageFile takes its own file
-        /// name argument and does not use this field.
+        /// File last given to ParseImageFile on this instance (or set through FileName).
         /// </summary>
         string fileName = string.Empty;
 
         /// <summary>
-        /// Exposed through ArhiveInfo only; ParseImageFile hands its result back through an out
-        /// parameter and does not assign this field.
+        /// Info of the archive parsed last in this process, shared by every instance (like the
+        /// parser's loaded archive), so a new instance's ArhiveInfo gives it too; ParseImageFile
+        /// sets it and ClearMemory clears it.
         /// </summary>
-        private ARHIVE_INFO arhiveInfo;
+        private static ARHIVE_INFO arhiveInfo;
 
         /// <summary>
         /// One parser instance is shared by every method of this object, so the journal, settings,
@@ -130,6 +130,8 @@ namespace brasavel.IxnomexEHFParserWrapper
                 // If a later step throws after this line, the caller still receives this info
                 // through the out parameter even though the method returns false.
                 _arhiveInfo = new ARHIVE_INFO(parser.GetArhiveInfo());
+                arhiveInfo = _arhiveInfo;
+                fileName = fName;
                 
                 Debug.WriteLine("\n EHF Parser.LoadArchive: " + (DateTime.Now.Second - time1.Second).ToString());
                 // Errors and warnings the parser reported without throwing are appended to
@@ -147,6 +149,14 @@ namespace brasavel.IxnomexEHFParserWrapper
                 errorsList.Add(errDescr);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Забывает сведения о последнем разобранном архиве (при закрытии архива).
+        /// </summary>
+        public static void ClearMemory()
+        {
+            arhiveInfo = null;
         }
 
         public void SaveFileSettingsFromArchive(String fileName, IntPtr noteTime)
