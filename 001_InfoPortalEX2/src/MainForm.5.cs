@@ -10,32 +10,11 @@
  */
 namespace InfoPortalEX2
 {
-    using InfoPortalEX2.AlarmsWindow;
-    using InfoPortalEX2.Analog;
-    using InfoPortalEX2.ACShedule;
-    using InfoPortalEX2.Configuration;
-    using InfoPortalEX2.DiscreteGraphView;
     using InfoPortalEX2.ExportToDanWindow;
     using InfoPortalEX2.ExportToOISWindow;
-    using InfoPortalEX2.Registography;
-    using InfoPortalEX2.GridFilters;
-    using InfoPortalEX2.GridGroupFilters;
-    using InfoPortalEX2.LaunchesSmooth;
-    using InfoPortalEX2.LogicRanges;
-    using InfoPortalEX2.Parameters;
-    using InfoPortalEX2.SoeWindow;
-    using InfoPortalEX2.Utils;
-    using InfoPortalEX2.Validators;
-    using InfoPortalEX2.WordExporter;
     using brasavel;
-    using brasavel.CounterForms;
     using brasavel.CustomGUIComponent;
-    using brasavel.Excel;
-    using brasavel.GridVisualFilters;
-    using brasavel.JKC;
     using brasavel.LocalizationStringsResources;
-    using brasavel.Records;
-    using brasavel.Utils;
     using Syncfusion.Windows.Forms.Grid.Grouping;
     using Syncfusion.Windows.Forms.Tools;
     using System;
@@ -48,8 +27,8 @@ namespace InfoPortalEX2
     using System.Threading;
     using System.Windows.Forms;
     using InfoPortalEX2.CommunicationWindow;
-    using InfoPortalEX2.I2WindowForm;
     using InfoPortalEX2.UserFilterMasterWindow;
+    using ParametersGridControl = brasavel.ParametersGridControl;
 
     public partial class MainForm : Form
     {

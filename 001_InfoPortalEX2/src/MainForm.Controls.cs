@@ -12,8 +12,6 @@ namespace InfoPortalEX2
 {
     using brasavel;
     using brasavel.CustomGUIComponent;
-    using brasavel.CustomGUIComponent.Navigations;
-    using brasavel.CustomGUIComponent.TabPages;
     using brasavel.HelperClasses;
     using System;
     using System.ComponentModel;

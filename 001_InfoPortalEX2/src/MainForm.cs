@@ -70,7 +70,6 @@ namespace InfoPortalEX2
         #endregion
 
         #region Элементы формы
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.StatusStrip statusStrip1;

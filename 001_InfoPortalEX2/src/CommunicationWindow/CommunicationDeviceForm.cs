@@ -127,14 +127,14 @@ namespace InfoPortalEX2.CommunicationWindow
 			WriteDefaultSettingsButton.Enabled = false;
 			ConnectionStatusToolStripStatusLabel.Text = CommunicationDeviceFormStrings.NoConnection;
 			ConnectionStatusToolStripStatusLabel.Image = Resources.close_128x128;
-			serialPort.PortName = Settings.Default.PortName;
-			serialPort.BaudRate = Settings.Default.BaudRate;
-			serialPort.Parity = Settings.Default.Parity;
-			serialPort.StopBits = Settings.Default.StopBits;
-			serialPort.DataBits = Settings.Default.DataBits;
-			serialPort.ReadTimeout = Settings.Default.TimeOUT;
-			responsePeriod = Settings.Default.ResponsePeriod;
-			numbersOfTry = Settings.Default.NumbersOfTry;
+			serialPort.PortName = Properties.Settings.Default.PortName;
+			serialPort.BaudRate = Properties.Settings.Default.BaudRate;
+			serialPort.Parity = Properties.Settings.Default.Parity;
+			serialPort.StopBits = Properties.Settings.Default.StopBits;
+			serialPort.DataBits = Properties.Settings.Default.DataBits;
+			serialPort.ReadTimeout = Properties.Settings.Default.TimeOUT;
+			responsePeriod = Properties.Settings.Default.ResponsePeriod;
+			numbersOfTry = Properties.Settings.Default.NumbersOfTry;
 			// Subscribed once for the form's lifetime; the handlers cast the sender back to
 			// Device.
 			device.UpdateGroupingGridEvent += device_UpdateGroupingGridEvent;
@@ -425,7 +425,7 @@ namespace InfoPortalEX2.CommunicationWindow
 			});
 			Device device = (Device)sender;
 			 // An empty folder setting falls back to the application's startup folder.
-			 string text = ((!(Settings.Default.FolderSavedSetting != "")) ? Application.StartupPath : Settings.Default.FolderSavedSetting);
+			 string text = ((!(Properties.Settings.Default.FolderSavedSetting != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedSetting);
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			// ShowDialog is wrapped in a delegate so Invoke can run it on the form's UI thread.
 			ShowSaveFileDialogInvoker method = saveFileDialog.ShowDialog;
@@ -509,7 +509,7 @@ namespace InfoPortalEX2.CommunicationWindow
 				ToolStripProgressBar.Value = ToolStripProgressBar.Maximum - 1;
 			});
 			Device device = (Device)sender;
-			 string text = ((!(Settings.Default.FolderSavedJournal != "")) ? Application.StartupPath : Settings.Default.FolderSavedJournal);
+			 string text = ((!(Properties.Settings.Default.FolderSavedJournal != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedJournal);
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			ShowSaveFileDialogInvoker method = saveFileDialog.ShowDialog;
 			saveFileDialog.Filter = "(*.ARH)|*.ARH";

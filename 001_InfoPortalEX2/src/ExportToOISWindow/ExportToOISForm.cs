@@ -94,7 +94,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             // The text box is what each start click reads, so edits here or via the file dialog
             // replace this default.
             this.tbSaveFilePath.Text = this._saveFilePath;
-            this.tbWebServiceUrl.Text = Settings.Default.WebServiceUrl;
+            this.tbWebServiceUrl.Text = Properties.Settings.Default.WebServiceUrl;
             // Cancel only becomes usable once an export has been started.
             this.btnExportCancel.Enabled = false;
         }
@@ -313,8 +313,8 @@ namespace InfoPortalEX2.ExportToOISWindow
 
             // The trimmed address is stored in the same setting the test window uses, so whichever
             // window closes last decides the saved value.
-            Settings.Default.WebServiceUrl = this.tbWebServiceUrl.Text.Trim();
-            Settings.Default.Save();
+            Properties.Settings.Default.WebServiceUrl = this.tbWebServiceUrl.Text.Trim();
+            Properties.Settings.Default.Save();
         }
     }
 }

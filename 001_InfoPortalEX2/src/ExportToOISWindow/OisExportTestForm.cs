@@ -21,7 +21,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             // Preloaded sample content that the user can edit; it is sent trimmed, as it appears
             // in the box.
             this.tbContent.Text = "eJx7v3u/jX1Fbo5CWWpRcWZ+nq2SoZ6BkkJqXnJ+SmZeuq1SeWZeSn55sa6hkamhkr0dL5dNYGlqUaUCUE9esVVFcaatUkZJSYGVvn55ebleubFeflG6vpGBgaF+hK9PcHJGam6ibmZecUliXnKqElxXCmFdSkC7FBRsSlKLS+xs9MEU0HJ9sO12AIPRPGQ=";
-            this.tbWebServiceUrl.Text = Settings.Default.WebServiceUrl;
+            this.tbWebServiceUrl.Text = Properties.Settings.Default.WebServiceUrl;
         }
 
         private void TestWebExportButton_Click(object sender, EventArgs e)
@@ -47,8 +47,8 @@ namespace InfoPortalEX2.ExportToOISWindow
         private void OisExportTestForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The same setting is read by the export window.
-            Settings.Default.WebServiceUrl = this.tbWebServiceUrl.Text.Trim();
-            Settings.Default.Save();
+            Properties.Settings.Default.WebServiceUrl = this.tbWebServiceUrl.Text.Trim();
+            Properties.Settings.Default.Save();
         }
     }
 }
