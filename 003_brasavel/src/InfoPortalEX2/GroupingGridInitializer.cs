@@ -15,6 +15,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using brasavel.CustomFilterDialogControl;
+using CustomFilterDialogControl = brasavel.CustomFilterDialogControl;
 using Syncfusion.GridHelperClasses;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Grid;

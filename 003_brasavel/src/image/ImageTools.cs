@@ -1072,16 +1072,16 @@ namespace image
                 case 11:
                     ValueEnum valueEnum = new ValueEnum();
 
-                    foreach (Enum en in b.Enums)
+                    foreach (EnumItem en in b.Enums)
                     {
-                        if (en.Position == enumID)
+                        if (en.Index == enumID)
                         {
                             foreach (ValueEnum ve in en.Values)
                             {
                                 if (ve.Name.Trim() == inputValueString.Trim())
                                 {
                                     valueEnum = ve;
-                                    res.Add(Convert.ToUInt16(valueEnum.Position));
+                                    res.Add(Convert.ToUInt16(valueEnum.Index));
                                 }
                             }
                         }
@@ -1384,7 +1384,7 @@ namespace image
                     return res;
 
                 case 36:
-                    Enum ve = b.FindEnum(enumID);
+                    EnumItem enumItem = b.FindEnum(enumID);
                     byte[] pvEF = new byte[16];
                     string[] words = inputValueString.Split(new char[] { '-' });
 
@@ -1392,9 +1392,9 @@ namespace image
                     //pr. r[0] = 0, r[1] = 2, r[2-15] = 3;
                     for (byte i = 0; i < words.Length; i++)
                     {
-                        for (byte j = 0; j < ve.Values.Count; j++)
+                        for (byte j = 0; j < enumItem.Values.Count; j++)
                         {
-                            ValueEnum ve1 = ve.Values[j];
+                            ValueEnum ve1 = enumItem.Values[j];
 
                             if (ve1.Name == words[i])
                             {

@@ -15,6 +15,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Settings;
 using brasavel;
+using CustomFilterDialogControl = brasavel.CustomFilterDialogControl;
 using Syncfusion.GridHelperClasses;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;

@@ -136,7 +136,7 @@ namespace brasavel.ParametersGridControl
                     Object intValue = rec.GetValue(GroupingGrid.TableDescriptor.Columns[2].Name);
                     string strValue = intValue.ToString();
                     string val = VVparam.Range;
-                    string type = VVparam.TypeValue;
+                    string type = VVparam.TypeValue?.ToString();
                     //производим проверку  
                     string sault = ValidateSettingValue(grid.CurrentCell.Renderer.ControlText.Trim(), EtSetting.FormatID, EtSetting.MinValue, EtSetting.MaxValue);
                     // An empty result means the value is accepted. A non-empty message is shown on
