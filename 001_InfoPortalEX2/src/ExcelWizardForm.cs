@@ -29,7 +29,7 @@ namespace InfoPortalEX2
 
 
         private ProjectBlock _projectBlock;
-        private IxnomexEHFParserWrapper.ARHIVE_INFO _orionInfo;
+        private brasavel.IxnomexEHFParserWrapper.ARHIVE_INFO _orionInfo;
 
         private List<GridGroupingControl> _gridsList;
         private string _directoryPath;
@@ -38,7 +38,7 @@ namespace InfoPortalEX2
         #region Conctructor
         /// <param name="gridsList">Список таблиц грид контролов</param>
         /// <param name="directoryPath">Путь до каталога с файлами</param>
-        public ExcelWizardForm(List<GridGroupingControl> gridsList, ProjectBlock projectBlock, IxnomexEHFParserWrapper.ARHIVE_INFO orionInfo, string directoryPath)
+        public ExcelWizardForm(List<GridGroupingControl> gridsList, ProjectBlock projectBlock, brasavel.IxnomexEHFParserWrapper.ARHIVE_INFO orionInfo, string directoryPath)
         {
             InitializeComponent();
 

@@ -389,7 +389,7 @@ namespace InfoPortalEX2
 				// A new parser image builds the list of settings tables for that time. Its errors
 				// are added to the form's error list before the tables are shown, so they are kept
 				// even if the update throws.
-				IxnomexEHFParserWrapper.IxnomexEHFImage image = new IxnomexEHFParserWrapper.IxnomexEHFImage();
+				brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage image = new brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage();
 				List<DataTable> settingsTreeDataTable = image.CreateSettingsTreeDataTableListByDateTime(
 					targetDataTime);
 

@@ -62,7 +62,7 @@ namespace InfoPortalEX2
         UserFiltersMasterForm ufmForm;
 
         public string FileName;
-        public IxnomexEHFParserWrapper.ARHIVE_INFO ArhiveInfo;
+        public brasavel.IxnomexEHFParserWrapper.ARHIVE_INFO ArhiveInfo;
         public Parser.ErrorList errorsList;
         private image.ProjectBlock projectBlockHeader;
 
@@ -381,10 +381,9 @@ namespace InfoPortalEX2
                     // listed. In each case FolderConfigs is set to the bundled folder and saved.
                     Properties.Settings.Default.Save();
 
-                    // Only when reading returned false yet the list still holds entries without
-                    // the bundled folder is it appended at the end. An empty list stays empty in
-                    // both branches.
-                    if (config.FoldersXML.Count > 0 && !config.FoldersXML.Contains(Path.Combine(Application.StartupPath, "Configs")))
+                    // When the list lacks the bundled folder (an empty list too, as on the first
+                    // start without application.cfg), it is appended at the end.
+                    if (!config.FoldersXML.Contains(Path.Combine(Application.StartupPath, "Configs")))
                     {
                         config.FoldersXML.Add(Path.Combine(Application.StartupPath, "Configs"));
                     }

@@ -245,7 +245,7 @@ namespace InfoPortalEX2
         /// notice and writes nothing.
         /// </summary>
         public void SaveSettingsToFile(string saveFileDirectory, ProjectBlock pBlock = null,
-                                       IxnomexEHFParserWrapper.ARHIVE_INFO aInfo = null)
+                                       brasavel.IxnomexEHFParserWrapper.ARHIVE_INFO aInfo = null)
         {
             // The whole save runs inside the delegate handed to communiterModi.LogPerformance
             // together with the method name and the LoggerIP.Log logger.
@@ -396,7 +396,7 @@ namespace InfoPortalEX2
                 {
                     int ind = setting.Position;
 
-                    Byte formatID = setting.FormatID;
+                    Byte formatID = (Byte)setting.FormatID;
                     int index = setting.Position;
                     String value = settingValuesStr[index];
 
