@@ -172,7 +172,9 @@ namespace Syncfusion.Grouping
                 object value = ReadValue();
                 return r =>
                 {
-                    bool result = FilterEvaluator.Compare(r.GetValue(field), op, value);
+                    // A field the table does not have counts as empty.
+                    object fieldValue = r.Row.DataView.Table.Columns.Contains(field) ? r.GetValue(field) : null;
+                    bool result = FilterEvaluator.Compare(fieldValue, op, value);
                     return negate ? !result : result;
                 };
             }
