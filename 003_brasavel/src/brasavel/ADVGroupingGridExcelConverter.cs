@@ -59,7 +59,7 @@ namespace brasavel
         bool _exportOtherTables= false;
         /// <summary>
         /// When set to a non-empty path whose folder exists, the workbook is saved there and the
-        /// generated file name is not used.
+        /// generated file name is not used; otherwise it is set to the file saved in the folder.
         /// </summary>
         public string FilePath { get; set; }
         /// <summary>
@@ -133,7 +133,7 @@ namespace brasavel
             // The workbook must exist before either save branch below runs.
             ExportToExcel(null);
             String fileName = "";
-            if (FilePath != string.Empty)
+            if (!string.IsNullOrEmpty(FilePath))
             {
                 if (Directory.Exists(Path.GetDirectoryName(FilePath)))
                 {
@@ -178,6 +178,7 @@ namespace brasavel
                 }
                 
                 String fullFileName = Path.Combine(directoryPath, fileName);
+                FilePath = fullFileName;
                 workBook.SaveAs(fullFileName);
                 workBook.Close();
             }

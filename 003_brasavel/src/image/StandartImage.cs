@@ -3984,7 +3984,7 @@ namespace image
                                 // Any exception while building or sorting the row is written to
                                 // the debug output, and the row is skipped without an ErrorList
                                 // entry.
-                                object[] rowItems = LoadJournalDataRow(journalDataTable.Rows.Count, (DateTime)dateTimeT, journalDataTable, vJ_Data);
+                                object[] rowItems = LoadJournalDataRow(manyVJ.Count, (DateTime)dateTimeT, journalDataTable, vJ_Data);
 
                                 string valStr = rowItems[2].ToString();
                                 //StartsOrStop, SettingChange

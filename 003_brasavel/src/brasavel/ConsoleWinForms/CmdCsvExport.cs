@@ -45,7 +45,7 @@ namespace brasavel.ConsoleWinForms
         private void ExportToCsv(int arhiveType)
         {
             if (_cmdArgsParser.OutPath == "")
-                _csvExporter.SaveFilePath = Path.Combine(Path.GetDirectoryName(_cmdArgsParser.SrcPath), Path.GetFileNameWithoutExtension(_cmdArgsParser.SrcPath) + ".csv");
+                _csvExporter.SaveFilePath = Path.Combine(_cmdArgsParser.OutDirectory != "" ? _cmdArgsParser.OutDirectory : Path.GetDirectoryName(_cmdArgsParser.SrcPath), Path.GetFileNameWithoutExtension(_cmdArgsParser.SrcPath) + ".csv");
             else
                 _csvExporter.SaveFilePath = _cmdArgsParser.OutPath;
 
@@ -53,7 +53,29 @@ namespace brasavel.ConsoleWinForms
                 _csvExporter.DataList = GetGroupingGridsListIxnomexARH();
             if (arhiveType == 1)
                 _csvExporter.DataList = GetGroupingGridsListOrionARH();
+            foreach (object item in _csvExporter.DataList)
+            {
+                if (item is GridGroupingControl grid && Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal))
+                    FilterJournalByDates(grid);
+            }
             _csvExporter.ExportToCSV_CMD();
+        }
+
+        /// <summary>
+        /// Оставляет в журнале записи между датами -dt и -enddt (любая из них может быть не задана).
+        /// </summary>
+        private void FilterJournalByDates(GridGroupingControl journalGrid)
+        {
+            if (_cmdArgsParser.StartDateTime == "" && _cmdArgsParser.EndDateTime == "")
+                return;
+            var filter = new Syncfusion.Grouping.RecordFilterDescriptor();
+            filter.Name = journalGrid.TableDescriptor.Columns[1].Name;
+            filter.LogicalOperator = Syncfusion.Grouping.FilterLogicalOperator.And;
+            if (_cmdArgsParser.StartDateTime != "")
+                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.GreaterThanOrEqualTo, DateTime.ParseExact(_cmdArgsParser.StartDateTime, DateTimeFormat, null));
+            if (_cmdArgsParser.EndDateTime != "")
+                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.LessThanOrEqualTo, DateTime.ParseExact(_cmdArgsParser.EndDateTime, DateTimeFormat, null));
+            journalGrid.TableDescriptor.RecordFilters.Add(filter);
         }
 
         private ArrayList GetGroupingGridsListOrionARH()
@@ -117,7 +139,7 @@ namespace brasavel.ConsoleWinForms
                 {
                     Console.WriteLine(i + ": " + availableBeuses[i].FileName);
                 }
-                curBeus = availableBeuses[1];
+                curBeus = availableBeuses[0];
             }
             else if (availableBeuses.Count == 0)
             {
@@ -388,16 +410,18 @@ namespace brasavel.ConsoleWinForms
                 try
                 {
                     _config = (Setting)bf.Deserialize(fs);
-                    if (_config.FoldersXML.Count > 0)
-                        _config.FoldersXML[0] = Path.Combine(Application.StartupPath, "Configs");
-                    else _config.FoldersXML.Add(Path.Combine(Application.StartupPath, "Configs"));
-
                 }
                 catch
                 {
                 }
                 fs.Close();
             }
+            // Без application.cfg конфигурации ищутся только в заданной папке.
+            if (_config == null)
+                _config = new Setting();
+            if (_config.FoldersXML.Count > 0)
+                _config.FoldersXML[0] = _configFolderPath;
+            else _config.FoldersXML.Add(_configFolderPath);
         }
     }
 }

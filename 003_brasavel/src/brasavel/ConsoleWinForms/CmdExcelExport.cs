@@ -27,14 +27,13 @@ namespace brasavel.ConsoleWinForms
     public class CmdExcelExport
     {
         /// <summary>
-        /// Folder passed in by the caller; the configuration search below reads its folders from
-        /// _config instead.
+        /// Folder passed in by the caller; LoadConfigsIxnomexARH puts it first in _config's folders.
         /// </summary>
         private string _configFolderPath = string.Empty;
 
         /// <summary>
-        /// Filled by LoadConfigsIxnomexARH from application.cfg; it stays null if that file is
-        /// missing or can't be deserialized.
+        /// Filled by LoadConfigsIxnomexARH from application.cfg, or new when that file is missing or
+        /// can't be deserialized.
         /// </summary>
         private Setting _config;
         private CmdArgsParser _cmdArgsParser;
@@ -87,12 +86,29 @@ namespace brasavel.ConsoleWinForms
 
             // With no OutPath given, SaveFilePath keeps whatever the exporter already held.
             if (this._cmdArgsParser.OutPath != "") this._excelExporter.SaveFilePath = this._cmdArgsParser.OutPath;   //NOTAS если задан путь сохранения
+            if (this._cmdArgsParser.OutDirectory != "") this._excelExporter.DefaultExcelDirectory = this._cmdArgsParser.OutDirectory;
             bool hasReportPath = this._cmdArgsParser.ReportPath != "";
 
             // GridsList must be filled before ExportToExcel_CMD runs, because the exporter writes
             // the sheets from this list in its order.
             if (arhiveType == 0) this._excelExporter.GridsList = this.GetGroupingGridsListIxnomexARH();
             if (arhiveType == 1) this._excelExporter.GridsList = this.GetGroupingGridsListOrionARH();
+            // The date range keeps the journal rows between -dt and -enddt, as the Excel wizard does.
+            if (hasStartDateTime || hasEndtDateTime)
+            {
+                foreach (GridGroupingControl grid in this._excelExporter.GridsList)
+                {
+                    if (!Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal)) continue;
+                    var filter = new Syncfusion.Grouping.RecordFilterDescriptor();
+                    filter.Name = grid.TableDescriptor.Columns[1].Name;
+                    filter.LogicalOperator = Syncfusion.Grouping.FilterLogicalOperator.And;
+                    if (hasStartDateTime)
+                        filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.GreaterThanOrEqualTo, DateTime.ParseExact(this._cmdArgsParser.StartDateTime, LocalizationStringsResources.ConsoleWinFormsStrings.DateTimeFormat, null));
+                    if (hasEndtDateTime)
+                        filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.LessThanOrEqualTo, DateTime.ParseExact(this._cmdArgsParser.EndDateTime, LocalizationStringsResources.ConsoleWinFormsStrings.DateTimeFormat, null));
+                    grid.TableDescriptor.RecordFilters.Add(filter);
+                }
+            }
             this._excelExporter.ExportToExcel_CMD(this._projectBlock, new IxnomexEHFParserWrapper.IxnomexEHFImage().ArhiveInfo);
         }
 
@@ -210,7 +226,7 @@ namespace brasavel.ConsoleWinForms
                 // files matched.
                 for (int i = 0; i < confFilesList.Count; i++)
                     Console.WriteLine(i + ": " + ((BeusProp)confFilesList[i]).FileName);
-                ObjBeus = confFilesList[1];
+                ObjBeus = confFilesList[0];
             }
             else
             {
@@ -462,8 +478,8 @@ namespace brasavel.ConsoleWinForms
 
         /// <summary>
         /// Deserializes the application.cfg next to the executable into _config with
-        /// BinaryFormatter. It then forces the first XML folder entry to the Configs folder under
-        /// the startup path, adding the entry if the list is empty.
+        /// BinaryFormatter. It then forces the first XML folder entry to the configuration folder
+        /// passed in, adding the entry if the list is empty.
         /// </summary>
         private void LoadConfigsIxnomexARH()
         {
@@ -477,14 +493,6 @@ namespace brasavel.ConsoleWinForms
                     // A deserialization failure is caught by the empty catch below, and _config
                     // keeps its previous value.
                     _config = (Setting)bfConf.Deserialize(fs);
-                    if (_config.FoldersXML.Count > 0)
-                    {
-                        // Overwriting entry 0 ties the configuration search to the executable's
-                        // own Configs folder, whatever path the saved settings hold there.
-                        _config.FoldersXML[0] = Path.Combine(Application.StartupPath, "Configs"); //NOTAS C:\IxnomexARH\Configs
-                    }
-                    else
-                        _config.FoldersXML.Add(Path.Combine(Application.StartupPath, "Configs"));
                 }
                 catch
                 {
@@ -492,6 +500,17 @@ namespace brasavel.ConsoleWinForms
                 // The stream is closed after both success and a caught failure.
                 fs.Close();
             }
+            // Without application.cfg the configurations are searched in the given folder only.
+            if (_config == null)
+                _config = new Setting();
+            if (_config.FoldersXML.Count > 0)
+            {
+                // Overwriting entry 0 ties the configuration search to the configuration folder
+                // passed in, whatever path the saved settings hold there.
+                _config.FoldersXML[0] = this._configFolderPath; //NOTAS C:\IxnomexARH\Configs
+            }
+            else
+                _config.FoldersXML.Add(this._configFolderPath);
         }
         #endregion
     }
