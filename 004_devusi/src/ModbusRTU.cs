@@ -390,6 +390,47 @@ namespace devusi
 
 
         }
+        /// <summary>
+        /// Запись записи файла (тип референса 6) частями не более 120 слов; устройство отвечает эхом запроса
+        /// </summary>
+        /// <param name="dev_add">Адрес устройства</param>
+        /// <param name="file_num">Номер файла</param>
+        /// <param name="rec_num">Номер записи, с которой начинается запись</param>
+        /// <param name="data">Записываемые значения регистров</param>
+        /// <param name="status_write">Статус выполнения функции</param>
+        public void Function_0x15(byte dev_add, ushort file_num, ushort rec_num, List<ushort> data, out bool status_write)
+        {
+            int max_size_for_request = 120;
+
+            status_write = true;
+            if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
+            for (int at = 0; at < data.Count; at += max_size_for_request)
+            {
+                int rl_temp = Math.Min(max_size_for_request, data.Count - at);
+
+                List<byte> send = new List<byte>();
+                List<byte> recive = new List<byte>();
+
+                send.Add(dev_add);
+                send.Add(21);
+                send.Add((byte)(7 + rl_temp * 2));
+                send.Add((byte)6);
+                send.AddRange(USortToByte(file_num));
+                send.AddRange(USortToByte((ushort)(rec_num + at)));
+                send.AddRange(USortToByte((ushort)rl_temp));
+                for (int i = 0; i < rl_temp; i++) send.AddRange(USortToByte(data[at + i]));
+                send.AddRange(CALCRC16(send.ToArray()));
+
+                ushort er = this.SendRecive(send, send.Count, out recive);
+
+                TestResponse(er, recive);
+
+                for (int i = 0; i < recive.Count - 2; i++)
+                {
+                    if (recive[i] != send[i]) status_write = false;
+                }
+            }
+        }
 
     }
 }

@@ -209,6 +209,29 @@ namespace devusi {
 			return data;
 		}
 
+		/// <summary>
+		/// Записывает данные блока выбранного архива в устройство (запись записей файла, функция 0x15)
+		/// </summary>
+		/// <param name="index">Номер блока</param>
+		/// <param name="data">Данные блока</param>
+		/// <returns>Статус выполнения операции</returns>
+		public bool WriteDataBlock(ushort index, List<ushort> data) {
+			if (!modbus.IsOpen) throw new ModbusRTUException(UsiStrings.SerialPortClosed);
+			bool response = false;
+			modbus.Function_0x15(dev_address, index, 0, data, out response);
+			return response;
+		}
+		/// <summary>
+		/// Возвращает блоку настроек (блок 0) выбранного архива значения по умолчанию: запись 0 в регистр 0xFFFD
+		/// </summary>
+		/// <returns>Статус выполнения операции</returns>
+		public bool WriteDefaultSettings() {
+			if (!modbus.IsOpen) throw new ModbusRTUException(UsiStrings.SerialPortClosed);
+			bool response = false;
+			modbus.Function_0x06(dev_address, 0xfffd, 0, out response);
+			return response;
+		}
+
 		private int GetBlockUseReg(ushort num_block) {
 			List<ushort> result = new List<ushort>();
 			modbus.Function_0x14(dev_address, num_block, 65534, 2, out result);

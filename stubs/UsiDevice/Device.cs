@@ -5,10 +5,14 @@
  *   0x03 read registers  0x0000-0x0001 device type (4, 4); 0xFFFA archive status (0xA002 when one is
  *                        selected); 0xFFFB ISA of the selected archive; 0xFFFE number of archives
  *   0x06 write register  0xFFFF <- i selects archive i (none when i is out of range);
- *                        0xFFFE <- 0 deletes the selected archive
+ *                        0xFFFE <- 0 deletes the selected archive;
+ *                        0xFFFD <- 0 gives block 0 (the settings) of the selected archive back the words
+ *                        it was loaded with (its default settings)
  *   0x14 read file record (reference type 6): file k = block k of the selected archive, record = word
  *                        offset; record 0xFFFE gives [0xA002, word count] for a block that exists, [0, 0]
  *                        past the last block
+ *   0x15 write file record (reference type 6): words written into block k of the selected archive at the
+ *                        record (word offset); the answer echoes the request
  * Unknown function: exception 1; unknown register or record: exception 2; bad value: exception 3; delete
  * with no archive selected: exception 4. Another slave address or a bad CRC: no answer at all.
  */
@@ -24,6 +28,8 @@ namespace UsiDevice
     {
         public ushort Isa;
         public List<ushort[]> Blocks = new List<ushort[]>();
+        /// <summary>Block 0 as loaded: the settings a write of the default settings restores.</summary>
+        public ushort[] DefaultSettings;
 
         /// <summary>Reads "A0-isa-...:hex.:hex." as the viewer does: 15 dash fields before the first ':',
         /// then every ':'...'.' span is a block of 4-hex-digit words; line breaks between spans are ignored.</summary>
@@ -46,6 +52,7 @@ namespace UsiDevice
                     block[i] = ushort.Parse(hex.Substring(4 * i, 4), NumberStyles.HexNumber);
                 archive.Blocks.Add(block);
             }
+            archive.DefaultSettings = (ushort[])archive.Blocks[0].Clone();
             return archive;
         }
     }
@@ -72,7 +79,8 @@ namespace UsiDevice
             {
                 case 0x03:
                 case 0x06: return 8;
-                case 0x14: return buf.Count < 3 ? 0 : 5 + buf[2];
+                case 0x14:
+                case 0x15: return buf.Count < 3 ? 0 : 5 + buf[2];
                 default: return -1;
             }
         }
@@ -90,6 +98,7 @@ namespace UsiDevice
                 case 0x03: error = ReadRegisters(req, ans); break;
                 case 0x06: error = WriteRegister(req, ans); break;
                 case 0x14: error = ReadFileRecords(req, ans); break;
+                case 0x15: error = WriteFileRecords(req, ans); break;
                 default: error = 1; break;
             }
             if (error != 0) ans = new List<byte> { req[0], (byte)(req[1] | 0x80), error };
@@ -133,6 +142,12 @@ namespace UsiDevice
                 archives.RemoveAt(selected);
                 selected = -1;
             }
+            else if (register == 0xFFFD)
+            {
+                if (value != 0) return 3;
+                if (selected < 0) return 4;
+                archives[selected].Blocks[0] = (ushort[])archives[selected].DefaultSettings.Clone();
+            }
             else return 2;
             for (int i = 2; i < 6; i++) ans.Add(req[i]);
             return 0;
@@ -166,6 +181,24 @@ namespace UsiDevice
             if (data.Count > 250) return 3;
             ans.Add((byte)data.Count);
             ans.AddRange(data);
+            return 0;
+        }
+
+        byte WriteFileRecords(byte[] req, List<byte> ans)
+        {
+            int size = req[2];
+            if (size < 9 || req.Length != size + 5) return 3;
+            for (int at = 3; at < 3 + size; )
+            {
+                if (req[at] != 6 || at + 7 > 3 + size) return 2;
+                int file = Word(req, at + 1), record = Word(req, at + 3), length = Word(req, at + 5);
+                if (at + 7 + 2 * length > 3 + size) return 3;
+                ushort[] block = selected >= 0 && file < archives[selected].Blocks.Count ? archives[selected].Blocks[file] : null;
+                if (block == null || record + length > block.Length) return 2;
+                for (int i = 0; i < length; i++) block[record + i] = (ushort)Word(req, at + 7 + 2 * i);
+                at += 7 + 2 * length;
+            }
+            for (int i = 2; i < req.Length - 2; i++) ans.Add(req[i]);
             return 0;
         }
 
