@@ -212,7 +212,7 @@ namespace InfoPortalEX2.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("500")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public int ResponsePeriod {
             get {
                 return ((int)(this["ResponsePeriod"]));
