@@ -134,8 +134,8 @@ namespace InfoPortalEX2
 
             // The folder of the opened file is kept twice: in config, which is written to
             // configFile below, and in the application settings.
-            config.LastPath = Path.GetDirectoryName(openFileDialog1.FileName);
-            Properties.Settings.Default.RecentFileFolder = Path.GetDirectoryName(openFileDialog1.FileName);
+            config.LastPath = Path.GetDirectoryName(pb.FileName);
+            Properties.Settings.Default.RecentFileFolder = Path.GetDirectoryName(pb.FileName);
             Properties.Settings.Default.Save();
 
             // File.Create truncates any existing configFile before config is binary-serialized
@@ -197,6 +197,7 @@ namespace InfoPortalEX2
         public void ImportFromFile_IxnomexEHF_N(string namefile)
         {
         BeginFormControlCondition();
+        FileName = namefile;
 
         // MainTabControlExt is passed by ref, so the loader can replace the tab control instance
         // the form holds.
@@ -308,7 +309,7 @@ namespace InfoPortalEX2
             }
 
             string ext = Path.GetExtension(FileName);
-            if (File.Exists(ext))
+            if (File.Exists(FileName))
             {
                 ufmForm.DeserializeFilter(ext);
             }
@@ -334,7 +335,7 @@ namespace InfoPortalEX2
             toolStripStatusLabel5.Text = $"{readDate}, {archive}";
             toolStripStatusLabel6.Text = $"ver: {arhiveInfo.Version} {arhiveInfo.SoftVersionKSU}";
 
-            Properties.Settings.Default.RecentFileFolder = Path.GetDirectoryName(openFileDialog1.FileName);
+            Properties.Settings.Default.RecentFileFolder = Path.GetDirectoryName(FileName);
             Properties.Settings.Default.Save();
 
             _isMainTabControlExLoaded = true;

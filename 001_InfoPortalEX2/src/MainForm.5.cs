@@ -434,6 +434,10 @@ namespace InfoPortalEX2
                 return;
             }
 
+            // The project block of the closed archive goes with its pages, so later handlers see
+            // no loaded ARH archive (an Orion archive leaves the Tag empty).
+            MainTabControlExt.Tag = null;
+
             while (MainTabControlExt.TabPages.Count > 1)
             {
                 TabPageAdv tabPageAdv = MainTabControlExt.TabPages[1];

@@ -637,9 +637,9 @@ namespace InfoPortalEX2
                 // that is about to be removed.
                 TabControlSerialize(); // Сохранение фильтров текущего журнала.
 
+                // Closes every tab but the first (the Directory tab), which the later handlers
+                // keep at index 0.
                 ClearMemory_IxnomexARH(); // Очистка памяти.
-                MainTabControlExt.TabPages.Clear(); // Закрытие всех открытых на панели вкладок TabPagesExt.
-                if (MainTabControlExt.TabPages.Count>0)   MainTabControlExt.TabPages.Add(MainTabControlExt.TabPages?[0] != null);
             }
 
             void TabControlSerialize()
@@ -676,6 +676,10 @@ namespace InfoPortalEX2
 
             PreparingControls();
             ControlDisable();            
+            // The path of the open archive; the archive info of an Orion archive opened before
+            // no longer applies.
+            FileName = namefile;
+            ArhiveInfo = null;
             // The loader gets the shared config and the tab control it will fill, plus the current
             // debug flag from user settings.
             FormDataLoader.IxnomexImageLoader imgLoader = new FormDataLoader.IxnomexImageLoader(namefile, config, MainTabControlExt) { IsDebugMode = Properties.Settings.Default.IsDebugMode };

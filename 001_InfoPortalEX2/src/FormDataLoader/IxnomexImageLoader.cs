@@ -329,6 +329,11 @@ namespace InfoPortalEX2.FormDataLoader
             return false;
         }
 
+        // A settings file (.ust, .set) ends after the settings block with empty blocks (".:.:.:."),
+        // which the splitter drops: the blocks the configuration places there are empty.
+        while (_lImageBlocksBytes.Count <= _beus.LastBlokPosition)
+            _lImageBlocksBytes.Add(new List<byte>());
+
         #region Delete Image Blocks 
         // Filled from _lImageBlocksBytes by each mixed block type that has a CRC length. Types
         // whose LengthType is -1 add nothing.
@@ -746,6 +751,9 @@ namespace InfoPortalEX2.FormDataLoader
         // AutoSize is switched on after the explicit widths are set.
         gridGroupingControl.Appearance.ColumnHeaderCell.AutoSize = true;
         gridGroupingControl.Appearance.RecordFieldCell.AutoSize = true;
+        // Columns the user hid, moved or resized for this configuration are restored over the
+        // measured widths.
+        journalControl.DeserializeJournalVisibleColumns(Path.GetFileName(_beus.FileName));
 
 
     }));
@@ -1668,18 +1676,22 @@ namespace InfoPortalEX2.FormDataLoader
     /// </summary>
     private List<List<byte>> GetImageBlocksByte()
     {
-        // Consecutive separators yield no empty parts, and a trailing part without a separator is
-        // still added. Example: bytes A B . : C give [A B] and [C].
+        // Consecutive separators yield no empty parts except an empty block ":.", and a trailing
+        // part without a separator is still added. Example: bytes A B . : C give [A B] and [C];
+        // bytes A : . : C give [A], [] and [C].
         List<List<byte>> SplitArray(byte[] fileBytes)
         {
             List<List<byte>> result = [];
             List<byte> currentPart = [];
+            byte previous = 0;
 
             foreach (byte b in fileBytes)
             {
                 if (b == '.' || b == ':')
                 {
-                    if (currentPart.Count > 0)
+                    // An empty block (":.", as a saved journal or settings file holds) stays as an
+                    // empty part, so the blocks after it keep their positions.
+                    if (currentPart.Count > 0 || (b == '.' && previous == ':'))
                     {
                         // A new list is added before Clear, so earlier parts are not emptied when
                         // the buffer is reused.
@@ -1691,6 +1703,7 @@ namespace InfoPortalEX2.FormDataLoader
                 {
                     currentPart.Add(b);
                 }
+                previous = b;
             }
 
             if (currentPart.Count > 0)
@@ -1703,11 +1716,8 @@ namespace InfoPortalEX2.FormDataLoader
         // Reads the whole file into memory at once.
         if (_fileName != null || _fileName == string.Empty)
         {
-            // Indexing the third block below needs the file to split into at least three parts;
-            // fewer throws ArgumentOutOfRangeException.
+            // A settings file (.ust) holds only the header and the settings block.
             List<List<byte>> allFileBytes = SplitArray(File.ReadAllBytes(this._fileName));
-            // Обращение к третьему блоку файла
-            byte thirdByte = allFileBytes[2].Where(x => { return x == 0x00; }).FirstOrDefault();
 
             return allFileBytes;
         }

@@ -3729,14 +3729,16 @@ namespace image
                     job.StartRowNumber = startRow;
                     job.EndRowNumber = endRow;
                     job.StartPosition = startRow * rowLength;
-                    job.EndPosition = endRow * rowLength;
+                    // The journal readers take the words from StartPosition up to EndPosition, so
+                    // EndPosition is the position just after the part's last record.
+                    job.EndPosition = (endRow + 1) * rowLength;
 
                     // Dates are optional; a record out of range or failing the header checksum
                     // leaves the part's date unset.
                     if (TryParseBlockDateTime(blocks, meas.Position, job.StartPosition, rowLength, blockType, hlen, mlen, out var startDateTime))
                         job.StartDateTime = startDateTime;
 
-                    if (TryParseBlockDateTime(blocks, meas.Position, job.EndPosition, rowLength, blockType, hlen, mlen, out var endDateTime))
+                    if (TryParseBlockDateTime(blocks, meas.Position, endRow * rowLength, rowLength, blockType, hlen, mlen, out var endDateTime))
                         job.EndDateTime = endDateTime;
 
                     results.Add(job);

@@ -20,7 +20,7 @@ namespace brasavel.HelperClasses
         /// <summary>
         /// Тепловычислители
         /// </summary>
-        public static List<String> IxnomexArhiveFileExtensions = new List<string>() { ".ARH", ".arh", ".EARH", ".earh", ".SET", ".set" };
+        public static List<String> IxnomexArhiveFileExtensions = new List<string>() { ".ARH", ".arh", ".EARH", ".earh", ".SET", ".set", ".UST", ".ust" };
 
         /// <summary>
         /// Одноканалки
