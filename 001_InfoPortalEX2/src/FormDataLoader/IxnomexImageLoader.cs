@@ -1676,9 +1676,9 @@ namespace InfoPortalEX2.FormDataLoader
     /// </summary>
     private List<List<byte>> GetImageBlocksByte()
     {
-        // Consecutive separators yield no empty parts except an empty block ":.", and a trailing
-        // part without a separator is still added. Example: bytes A B . : C give [A B] and [C];
-        // bytes A : . : C give [A], [] and [C].
+        // Consecutive separators yield no empty parts except an empty block ":." before a later
+        // block, and a trailing part without a separator is still added. Example: bytes A B . : C
+        // give [A B] and [C]; bytes A : . : C give [A], [] and [C].
         List<List<byte>> SplitArray(byte[] fileBytes)
         {
             List<List<byte>> result = [];
@@ -1710,6 +1710,10 @@ namespace InfoPortalEX2.FormDataLoader
             {
                 result.Add(new List<byte>(currentPart));
             }
+            // Empty blocks at the end (".:.:.:." after the settings of a .SET/.UST) hold nothing
+            // and are dropped.
+            while (result.Count > 0 && result[result.Count - 1].Count == 0)
+                result.RemoveAt(result.Count - 1);
             return result;
         }
 
