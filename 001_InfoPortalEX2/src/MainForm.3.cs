@@ -455,6 +455,11 @@ namespace InfoPortalEX2
 
                 image.ProjectBlock pbCurr = (image.ProjectBlock)tscurr.Tag;
 
+                // The edited settings go back into the opened .ARH/.UST file while the settings
+                // grids still exist.
+                if (pbCurr != null)
+                    SaveArhiveOrSettingsFileAtClosing();
+
                 // Settings are saved and pages emptied only when more than two pages exist; with
                 // fewer pages the form simply closes.
                 if (tscurr.TabPages.Count > 2)

@@ -664,16 +664,16 @@ namespace InfoPortalEX2
 		
 			if (extension.Contains(@"ARH"))
 			{
-				// An .ARH file keeps blocks 0, 2, 3 and 4 and gets the rebuilt settings as block
-				// 1, giving "H:S.:B2.:B3.:B4.:.". The file must yield at least five blocks.
+				// An .ARH file keeps block 0 and every block from 2 on and gets the rebuilt
+				// settings as block 1, giving "H:S.:B2.:B3.:B4.:." for five blocks.
 				StringBuilder content = new StringBuilder();
 				string settings = GetSettingsString();
 				content.Append(bloks[0]);
 				content.Append(":");
 				content.Append(settings).Append(".:");
-				content.Append(bloks[2]).Append(".:");
-				content.Append(bloks[3]).Append(".:");
-				content.Append(bloks[4]).Append(".:.");
+				for (int i = 2; i < bloks.Count; i++)
+					content.Append(bloks[i]).Append(".:");
+				content.Append(".");
 
 				TextWriter writer = new StreamWriter(fifil);
 				writer.Write(content);
@@ -720,11 +720,10 @@ namespace InfoPortalEX2
 
 		/// <summary>
 		/// Rebuilds the settings words from the settings grids and returns them as a hex string of
-		/// four digits per word. It starts from block 1 of the loaded file and sets each word's
-		/// text from the grids. It then converts each ValueSetting's text back into words with
-		/// tools.DeconvertFormat and writes them over the original words at that setting's
-		/// Position. Returns null without a tab control, a ProjectBlock or a settings tab at index
-		/// 2, and an empty string when block 1 yields fewer than two words.
+		/// four digits per word. The loaders put the settings grids into a SettingsControl on the
+		/// page whose caption holds "ставки"; that control re-encodes the edited values into block 1
+		/// of the loaded file. Returns null without a tab control, a ProjectBlock or a settings
+		/// page, and an empty string when block 1 yields fewer than two words.
 		/// </summary>
 		private string GetSettingsString()
 		{
@@ -738,135 +737,13 @@ namespace InfoPortalEX2
 			if (ibloks_btempo == null)
 				return null;
 
-			Stream stream = File.OpenRead(ibloks_btempo.FileName);
-			List<string> bloks = tools.ReadBloks(stream);
-			stream.Close();
-
-			int intsCount = ibloks_btempo.Beus.Settings.ValueSettings.Count;
-
-			List<UInt16> ushort_values = tools.str2ushorts(bloks[1]);
-
-			if (ushort_values == null || ushort_values.Count <= 1)
-				return "";
-
-			// The same block is parsed a second time into the list that gets overwritten;
-			// ushort_values keeps the original and only supplies the word count.
-			List<UInt16> ushort_current_setting = tools.str2ushorts(bloks[1]);
-
-			List<UInt16> ushort_new_settings = new List<UInt16>();
-			List<string> smartStringtValue = new List<string>();
-
-			// Every word index starts with the text "-", so a Position that no grid row fills is
-			// converted from "-".
-			for (int k = 0; k < ushort_values.Count; k++)
+			foreach (TabPageAdv tabPage in tabControlAdvEx.TabPages)
 			{
-				smartStringtValue.Add("-");
-				ushort_new_settings.Add(0x0000);
+				if (tabPage.Text.Contains("ставки") && tabPage.Controls[0] is SettingsControl settingsControl)
+					return settingsControl.GetChangedSettingsBlock(ibloks_btempo);
 			}
 
-			// Tab 2 must be the settings tab, recognised by a fragment of its caption, and must
-			// hold the inner tab control of settings pages.
-			if (!tabControlAdvEx.TabPages[2].Text.Contains("ставки"))
-				return null;
-
-			if (!(tabControlAdvEx.TabPages[2].Controls[0] is TabControl))
-				return null;
-		
-			TabControlAdvEx tabControlAdvEx_Setting = tabControlAdvEx.TabPages[2].Controls[0] as TabControlAdvEx;
-			// The combined table copies the columns of the first page's table but none of its
-			// rows; the loop below fills it from every page.
-			DataTable commonSettingDataTable = ((DataView)(tabControlAdvEx_Setting.TabPages[0].Controls[0] as GridGroupingControl).DataSource).Table.Clone();
-			
-			foreach (var tabPage in tabControlAdvEx_Setting.TabPages)
-			{
-				DataTable dataTable = ((DataView)(((TabPageAdv)tabPage).Controls[0] as GridGroupingControl).DataSource).Table;
-
-				for (int i = 0; i < dataTable.Rows.Count; i++)
-				{
-					DataRow newRow = commonSettingDataTable.NewRow();
-					// Only the first five columns are copied, so each page's table needs at least
-					// five columns in the same order.
-					newRow[0] = dataTable.Rows[i].ItemArray[0];
-					newRow[1] = dataTable.Rows[i].ItemArray[1];
-					newRow[2] = dataTable.Rows[i].ItemArray[2];
-					newRow[3] = dataTable.Rows[i].ItemArray[3];
-					newRow[4] = dataTable.Rows[i].ItemArray[4];
-					commonSettingDataTable.Rows.Add(newRow);
-				}
-			}
-
-			for (int i = 0; i < commonSettingDataTable.Rows.Count; i++)
-			{
-				DataRow currentRow = commonSettingDataTable.Rows[i];
-				// Column 4 holds the word index and column 3 the displayed text, and the index
-				// must be below the word count. When two rows share an index, the row added later
-				// wins.
-				int currentId = Convert.ToInt32(currentRow[4]);
-				int positionIndex = Convert.ToInt32(currentRow[0]);
-				smartStringtValue[currentId] = currentRow[3].ToString();
-			}
-
-			for (int i = 0; i < ibloks_btempo.Beus.Settings.ValueSettings.Count; i++)
-			{
-				ValueSetting tempSettings = ibloks_btempo.Beus.Settings.ValueSettings[i];
-
-				// These five positions hold five-word settings. DeconvertFormat must return at
-				// least five words, written to Position through Position + 4: for Position 760
-				// that is words 760 to 764, and the next such setting starts at 765.
-				if (tempSettings.Position == 760 || tempSettings.Position == 765 || tempSettings.Position == 770 ||
-					tempSettings.Position == 775 || tempSettings.Position == 780)
-				{
-					string value1 = "";
-					value1 = smartStringtValue[tempSettings.Position];
-					List<UInt16> shifr1 = tools.DeconvertFormat(ibloks_btempo.Beus, tempSettings.EnumID,
-									  tempSettings.FormatID, tempSettings.Position, value1);
-					ushort_new_settings[tempSettings.Position] = shifr1[0];
-					ushort_new_settings[tempSettings.Position + 1] = shifr1[1];
-					ushort_new_settings[tempSettings.Position + 2] = shifr1[2];
-					ushort_new_settings[tempSettings.Position + 3] = shifr1[3];
-					ushort_new_settings[tempSettings.Position + 4] = shifr1[4];
-					ushort_current_setting[tempSettings.Position] = shifr1[0];
-					ushort_current_setting[tempSettings.Position + 1] = shifr1[1];
-					ushort_current_setting[tempSettings.Position + 2] = shifr1[2];
-					ushort_current_setting[tempSettings.Position + 3] = shifr1[3];
-					ushort_current_setting[tempSettings.Position + 4] = shifr1[4];
-					Debug.WriteLine("5 words. Input:" + value1 + "  FPosition: " + tempSettings.Position);
-				}
-				else
-				{
-					string value = smartStringtValue[tempSettings.Position];
-					List<UInt16> shifr = tools.DeconvertFormat(ibloks_btempo.Beus, tempSettings.EnumID,
-					                                  tempSettings.FormatID, tempSettings.Position, value);
-					// An empty result leaves the original words at this Position in place.
-					if (shifr.Count > 0)
-					{
-						ushort_new_settings[tempSettings.Position] = shifr[0];
-						ushort_new_settings[tempSettings.Position + 1] = shifr[1];
-						Debug.WriteLine("2 WORD   OLD:\t" + ushort_current_setting[tempSettings.Position] + "\t  NEW:" +	shifr[0] + "\t Index: " + tempSettings.Position);
-						// Only a three-word result changes two output words. Any other non-empty
-						// result changes just the word at Position, so Position + 1 keeps its
-						// value from the file.
-						if (shifr.Count == 3) // для двух слов из за прибавления 1
-						{
-							ushort_current_setting[tempSettings.Position] = shifr[0];
-							ushort_current_setting[tempSettings.Position + 1] = shifr[1];
-						}
-						else
-							ushort_current_setting[tempSettings.Position] = shifr[0];
-					}
-				}
-			}
-
-			string s1 = "";
-
-			// Each word becomes four uppercase hex digits with leading zeros, so 0x00FF followed
-			// by 0x1A2B gives "00FF1A2B".
-			for (int i = 0; i < ushort_values.Count; i++)
-			{
-				s1 += ushort_current_setting[i].ToString("X4");
-			}
-
-			return s1;
+			return null;
 		}
 		#endregion
 

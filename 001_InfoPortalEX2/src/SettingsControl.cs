@@ -309,7 +309,7 @@ namespace InfoPortalEX2
         /// words of every setting that has a value in the tabs replaced by its re-encoded value; it
         /// returns an empty string when block 1 yields null, no words or a single word.
         /// </summary>
-        private string GetChangedSettingsBlock(ProjectBlock pBlock)
+        internal string GetChangedSettingsBlock(ProjectBlock pBlock)
         {
             string fileName = pBlock.FileName;
             ImageTools imageTools = new ImageTools();

@@ -787,8 +787,9 @@ namespace InfoPortalEX2.FormDataLoader
         #endregion
 
         // The settings and parameters tabs appear only when at least one settings table was
-        // parsed.
-        if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
+        // parsed; a saved journal has an empty settings block, whose parse fails (logged) and
+        // gives no settings.
+        if (_settingsDataViews?.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
         {
             CreateInvokeSettingsTabPage();
             CreateInvokeParametersTabPage();
