@@ -35,13 +35,13 @@ namespace brasavel.CustomStandartClasses
     /// </summary>
     private string _oisTag = String.Empty;
     /// <summary>
-    /// Starts as an empty string rather than null, so callers can compare or write it without a
-    /// null check.
+    /// Starts as an empty string rather than null, and a configuration without the tag (null)
+    /// leaves it empty, so callers can compare or write it without a null check.
     /// </summary>
     public string OisTag
     {
       get { return _oisTag; }
-      set { _oisTag = value; }
+      set { _oisTag = value ?? String.Empty; }
     }
     /// <summary>
     /// DAN тег
@@ -50,7 +50,7 @@ namespace brasavel.CustomStandartClasses
     public string DanTag
     {
       get { return _danTag; }
-      set { _danTag = value; }
+      set { _danTag = value ?? String.Empty; }
     }
     #endregion
 
