@@ -77,7 +77,7 @@ namespace InfoPortalEX2
             saveFileDialog1.FileName = "Новый файл";
             // Grids are collected from each top-level tab by looking only at its first control.
             // Journal and parameters tabs give their inner grouping grids, and bare grouping grids
-            // are taken unless their Tag text contains "апуски". Nested TabControlEx tabs give
+            // are taken unless their Tag text contains "апуски". Nested TabControlAdvEx tabs give
             // both grids and counter grids.
             List<GridGroupingControl> listGrid = new List<GridGroupingControl>();
             List<DataTable> listTables = new List<DataTable>();
@@ -96,7 +96,7 @@ namespace InfoPortalEX2
                     listGrid.Add(ggc);
                 }
                 // This else belongs only to the grouping-grid test. Journal and parameters tabs
-                // also reach it, but they fail the TabControlEx check and add nothing more.
+                // also reach it, but they fail the TabControlAdvEx check and add nothing more.
                 if (tab.Controls[0] is GridGroupingControl)//прочее
                 {
                     var ggc = (GridGroupingControl)tab.Controls[0];
@@ -109,9 +109,9 @@ namespace InfoPortalEX2
                 }
                 else
                 {
-                    if (tab.Controls[0] is image.TabControlEx)
+                    if (tab.Controls[0] is brasavel.CustomGUIComponent.TabControlAdvEx)
                     {
-                        foreach (System.Windows.Forms.TabPage page in ((image.TabControlEx)tab.Controls[0]).TabPages)
+                        foreach (TabPageAdv page in ((brasavel.CustomGUIComponent.TabControlAdvEx)tab.Controls[0]).TabPages)
                         {
                             if (page.Controls[0] is GridGroupingControl)//прочее
                             {
@@ -555,8 +555,55 @@ namespace InfoPortalEX2
             Properties.Settings.Default.Save();
         }
 
+        /// <summary>
+        /// Exports the tables of the open archive as the CSV export does, to a .bson file: each
+        /// table row becomes one document holding the tab and table titles (the CSV caption lines)
+        /// and the row's value per column name; dates stay dates and numbers numbers.
+        /// </summary>
         private void toolExportBSON_Click(object sender, EventArgs e)
         {
+            saveFileDialog1.Filter = "BSON (*.bson)|*.bson";
+            saveFileDialog1.FilterIndex = 1;
+            saveFileDialog1.RestoreDirectory = true;
+            saveFileDialog1.FileName = LocalizationStringsResources.MainFormStrings.SaveFilDialogDefaultFileName_CsvExport;
+            if (saveFileDialog1.ShowDialog(this) != DialogResult.OK)
+                return;
+            using (FileStream fs = File.Create(saveFileDialog1.FileName))
+            using (var writer = new MongoDB.Bson.IO.BsonBinaryWriter(fs))
+            {
+                void ExportTable(string tabText, string tableText, DataTable dataTable)
+                {
+                    foreach (DataRow row in dataTable.Rows)
+                    {
+                        var document = new MongoDB.Bson.BsonDocument { { "tab", tabText }, { "table", tableText } };
+                        foreach (DataColumn column in dataTable.Columns)
+                            document[column.ColumnName] = MongoDB.Bson.BsonTypeMapper.TryMapToBsonValue(row[column], out MongoDB.Bson.BsonValue value)
+                                ? value : (MongoDB.Bson.BsonValue)row[column].ToString();
+                        MongoDB.Bson.Serialization.BsonSerializer.Serialize(writer, document);
+                    }
+                }
+
+                foreach (TabPageAdv tp in MainTabControlExt.TabPages)
+                {
+                    Control first = tp.Controls[0];
+                    GridGroupingControl grid = first is JournalControl journal ? journal.GroupingGrid
+                        : first is ParametersGridControl.ParametersControl parameters ? parameters.GroupingGrid
+                        : first as GridGroupingControl;
+                    if (grid?.DataSource is DataView view)
+                        ExportTable(tp.Text, tp.Text, view.Table);
+
+                    IEnumerable<TabPageAdv> innerPages = first is SettingsControl settings ? settings.TabControlAdvEx.TabPages.Cast<TabPageAdv>()
+                        : first is TabControlAdvEx inner ? inner.TabPages.Cast<TabPageAdv>() : Enumerable.Empty<TabPageAdv>();
+                    foreach (TabPageAdv tpa in innerPages)
+                    {
+                        if (tpa.Controls.Count > 0 && tpa.Controls[0] is GridGroupingControl innerGrid && innerGrid.DataSource is DataView innerView)
+                            ExportTable(tp.Text, tpa.Text, innerView.Table);
+                        foreach (CounterControl counter in tpa.Controls.OfType<CounterControl>())
+                            ExportTable(LocalizationStringsResources.MainFormStrings.ElectricityMeter, LocalizationStringsResources.MainFormStrings.Daily,
+                                ((DataView)counter.GroupingGridDayCounters.DataSource).Table);
+                    }
+                }
+            }
         }
     }
 }

@@ -1309,6 +1309,7 @@ namespace InfoPortalEX2.FormDataLoader
         // redrawing while it is set up.
         _CounterControlDayCounter.GroupingGridDayCounters.BeginUpdate();
         _CounterControlDayCounter.GroupingGridDayCounters.DataSource = dvDayCounter;
+        _CounterControlDayCounter.GroupingGridDayCounters.Tag = _CounterControlDayCounter.Tag;
         _CounterControlDayCounter.InitGroupingGridForElectricCounters();
         _CounterControlDayCounter.CreateBars(dvDayCounter.Table);
         _CounterControlDayCounter.GroupingGridDayCounters.EndUpdate(true);
@@ -1327,6 +1328,7 @@ namespace InfoPortalEX2.FormDataLoader
             Tag = LoadImageFormStrings.ElectricityMeter_DailyWithoutAccumulation
         };
         _CounterControlDayCounter1.GroupingGridDayCounters.DataSource = dvDiffCounter;
+        _CounterControlDayCounter1.GroupingGridDayCounters.Tag = _CounterControlDayCounter1.Tag;
         _CounterControlDayCounter1.InitGroupingGridForElectricCounters();
         _CounterControlDayCounter1.CreateBars(dvDiffCounter.Table);
         TabPageAdv _tabPageAdvCounterDayCounter1 = new TabPageAdv()
@@ -1344,6 +1346,7 @@ namespace InfoPortalEX2.FormDataLoader
             Dock = DockStyle.Fill
         };
         _CounterControlDayCounter2.GroupingGridDayCounters.DataSource = dvDiffCounter;
+        _CounterControlDayCounter2.GroupingGridDayCounters.Tag = LoadImageFormStrings.TabPageName_DailyWithAccumulation;
         _CounterControlDayCounter2.InitGroupingGridForElectricCounters();
         _CounterControlDayCounter2.CreateBars(dvDiffCounter.Table);
         TabPageAdv _tabPageAdvCounterDayCounter2 = new TabPageAdv()
