@@ -63,7 +63,7 @@ namespace InfoPortalEX2
 
         public string FileName;
         public brasavel.IxnomexEHFParserWrapper.ARHIVE_INFO ArhiveInfo;
-        public Parser.ErrorList errorsList;
+        public Parser.ErrorList errorsList = new Parser.ErrorList();
         private image.ProjectBlock projectBlockHeader;
 
         StringBuilder strBuilder = new StringBuilder();

@@ -1,8 +1,8 @@
 /*
- * Settings window. The first tab edits the folders searched for configuration XML files
- * (Setting.FoldersXML, the Configs folder beside the program first); each further tab is an
- * IFormSerrings page. OK writes the folders into the configuration object and applies every page;
- * the caller saves the configuration file.
+ * Settings window. The IFormSerrings pages come first (the first one is shown on opening); the
+ * last tab edits the folders searched for configuration XML files (Setting.FoldersXML, the Configs
+ * folder beside the program first). OK writes the folders into the configuration object and
+ * applies every page; the caller saves the configuration file.
  */
 using System;
 using System.Collections.Generic;
@@ -41,7 +41,9 @@ namespace InfoPortalEX2
         }
 
         /// <summary>
-        /// Страница настроек на отдельной вкладке.
+        /// Страница настроек на отдельной вкладке, перед вкладкой папок: страница читает свои
+        /// значения при первом показе (Load), а Apply записывает то, что она показывает, поэтому
+        /// она должна быть показана до OK.
         /// </summary>
         private void AddPage(IFormSerrings page)
         {
@@ -49,7 +51,8 @@ namespace InfoPortalEX2
             TabPage tp = new TabPage(page.NameFormSetting);
             page.UControl.Dock = DockStyle.Fill;
             tp.Controls.Add(page.UControl);
-            tabControl.TabPages.Add(tp);
+            tabControl.TabPages.Insert(pages.Count - 1, tp);
+            tabControl.SelectedIndex = 0;
         }
 
         private void btnAddFolder_Click(object sender, EventArgs e)
@@ -80,6 +83,7 @@ namespace InfoPortalEX2
 
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsForm));
             this.tabControl = new TabControl();
             this.tpFolders = new TabPage();
             this.lbFolders = new ListBox();
@@ -104,7 +108,7 @@ namespace InfoPortalEX2
             this.tpFolders.Controls.Add(this.lbFolders);
             this.tpFolders.Controls.Add(this.btnAddFolder);
             this.tpFolders.Controls.Add(this.btnRemoveFolder);
-            this.tpFolders.Text = "Папки конфигураций";
+            resources.ApplyResources(this.tpFolders, "tpFolders");
             // 
             // lbFolders
             // 
@@ -118,7 +122,7 @@ namespace InfoPortalEX2
             this.btnAddFolder.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnAddFolder.Location = new System.Drawing.Point(402, 6);
             this.btnAddFolder.Size = new System.Drawing.Size(104, 25);
-            this.btnAddFolder.Text = "Добавить...";
+            resources.ApplyResources(this.btnAddFolder, "btnAddFolder");
             this.btnAddFolder.Click += new EventHandler(this.btnAddFolder_Click);
             // 
             // btnRemoveFolder
@@ -126,7 +130,7 @@ namespace InfoPortalEX2
             this.btnRemoveFolder.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnRemoveFolder.Location = new System.Drawing.Point(402, 37);
             this.btnRemoveFolder.Size = new System.Drawing.Size(104, 25);
-            this.btnRemoveFolder.Text = "Удалить";
+            resources.ApplyResources(this.btnRemoveFolder, "btnRemoveFolder");
             this.btnRemoveFolder.Click += new EventHandler(this.btnRemoveFolder_Click);
             // 
             // btnOk
@@ -134,7 +138,7 @@ namespace InfoPortalEX2
             this.btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnOk.Location = new System.Drawing.Point(352, 316);
             this.btnOk.Size = new System.Drawing.Size(85, 25);
-            this.btnOk.Text = "OK";
+            resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
             // 
             // btnCancel
@@ -143,7 +147,7 @@ namespace InfoPortalEX2
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(443, 316);
             this.btnCancel.Size = new System.Drawing.Size(85, 25);
-            this.btnCancel.Text = "Отмена";
+            resources.ApplyResources(this.btnCancel, "btnCancel");
             // 
             // SettingsForm
             // 
@@ -156,7 +160,7 @@ namespace InfoPortalEX2
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Настройки";
+            resources.ApplyResources(this, "$this");
             this.tabControl.ResumeLayout(false);
             this.tpFolders.ResumeLayout(false);
             this.ResumeLayout(false);
