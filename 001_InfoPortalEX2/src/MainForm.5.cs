@@ -44,6 +44,11 @@ namespace InfoPortalEX2
             // attached, which selects the fallback branch below.
             var pb = (image.ProjectBlock)cc.Tag;
             var fp = FindTabPageByName(cc, FileImageStrings.Journal) as JournalControl;
+            // A settings file (.SET/.UST) has no journal, so there is no view to save.
+            if (fp == null)
+            {
+                return;
+            }
             if (pb != null)
             {
                 string fn = Path.GetFileName(pb.Beus.FileName);
