@@ -449,6 +449,7 @@ namespace InfoPortalEX2
             communicationForm.LoadImageFile = ImportFromFile;
             communicationForm.GetSettingsString = GetSettingsString;
             communicationForm.GetHeaderString = GetHeaderString;
+            communicationForm.Config = config;
             // A back-reference lets the communication window reach public members of this form,
             // such as ConnectionStatusToolStripStatusLabel.
             communicationForm.MainFormLink = this;

@@ -26,6 +26,9 @@ namespace InfoPortalEX2
 		/// <summary>Bytes received during the running operation.</summary>
 		private long receivedBytes;
 
+		/// <summary>The rows of the device's archives, listed by the last operation.</summary>
+		private List<ListViewItem> listed;
+
 		private Button PortSettingsButton;
 
 		private Label PortLabel;
@@ -213,11 +216,7 @@ namespace InfoPortalEX2
 				}
 				items.Add(item);
 			}
-			BeginInvoke((MethodInvoker)delegate
-			{
-				ArchivesListView.Items.Clear();
-				ArchivesListView.Items.AddRange(items.ToArray());
-			});
+			listed = items;
 			return "Подключено. Архивов в устройстве: " + count.ToString() + ".";
 		}
 
@@ -263,8 +262,11 @@ namespace InfoPortalEX2
 				StatusLabel.Text = (string)e.Result;
 			}
 			SetConnected(usi.IsPortOpen);
-			if (!usi.IsPortOpen)
+			if (listed != null || !usi.IsPortOpen)
 				ArchivesListView.Items.Clear();
+			if (listed != null && usi.IsPortOpen)
+				ArchivesListView.Items.AddRange(listed.ToArray());
+			listed = null;
 		}
 
 		/// <summary>Each answer frame fills the bar as it arrives; the status line counts the bytes.</summary>

@@ -52,6 +52,9 @@ namespace InfoPortalEX2.CommunicationWindow
 
 		public MainForm MainFormLink { get; set; }
 
+		/// <summary>The program configuration, handed to the device for its XML configuration folders.</summary>
+		public Settings.Setting Config { set { device.Config = value; } }
+
 		public delegate void ExecuteEventHandler_MouseMoveDelegate(object sender, MouseEventArgs e);
 
 		public delegate void LoadImageFromFileDelegate(string fileName);
@@ -471,9 +474,10 @@ namespace InfoPortalEX2.CommunicationWindow
 			}
 			else
 			{
-				// Without a dialog the default file name is combined with the folder, and the save
-				// is abandoned when the result falls outside that folder.
-				string text2 = Path.Combine(text,  saveFileDialog.FileName);
+				// Without a dialog the default file name, with the .UST extension the dialog would
+				// add, is combined with the folder, and the save is abandoned when the result falls
+				// outside that folder.
+				string text2 = Path.Combine(text,  saveFileDialog.FileName + ".UST");
 				if (!IsInsideFolder(text, text2))
 				{
 					return;

@@ -65,6 +65,8 @@ namespace InfoPortalEX2.CommunicationWindow
 
 		private readonly USI usi;
 
+		private readonly Settings.Setting config = new Settings.Setting();
+
 		private Timer poll;
 
 		private int responsePeriod = 1;
@@ -87,6 +89,12 @@ namespace InfoPortalEX2.CommunicationWindow
 				usi.RSTimeOut = value.ReadTimeout;
 			}
 		}
+
+		/// <summary>
+		/// The program configuration: its XML configuration folders decode the device's archives
+		/// (the folder list is shared, so later edits of it hold here too).
+		/// </summary>
+		public Settings.Setting Config { set { config.FoldersXML = value.FoldersXML; } }
 
 		/// <summary>Seconds between the checks that the connected device still answers.</summary>
 		public int ResponsePeriod { set { responsePeriod = value; } }
@@ -119,14 +127,12 @@ namespace InfoPortalEX2.CommunicationWindow
 		public string ArhiveFileNameFromDevice { get; private set; }
 
 		/// <summary>
-		/// The device's archives are decoded with the XML configurations of the program's
-		/// configuration folder.
+		/// Until Config is set, the device's archives are decoded with the XML configurations of the
+		/// Configs folder beside the program.
 		/// </summary>
 		public Device()
 		{
-			Settings.Setting config = new Settings.Setting();
-			string folder = Properties.Settings.Default.FolderConfigs;
-			config.FoldersXML.Add(folder != "" ? folder : Path.Combine(System.Windows.Forms.Application.StartupPath, "Configs"));
+			config.FoldersXML.Add(Path.Combine(System.Windows.Forms.Application.StartupPath, "Configs"));
 			usi = new USI(config);
 			usi.BytesReciveEvent += delegate (object sender, ModbusRTUEventArgs ea)
 			{
