@@ -3,7 +3,7 @@
  * send files to through WebServiceClient<IOisWebServiceClientChannel> (WCF, SOAP 1.2 with
  * WS-Addressing, UTF-8 text over HTTP); the real server is outside and can't be had here.
  *
- *   mono OisService.exe --url http://127.0.0.1:8080/OisService/ --dir <folder>
+ *   mono OisService.exe --url http://localhost:8080/OisService/ --dir <folder>
  *
  * Answers AnonymousFileSave(nameFile, content): content is Base64 of zlib data (RFC 1950); it is
  * decoded and inflated, and the file is stored as <folder>/<nameFile>, so a run can read back what
@@ -37,7 +37,7 @@ namespace OisService
             }
             if (url == null || dir == null)
             {
-                Console.Error.WriteLine("usage: OisService.exe --url http://127.0.0.1:8080/OisService/ --dir <folder>");
+                Console.Error.WriteLine("usage: OisService.exe --url http://localhost:8080/OisService/ --dir <folder>");
                 return 2;
             }
             Directory.CreateDirectory(dir);
