@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using InfoPortalEX2;
+using Xunit;
+
+namespace Tests.Service
+{
+    /// <summary>
+    /// The service-menu tests change what the whole test host shares (the user settings,
+    /// application.cfg beside the host, the registry store), so they run alone.
+    /// </summary>
+    [CollectionDefinition("Service menus", DisableParallelization = true)]
+    public class ServiceMenusCollection { }
+
+    /// <summary>
+    /// Window code on an STA thread, menu items clicked as the user does, and the modal windows
+    /// they open answered from a timer of the same thread.
+    /// </summary>
+    internal static class Ui
+    {
+        public static void RunSta(Action body)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception e) { failure = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            // A modal window nothing answers would hold the test run: it fails instead.
+            if (!thread.Join(TimeSpan.FromMinutes(3)))
+                throw new TimeoutException("the window thread did not end (a modal window left open?)");
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Clicks the menu item or button the form keeps in the field <paramref name="name"/>.</summary>
+        public static void Click(object form, string name)
+        {
+            object item = Field<object>(form, name);
+            if (item is ToolStripItem toolStripItem)
+                toolStripItem.PerformClick();
+            else
+                ((Button)item).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs <paramref name="open"/>, which shows a modal window; the first new visible window
+        /// that <paramref name="match"/> accepts goes to <paramref name="answer"/> (a window still
+        /// open after it is closed). Fails when no such window was shown; after 30 s the new windows
+        /// are closed, so a window nobody answers cannot hold the test.
+        /// </summary>
+        public static void Answer(Action open, Func<Form, bool> match, Action<Form> answer)
+        {
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            bool answered = false;
+            Exception failure = null;
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f)).ToArray();
+                Form form = shown.FirstOrDefault(match);
+                if (form == null)
+                {
+                    if (DateTime.Now > deadline)
+                    {
+                        timer.Stop();
+                        foreach (Form f in shown)
+                            f.Close();
+                    }
+                    return;
+                }
+                timer.Stop();
+                answered = true;
+                try { answer(form); }
+                catch (Exception ex) { failure = ex; }
+                if (!form.IsDisposed && form.Visible)
+                    form.Close();
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Dispose(); }
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            Assert.True(answered, "no window was shown");
+        }
+
+        public static void Answer<T>(Action open, Action<T> answer) where T : Form
+        {
+            Answer(open, f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>Opens an archive in the main window as the program does and waits until it is shown.</summary>
+        public static void Open(MainForm form, string archive)
+        {
+            Call(form, "ImportFromFile", archive);
+            FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while (!(bool)loaded.GetValue(form) && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True((bool)loaded.GetValue(form), "the archive was not loaded");
+        }
+    }
+}
