@@ -97,7 +97,17 @@ namespace InfoPortalEX2
                 if (archives.Any(a => a.FileName == file))
                     continue;
 
-                JoinedArchive archive = ReadArchive(file, errors);
+                JoinedArchive archive;
+                try
+                {
+                    archive = ReadArchive(file, errors);
+                }
+                catch (Exception ex)
+                {
+                    // Файл не читается как архив (нет заголовка A0 и т.п.).
+                    MessageBox.Show(this, Path.GetFileName(file) + ": " + ex.Message, JoinArhFormStrings.Attention, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    continue;
+                }
                 if (archive == null)
                     continue;
 
