@@ -448,7 +448,7 @@ namespace InfoPortalEX2
 
         private void предпросмотрToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var printForm = new PrintWizardForm(this.MainTabControlExt);
+            var printForm = new PrintWizardForm(this.MainTabControlExt) { PageSettings = pageSettings };
             printForm.Show();
         }
 
@@ -458,7 +458,7 @@ namespace InfoPortalEX2
         /// </summary>
         private void печатьToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var printForm = new PrintWizardForm(this.MainTabControlExt);
+            var printForm = new PrintWizardForm(this.MainTabControlExt) { PageSettings = pageSettings };
             printForm.PrintButtonAdv_Click(null, null);
         }
 

@@ -424,13 +424,13 @@ namespace InfoPortalEX2
         {
             brasavel.Export.ImageExport ie = new brasavel.Export.ImageExport();
             folderBrowserDialog1.ShowNewFolderButton = true;
-            folderBrowserDialog1.SelectedPath = Application.ExecutablePath;
+            folderBrowserDialog1.SelectedPath = Path.GetDirectoryName(Application.ExecutablePath);
             // The wizard form is never shown. It only builds a PrintDocumentAdv from the tab
             // control's pages, and ImageExport writes that document to the chosen folder.
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 string path = folderBrowserDialog1.SelectedPath;
-                PrintWizardForm printWizardForm = new PrintWizardForm(this.MainTabControlExt);
+                PrintWizardForm printWizardForm = new PrintWizardForm(this.MainTabControlExt) { PageSettings = pageSettings };
                 printWizardForm.CreatePrintObjectList();
                 ie.Export(printWizardForm.PrintDocumentAdv, path);
             }

@@ -357,7 +357,7 @@ namespace InfoPortalEX2
         /// </summary>
         private void PrintActivePageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintWizardForm form = new PrintWizardForm(MainTabControlExt);
+            PrintWizardForm form = new PrintWizardForm(MainTabControlExt) { PageSettings = pageSettings };
             form.PrintSelectedTabPageWithoutShowForm();
         }
 

@@ -279,6 +279,7 @@ namespace InfoPortalEX2
             pageSettings.Landscape = true;//альбомный формат для печати
 
             //размеры печатаемого листа и отступы для печати
+            PaperSize printerPaperSize = pageSettings.PaperSize;
             pageSettings.PaperSize = new PaperSize();
 
             // The A4 kind is set as a raw integer kind on a PaperSize built with the parameterless
@@ -289,6 +290,12 @@ namespace InfoPortalEX2
             // PaperSize.Width; the X margin plus PrintableArea.Bottom becomes PaperSize.Height.
             int newHeight = (int)Math.Round(pageSettings.HardMarginY + pageSettings.PrintableArea.Right);
             int newWidth = (int)Math.Round(pageSettings.HardMarginX + pageSettings.PrintableArea.Bottom);          
+            // Mono reports no printable area (all zero): the sheet then keeps the printer's paper size.
+            if (pageSettings.PrintableArea.IsEmpty)
+            {
+                newHeight = printerPaperSize.Width;
+                newWidth = printerPaperSize.Height;
+            }
             pageSettings.PaperSize.Height = newWidth;
             pageSettings.PaperSize.Width = newHeight;
             // Margins are also in hundredths of an inch: 25–28 is about a quarter inch at the

@@ -56,6 +56,19 @@ namespace InfoPortalEX2
 
         public PrintReportAdv PrintReportAdv { get => _printReportAdv; set => _printReportAdv = value; }
         /// <summary>
+        /// The main window's page settings (its page setup dialog edits them): they replace the
+        /// wizard's own for the document, the page setup button and every Init call.
+        /// </summary>
+        public PageSettings PageSettings
+        {
+            get => _pageSettings;
+            set
+            {
+                _pageSettings = value;
+                _printDocument.DefaultPageSettings = value;
+            }
+        }
+        /// <summary>
         /// A document assigned here has none of the handlers the constructor attaches.
         /// </summary>
         public PrintDocument PrintDocumentAdv { get => _printDocument; set => _printDocument = value; }
@@ -92,6 +105,13 @@ namespace InfoPortalEX2
                 new System.Drawing.Printing.PrintPageEventHandler(this.PrintDocument_PrintPage);
             _printDocument.EndPrint +=
                 new System.Drawing.Printing.PrintEventHandler(PrintDocument_EndPrint);
+            // Outside Windows, Mono's printer Graphics loses text drawn in rectangles: pages are
+            // printed through bitmaps there (BitmapPrintController), each with its sides as laid out.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                _printDocument.PrintController = new brasavel.Export.BitmapPrintController();
+                _printDocument.QueryPageSettings += PrintDocument_QueryPageSettings;
+            }
             // Report helper used for printing the selected objects
             _printReportAdv = new PrintReportAdv(_projectBlock, (new IxnomexEHFImage()).ArhiveInfo);
             // Undoes any column set a previous wizard run left on the journal grid of the second
@@ -233,6 +253,20 @@ namespace InfoPortalEX2
         {
             if (_tabControlAdvEx.TabPages[1].Controls[0] is JournalControl)
                 ((JournalControl)_tabControlAdvEx.TabPages[1].Controls[0]).GroupingGrid.TableDescriptor.VisibleColumns.Reset();
+        }
+
+        /// <summary>
+        /// Mono only: it sizes each page (preview picture, page bounds) from the paper as it stands,
+        /// landscape or not, so a landscape page gets the paper turned and the flag cleared. The
+        /// printer's sheet comes from the document's own settings and stays landscape.
+        /// </summary>
+        private void PrintDocument_QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
+        {
+            if (!e.PageSettings.Landscape)
+                return;
+            PaperSize paperSize = e.PageSettings.PaperSize;
+            e.PageSettings.PaperSize = new PaperSize(paperSize.PaperName, paperSize.Height, paperSize.Width);
+            e.PageSettings.Landscape = false;
         }
 
         /// <param name="sender">The event sender. </param>

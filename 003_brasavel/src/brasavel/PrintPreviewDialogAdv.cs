@@ -32,10 +32,31 @@ namespace brasavel
         public PrintPreviewDialogAdv(PrintReportAdv printReportAdv)
         {
             _printReportAdv = printReportAdv;
+            MoveMonoToolBarButtonsToToolStrip();
             // The print swap keeps index 0, so the zoom button is still at index 1 when the second
             // swap runs.
             ModifyPrintButton();
             ModifyZoomSplitButton();
+        }
+
+        /// <summary>
+        /// Mono's dialog has an old-style ToolBar at Controls[0] instead of the ToolStrip at
+        /// Controls[1]: its print and zoom buttons move onto a ToolStrip put at Controls[1], where
+        /// the two swaps below find them; docked under the ToolBar, with the preview filling the rest.
+        /// </summary>
+        private void MoveMonoToolBarButtonsToToolStrip()
+        {
+            if (this.Controls[1] is ToolStrip || !(this.Controls[0] is ToolBar))
+                return;
+            ToolBar toolBar = (ToolBar)this.Controls[0];
+            ToolStrip toolStrip = new ToolStrip { Dock = DockStyle.Top, ImageList = toolBar.ImageList };
+            toolStrip.Items.Add(new ToolStripButton { ImageIndex = toolBar.Buttons[0].ImageIndex });
+            toolStrip.Items.Add(new ToolStripSplitButton { ImageIndex = toolBar.Buttons[1].ImageIndex });
+            toolBar.Buttons.RemoveAt(1);
+            toolBar.Buttons.RemoveAt(0);
+            this.Controls.Add(toolStrip);
+            this.Controls.SetChildIndex(toolBar, 2);
+            this.PrintPreviewControl.Dock = DockStyle.Fill;
         }
 
         /// <summary>

@@ -546,17 +546,14 @@ namespace brasavel
                                                     if (maxCellsPerRowPage == groupingGrid.TableDescriptor.VisibleColumns.Count)
                                                     {
                                                         // вывод одной и той же объенинённой ячейки на всю ширину страницы
-                                                        int visibleCellsDifference = groupingGrid.TableDescriptor.Columns.Count - groupingGrid.TableDescriptor.VisibleColumns.Count;
-                                                        // With FirstSpan 2, LastSpan 4 and no hidden columns
-                                                        // the bound is 8, so wcols from j through index 7
-                                                        // are summed, then j is set to 9 before the loop's
-                                                        // own increment.
-                                                        for (int p = j; p < val_j.FirstSpan + val_j.LastSpan - visibleCellsDifference + 2; p++)
+                                                        // As in the grid, the cell covers every column from j to
+                                                        // the last visible one, and the row ends with it.
+                                                        for (int p = j; p < wcols.Count; p++)
                                                         {
                                                             w += wcols[p];
                                                         }
                                                         pbFormat2.Size = new Size(w, pbFormat2.Size.Height);
-                                                        j = val_j.FirstSpan + val_j.LastSpan - visibleCellsDifference + 2 + 1;
+                                                        j = wcols.Count;
                                                     }
                                                     else
                                                     {

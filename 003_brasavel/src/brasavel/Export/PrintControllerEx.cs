@@ -7,6 +7,7 @@
  */
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 namespace brasavel.Export
@@ -54,8 +55,7 @@ namespace brasavel.Export
       // отображая номер записываемого файла
       l.Text = string.Format("Page processing  {0:d3}...", countPages);
       repForm.Refresh();
-      // The folder is joined with a backslash, so Folder should be given without a trailing one.
-      string fileName = string.Format("{0:s}\\Page_{1:d3}.jpg", folder, countPages);
+      string fileName = Path.Combine(folder, string.Format("Page_{0:d3}.jpg", countPages));
       surf.Save(fileName, ImageFormat.Jpeg);
       // Pumps pending window messages so the progress window can repaint between pages.
       Application.DoEvents();

@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using brasavel;
+using brasavel.CustomGUIComponent;
+using brasavel.Export;
+using InfoPortalEX2;
+using Xunit;
+
+namespace Tests.Printing
+{
+    /// <summary>
+    /// The printing tests run the program's window, which shares Mono's printer list and windowing
+    /// with every other window test, so they run alone.
+    /// </summary>
+    [CollectionDefinition("Printing", DisableParallelization = true)]
+    public class PrintingCollection { }
+
+    /// <summary>
+    /// Printing and picture export of an archive the program opened, through the print wizard as the
+    /// main window's File menu opens it. Needs the PDF printer stand-in (README, "Printing"): the
+    /// report goes to a PostScript file the way Mono hands it to CUPS, and Ghostscript reads its text.
+    /// </summary>
+    [Collection("Printing")]
+    public class PrintingTests
+    {
+        static string Data(string dir, string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", dir, name);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Starts the program with the archive (its configuration put in Configs beside the program,
+        /// here the test host), waits until its tabs are loaded, then clicks File → Print preview and
+        /// hands the wizard it opens to the body; all on one STA thread.
+        /// </summary>
+        static void WithPrintWizard(string archive, Action<MainForm> beforeClick, Action<PrintWizardForm> body)
+        {
+            string configs = Path.Combine(Application.StartupPath, "Configs");
+            string config = Path.Combine(configs, "sample_isa1234.xml");
+            bool createdFolder = !Directory.Exists(configs);
+            Directory.CreateDirectory(configs);
+            File.Copy(Data("parser", "sample_isa1234.xml"), config, true);
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    MainForm form = InfoPortalEX2.Program.Start(new[] { archive });
+                    try
+                    {
+                        FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
+                        DateTime deadline = DateTime.Now.AddSeconds(60);
+                        while (!(bool)loaded.GetValue(form) && DateTime.Now < deadline)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.True((bool)loaded.GetValue(form));
+                        beforeClick(form);
+                        Field<ToolStripMenuItem>(form, "tsmiPrintPreview").PerformClick();
+                        PrintWizardForm wizard = Assert.Single(Application.OpenForms.OfType<PrintWizardForm>());
+                        body(wizard);
+                        wizard.Close();
+                    }
+                    finally
+                    {
+                        form.Dispose();
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            bool ended = thread.Join(TimeSpan.FromMinutes(3));
+            File.Delete(config);
+            if (createdFolder)
+                Directory.Delete(configs, true);
+            Assert.True(ended, "the window thread did not end (a message box left open?)");
+            if (failure != null)
+                throw new Exception("Printing failed", failure);
+        }
+
+        /// <summary>
+        /// The standard printer controller with the page measured in points and scaled back to
+        /// hundredths of an inch: there Mono's PostScript Graphics keeps the text drawn in
+        /// rectangles (smaller by the scale), so Ghostscript can read the pages' text.
+        /// </summary>
+        class TextPrintController : StandardPrintController
+        {
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                Graphics graphics = base.OnStartPage(document, e);
+                graphics.PageUnit = GraphicsUnit.Point;
+                graphics.ScaleTransform(0.72f, 0.72f);
+                return graphics;
+            }
+        }
+
+        /// <summary>Prints the document to a PostScript file, as Mono hands it to CUPS.</summary>
+        static string PrintToFile(PrintDocument document, string file)
+        {
+            document.PrinterSettings.PrintToFile = true;
+            document.PrinterSettings.PrintFileName = file;
+            document.Print();
+            return file;
+        }
+
+        /// <summary>Each page's text, read by Ghostscript, with white space runs as one space.</summary>
+        static string[] PageTexts(string ps, string folder)
+        {
+            var gs = Process.Start(new ProcessStartInfo("gs", $"-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile={folder}/page%03d.txt {ps}") { UseShellExecute = false });
+            gs.WaitForExit();
+            Assert.Equal(0, gs.ExitCode);
+            return Directory.GetFiles(folder, "page*.txt").OrderBy(f => f)
+                .Select(f => Regex.Replace(File.ReadAllText(f), @"\s+", " ")).ToArray();
+        }
+
+        static string TempFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// The printed report of sample.arh: a title page with the archive's device details, then
+        /// pages framed by the header (field, cluster, well, serial number) and the page footer, with
+        /// the journal table's columns and records; as many pages as the report counted.
+        /// </summary>
+        [Fact]
+        public void PrintedReportHasTitlePageArchiveHeaderAndTables()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("arh", "sample.arh"), main => { }, wizard =>
+            {
+                wizard.CreatePrintObjectList();
+                int count = wizard.PrintReportAdv.CountPages;
+                Assert.True(count > 2);
+                // The wizard's own printing (pages through bitmaps outside Windows) gives every page.
+                string printed = File.ReadAllText(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "printed.ps")));
+                Assert.Contains($"%%Pages: {count}\n", printed);
+                Assert.Equal(count, Regex.Matches(printed, "^%%Page: ", RegexOptions.Multiline).Count);
+
+                wizard.CreatePrintObjectList();
+                wizard.PrintDocumentAdv.PrintController = new TextPrintController();
+                string[] pages = PageTexts(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "text.ps")), folder);
+                Assert.Equal(count, pages.Length);
+                Assert.Contains("Отчет от", pages[0]);
+                Assert.Contains("12345", pages[0]);
+                Assert.Contains("sample.arh", pages[0]);
+                for (int i = 1; i < count; i++)
+                {
+                    Assert.Contains("Месторождение: 00001 Куст: 00002 Скважина: 00003 Заводской номер СУ: 12345", pages[i]);
+                    Assert.Contains($"Страница {i + 1} из {count}", pages[i]);
+                }
+                string body = string.Join(" ", pages.Skip(1));
+                Assert.Contains("Дата/Время", body);
+                Assert.Contains("Door open", body);
+                Assert.Contains("Overload", body);
+            });
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Page setup in the main window reaches the wizard (portrait chosen there), and the picture
+        /// export writes one JPEG per report page, each the size of the chosen page.
+        /// </summary>
+        [Fact]
+        public void PictureExportWritesOnePortraitJpegPerPageAfterPageSetup()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("arh", "sample.arh"), main => Field<PageSettings>(main, "pageSettings").Landscape = false, wizard =>
+            {
+                wizard.CreatePrintObjectList();
+                new ImageExport().Export(wizard.PrintDocumentAdv, folder);
+
+                string[] files = Directory.GetFiles(folder, "Page_*.jpg").Select(Path.GetFileName).OrderBy(f => f).ToArray();
+                Assert.Equal(Enumerable.Range(1, wizard.PrintReportAdv.CountPages).Select(i => $"Page_{i:d3}.jpg"), files);
+                using (var page = new Bitmap(Path.Combine(folder, files[0])))
+                    Assert.True(page.Height > page.Width);
+            });
+            Directory.Delete(folder, true);
+        }
+    }
+}
