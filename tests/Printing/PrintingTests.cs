@@ -179,6 +179,27 @@ namespace Tests.Printing
         }
 
         /// <summary>
+        /// An Orion archive has no project block: the report takes the device and well details from
+        /// the info of the archive the program opened (title page and page headers).
+        /// </summary>
+        [Fact]
+        public void PrintedReportOfAnOrionArchiveHasItsArchiveInfo()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("orion", "sample.ehf"), main => { }, wizard =>
+            {
+                wizard.CreatePrintObjectList();
+                wizard.PrintDocumentAdv.PrintController = new TextPrintController();
+                string[] pages = PageTexts(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "text.ps")), folder);
+
+                Assert.Contains("Orion-5", pages[0]);
+                Assert.Contains("2024-03-01 13:10:00", pages[0]);
+                Assert.All(pages.Skip(1), page => Assert.Contains("Месторождение: 12 Куст: 34 Скважина: 567 Заводской номер СУ: 1001 Orion-5", page));
+            });
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// Page setup in the main window reaches the wizard (portrait chosen there), and the picture
         /// export writes one JPEG per report page, each the size of the chosen page.
         /// </summary>
