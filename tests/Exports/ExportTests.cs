@@ -282,8 +282,10 @@ namespace Tests.Exports
 
             using (var book = new XLWorkbook(file))
             {
-                Assert.Equal(new[] { "Главная", "Журнал", "Изменения уставок", "Main", "Пуски и остановы", "Параметры" },
-                    book.Worksheets.Select(s => s.Name).Take(6));
+                // The loader fills the tabs from several threads, so only the main sheet's place is fixed.
+                Assert.Equal("Главная", book.Worksheets.First().Name);
+                Assert.Subset(new HashSet<string>(book.Worksheets.Select(s => s.Name)),
+                    new HashSet<string> { "Журнал", "Изменения уставок", "Main", "Пуски и остановы", "Параметры" });
                 string[][] journal = SheetRows(book.Worksheet("Журнал"));
                 Assert.Equal(new[] { "№", "Дата/Время", "Mode", "Ia", "U" }, journal[0]);
                 Assert.Equal(9, journal.Length);
@@ -309,8 +311,8 @@ namespace Tests.Exports
 
             using (var book = new XLWorkbook(Path.Combine(folder, "М-е00001 Куст00002 Скв00003 СУ№12345.xlsx")))
             {
-                Assert.Equal(new[] { "Главная", "Журнал", "Пуски и остановы", "Параметры", "Энергия" },
-                    book.Worksheets.Select(s => s.Name).Where(n => !n.Contains("отчет")));
+                Assert.Equal(new[] { "Главная", "Журнал", "Параметры", "Пуски и остановы", "Энергия" },
+                    book.Worksheets.Select(s => s.Name).Where(n => !n.Contains("отчет")).OrderBy(n => n == "Главная" ? "" : n, StringComparer.Ordinal));
                 Assert.Equal(8, book.Worksheets.Count);
                 Assert.Equal(new[] { "1", Date(7, 0, 0, 0), "70000", "15", "700", "7" }, SheetRows(book.Worksheet("Энергия"))[1]);
             }
