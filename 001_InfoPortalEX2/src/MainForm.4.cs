@@ -63,7 +63,7 @@ namespace InfoPortalEX2
 
 			// Grid row numbers count the rows above the first record, so four is subtracted:
 			// current row 7 maps to record 3.
-			Record targetRecord = gridGroupingControl_Settings.Table.Records[targetGridCell.RowIndex - 4];
+			Record targetRecord = gridGroupingControl_Settings.Table.FilteredRecords[targetGridCell.RowIndex - 4];
 
 			// The second column holds the time, and its header text is also used as the record
 			// field name.
@@ -153,13 +153,13 @@ namespace InfoPortalEX2
 			GridGroupingControl gridGroupingControl_StartsStops = (tabPage_StartsStops.Controls[0] as GridGroupingControl);
 			GridCurrentCell targetGridCell = gridGroupingControl_StartsStops.TableControl.CurrentCell;
 
-			Record targetRecord = gridGroupingControl_StartsStops.Table.Records[targetGridCell.RowIndex - 4];
+			Record targetRecord = gridGroupingControl_StartsStops.Table.FilteredRecords[targetGridCell.RowIndex - 4];
 			
 			string columnHeaderText = gridGroupingControl_StartsStops.TableDescriptor.Columns[1].HeaderText;
 			DateTime targetDataTime = Convert.ToDateTime(targetRecord[columnHeaderText]);
-			// The starts/stops record must have a column named by the localized setting caption,
-			// as the settings grid does.
-			string targetSettingText = Convert.ToString(targetRecord[LocalizationStringsResources.MainFormStrings.Setting]);
+			// The starts/stops record names its event in the column with the localized event-name
+			// caption, as the jump from the journal reads it.
+			string targetSettingText = Convert.ToString(targetRecord[LocalizationStringsResources.MainFormStrings.EventName]);
 		
 			var journalTabPage = MainTabControlExt.TabPages[1];
 			GridGroupingControl gridGroupingControl_Journal = (journalTabPage.Controls[0] as JournalControl).GroupingGrid;
@@ -230,7 +230,7 @@ namespace InfoPortalEX2
 					return;
 				}
 
-				Record targetRecord = gridGroupingControl_Journal.Table.Records[targetGridCell.RowIndex - 4];
+				Record targetRecord = gridGroupingControl_Journal.Table.FilteredRecords[targetGridCell.RowIndex - 4];
 			
 				string columnHeaderText = gridGroupingControl_Journal.TableDescriptor.Columns[1].HeaderText;
 				DateTime targetDataTime = Convert.ToDateTime(targetRecord[columnHeaderText]);
@@ -294,7 +294,7 @@ namespace InfoPortalEX2
 					var tabPage_Diagram = MainTabControl.TabPages[i];
 					if (tabPage_Diagram.Controls[0] is DynamogramControl)
 					{
-						Record targetRecord = gridGroupingControl_Journal.Table.Records[targetGridCell.RowIndex - 4];
+						Record targetRecord = gridGroupingControl_Journal.Table.FilteredRecords[targetGridCell.RowIndex - 4];
 						string columnHeaderText = gridGroupingControl_Journal.TableDescriptor.Columns[1].HeaderText;
 						DateTime targetDataTime = Convert.ToDateTime(targetRecord[columnHeaderText]);
 						DynamogramControl dynamogramControl = tabPage_Diagram.Controls[0]
@@ -378,7 +378,7 @@ namespace InfoPortalEX2
 				}
 
 				TabPageAdv currentSettingsTabPage = (TabPageAdvEx)(tabPage_Settings.Controls[0] as SettingsControl).TabControlAdvEx.TabPages[0];
-				Record targetRecord = gridGroupingControl_Journal.Table.Records[targetGridCell.RowIndex - 4];
+				Record targetRecord = gridGroupingControl_Journal.Table.FilteredRecords[targetGridCell.RowIndex - 4];
 			
 				string columnHeaderText = gridGroupingControl_Journal.TableDescriptor.Columns[1].HeaderText;
 				DateTime targetDataTime = Convert.ToDateTime(targetRecord[columnHeaderText]);

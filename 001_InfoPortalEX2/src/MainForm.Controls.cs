@@ -139,7 +139,7 @@ namespace InfoPortalEX2
                 // 4, so row 4 maps to record 0.
                 if ((currentCell.RowIndex < 4)) return;
 
-                var record = (journaGrouping.GroupingGrid).Table.Records[currentCell.RowIndex - 4];
+                var record = (journaGrouping.GroupingGrid).Table.FilteredRecords[currentCell.RowIndex - 4];
 
                 string dateTimeAsString = "";
 
@@ -199,7 +199,7 @@ namespace InfoPortalEX2
                 DataView viewOld = (DataView)(journalGrouping.DataSource);
                 string columnForSort = viewOld.Table.Columns[1].ColumnName;
                 viewOld.Sort = columnForSort;
-                int index = viewOld.Find(t);
+                int index = viewOld.Find(searchDate);
                 if (index >= 0)
                 {
                     journalGrouping.Table.SelectedRecords.Clear();
@@ -734,9 +734,7 @@ namespace InfoPortalEX2
                     if (controlInTabPage.Controls[0] is ZGraphFT)
                     {
                         ZGraphFT zGraphFt = controlInTabPage.Controls[0] as ZGraphFT;
-                        // The date is read from the DataTable row at RowIndex - 4 in the table's
-                        // own order, not from the filtered grid records.
-                        DateTime key = Convert.ToDateTime((journalGrouping.DataSource as DataView).Table.Rows[currentCell.RowIndex - 4][1]);
+                        DateTime key = Convert.ToDateTime(journalGrouping.Table.FilteredRecords[currentCell.RowIndex - 4][(journalGrouping.DataSource as DataView).Table.Columns[1].ColumnName]);
                         int index = zGraphFt.FindFastArhive(key);
 
                         if (index != -1)
@@ -774,7 +772,7 @@ namespace InfoPortalEX2
                     var controlInTabPage = tabControl.TabPages[i];
                     if (controlInTabPage.Controls[0] is LaunchesControl)
                     {
-                        Record currentRecord = journalGrouping.Table.Records[currentCell.RowIndex - 4];
+                        Record currentRecord = journalGrouping.Table.FilteredRecords[currentCell.RowIndex - 4];
                         string dateHeaderName = journalGrouping.TableDescriptor.Columns[1].HeaderText;
                         // The record value is read by the header text of descriptor column 1,
                         // which serves here as the field name.
@@ -836,7 +834,7 @@ namespace InfoPortalEX2
                 if (settingsTabPage is null) return;
                 TabControlAdvEx tabCollection = (settingsTabPage.Controls[0] as SettingsControl).TabControlAdvEx;
                 TabPageAdvEx tabConstSetting = (TabPageAdvEx)tabCollection.TabPages[0];
-                Record currentRecord = journalGrouping.Table.Records[currentCell.RowIndex - 4];
+                Record currentRecord = journalGrouping.Table.FilteredRecords[currentCell.RowIndex - 4];
                 string dateHeaderName = journalGrouping.TableDescriptor.Columns[1].HeaderText;
                 DateTime key = Convert.ToDateTime(currentRecord[dateHeaderName]);
                 // VisibleColumns[2] depends on which columns are visible, so hiding a column

@@ -94,6 +94,8 @@ namespace Syncfusion.Grouping
         /// </summary>
         public static RecordFilterDescriptor Parse(string expression)
         {
+            // An empty expression filters nothing.
+            if (string.IsNullOrWhiteSpace(expression)) return new RecordFilterDescriptor(expression, r => true, null);
             var p = new Parser(expression ?? "");
             Func<Record, bool> f = p.ParseOr();
             p.SkipSpace();

@@ -241,12 +241,12 @@ namespace brasavel {
             if (FirstConditionComboBox.Text.Length > 0 &&
                 FirstValuesClmnComboBox.Text.Length > 0)
             {
-                // Operator and value come from the same SelectedIndex; index 6 with "abc" gives a
-                // Like condition on "*abc*". The check above tests Text, so typed condition text
-                // with SelectedIndex -1 gives IsEqualTo with an empty value.
+                // The operator comes from SelectedIndex and the value is the typed text; index 6
+                // with "abc" gives a Like condition on "*abc*". The check above tests Text, so
+                // typed condition text with SelectedIndex -1 gives IsEqualTo.
                 FilterCondition condition = new FilterCondition(
                     GetFilterCompareOperator(FirstConditionComboBox.SelectedIndex),
-                    GetFilter(FirstConditionComboBox.SelectedIndex, FirstValuesClmnComboBox.Text.Trim()));
+                    FirstConditionComboBox.SelectedIndex == 6 ? GetFilter(6, FirstValuesClmnComboBox.Text.Trim()) : FirstValuesClmnComboBox.Text.Trim());
 
                 // Ищем существующий фильтр по имени столбца
                 RecordFilterDescriptor existingFilter = FindFilter(
@@ -332,9 +332,9 @@ namespace brasavel {
         }
 
         /// <summary>
-        /// Builds a condition's value text from the list index. Index 2 with "10" gives " &gt;
-        /// '10'", index 6 gives "*text*" from the trimmed text, and any index outside 0 to 6,
-        /// including -1, gives an empty string. The same text appears in the grid caption.
+        /// Builds a condition's text for the grid caption from the list index. Index 2 with "10"
+        /// gives " &gt; '10'", index 6 gives "*text*" from the trimmed text (also the Like
+        /// condition's value), and any index outside 0 to 6, including -1, gives an empty string.
         /// </summary>
         string GetFilter(int index, string text) {
             string filter = "";

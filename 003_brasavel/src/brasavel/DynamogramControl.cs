@@ -102,7 +102,7 @@ namespace brasavel
             GridCurrentCell gcq = ggcDynamograms.TableControl.CurrentCell;
             if (gcq.ColIndex > 0 && gcq.RowIndex > 3)
             {
-                Record row = ggcDynamograms.Table.Records[gcq.RowIndex - 4];
+                Record row = ggcDynamograms.Table.FilteredRecords[gcq.RowIndex - 4];
                 DateTime dt = (DateTime)row.GetValue(LocalizationStringsResources.FileImageStrings.ColumnName_DateTime);
                 foreach (IxnomexEHFParserWrapper.DataForGraphNotes gn in _graphNotesList)
                 {

@@ -54,7 +54,7 @@ namespace brasavel
         private TableLayoutPanel tableLayoutPanel2;
         private Button SetColorButton;
         /// <summary>
-        /// Filter-button toolbar. The designer leaves its GroupingGrid null; only the two Orion
+        /// Filter-button toolbar. The designer leaves its GroupingGrid null; the three
         /// initializers assign the grid.
         /// </summary>
         public FilterButtonsControl.FilterButtonsToolStrip filterButtonsToolStrip;
@@ -414,7 +414,7 @@ namespace brasavel
             // For example, display row 10 reads FilteredRecords[6].
             if (e != null && e.TableCellIdentity.RowIndex > 3 && e.TableCellIdentity.ColIndex <= this.GroupingGrid.TableDescriptor.Columns.Count)
             {
-                if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordField || e.TableCellIdentity.TableCellType == GridTableCellType.QueryCell)
+                if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordFieldCell || e.TableCellIdentity.TableCellType == GridTableCellType.AlternateRecordFieldCell)
                 {
                     Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4] as Record;
                     // The colour key is always read from TableDescriptor.Columns[2], not from the
@@ -498,7 +498,7 @@ namespace brasavel
                      
             if (e.TableCellIdentity.RowIndex > 3 && e.TableCellIdentity.ColIndex <= this.GroupingGrid.TableDescriptor.Columns.Count)
             {
-                if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordField || e.TableCellIdentity.TableCellType == GridTableCellType.QueryCell)
+                if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordFieldCell || e.TableCellIdentity.TableCellType == GridTableCellType.AlternateRecordFieldCell)
                 {
                     Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4] as Record;
                     string columnName = gridGroupingControl.TableDescriptor.Columns[2].Name;
@@ -697,8 +697,8 @@ namespace brasavel
                 this.gridGroupingControl.Appearance.FilterBarCell.CellType = "MyFilterCell";
             }
 
-            // Unlike the two Orion initializers, this path never gives filterButtonsToolStrip the
-            // grid, so its GroupingGrid stays null.
+            // As in the two Orion initializers, the filter buttons act on this grid.
+            this.filterButtonsToolStrip.GroupingGrid = gridGroupingControl;
             ConfigureColumns();
             this.gridGroupingControl.TableOptions.ColumnHeaderRowHeight = 25;
             this.gridGroupingControl.TableOptions.DefaultColumnWidth = 100;

@@ -192,8 +192,8 @@ namespace brasavel
             // Grid rows up to 3 and column 0 hold no record cells, so clicks there do nothing.
             if ((currentCell.ColIndex > 0) && (currentCell.RowIndex > 3))
             {
-                // Row 4 is the first record, so RowIndex 6 reads Records[2].
-                Record selectedRecord = this.gridGroupingControl.Table.Records[currentCell.RowIndex - 4];
+                // Row 4 is the first shown record, so RowIndex 6 reads FilteredRecords[2].
+                Record selectedRecord = this.gridGroupingControl.Table.FilteredRecords[currentCell.RowIndex - 4];
                 DateTime value = (DateTime)selectedRecord.GetValue(FileImageStrings.ColumnName_DateTime);
                 // Any start whose time equals the row's time is charted, so starts with the same
                 // time are drawn one after another.

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Grid.Grouping;
+using Xunit;
+
+namespace Tests.DataTabs
+{
+    /// <summary>
+    /// Filtering the journal: user filters made in the user-filter windows and used from the
+    /// journal's filter buttons, and the custom filter dialog of the filter bar.
+    /// </summary>
+    [Collection("Data tabs")]
+    public class FilterTests
+    {
+        static string[] Numbers(GridGroupingControl grid)
+        {
+            return grid.Table.FilteredRecords.Select(r => r.GetValue("№").ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// A user filter made with Create in the user-filter window and added to the main window
+        /// becomes a button of the journal's filter bar; the button filters the journal.
+        /// </summary>
+        [Fact]
+        public void UserFilterButtonFiltersTheJournal()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                Func<string> master = OpenedArchive.CloseNextDialog(form =>
+                {
+                    Func<string> create = OpenedArchive.CloseNextDialog(make =>
+                    {
+                        OpenedArchive.Field<ComboBox>(make, "ColumnsNamesComboBox").SelectedItem = "Mode";
+                        OpenedArchive.Field<ComboBox>(make, "FirstConditionComboBox").SelectedIndex = 0;
+                        OpenedArchive.Field<ComboBox>(make, "FirstValuesClmnComboBox").SelectedItem = "On";
+                        OpenedArchive.Field<Button>(make, "AddConditionButton").PerformClick();
+                        OpenedArchive.Field<TextBox>(make, "FilterNameTextBox").Text = "Работа";
+                        OpenedArchive.Raise(make, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
+                        OpenedArchive.Field<Button>(make, "OkButton").PerformClick();
+                    });
+                    OpenedArchive.Field<Button>(form, "CreateFilterButton").PerformClick();
+                    Assert.NotNull(create());
+                    CheckedListBox filters = OpenedArchive.Field<CheckedListBox>(form, "FiltersCheckedListBox");
+                    filters.SetItemChecked(0, true);
+                    OpenedArchive.Field<Button>(form, "AddToMainFormButton").PerformClick();
+                    form.Close();
+                });
+
+                a.Call("UserFiltersToolStripMenuItem_Click");
+                Assert.NotNull(master());
+
+                ToolStrip buttons = a.Journal.filterButtonsToolStrip.FBToolStrip;
+                ToolStripItem button = buttons.Items.Cast<ToolStripItem>().Single(i => i.Text == "Работа");
+                button.PerformClick();
+
+                Assert.Equal(new[] { "000003", "000006" }, Numbers(a.Journal.GroupingGrid));
+            });
+        }
+
+        /// <summary>
+        /// "(Custom)" in the filter bar opens the custom filter dialog; its condition filters the
+        /// journal on that column.
+        /// </summary>
+        [Fact]
+        public void FilterBarCustomFilterFiltersTheJournal()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                GridGroupingControl journal = a.Journal.GroupingGrid;
+                var view = (DataGridView)journal.TableControl.Controls[0];
+                OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
+                a.Pump(50);
+                var dropDown = OpenedArchive.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
+                var list = (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
+
+                Func<string> dialog = OpenedArchive.CloseNextDialog(form =>
+                {
+                    OpenedArchive.Field<ComboBox>(form, "FirstConditionComboBox").SelectedIndex = 0;
+                    OpenedArchive.Field<ComboBox>(form, "FirstValuesClmnComboBox").SelectedItem = "On";
+                    OpenedArchive.Field<Button>(form, "OkButton").PerformClick();
+                });
+                list.SelectedIndex = 1;
+                OpenedArchive.Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 20, 0));
+                a.Pump(50);
+
+                Assert.NotNull(dialog());
+                Assert.Equal(new[] { "000003", "000006" }, Numbers(journal));
+            });
+        }
+
+        /// <summary>
+        /// The journal's filter buttons are kept in Configs for the configuration: after the
+        /// archive is opened again, its button still filters the journal.
+        /// </summary>
+        [Fact]
+        public void FilterButtonIsKeptForTheNextOpening()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                var filter = new brasavel.FilterButtonsControl.FilterInfo { FilterName = "Работа" };
+                filter.FiltersStringsList.Add("[Mode] = 'On'");
+                a.Journal.filterButtonsToolStrip.AddFilterButton(filter);
+
+                a.Open("arh/sample.arh");
+
+                ToolStripItem button = a.Journal.filterButtonsToolStrip.FBToolStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Работа");
+                button.PerformClick();
+                Assert.Equal(new[] { "000003", "000006" }, Numbers(a.Journal.GroupingGrid));
+            });
+        }
+    }
+}
