@@ -2,15 +2,16 @@
  * Reads archives from a USI device over Modbus RTU (devusi.USI). Connect opens the port with the
  * program's port settings and lists the device's archives, decoded with the XML configurations of
  * the program configuration; the checked archives are read into .ARH files of the chosen folder,
- * which the viewer opens, or deleted from the device. The device is asked on a background worker;
- * its progress events move the progress bar.
+ * which the viewer opens, or deleted from the device. The device is asked on a worker thread, one
+ * operation at a time, which hands its result back through BeginInvoke; the device's progress events
+ * move the progress bar.
  */
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
 using devusi;
 using InfoPortalEX2.CommunicationWindow;
@@ -28,6 +29,9 @@ namespace InfoPortalEX2
 
 		/// <summary>The rows of the device's archives, listed by the last operation.</summary>
 		private List<ListViewItem> listed;
+
+		/// <summary>Set on the window's thread while an operation runs on the worker.</summary>
+		private bool busy;
 
 		private Button PortSettingsButton;
 
@@ -54,8 +58,6 @@ namespace InfoPortalEX2
 		private ToolStripStatusLabel StatusLabel;
 
 		private ToolStripProgressBar ProgressBar;
-
-		private BackgroundWorker worker;
 
 		public USI_Form(Settings.Setting config)
 		{
@@ -116,7 +118,7 @@ namespace InfoPortalEX2
 
 		private void DisconnectButton_Click(object sender, EventArgs e)
 		{
-			if (worker.IsBusy)
+			if (busy)
 				return;
 			usi.DisconnectDev();
 			ArchivesListView.Items.Clear();
@@ -150,7 +152,7 @@ namespace InfoPortalEX2
 				List<string> files = new List<string>();
 				foreach (ushort index in indexes)
 				{
-					worker.ReportProgress(0, "Чтение архива " + index.ToString() + "...");
+					Report("Чтение архива " + index.ToString() + "...");
 					ArchInfo ai = usi.GetInfoArch(index);
 					usi.GetDataBlocks(ai);
 					string path = Path.Combine(folder, "М-е" + string.Format("{0:d5}", ai.Field) + " Куст" + string.Format("{0:d5}", ai.Cluster) + " скв" + string.Format("{0:d5}", ai.Well) + "(№" + ai.CUToStr + ") " + ai.DTRead.ToString("dd.MM HH-mm") + ".ARH");
@@ -223,14 +225,33 @@ namespace InfoPortalEX2
 		/// <summary>Runs one device operation on the worker; its result or error lands in the status line.</summary>
 		private void Start(string status, Func<string> operation)
 		{
-			if (worker.IsBusy)
+			if (busy)
 				return;
+			busy = true;
 			StatusLabel.Text = status;
 			StatusLabel.ForeColor = SystemColors.ControlText;
 			receivedBytes = 0;
 			ProgressBar.Value = 0;
 			SetButtonsEnabled(false);
-			worker.RunWorkerAsync(operation);
+			new Thread(delegate ()
+			{
+				string result = null;
+				Exception error = null;
+				try
+				{
+					result = operation();
+				}
+				catch (Exception ex)
+				{
+					error = ex;
+				}
+				BeginInvoke((MethodInvoker)delegate { Completed(result, error); });
+			}) { IsBackground = true }.Start();
+		}
+
+		private void Report(string status)
+		{
+			BeginInvoke((MethodInvoker)delegate { StatusLabel.Text = status; });
 		}
 
 		private void SetButtonsEnabled(bool enabled)
@@ -239,27 +260,18 @@ namespace InfoPortalEX2
 				button.Enabled = enabled;
 		}
 
-		private void worker_DoWork(object sender, DoWorkEventArgs e)
+		private void Completed(string result, Exception error)
 		{
-			e.Result = ((Func<string>)e.Argument)();
-		}
-
-		private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
-		{
-			StatusLabel.Text = (string)e.UserState;
-		}
-
-		private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-		{
+			busy = false;
 			ProgressBar.Value = 0;
-			if (e.Error != null)
+			if (error != null)
 			{
-				StatusLabel.Text = e.Error.Message + (e.Error.InnerException != null ? " " + e.Error.InnerException.Message : "");
+				StatusLabel.Text = error.Message + (error.InnerException != null ? " " + error.InnerException.Message : "");
 				StatusLabel.ForeColor = Color.Red;
 			}
 			else
 			{
-				StatusLabel.Text = (string)e.Result;
+				StatusLabel.Text = result;
 			}
 			SetConnected(usi.IsPortOpen);
 			if (listed != null || !usi.IsPortOpen)
@@ -284,7 +296,7 @@ namespace InfoPortalEX2
 
 		private void USI_Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (worker.IsBusy)
+			if (busy)
 			{
 				e.Cancel = true;
 				return;
@@ -307,7 +319,6 @@ namespace InfoPortalEX2
 			statusStrip1 = new StatusStrip();
 			StatusLabel = new ToolStripStatusLabel();
 			ProgressBar = new ToolStripProgressBar();
-			worker = new BackgroundWorker();
 			Label addressLabel = new Label();
 			Label folderLabel = new Label();
 			SuspendLayout();
@@ -366,10 +377,6 @@ namespace InfoPortalEX2
 			StatusLabel.TextAlign = ContentAlignment.MiddleLeft;
 			ProgressBar.Name = "ProgressBar";
 			statusStrip1.Items.AddRange(new ToolStripItem[] { StatusLabel, ProgressBar });
-			worker.WorkerReportsProgress = true;
-			worker.DoWork += new DoWorkEventHandler(worker_DoWork);
-			worker.ProgressChanged += new ProgressChangedEventHandler(worker_ProgressChanged);
-			worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
 			ClientSize = new Size(718, 362);
 			Controls.Add(PortSettingsButton);
 			Controls.Add(PortLabel);

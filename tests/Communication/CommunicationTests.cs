@@ -1,0 +1,277 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using brasavel.CustomGUIComponent;
+using devusi;
+using image;
+using InfoPortalEX2;
+using InfoPortalEX2.CommunicationWindow;
+using Tests.Service;
+using Xunit;
+
+namespace Tests.Communication
+{
+    /// <summary>
+    /// The Service menu's device windows against the USI stand-in (stubs/UsiDevice), started per test
+    /// on its own pseudo-terminal with the viewer's sample archive (its configuration, ISA 1234, is the
+    /// sample configuration, put in Configs beside the program, the test host). The program starts as
+    /// it does itself; the port and the folders for saved files are the user settings the windows read.
+    /// </summary>
+    [Collection("Service menus")]
+    public class CommunicationTests : IDisposable
+    {
+        static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        static readonly string Archive = Path.Combine(Data, "arh", "sample.arh");
+
+        /// <summary>Header and block 0 (the settings) of the sample archive, and the name the windows give its files.</summary>
+        static readonly string Header = File.ReadAllText(Archive).Split(':')[0];
+        static readonly string Block0 = File.ReadAllText(Archive).Split(':', '.')[1];
+        const string Name = "М-е00001 Куст00002 скв00003(№";
+
+        static readonly string Configs = Path.Combine(Application.StartupPath, "Configs");
+
+        readonly string dir = Path.Combine(Path.GetTempPath(), "comm-" + Guid.NewGuid().ToString("N"));
+        readonly string port;
+        Process device;
+
+        public CommunicationTests()
+        {
+            Directory.CreateDirectory(dir);
+            // Left in place afterwards: tests of other collections read it at the same time.
+            Directory.CreateDirectory(Configs);
+            File.Copy(Path.Combine(Data, "parser", "sample_isa1234.xml"), Path.Combine(Configs, "sample_isa1234.xml"), true);
+            port = Path.Combine(dir, "port");
+            SetSetting("PortName", port);
+            SetSetting("TimeOUT", 1000);
+            SetSetting("ResponsePeriod", 1);
+            SetSetting("FolderSavedJournal", dir);
+            SetSetting("FolderSavedSetting", dir);
+        }
+
+        public void Dispose()
+        {
+            if (device != null)
+            {
+                device.Kill();
+                device.WaitForExit();
+            }
+            Directory.Delete(dir, true);
+        }
+
+        static void SetSetting(string name, object value)
+        {
+            Type settings = typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings");
+            settings.GetProperty(name).SetValue(settings.GetProperty("Default").GetValue(null), value);
+        }
+
+        static string Strings(string key)
+        {
+            Type strings = typeof(MainForm).Assembly.GetType("InfoPortalEX2.LocalizationStringsResources.CommunicationDeviceFormStrings");
+            return (string)strings.GetProperty(key, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+        }
+
+        void StartDevice(params string[] archives)
+        {
+            device = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --link \"{1}\" {2}",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UsiDevice.exe"), port, string.Join(" ", archives.Select(a => "\"" + a + "\""))))
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("ready", device.StandardOutput.ReadLine());
+        }
+
+        /// <summary>Lets the window's thread run until <paramref name="done"/> holds.</summary>
+        static void WaitFor(Func<bool> done, string what)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), what);
+        }
+
+        /// <summary>Clicks a command button of the communication window and waits for its status text.</summary>
+        static void Command(CommunicationDeviceForm window, string button, string complete)
+        {
+            ToolStripItem status = Ui.Field<ToolStripItem>(window, "CommandsStatusToolStripStatusLabel");
+            status.Text = "";
+            Ui.Click(window, button);
+            WaitFor(() => status.Text == Strings(complete), complete);
+        }
+
+        /// <summary>Starts the program and opens Service / Communication with the recorder.</summary>
+        static void WithCommunicationWindow(Action<MainForm, CommunicationDeviceForm> body)
+        {
+            Ui.RunSta(() =>
+            {
+                MainForm main = InfoPortalEX2.Program.Start(new string[0]);
+                var window = Ui.Field<CommunicationDeviceForm>(main, "communicationForm");
+                try
+                {
+                    Ui.Click(main, "CommunicationToolStripMenuItem");
+                    body(main, window);
+                }
+                finally
+                {
+                    // Stops the device's connection checks (the button is on only while connected).
+                    Ui.Click(window, "DisconnectionButton");
+                    window.Dispose();
+                    main.Dispose();
+                }
+            });
+        }
+
+        static void Connect(MainForm main, CommunicationDeviceForm window)
+        {
+            Ui.Click(window, "ConnectionButton");
+            WaitFor(() => Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled, "connected");
+            WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("Connection"), "main window shows the connection");
+        }
+
+        /// <summary>
+        /// Service / Communication with the recorder: the port chosen in the port settings, Connect,
+        /// then Read archive saves the device's archive under the name it gives (byte for byte the
+        /// archive the device holds) and the main window opens it; Read settings saves the header
+        /// and the settings block as a .UST file.
+        /// </summary>
+        [Fact]
+        public void CommunicationWindowReadsTheArchiveIntoAFileTheViewerOpensAndTheSettingsIntoAUstFile()
+        {
+            StartDevice(Archive);
+            SetSetting("PortName", "/dev/null-port");
+            WithCommunicationWindow((main, window) =>
+            {
+                Ui.Answer<SerialPortSettingsForm>(() => Ui.Click(window, "SerialPortSettingButton"), settings =>
+                {
+                    Ui.Field<ComboBox>(settings, "PortNameComboBox").Text = port;
+                    Ui.Click(settings, "OkButton");
+                });
+                Connect(main, window);
+
+                Command(window, "ReadArhiveFileButton", "IsReadArhiveComplete");
+                string archive = Path.Combine(dir, Name + "00012345).ARH");
+                Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(archive));
+                var tabs = Ui.Field<TabControlAdvEx>(main, "MainTabControlExt");
+                WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == archive, "the archive opened in the main window");
+
+                Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
+                Assert.Equal(Header + ":" + Block0 + ":.:.:.", File.ReadAllText(Path.Combine(dir, Name + ").UST")));
+            });
+        }
+
+        /// <summary>
+        /// Write settings sends the settings of the archive open in the main window (here one whose
+        /// setting 10 differs from the device's); reading them back gives the changed block. Default
+        /// settings give the device its own block back, and Clear archive leaves it without archives.
+        /// </summary>
+        [Fact]
+        public void WrittenSettingsAreReadBackChangedDefaultsRestoreThemAndClearEmptiesTheDevice()
+        {
+            StartDevice(Archive);
+            string changedBlock0 = Block0.Substring(0, 40) + "0096" + Block0.Substring(44);
+            string changed = Path.Combine(dir, "changed.arh");
+            File.WriteAllText(changed, File.ReadAllText(Archive).Replace(Block0, changedBlock0));
+            string settings = Path.Combine(dir, Name + ").UST");
+            WithCommunicationWindow((main, window) =>
+            {
+                Ui.Open(main, changed);
+                Connect(main, window);
+
+                Command(window, "WriteSettingsButton", "IsWriteSettingsComplete");
+                Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
+                Assert.Equal(Header + ":" + changedBlock0 + ":.:.:.", File.ReadAllText(settings));
+
+                Command(window, "WriteDefaultSettingsButton", "IsWriteDefaultSettingsComplete");
+                Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
+                Assert.Equal(Header + ":" + Block0 + ":.:.:.", File.ReadAllText(settings));
+
+                Command(window, "ClearArhiveFileButton", "IsClearArhiveComplete");
+                Ui.Click(window, "DisconnectionButton");
+                WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection"), "disconnected");
+            });
+            using (USI usi = new USI(new Settings.Setting()))
+            {
+                usi.RSPortName = port;
+                usi.ConnectDev(1);
+                Assert.Equal(0, usi.GetCountArch());
+            }
+        }
+
+        /// <summary>A port nobody answers on: the attempt ends in the no-connection status, commands stay off.</summary>
+        [Fact]
+        public void PortWithNoDeviceGivesNoConnection()
+        {
+            using (new UsiDevice.Pty(port))
+            {
+                WithCommunicationWindow((main, window) =>
+                {
+                    ToolStripItem status = Ui.Field<ToolStripItem>(window, "ConnectionStatusToolStripStatusLabel");
+                    Ui.Click(window, "ConnectionButton");
+                    WaitFor(() => status.Text == Strings("ConnectionAttempt"), "connection attempt");
+                    WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection") && status.Text == Strings("NoConnection"), "no connection");
+                    Assert.False(Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled);
+                });
+            }
+        }
+
+        /// <summary>
+        /// Service / USI archives: Connect lists the device's archives; the checked ones are read into
+        /// files of the chosen folder, byte for byte the archives the device holds; Delete removes the
+        /// checked one from the device and the list; Disconnect closes the port.
+        /// </summary>
+        [Fact]
+        public void UsiWindowListsReadsAndDeletesArchives()
+        {
+            string nodate = Path.Combine(Data, "devusi", "usi_1234_nodate.arh");
+            StartDevice(Archive, nodate);
+            Ui.RunSta(() =>
+            {
+                MainForm main = InfoPortalEX2.Program.Start(new string[0]);
+                try
+                {
+                    Ui.Answer<USI_Form>(() => Ui.Click(main, "toolStripMenuItem1"), window =>
+                    {
+                        var list = Ui.Field<ListView>(window, "ArchivesListView");
+                        var status = Ui.Field<ToolStripItem>(window, "StatusLabel");
+                        // Each button starts the device work on the window's worker; the window stays
+                        // open while it runs.
+                        Action<string> click = button =>
+                        {
+                            Ui.Click(window, button);
+                            WaitFor(() => !Ui.Field<bool>(window, "busy"), button);
+                        };
+                        click("ConnectButton");
+                        Assert.True(Ui.Field<Button>(window, "ReadButton").Enabled, status.Text);
+                        Assert.Equal(new[] { "0", "1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        Assert.Equal(new[] { "34.012", "Sample", "1", "2", "3", "00012345" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(6).Select(s => s.Text));
+
+                        list.Items[0].Checked = list.Items[1].Checked = true;
+                        Ui.Field<TextBox>(window, "FolderTextBox").Text = dir;
+                        click("ReadButton");
+                        string[] files = Directory.GetFiles(dir, "*.ARH").OrderBy(f => f).ToArray();
+                        Assert.True(2 == files.Length, status.Text);
+                        Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(files[0]));
+                        Assert.Equal(File.ReadAllBytes(nodate), File.ReadAllBytes(files[1]));
+
+                        list.Items[1].Checked = false;
+                        click("DeleteButton");
+                        Assert.Equal("5", Assert.Single(list.Items.Cast<ListViewItem>()).SubItems[3].Text);
+
+                        Ui.Click(window, "DisconnectButton");
+                        Assert.True(Ui.Field<Button>(window, "ConnectButton").Enabled);
+                        Assert.Empty(list.Items);
+                    });
+                }
+                finally
+                {
+                    main.Dispose();
+                }
+            });
+        }
+
+    }
+}
