@@ -20,7 +20,8 @@ namespace Tests.DataTabs
 
         /// <summary>
         /// A user filter made with Create in the user-filter window and added to the main window
-        /// becomes a button of the journal's filter bar; the button filters the journal.
+        /// becomes a button of the journal's filter bar, renamed by Edit; the button filters the
+        /// journal.
         /// </summary>
         [Fact]
         public void UserFilterButtonFiltersTheJournal()
@@ -44,6 +45,16 @@ namespace Tests.DataTabs
                     CheckedListBox filters = OpenedArchive.Field<CheckedListBox>(form, "FiltersCheckedListBox");
                     filters.SetItemChecked(0, true);
                     OpenedArchive.Field<Button>(form, "AddToMainFormButton").PerformClick();
+
+                    Func<string> edit = OpenedArchive.CloseNextDialog(change =>
+                    {
+                        OpenedArchive.Field<TextBox>(change, "FilterNameTextBox").Text = "Включено";
+                        OpenedArchive.Raise(change, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
+                        OpenedArchive.Field<Button>(change, "OkButton").PerformClick();
+                    });
+                    filters.SelectedIndex = 0;
+                    OpenedArchive.Field<Button>(form, "EditFilterButton").PerformClick();
+                    Assert.NotNull(edit());
                     form.Close();
                 });
 
@@ -51,7 +62,7 @@ namespace Tests.DataTabs
                 Assert.NotNull(master());
 
                 ToolStrip buttons = a.Journal.filterButtonsToolStrip.FBToolStrip;
-                ToolStripItem button = buttons.Items.Cast<ToolStripItem>().Single(i => i.Text == "Работа");
+                ToolStripItem button = buttons.Items.Cast<ToolStripItem>().Single(i => i.Text == "Включено");
                 button.PerformClick();
 
                 Assert.Equal(new[] { "000003", "000006" }, Numbers(a.Journal.GroupingGrid));
