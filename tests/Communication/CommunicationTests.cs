@@ -134,9 +134,10 @@ namespace Tests.Communication
 
         /// <summary>
         /// Service / Communication with the recorder: the port chosen in the port settings, Connect,
-        /// then Read archive saves the device's archive under the name it gives (byte for byte the
-        /// archive the device holds) and the main window opens it; Read settings saves the header
-        /// and the settings block as a .UST file.
+        /// then Read settings saves the header and the settings block as a .UST file, which the main
+        /// window opens, and Read archive saves the device's archive under the name it gives (byte for
+        /// byte the archive the device holds), which the main window opens too. (In this order: a
+        /// settings file has no journal view that replacing it would store.)
         /// </summary>
         [Fact]
         public void CommunicationWindowReadsTheArchiveIntoAFileTheViewerOpensAndTheSettingsIntoAUstFile()
@@ -152,20 +153,22 @@ namespace Tests.Communication
                 });
                 Connect(main, window);
 
+                var tabs = Ui.Field<TabControlAdvEx>(main, "MainTabControlExt");
+                Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
+                string settings = Path.Combine(dir, Name + ").UST");
+                Assert.Equal(Header + ":" + Block0 + ":.:.:.", File.ReadAllText(settings));
+                WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == settings, "the settings opened in the main window");
+
                 Command(window, "ReadArhiveFileButton", "IsReadArhiveComplete");
                 string archive = Path.Combine(dir, Name + "00012345).ARH");
                 Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(archive));
-                var tabs = Ui.Field<TabControlAdvEx>(main, "MainTabControlExt");
                 WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == archive, "the archive opened in the main window");
-
-                Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
-                Assert.Equal(Header + ":" + Block0 + ":.:.:.", File.ReadAllText(Path.Combine(dir, Name + ").UST")));
             });
         }
 
         /// <summary>
-        /// Write settings sends the settings of the archive open in the main window (here one whose
-        /// setting 10 differs from the device's); reading them back gives the changed block. Default
+        /// Write settings sends the settings of the file open in the main window (here a settings file
+        /// whose setting 10 differs from the device's); reading them back gives the changed block. Default
         /// settings give the device its own block back, and Clear archive leaves it without archives.
         /// </summary>
         [Fact]
@@ -173,8 +176,8 @@ namespace Tests.Communication
         {
             StartDevice(Archive);
             string changedBlock0 = Block0.Substring(0, 40) + "0096" + Block0.Substring(44);
-            string changed = Path.Combine(dir, "changed.arh");
-            File.WriteAllText(changed, File.ReadAllText(Archive).Replace(Block0, changedBlock0));
+            string changed = Path.Combine(dir, "changed.UST");
+            File.WriteAllText(changed, Header + ":" + changedBlock0 + ":.:.:.");
             string settings = Path.Combine(dir, Name + ").UST");
             WithCommunicationWindow((main, window) =>
             {
