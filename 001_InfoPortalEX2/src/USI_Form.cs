@@ -15,6 +15,7 @@ using System.Threading;
 using System.Windows.Forms;
 using devusi;
 using InfoPortalEX2.CommunicationWindow;
+using InfoPortalEX2.LocalizationStringsResources;
 
 namespace InfoPortalEX2
 {
@@ -109,7 +110,7 @@ namespace InfoPortalEX2
 			usi.RSStopBits = serialPort.StopBits;
 			usi.RSTimeOut = serialPort.ReadTimeout;
 			byte address = (byte)AddressNumericUpDown.Value;
-			Start("Подключение к устройству...", delegate
+			Start(UsiFormStrings.Connecting, delegate
 			{
 				usi.ConnectDev(address);
 				return ListArchives();
@@ -123,7 +124,7 @@ namespace InfoPortalEX2
 			usi.DisconnectDev();
 			ArchivesListView.Items.Clear();
 			SetConnected(false);
-			StatusLabel.Text = "Устройство отключено.";
+			StatusLabel.Text = UsiFormStrings.Disconnected;
 		}
 
 		private void FolderButton_Click(object sender, EventArgs e)
@@ -144,22 +145,22 @@ namespace InfoPortalEX2
 			string folder = FolderTextBox.Text;
 			if (indexes.Count == 0 || !Directory.Exists(folder))
 			{
-				StatusLabel.Text = indexes.Count == 0 ? "Архивы не выбраны." : "Папка " + folder + " не существует.";
+				StatusLabel.Text = indexes.Count == 0 ? UsiFormStrings.NoArchivesChecked : string.Format(UsiFormStrings.FolderNotFound_Format, folder);
 				return;
 			}
-			Start("Чтение архивов...", delegate
+			Start(UsiFormStrings.ReadingArchives, delegate
 			{
 				List<string> files = new List<string>();
 				foreach (ushort index in indexes)
 				{
-					Report("Чтение архива " + index.ToString() + "...");
+					Report(string.Format(UsiFormStrings.ReadingArchive_Format, index));
 					ArchInfo ai = usi.GetInfoArch(index);
 					usi.GetDataBlocks(ai);
 					string path = Path.Combine(folder, "М-е" + string.Format("{0:d5}", ai.Field) + " Куст" + string.Format("{0:d5}", ai.Cluster) + " скв" + string.Format("{0:d5}", ai.Well) + "(№" + ai.CUToStr + ") " + ai.DTRead.ToString("dd.MM HH-mm") + ".ARH");
 					usi.WriteFile(path, ai);
 					files.Add(path);
 				}
-				return "Прочитано архивов: " + files.Count.ToString() + " (" + string.Join("; ", files.ConvertAll(Path.GetFileName).ToArray()) + ").";
+				return string.Format(UsiFormStrings.ArchivesRead_Format, files.Count, string.Join("; ", files.ConvertAll(Path.GetFileName).ToArray()));
 			});
 		}
 
@@ -169,16 +170,16 @@ namespace InfoPortalEX2
 			List<ushort> indexes = CheckedArchives();
 			if (indexes.Count == 0)
 			{
-				StatusLabel.Text = "Архивы не выбраны.";
+				StatusLabel.Text = UsiFormStrings.NoArchivesChecked;
 				return;
 			}
 			indexes.Reverse();
-			Start("Удаление архивов...", delegate
+			Start(UsiFormStrings.DeletingArchives, delegate
 			{
 				foreach (ushort index in indexes)
 				{
 					if (!usi.SelectArchive(index))
-						throw new ModbusRTUException(string.Format("Архив {0} не выбран.", index));
+						throw new ModbusRTUException(string.Format(UsiFormStrings.ArchiveNotSelected_Format, index));
 					usi.DelDataArch();
 				}
 				return ListArchives();
@@ -219,7 +220,7 @@ namespace InfoPortalEX2
 				items.Add(item);
 			}
 			listed = items;
-			return "Подключено. Архивов в устройстве: " + count.ToString() + ".";
+			return string.Format(UsiFormStrings.Connected_Format, count);
 		}
 
 		/// <summary>Runs one device operation on the worker; its result or error lands in the status line.</summary>
@@ -290,7 +291,7 @@ namespace InfoPortalEX2
 			{
 				ProgressBar.Maximum = Math.Max(1, ea.FBytes);
 				ProgressBar.Value = Math.Min(ea.CBytes, ProgressBar.Maximum);
-				ProgressBar.ToolTipText = "Принято байт: " + total.ToString();
+				ProgressBar.ToolTipText = string.Format(UsiFormStrings.BytesReceived_Format, total);
 			});
 		}
 
@@ -323,12 +324,12 @@ namespace InfoPortalEX2
 			Label folderLabel = new Label();
 			SuspendLayout();
 			PortSettingsButton.Name = "PortSettingsButton";
-			PortSettingsButton.Text = "Настройки порта";
+			PortSettingsButton.Text = CommunicationDeviceFormStrings.PortSettings;
 			PortSettingsButton.SetBounds(12, 12, 130, 25);
 			PortSettingsButton.Click += new EventHandler(PortSettingsButton_Click);
 			PortLabel.Name = "PortLabel";
 			PortLabel.SetBounds(150, 17, 200, 20);
-			addressLabel.Text = "Адрес";
+			addressLabel.Text = UsiFormStrings.Address;
 			addressLabel.SetBounds(360, 17, 50, 20);
 			AddressNumericUpDown.Name = "AddressNumericUpDown";
 			AddressNumericUpDown.Minimum = 1;
@@ -336,11 +337,11 @@ namespace InfoPortalEX2
 			AddressNumericUpDown.Value = 1;
 			AddressNumericUpDown.SetBounds(410, 14, 55, 22);
 			ConnectButton.Name = "ConnectButton";
-			ConnectButton.Text = "Подключить";
+			ConnectButton.Text = UsiFormStrings.Connect;
 			ConnectButton.SetBounds(480, 12, 110, 25);
 			ConnectButton.Click += new EventHandler(ConnectButton_Click);
 			DisconnectButton.Name = "DisconnectButton";
-			DisconnectButton.Text = "Отключить";
+			DisconnectButton.Text = UsiFormStrings.Disconnect;
 			DisconnectButton.SetBounds(596, 12, 110, 25);
 			DisconnectButton.Click += new EventHandler(DisconnectButton_Click);
 			ArchivesListView.Name = "ArchivesListView";
@@ -349,9 +350,9 @@ namespace InfoPortalEX2
 			ArchivesListView.FullRowSelect = true;
 			ArchivesListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			ArchivesListView.SetBounds(12, 45, 694, 250);
-			foreach (string column in new string[] { "№", "ISA", "Прибор", "Месторождение", "Куст", "Скважина", "Номер СУ", "Версия ПО", "Дата чтения", "Блоков" })
+			foreach (string column in new string[] { UsiFormStrings.ColumnNumber, "ISA", UsiFormStrings.ColumnDevice, UsiFormStrings.ColumnField, UsiFormStrings.ColumnCluster, UsiFormStrings.ColumnWell, UsiFormStrings.ColumnCU, UsiFormStrings.ColumnSoftVersion, UsiFormStrings.ColumnReadDate, UsiFormStrings.ColumnBlocks })
 				ArchivesListView.Columns.Add(column, -2);
-			folderLabel.Text = "Папка";
+			folderLabel.Text = UsiFormStrings.Folder;
 			folderLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			folderLabel.SetBounds(12, 308, 50, 20);
 			FolderTextBox.Name = "FolderTextBox";
@@ -363,12 +364,12 @@ namespace InfoPortalEX2
 			FolderButton.SetBounds(396, 304, 30, 25);
 			FolderButton.Click += new EventHandler(FolderButton_Click);
 			ReadButton.Name = "ReadButton";
-			ReadButton.Text = "Прочитать выбранные";
+			ReadButton.Text = UsiFormStrings.ReadChecked;
 			ReadButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			ReadButton.SetBounds(436, 304, 150, 25);
 			ReadButton.Click += new EventHandler(ReadButton_Click);
 			DeleteButton.Name = "DeleteButton";
-			DeleteButton.Text = "Удалить выбранные";
+			DeleteButton.Text = UsiFormStrings.DeleteChecked;
 			DeleteButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			DeleteButton.SetBounds(590, 304, 116, 25);
 			DeleteButton.Click += new EventHandler(DeleteButton_Click);
@@ -394,7 +395,7 @@ namespace InfoPortalEX2
 			MinimumSize = new Size(600, 300);
 			StartPosition = FormStartPosition.CenterParent;
 			Name = "USI_Form";
-			Text = "Чтение архивов устройства USI";
+			Text = UsiFormStrings.Title;
 			FormClosing += new FormClosingEventHandler(USI_Form_FormClosing);
 			ResumeLayout(false);
 			PerformLayout();

@@ -7,6 +7,7 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
+using InfoPortalEX2.LocalizationStringsResources;
 
 namespace InfoPortalEX2.CommunicationWindow
 {
@@ -99,13 +100,13 @@ namespace InfoPortalEX2.CommunicationWindow
 			table.Dock = DockStyle.Top;
 			table.AutoSize = true;
 			table.Padding = new Padding(8);
-			AddRow(table, "Порт", PortNameComboBox);
-			AddRow(table, "Скорость, бод", BaudRateComboBox);
-			AddRow(table, "Биты данных", DataBitsComboBox);
-			AddRow(table, "Чётность", ParityComboBox);
-			AddRow(table, "Стоповые биты", StopBitsComboBox);
-			AddRow(table, "Таймаут, мс", TimeOutNumericUpDown);
-			AddRow(table, "Период опроса, с", ResponsePeriodNumericUpDown);
+			AddRow(table, CommunicationDeviceFormStrings.PortName, PortNameComboBox);
+			AddRow(table, CommunicationDeviceFormStrings.BaudRate, BaudRateComboBox);
+			AddRow(table, CommunicationDeviceFormStrings.DataBits, DataBitsComboBox);
+			AddRow(table, CommunicationDeviceFormStrings.Parity, ParityComboBox);
+			AddRow(table, CommunicationDeviceFormStrings.StopBits, StopBitsComboBox);
+			AddRow(table, CommunicationDeviceFormStrings.TimeOut, TimeOutNumericUpDown);
+			AddRow(table, CommunicationDeviceFormStrings.ResponsePeriod, ResponsePeriodNumericUpDown);
 			BaudRateComboBox.Items.AddRange(new object[] { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" });
 			DataBitsComboBox.Items.AddRange(new object[] { "5", "6", "7", "8" });
 			ParityComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -120,7 +121,7 @@ namespace InfoPortalEX2.CommunicationWindow
 			OkButton.Text = "OK";
 			OkButton.Location = new System.Drawing.Point(96, 250);
 			OkButton.Click += new EventHandler(OkButton_Click);
-			CancelFormButton.Text = "Отмена";
+			CancelFormButton.Text = CommunicationDeviceFormStrings.Cancel;
 			CancelFormButton.Location = new System.Drawing.Point(184, 250);
 			CancelFormButton.DialogResult = DialogResult.Cancel;
 			AcceptButton = OkButton;
@@ -134,7 +135,7 @@ namespace InfoPortalEX2.CommunicationWindow
 			MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
 			Name = "SerialPortSettingsForm";
-			Text = "Настройки порта";
+			Text = CommunicationDeviceFormStrings.PortSettings;
 			ResumeLayout(false);
 			PerformLayout();
 		}

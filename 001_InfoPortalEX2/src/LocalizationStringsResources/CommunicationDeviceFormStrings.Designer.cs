@@ -36,6 +36,18 @@ namespace InfoPortalEX2.LocalizationStringsResources {
             }
         }
         
+        internal static string BaudRate {
+            get {
+                return ResourceManager.GetString("BaudRate", resourceCulture);
+            }
+        }
+        
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
         internal static string Connection {
             get {
                 return ResourceManager.GetString("Connection", resourceCulture);
@@ -45,6 +57,12 @@ namespace InfoPortalEX2.LocalizationStringsResources {
         internal static string ConnectionAttempt {
             get {
                 return ResourceManager.GetString("ConnectionAttempt", resourceCulture);
+            }
+        }
+        
+        internal static string DataBits {
+            get {
+                return ResourceManager.GetString("DataBits", resourceCulture);
             }
         }
         
@@ -90,6 +108,30 @@ namespace InfoPortalEX2.LocalizationStringsResources {
             }
         }
         
+        internal static string Parity {
+            get {
+                return ResourceManager.GetString("Parity", resourceCulture);
+            }
+        }
+        
+        internal static string PortName {
+            get {
+                return ResourceManager.GetString("PortName", resourceCulture);
+            }
+        }
+        
+        internal static string PortSettings {
+            get {
+                return ResourceManager.GetString("PortSettings", resourceCulture);
+            }
+        }
+        
+        internal static string ResponsePeriod {
+            get {
+                return ResourceManager.GetString("ResponsePeriod", resourceCulture);
+            }
+        }
+        
         internal static string SaveFileDialogTitle_Journal {
             get {
                 return ResourceManager.GetString("SaveFileDialogTitle_Journal", resourceCulture);
@@ -105,6 +147,18 @@ namespace InfoPortalEX2.LocalizationStringsResources {
         internal static string SettingsDefaultFileName {
             get {
                 return ResourceManager.GetString("SettingsDefaultFileName", resourceCulture);
+            }
+        }
+        
+        internal static string StopBits {
+            get {
+                return ResourceManager.GetString("StopBits", resourceCulture);
+            }
+        }
+        
+        internal static string TimeOut {
+            get {
+                return ResourceManager.GetString("TimeOut", resourceCulture);
             }
         }
     }

@@ -57,7 +57,7 @@ namespace InfoPortalEX2
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(8, 8);
-            this.label1.Text = "К архиву подходят несколько конфигурационных файлов. Выберите один:";
+            this.label1.Text = LocalizationStringsResources.SelectFormsStrings.SeveralConfigsMatch;
             // 
             // lbConfigs
             // 
@@ -81,7 +81,7 @@ namespace InfoPortalEX2
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(403, 196);
             this.btnCancel.Size = new System.Drawing.Size(85, 25);
-            this.btnCancel.Text = "Отмена";
+            this.btnCancel.Text = LocalizationStringsResources.SelectFormsStrings.Cancel;
             // 
             // SelectConfigs
             // 
@@ -95,7 +95,7 @@ namespace InfoPortalEX2
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Выбор конфигурационного файла";
+            this.Text = LocalizationStringsResources.LoadImageFormStrings.SelectingConfigurationFile;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

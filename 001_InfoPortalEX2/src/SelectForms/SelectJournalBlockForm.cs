@@ -79,7 +79,7 @@ namespace InfoPortalEX2
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(443, 216);
             this.btnCancel.Size = new System.Drawing.Size(85, 25);
-            this.btnCancel.Text = "Отмена";
+            this.btnCancel.Text = LocalizationStringsResources.SelectFormsStrings.Cancel;
             // 
             // SelectJournalBlockForm
             // 
@@ -92,7 +92,7 @@ namespace InfoPortalEX2
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Выбор блока журнала";
+            this.Text = LocalizationStringsResources.SelectFormsStrings.SelectJournalBlock;
             this.ResumeLayout(false);
         }
     }
