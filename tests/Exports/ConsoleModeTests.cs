@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Exports
 {
     /// <summary>
-    /// The console export modes of the program, run as a shell runs them: mono InfoPortalEX2.exe
+    /// The console export modes of the program, run as a shell runs them: mono Ixnomex_AV.exe
     /// with the keys. The program finds the sample configuration in Configs beside it; the archive
     /// and results are in a temporary folder whose path holds none of the keys.
     /// </summary>
@@ -32,7 +32,7 @@ namespace Tests.Exports
 
         static (int exitCode, string output) Run(params string[] args)
         {
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InfoPortalEX2.exe") + "\" " +
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixnomex_AV.exe") + "\" " +
                 string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
                 UseShellExecute = false,

@@ -283,6 +283,8 @@ namespace Tests.Service
                 using (RegistryKey icon = Registry.CurrentUser.OpenSubKey(@"Software\Classes\Ixnomex_AV\DefaultIcon"))
                     Assert.Equal("Ixnomex_AV.ico", Path.GetFileName((string)icon.GetValue("")));
                 Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixnomex_AV.ico")));
+                // The registered command starts the program the build makes.
+                Assert.Equal("Ixnomex_AV.exe", Path.GetFileName(typeof(MainForm).Assembly.Location));
             }
             finally
             {
@@ -343,6 +345,35 @@ namespace Tests.Service
             {
                 File.Delete(joined);
             }
+        }
+
+        /// <summary>
+        /// Service / Orion debug information: the menu item stores the mode, and the Orion loader
+        /// reads the next archive with it (the unreadable record's error quotes its line); a second
+        /// click stores it off.
+        /// </summary>
+        [Fact]
+        public void OrionDebugModeIsStoredAndHandedToTheOrionLoader()
+        {
+            Ui.RunSta(() =>
+            {
+                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
+                try
+                {
+                    Ui.Click(form, "tsmiShowOrionDebugInfo");
+                    Assert.Equal(true, UserSettings["IsDebugMode"]);
+                    Ui.Open(form, Path.Combine(Data, "orion", "broken.ehf"));
+                    Assert.Contains(form.errorsList.Errors, e => e.Error.Contains("line 7 \""));
+
+                    Ui.Click(form, "tsmiShowOrionDebugInfo");
+                    Assert.Equal(false, UserSettings["IsDebugMode"]);
+                }
+                finally
+                {
+                    UserSettings["IsDebugMode"] = false;
+                    form.Dispose();
+                }
+            });
         }
     }
 }
