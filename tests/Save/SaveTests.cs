@@ -184,38 +184,17 @@ namespace Tests.Save
             });
         }
 
-        /// <summary>File / Save settings to .SET: the values typed into the settings grid are encoded into the file, which opens with them.</summary>
-        [Fact]
-        public void EditedSettingsSavedAsSetOpenWithTheEdits()
-        {
-            string saved = Path.Combine(folder, "edited.SET");
-            Dictionary<string, string> before = null;
-            WithMainWindow(form =>
-            {
-                Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
-                before = Settings(form);
-                Edit(form, "00010", "300");
-                Edit(form, "00012", "Off");
-                SaveAs(() => Ui.Click(form, "SaveSettingsToESTToolStripMenuItem"), saved);
-            });
-            WithMainWindow(form =>
-            {
-                Ui.Open(form, saved);
-                var after = Settings(form);
-                Assert.Equal("300", after["00010"]);
-                Assert.Equal("Off", after["00012"]);
-                Assert.Equal(before["00011"], after["00011"]);
-            });
-        }
-
         /// <summary>
-        /// Toolbar / Save settings to .UST: the settings are read from the settings tab where the
-        /// loader put them (before, the block was written empty), edits included.
+        /// File / Save settings to .SET and toolbar / Save settings to .UST: the values typed into the
+        /// settings grid are written into the file (.SET encoded; for .UST read from the settings tab
+        /// where the loader put them, before, the block was written empty), which opens with them.
         /// </summary>
-        [Fact]
-        public void EditedSettingsSavedAsUstOpenWithTheEdits()
+        [Theory]
+        [InlineData("SaveSettingsToESTToolStripMenuItem", "edited.SET")]
+        [InlineData("SaveSettingsToUSTToolStripButton", "edited.UST")]
+        public void EditedSettingsSavedOpenWithTheEdits(string command, string name)
         {
-            string saved = Path.Combine(folder, "edited.UST");
+            string saved = Path.Combine(folder, name);
             Dictionary<string, string> before = null;
             WithMainWindow(form =>
             {
@@ -223,7 +202,7 @@ namespace Tests.Save
                 before = Settings(form);
                 Edit(form, "00010", "300");
                 Edit(form, "00012", "Off");
-                SaveAs(() => Ui.Click(form, "SaveSettingsToUSTToolStripButton"), saved);
+                SaveAs(() => Ui.Click(form, command), saved);
             });
             WithMainWindow(form =>
             {

@@ -74,16 +74,6 @@ namespace brasavel
             }
         }
 
-        public DateTime minDate
-        {
-            set { MinDate = value; }
-        }
-
-        public DateTime maxDate
-        {
-            set { MaxDate = value; }
-        }
-
         public DateTime SelectedMinDate
         {
             get { return minDateTimePicker.Value; }

@@ -2954,8 +2954,8 @@ namespace brasavel
             try
             {
                 // XL dates are converted back to DateTime for the dialog's date pickers.
-                frmSetVisibleRange.maxDate = XDate.XLDateToDateTime(XAxisMaxMinValue[0]);
-                frmSetVisibleRange.minDate = XDate.XLDateToDateTime(XAxisMaxMinValue[1]);
+                frmSetVisibleRange.MaxDate = XDate.XLDateToDateTime(XAxisMaxMinValue[0]);
+                frmSetVisibleRange.MinDate = XDate.XLDateToDateTime(XAxisMaxMinValue[1]);
 
                 // The dialog is modal; the chosen range is read from SelectedMinDate and
                 // SelectedMaxDate after it closes.
