@@ -13,7 +13,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using Parser;
-using System.Windows.Forms;
 
 namespace image
 {
@@ -613,60 +612,5 @@ namespace image
             }
             return ISA == beus.IDD.ISA;
         }
-    }
-
-    /// <summary>
-    /// Класс для TabControl
-    /// </summary>
-    public class TabControlEx : TabControl
-    {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.Container components = null;
-        /// <summary>
-        /// Инициализация TabControlEx
-        /// </summary>
-        public TabControlEx() : base()
-        {
-            this.InitializeComponent();
-        }
-        /// <summary>
-        /// Добавить TabPageEx
-        /// </summary>
-        public void AddTabPageEx(string key, string text, int t)
-        {
-            TabPageEx page = new TabPageEx(t);
-            page.Name = key;
-            page.Text = text;
-            this.TabPages.Add(page);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if(components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose( disposing );
-        }
-
-        #region Component Designer generated code
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // TabControlEx
-            // 
-            this.ResumeLayout(false);
-        }
-        #endregion
     }
 }

@@ -27,14 +27,15 @@ namespace brasavel.IxnomexEHFParserWrapper
     public class IxnomexEHFImage
     {
         /// <summary>
-        /// File last given to ParseImageFile on this instance (or set through FileName).
+        /// Only read and written through the FileName property; ParseImageFile takes its own file
+        /// name argument and does not use this field.
         /// </summary>
         string fileName = string.Empty;
 
         /// <summary>
         /// Info of the archive parsed last in this process, shared by every instance (like the
         /// parser's loaded archive), so a new instance's ArhiveInfo gives it too; ParseImageFile
-        /// sets it and ClearMemory clears it.
+        /// sets it.
         /// </summary>
         private static ARHIVE_INFO arhiveInfo;
 
@@ -131,7 +132,6 @@ namespace brasavel.IxnomexEHFParserWrapper
                 // through the out parameter even though the method returns false.
                 _arhiveInfo = new ARHIVE_INFO(parser.GetArhiveInfo());
                 arhiveInfo = _arhiveInfo;
-                fileName = fName;
                 
                 Debug.WriteLine("\n EHF Parser.LoadArchive: " + (DateTime.Now.Second - time1.Second).ToString());
                 // Errors and warnings the parser reported without throwing are appended to
@@ -149,14 +149,6 @@ namespace brasavel.IxnomexEHFParserWrapper
                 errorsList.Add(errDescr);
                 return false;
             }
-        }
-
-        /// <summary>
-        /// Забывает сведения о последнем разобранном архиве (при закрытии архива).
-        /// </summary>
-        public static void ClearMemory()
-        {
-            arhiveInfo = null;
         }
 
         public void SaveFileSettingsFromArchive(String fileName, IntPtr noteTime)
