@@ -6,18 +6,17 @@ using System.Windows.Forms;
 namespace brasavel
 {
     /// <summary>
-    /// Индикатор загрузки поверх элемента: Wire рисует (анимированное) изображение Image по
-    /// центру элемента, UnWire убирает его.
+    /// Индикатор загрузки поверх элемента: Wire рисует (анимированное) изображение
+    /// loader_transparent по центру элемента, UnWire убирает его.
     /// </summary>
     public static class LoadingAnimator
     {
         private static readonly List<Control> wiredControls = new List<Control>();
         private static Image image;
 
-        public static Image Image
+        private static Image Image
         {
             get { return image ?? (image = Properties.Resources.loader_transparent); }
-            set { image = value; }
         }
 
         public static void Wire(Control control)

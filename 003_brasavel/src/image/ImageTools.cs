@@ -107,28 +107,19 @@ namespace image
         }
 
         /// <summary>
-        /// Равны ли два шестнадцатеричных значения ("00AB", "ab", "0xAB"); текст, который не
+        /// Равны ли два шестнадцатеричных значения ("00AB", " ab"); текст, который не
         /// читается как число, не равен ничему.
         /// </summary>
         public static bool IsHexValueEqual(string hex1, string hex2)
         {
             ushort v;
-            return TryParseHex(hex2, out v) && IsHexValueEqual(hex1, v);
+            return UInt16.TryParse(hex2, System.Globalization.NumberStyles.HexNumber, null, out v) && IsHexValueEqual(hex1, v);
         }
 
         public static bool IsHexValueEqual(string hex, ushort value)
         {
             ushort v;
-            return TryParseHex(hex, out v) && v == value;
-        }
-
-        private static bool TryParseHex(string hex, out ushort value)
-        {
-            value = 0;
-            if (hex == null) return false;
-            hex = hex.Trim();
-            if (hex.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) hex = hex.Substring(2);
-            return UInt16.TryParse(hex, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out value);
+            return UInt16.TryParse(hex, System.Globalization.NumberStyles.HexNumber, null, out v) && v == value;
         }
 
         /// <summary>

@@ -56,25 +56,26 @@ namespace brasavel.ConsoleWinForms
             foreach (object item in _csvExporter.DataList)
             {
                 if (item is GridGroupingControl grid && Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal))
-                    FilterJournalByDates(grid);
+                    FilterJournalByDates(grid, _cmdArgsParser);
             }
             _csvExporter.ExportToCSV_CMD();
         }
 
         /// <summary>
-        /// Оставляет в журнале записи между датами -dt и -enddt (любая из них может быть не задана).
+        /// Оставляет в журнале записи между датами -dt и -enddt (любая из них может быть не задана);
+        /// так же и при экспорте в Excel (CmdExcelExport).
         /// </summary>
-        private void FilterJournalByDates(GridGroupingControl journalGrid)
+        internal static void FilterJournalByDates(GridGroupingControl journalGrid, CmdArgsParser cmdArgsParser)
         {
-            if (_cmdArgsParser.StartDateTime == "" && _cmdArgsParser.EndDateTime == "")
+            if (cmdArgsParser.StartDateTime == "" && cmdArgsParser.EndDateTime == "")
                 return;
             var filter = new Syncfusion.Grouping.RecordFilterDescriptor();
             filter.Name = journalGrid.TableDescriptor.Columns[1].Name;
             filter.LogicalOperator = Syncfusion.Grouping.FilterLogicalOperator.And;
-            if (_cmdArgsParser.StartDateTime != "")
-                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.GreaterThanOrEqualTo, DateTime.ParseExact(_cmdArgsParser.StartDateTime, DateTimeFormat, null));
-            if (_cmdArgsParser.EndDateTime != "")
-                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.LessThanOrEqualTo, DateTime.ParseExact(_cmdArgsParser.EndDateTime, DateTimeFormat, null));
+            if (cmdArgsParser.StartDateTime != "")
+                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.GreaterThanOrEqualTo, DateTime.ParseExact(cmdArgsParser.StartDateTime, DateTimeFormat, null));
+            if (cmdArgsParser.EndDateTime != "")
+                filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.LessThanOrEqualTo, DateTime.ParseExact(cmdArgsParser.EndDateTime, DateTimeFormat, null));
             journalGrid.TableDescriptor.RecordFilters.Add(filter);
         }
 

@@ -98,15 +98,8 @@ namespace brasavel.ConsoleWinForms
             {
                 foreach (GridGroupingControl grid in this._excelExporter.GridsList)
                 {
-                    if (!Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal)) continue;
-                    var filter = new Syncfusion.Grouping.RecordFilterDescriptor();
-                    filter.Name = grid.TableDescriptor.Columns[1].Name;
-                    filter.LogicalOperator = Syncfusion.Grouping.FilterLogicalOperator.And;
-                    if (hasStartDateTime)
-                        filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.GreaterThanOrEqualTo, DateTime.ParseExact(this._cmdArgsParser.StartDateTime, LocalizationStringsResources.ConsoleWinFormsStrings.DateTimeFormat, null));
-                    if (hasEndtDateTime)
-                        filter.Conditions.Add(Syncfusion.Grouping.FilterCompareOperator.LessThanOrEqualTo, DateTime.ParseExact(this._cmdArgsParser.EndDateTime, LocalizationStringsResources.ConsoleWinFormsStrings.DateTimeFormat, null));
-                    grid.TableDescriptor.RecordFilters.Add(filter);
+                    if (Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal))
+                        CmdCsvExport.FilterJournalByDates(grid, this._cmdArgsParser);
                 }
             }
             this._excelExporter.ExportToExcel_CMD(this._projectBlock, new IxnomexEHFParserWrapper.IxnomexEHFImage().ArhiveInfo);

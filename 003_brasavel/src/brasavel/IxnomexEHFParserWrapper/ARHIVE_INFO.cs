@@ -43,10 +43,6 @@ namespace brasavel.IxnomexEHFParserWrapper
         public double NormStrokeLength;
         public int PointsPrognosis;
 
-        public ARHIVE_INFO()
-        {
-        }
-
         /// <summary>
         /// Сведения, полученные от парсера архива (GetArhiveInfo / FastGetArhiveInfo).
         /// </summary>
