@@ -178,8 +178,8 @@ namespace InfoPortalEX2
         }
 
         /// <summary>
-        /// Searches the journal for the date typed in maskedTextBox1, using the typed text itself
-        /// as the Find key on the view sorted by its second column. On a match the record is
+        /// Searches the journal for the date typed in maskedTextBox1, using the parsed date as the
+        /// Find key on the view sorted by its second column. On a match the record is
         /// selected and scrolled to, as in the chart-to-journal path. On a miss the box is filled
         /// with the first row's date.
         /// </summary>
