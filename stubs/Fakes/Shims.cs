@@ -80,18 +80,6 @@ namespace Microsoft.QualityTools.Testing.Fakes.Shims
                     context.Behaviors[type] = behavior;
             }
         }
-
-        /// <summary>The behavior recorded for the type in the open context, or null.</summary>
-        public static IShimBehavior GetAttached(Type type)
-        {
-            lock (ShimsContext.Sync)
-            {
-                IShimBehavior behavior = null;
-                if (ShimsContext.Open != null)
-                    ShimsContext.Open.Behaviors.TryGetValue(type, out behavior);
-                return behavior;
-            }
-        }
     }
 
     /// <summary>Base of a shim of static members only.</summary>

@@ -55,24 +55,16 @@ namespace Microsoft.QualityTools.Testing.Fakes.Stubs
 
     public static class StubBehaviors
     {
-        private static IStubBehavior current = DefaultValue;
-
         /// <summary>Returns default(T) and does nothing; backing fields start at default(T).</summary>
         public static IStubBehavior DefaultValue
         {
             get { return DefaultValueStubBehavior.Instance; }
         }
 
-        /// <summary>The behavior of every stub whose InstanceBehavior was not set; DefaultValue at first.</summary>
-        public static IStubBehavior Current
-        {
-            get { return current; }
-            set { current = value ?? DefaultValue; }
-        }
-
+        /// <summary>A stub whose InstanceBehavior was not set behaves as DefaultValue.</summary>
         public static IStubBehavior GetValueOrCurrent(IStubBehavior behavior)
         {
-            return behavior ?? current;
+            return behavior ?? DefaultValue;
         }
 
         private sealed class DefaultValueStubBehavior : IStubBehavior
@@ -98,12 +90,10 @@ namespace Microsoft.QualityTools.Testing.Fakes.Stubs
 
     public static class StubObservers
     {
-        /// <summary>The observer of every stub whose InstanceObserver was not set; none at first.</summary>
-        public static IStubObserver Current { get; set; }
-
+        /// <summary>A stub whose InstanceObserver was not set has no observer.</summary>
         public static IStubObserver GetValueOrCurrent(IStubObserver observer)
         {
-            return observer ?? Current;
+            return observer;
         }
     }
 

@@ -1,5 +1,5 @@
-// Stands in for Syncfusion.Windows.Forms.Tools (Syncfusion Essential Studio): the tab, splitter, progress, tree and
-// panel controls the project creates, with only the members it calls; appearance settings are plain properties.
+// Stands in for Syncfusion.Windows.Forms.Tools (Syncfusion Essential Studio): the tab, splitter, progress, tree,
+// tooltip and tool strip controls the project creates, with only the members it calls; appearance settings are plain properties.
 // Deviation from the library: TabPageAdv derives from System.Windows.Forms.TabPage (there it is a Panel), because the
 // project assigns TabControlAdv.TabPages[i] and SelectedTab to TabPage variables; TabControlAdv shows its pages in an
 // inner System.Windows.Forms.TabControl, and TabSplitterContainer is a SplitContainer.
@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Syncfusion.Drawing;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
@@ -40,12 +39,6 @@ namespace Syncfusion.Windows.Forms.Tools
             tabs.TabPages.Add(page);
             SelectFirst();
             return index;
-        }
-
-        public void AddRange(TabPageAdv[] pages)
-        {
-            foreach (TabPageAdv page in pages)
-                Add(page);
         }
 
         public override void Insert(int index, object value)
@@ -423,17 +416,6 @@ namespace Syncfusion.Windows.Forms.Tools
                 SetChildren(child, state);
             }
         }
-    }
-
-    public class GradientPanel : Panel, ISupportInitialize
-    {
-        public BrushInfo BackgroundColor { get; set; }
-        public Color BorderColor { get; set; }
-        public bool ShowCaption { get; set; }
-        public bool ShowGradient { get; set; }
-
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 
     public class ToolStripEx : ToolStrip

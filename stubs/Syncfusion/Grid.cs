@@ -20,7 +20,6 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Table = 4, Cell = 8, Multiple = 16, Shift = 32, Keyboard = 64, AlphaBlend = 128, Any = 255 }
     public enum GridSerializeCellsBehavior { SerializeAll, SerializeDataOnly }
     public enum GridShowCurrentCellBorder { AlwaysVisible, GotFocus, GrayWhenLostFocus, HideAlways, WhenGridActive }
-    public enum VisualStyle { Default, Blue, Royal, Custom }
 
     public static class GridCellTypeName
     {
@@ -321,8 +320,6 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     public class GridCurrentCellActivatingEventArgs : EventArgs { }
-    public class GridDrawCellEventArgs : EventArgs { }
-    public delegate void GridDrawCellEventHandler(object sender, GridDrawCellEventArgs e);
     public class GridRowColSizeEventArgs : EventArgs { }
     public class GridFilterBar { }
 
@@ -418,7 +415,6 @@ namespace Syncfusion.Windows.Forms.Grid
             };
             View.ColumnHeaderMouseClick += (s, e) => OnViewHeaderClick(e.ColumnIndex + 1, e.Button);
             View.ColumnWidthChanged += (s, e) => { if (!syncing) OnViewColumnWidthChanged(e.Column.Index + 1, e.Column.Width); };
-            View.Leave += (s, e) => CurrentCellControlLostFocus?.Invoke(this, new ControlEventArgs(View));
             View.DataError += (s, e) => e.ThrowException = false;
         }
 
@@ -433,7 +429,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool VerticalThumbTrack { get; set; }
 
         public event ControlEventHandler CurrentCellControlDoubleClick;
-        public event ControlEventHandler CurrentCellControlLostFocus;
         public event CancelEventHandler CurrentCellValidating;
 
         public void BeginInit() { }

@@ -326,18 +326,13 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public bool AllowMultiColumnSort { get; set; }
         public GridSelectionFlags AllowSelection { get; set; } = GridSelectionFlags.Any;
         public bool AllowSortColumns { get; set; } = true;
-        public int CaptionRowHeight { get; set; }
         public int ColumnHeaderRowHeight { get; set; }
         public int ColumnsMaxLengthFirstNRecords { get; set; }
         public GridColumnsMaxLengthStrategy ColumnsMaxLengthStrategy { get; set; }
         public int DefaultColumnWidth { get; set; }
-        public int GroupHeaderSectionHeight { get; set; }
-        public int GroupPreviewSectionHeight { get; set; }
         public GridListBoxSelectionColorOptions ListBoxSelectionColorOptions { get; set; }
         public SelectionMode ListBoxSelectionMode { get; set; }
         public int RecordRowHeight { get; set; }
-        public event GridDrawCellEventHandler GridDrawCellBegin;
-        public event GridDrawCellEventHandler GridDrawCellEnd;
     }
 
     /// <summary>CurrentRecord (from 1) makes that filtered record current and scrolls to it.</summary>
@@ -624,40 +619,21 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         public GridRecordNavigationBar RecordNavigationBar { get; }
         public GridRecordNavigationControl RecordNavigationControl { get; } = new GridRecordNavigationControl();
 
-        public bool ShowColumnHeaders
-        {
-            get { return TableControl.View.ColumnHeadersVisible; }
-            set { TableControl.View.ColumnHeadersVisible = value; }
-        }
-
-        public bool ShowRowHeaders
-        {
-            get { return TableControl.View.RowHeadersVisible; }
-            set { TableControl.View.RowHeadersVisible = value; }
-        }
-
         public bool AllowOptimizeLoadTime { get; set; }
         public EngineOptimizations AllowedOptimizations { get; set; }
         public int BlinkTime { get; set; }
         public BorderStyle BorderStyle { get; set; }
         public bool CacheRecordValues { get; set; }
-        public string CaptionText { get; set; }
         public EngineCounters CounterLogic { get; set; }
         public GridListChangedInsertRemoveBehavior InsertRemoveBehavior { get; set; }
         public bool InvalidateAllWhenListChanged { get; set; }
-        public GridGroupingStyleInfo NestedTableGroupStyle { get; set; }
         public bool OptimizeFilterPerformance { get; set; }
-        public bool ShowGroupCaptionsForNestedTableDetails { get; set; }
-        public bool ShowToolTips { get; set; }
-        public bool ShowVerificationGlyphCell { get; set; }
         public GridListChangedInsertRemoveBehavior SortPositionChangedBehavior { get; set; }
         public GridListChangedInsertRemoveBehavior SortPositionChangedBehaviorWithEndEdit { get; set; }
-        public VisualStyle Style { get; set; }
         public int UpdateDisplayFrequency { get; set; }
         public bool UseDefaultsForFasterDrawing { get; set; }
         public string VersionInfo { get; set; }
         public bool VerticalScrollTips { get; set; }
-        public bool WindowsMetroFrame { get; set; }
 
         public event CancelEventHandler CurrentCellValidating;
         public event FieldChooserShowingEventHandler FieldChooserShowing;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using Syncfusion.Drawing;
 
 namespace Syncfusion.Collections
 {
@@ -32,11 +31,6 @@ namespace Syncfusion.Grouping
     public enum EngineOptimizations
     {
         None = 0, PassThroughSort = 1, VirtualMode = 2, FastRecordsInsertRemove = 4, MultilineRowHeights = 8, NotifyToParent = 16
-    }
-
-    public class GridGroupingStyleInfo
-    {
-        public BrushInfo Interior { get; set; }
     }
 
     public class TableEventArgs : EventArgs { }
@@ -237,8 +231,6 @@ namespace Syncfusion.Grouping
 
         internal SortColumnDescriptorCollection(TableDescriptor owner) { this.owner = owner; }
 
-        public int Count { get { return Items.Count; } }
-
         public int Add(string name, ListSortDirection direction)
         {
             Items.RemoveAll(i => i.Key == name);
@@ -421,8 +413,6 @@ namespace Syncfusion.Grouping
 
         internal RuntimeElementsInTableCollection(Table table) { this.table = table; }
 
-        public int Count { get { return Table.FirstRecordRow + table.Filtered.Count; } }
-
         public Element this[int index]
         {
             get { return index < Table.FirstRecordRow ? Table.HeaderElements[index] : table.Filtered[index - Table.FirstRecordRow]; }
@@ -452,8 +442,6 @@ namespace Syncfusion.Grouping
         internal readonly List<SelectedRecord> Items = new List<SelectedRecord>();
 
         internal SelectedRecordsCollection(Table table) { this.table = table; }
-
-        public int Count { get { return Items.Count; } }
         public SelectedRecord this[int index] { get { return Items[index]; } }
 
         public void Add(Record record)
