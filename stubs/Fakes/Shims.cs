@@ -68,17 +68,11 @@ namespace Microsoft.QualityTools.Testing.Fakes.Shims
         /// <summary>Members without a shim follow whatever behavior is current when called.</summary>
         public static readonly IShimBehavior CurrentProxy = new NamedBehavior("CurrentProxy");
 
-        /// <summary>Records the behavior for the type in the open context (null removes it).</summary>
+        /// <summary>Allowed only inside a ShimsContext; nothing is detoured, so the behavior is not kept.</summary>
         public static void AttachToType(Type type, IShimBehavior behavior)
         {
             lock (ShimsContext.Sync)
-            {
-                ShimsContext context = ShimsContext.Required();
-                if (behavior == null)
-                    context.Behaviors.Remove(type);
-                else
-                    context.Behaviors[type] = behavior;
-            }
+                ShimsContext.Required();
         }
     }
 

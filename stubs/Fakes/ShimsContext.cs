@@ -4,7 +4,7 @@
  * here a shim a test sets is only recorded in the open ShimsContext (ShimRuntime.SetShim*), where a
  * caller can read it back (ShimRuntime.GetShim), and the code under test keeps running its real code.
  * Setting a shim with no context open throws InvalidOperationException, as in the real framework;
- * disposing the context drops every shim and behavior recorded in it.
+ * disposing the context drops every shim recorded in it.
  */
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,6 @@ namespace Microsoft.QualityTools.Testing.Fakes
         private static ShimsContext current;
 
         internal readonly List<ShimEntry> Shims = new List<ShimEntry>();
-        internal readonly Dictionary<Type, IShimBehavior> Behaviors = new Dictionary<Type, IShimBehavior>();
 
         private ShimsContext()
         {
@@ -55,7 +54,6 @@ namespace Microsoft.QualityTools.Testing.Fakes
             lock (Sync)
             {
                 Shims.Clear();
-                Behaviors.Clear();
                 if (current == this)
                     current = null;
             }

@@ -774,22 +774,5 @@ namespace Syncfusion.Windows.Forms.Grid
                 if (ColWidthEntries.Widths.TryGetValue(c + 1, out w)) col.Width = Math.Max(col.MinimumWidth, w);
             }
         }
-
-        internal override void GetPrintTable(List<string> headers, List<int> widths, List<string[]> rows)
-        {
-            int n = ModelColCount, m = ModelRowCount;
-            for (int c = 1; c <= n; c++)
-            {
-                headers.Add(GetViewStyle(0, c).Text);
-                int w;
-                widths.Add(ColWidthEntries.Widths.TryGetValue(c, out w) ? w : 100);
-            }
-            for (int r = 1; r <= m; r++)
-            {
-                var row = new string[n];
-                for (int c = 1; c <= n; c++) row[c - 1] = GetViewStyle(r, c).Text;
-                rows.Add(row);
-            }
-        }
     }
 }
