@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using brasavel.CustomGUIComponent;
 using devusi;
@@ -45,11 +44,11 @@ namespace Tests.Communication
             Directory.CreateDirectory(Configs);
             File.Copy(Path.Combine(Data, "parser", "sample_isa1234.xml"), Path.Combine(Configs, "sample_isa1234.xml"), true);
             port = Path.Combine(dir, "port");
-            SetSetting("PortName", port);
-            SetSetting("TimeOUT", 1000);
-            SetSetting("ResponsePeriod", 1);
-            SetSetting("FolderSavedJournal", dir);
-            SetSetting("FolderSavedSetting", dir);
+            Ui.UserSettings["PortName"] = port;
+            Ui.UserSettings["TimeOUT"] = 1000;
+            Ui.UserSettings["ResponsePeriod"] = 1;
+            Ui.UserSettings["FolderSavedJournal"] = dir;
+            Ui.UserSettings["FolderSavedSetting"] = dir;
         }
 
         public void Dispose()
@@ -60,12 +59,6 @@ namespace Tests.Communication
                 device.WaitForExit();
             }
             Directory.Delete(dir, true);
-        }
-
-        static void SetSetting(string name, object value)
-        {
-            Type settings = typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings");
-            settings.GetProperty(name).SetValue(settings.GetProperty("Default").GetValue(null), value);
         }
 
         static string Strings(string key)
@@ -82,33 +75,20 @@ namespace Tests.Communication
             Assert.StartsWith("ready", device.StandardOutput.ReadLine());
         }
 
-        /// <summary>Lets the window's thread run until <paramref name="done"/> holds.</summary>
-        static void WaitFor(Func<bool> done, string what)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), what);
-        }
-
         /// <summary>Clicks a command button of the communication window and waits for its status text.</summary>
         static void Command(CommunicationDeviceForm window, string button, string complete)
         {
             ToolStripItem status = Ui.Field<ToolStripItem>(window, "CommandsStatusToolStripStatusLabel");
             status.Text = "";
             Ui.Click(window, button);
-            WaitFor(() => status.Text == Strings(complete), complete);
+            Ui.WaitFor(() => status.Text == Strings(complete), complete);
         }
 
         /// <summary>Starts the program and opens Service / Communication with the recorder.</summary>
         static void WithCommunicationWindow(Action<MainForm, CommunicationDeviceForm> body)
         {
-            Ui.RunSta(() =>
+            Ui.WithMainWindow(main =>
             {
-                MainForm main = InfoPortalEX2.Program.Start(new string[0]);
                 var window = Ui.Field<CommunicationDeviceForm>(main, "communicationForm");
                 try
                 {
@@ -120,7 +100,6 @@ namespace Tests.Communication
                     // Stops the device's connection checks (the button is on only while connected).
                     Ui.Click(window, "DisconnectionButton");
                     window.Dispose();
-                    main.Dispose();
                 }
             });
         }
@@ -128,8 +107,8 @@ namespace Tests.Communication
         static void Connect(MainForm main, CommunicationDeviceForm window)
         {
             Ui.Click(window, "ConnectionButton");
-            WaitFor(() => Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled, "connected");
-            WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("Connection"), "main window shows the connection");
+            Ui.WaitFor(() => Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled, "connected");
+            Ui.WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("Connection"), "main window shows the connection");
         }
 
         /// <summary>
@@ -143,7 +122,7 @@ namespace Tests.Communication
         public void CommunicationWindowReadsTheArchiveIntoAFileTheViewerOpensAndTheSettingsIntoAUstFile()
         {
             StartDevice(Archive);
-            SetSetting("PortName", "/dev/null-port");
+            Ui.UserSettings["PortName"] = "/dev/null-port";
             WithCommunicationWindow((main, window) =>
             {
                 Ui.Answer<SerialPortSettingsForm>(() => Ui.Click(window, "SerialPortSettingButton"), settings =>
@@ -157,12 +136,12 @@ namespace Tests.Communication
                 Command(window, "ReadSettingsButton", "IsReadSettingsComplete");
                 string settings = Path.Combine(dir, Name + ").UST");
                 Assert.Equal(Header + ":" + Block0 + ":.:.:.", File.ReadAllText(settings));
-                WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == settings, "the settings opened in the main window");
+                Ui.WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == settings, "the settings opened in the main window");
 
                 Command(window, "ReadArhiveFileButton", "IsReadArhiveComplete");
                 string archive = Path.Combine(dir, Name + "00012345).ARH");
                 Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(archive));
-                WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == archive, "the archive opened in the main window");
+                Ui.WaitFor(() => tabs.Tag is ProjectBlock block && block.FileName == archive, "the archive opened in the main window");
             });
         }
 
@@ -194,7 +173,7 @@ namespace Tests.Communication
 
                 Command(window, "ClearArhiveFileButton", "IsClearArhiveComplete");
                 Ui.Click(window, "DisconnectionButton");
-                WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection"), "disconnected");
+                Ui.WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection"), "disconnected");
             });
             using (USI usi = new USI(new Settings.Setting()))
             {
@@ -214,8 +193,8 @@ namespace Tests.Communication
                 {
                     ToolStripItem status = Ui.Field<ToolStripItem>(window, "ConnectionStatusToolStripStatusLabel");
                     Ui.Click(window, "ConnectionButton");
-                    WaitFor(() => status.Text == Strings("ConnectionAttempt"), "connection attempt");
-                    WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection") && status.Text == Strings("NoConnection"), "no connection");
+                    Ui.WaitFor(() => status.Text == Strings("ConnectionAttempt"), "connection attempt");
+                    Ui.WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection") && status.Text == Strings("NoConnection"), "no connection");
                     Assert.False(Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled);
                 });
             }
@@ -231,50 +210,41 @@ namespace Tests.Communication
         {
             string nodate = Path.Combine(Data, "devusi", "usi_1234_nodate.arh");
             StartDevice(Archive, nodate);
-            Ui.RunSta(() =>
+            Ui.WithMainWindow(main =>
             {
-                MainForm main = InfoPortalEX2.Program.Start(new string[0]);
-                try
+                Ui.Answer<USI_Form>(() => Ui.Click(main, "toolStripMenuItem1"), window =>
                 {
-                    Ui.Answer<USI_Form>(() => Ui.Click(main, "toolStripMenuItem1"), window =>
+                    var list = Ui.Field<ListView>(window, "ArchivesListView");
+                    var status = Ui.Field<ToolStripItem>(window, "StatusLabel");
+                    // Each button starts the device work on the window's worker; the window stays
+                    // open while it runs.
+                    Action<string> click = button =>
                     {
-                        var list = Ui.Field<ListView>(window, "ArchivesListView");
-                        var status = Ui.Field<ToolStripItem>(window, "StatusLabel");
-                        // Each button starts the device work on the window's worker; the window stays
-                        // open while it runs.
-                        Action<string> click = button =>
-                        {
-                            Ui.Click(window, button);
-                            WaitFor(() => !Ui.Field<bool>(window, "busy"), button);
-                        };
-                        click("ConnectButton");
-                        Assert.True(Ui.Field<Button>(window, "ReadButton").Enabled, status.Text);
-                        Assert.Equal(new[] { "0", "1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                        Assert.Equal(new[] { "34.012", "Sample", "1", "2", "3", "00012345" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(6).Select(s => s.Text));
+                        Ui.Click(window, button);
+                        Ui.WaitFor(() => !Ui.Field<bool>(window, "busy"), button);
+                    };
+                    click("ConnectButton");
+                    Assert.True(Ui.Field<Button>(window, "ReadButton").Enabled, status.Text);
+                    Assert.Equal(new[] { "0", "1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal(new[] { "34.012", "Sample", "1", "2", "3", "00012345" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(6).Select(s => s.Text));
 
-                        list.Items[0].Checked = list.Items[1].Checked = true;
-                        Ui.Field<TextBox>(window, "FolderTextBox").Text = dir;
-                        click("ReadButton");
-                        string[] files = Directory.GetFiles(dir, "*.ARH").OrderBy(f => f).ToArray();
-                        Assert.True(2 == files.Length, status.Text);
-                        Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(files[0]));
-                        Assert.Equal(File.ReadAllBytes(nodate), File.ReadAllBytes(files[1]));
+                    list.Items[0].Checked = list.Items[1].Checked = true;
+                    Ui.Field<TextBox>(window, "FolderTextBox").Text = dir;
+                    click("ReadButton");
+                    string[] files = Directory.GetFiles(dir, "*.ARH").OrderBy(f => f).ToArray();
+                    Assert.True(2 == files.Length, status.Text);
+                    Assert.Equal(File.ReadAllBytes(Archive), File.ReadAllBytes(files[0]));
+                    Assert.Equal(File.ReadAllBytes(nodate), File.ReadAllBytes(files[1]));
 
-                        list.Items[1].Checked = false;
-                        click("DeleteButton");
-                        Assert.Equal("5", Assert.Single(list.Items.Cast<ListViewItem>()).SubItems[3].Text);
+                    list.Items[1].Checked = false;
+                    click("DeleteButton");
+                    Assert.Equal("5", Assert.Single(list.Items.Cast<ListViewItem>()).SubItems[3].Text);
 
-                        Ui.Click(window, "DisconnectButton");
-                        Assert.True(Ui.Field<Button>(window, "ConnectButton").Enabled);
-                        Assert.Empty(list.Items);
-                    });
-                }
-                finally
-                {
-                    main.Dispose();
-                }
+                    Ui.Click(window, "DisconnectButton");
+                    Assert.True(Ui.Field<Button>(window, "ConnectButton").Enabled);
+                    Assert.Empty(list.Items);
+                });
             });
         }
-
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using brasavel;
+using Tests.Service;
 using Xunit;
 using ZedGraph;
 
@@ -13,7 +14,8 @@ namespace Tests.DataTabs
     [Collection("Data tabs")]
     public class ChartTests
     {
-        static string[] Curves(ZedGraphControl zg)
+        /// <summary>The labels of the curves a chart shows.</summary>
+        internal static string[] Curves(ZedGraphControl zg)
         {
             return zg.MasterPane.PaneList.SelectMany(p => p.CurveList).Select(c => c.Label.Text).Where(t => t.Length > 0).ToArray();
         }
@@ -30,7 +32,7 @@ namespace Tests.DataTabs
                 ZGraph chart = (ZGraph)a.Page<ZGraph>().Controls[0];
                 ZedGraphControl zg = a.Find<ZedGraphControl>(chart).Single();
                 Assert.Empty(Curves(zg));
-                var menu = OpenedArchive.Field<ToolStripDropDownButton>(chart, "toolStripDropDownButton1");
+                var menu = Ui.Field<ToolStripDropDownButton>(chart, "toolStripDropDownButton1");
 
                 Func<string> window = OpenedArchive.CloseNextDialog(form =>
                 {
@@ -67,8 +69,8 @@ namespace Tests.DataTabs
                     var range = (SetVisibleRangeGraphForm)form;
                     first = range.MinDate;
                     last = range.MaxDate;
-                    OpenedArchive.Field<DateTimePicker>(range, "minDateTimePicker").Value = from;
-                    OpenedArchive.Field<DateTimePicker>(range, "maxDateTimePicker").Value = to;
+                    Ui.Field<DateTimePicker>(range, "minDateTimePicker").Value = from;
+                    Ui.Field<DateTimePicker>(range, "maxDateTimePicker").Value = to;
                     range.OkButton.PerformClick();
                 });
                 chart.SelectVisibleRangeToolStripButton.PerformClick();

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using brasavel;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.DataTabs
@@ -31,13 +32,13 @@ namespace Tests.DataTabs
                     var diagrams = (DiagramsControl)a.Page<DiagramsControl>().Controls[0];
                     Func<string> dialog = OpenedArchive.CloseNextDialog(form =>
                     {
-                        var save = OpenedArchive.Field<CommonDialog>(form, "owner");
-                        OpenedArchive.Field<ComboBox>(save, "fileNameComboBox").Text = file;
+                        var save = Ui.Field<CommonDialog>(form, "owner");
+                        Ui.Field<ComboBox>(save, "fileNameComboBox").Text = file;
                         // A question the file window might ask is closed rather than left to hold the test.
                         OpenedArchive.CloseNextDialog();
-                        OpenedArchive.Field<Button>(save, "openSaveButton").PerformClick();
+                        Ui.Field<Button>(save, "openSaveButton").PerformClick();
                     });
-                    OpenedArchive.Field<ToolStripButton>(diagrams, "SaveChartToolStripButton").PerformClick();
+                    Ui.Field<ToolStripButton>(diagrams, "SaveChartToolStripButton").PerformClick();
                     Assert.NotNull(dialog());
                 });
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid.Grouping;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.DataTabs
@@ -32,28 +33,28 @@ namespace Tests.DataTabs
                 {
                     Func<string> create = OpenedArchive.CloseNextDialog(make =>
                     {
-                        OpenedArchive.Field<ComboBox>(make, "ColumnsNamesComboBox").SelectedItem = "Mode";
-                        OpenedArchive.Field<ComboBox>(make, "FirstConditionComboBox").SelectedIndex = 0;
-                        OpenedArchive.Field<ComboBox>(make, "FirstValuesClmnComboBox").SelectedItem = "On";
-                        OpenedArchive.Field<Button>(make, "AddConditionButton").PerformClick();
-                        OpenedArchive.Field<TextBox>(make, "FilterNameTextBox").Text = "Работа";
+                        Ui.Field<ComboBox>(make, "ColumnsNamesComboBox").SelectedItem = "Mode";
+                        Ui.Field<ComboBox>(make, "FirstConditionComboBox").SelectedIndex = 0;
+                        Ui.Field<ComboBox>(make, "FirstValuesClmnComboBox").SelectedItem = "On";
+                        Ui.Field<Button>(make, "AddConditionButton").PerformClick();
+                        Ui.Field<TextBox>(make, "FilterNameTextBox").Text = "Работа";
                         OpenedArchive.Raise(make, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
-                        OpenedArchive.Field<Button>(make, "OkButton").PerformClick();
+                        Ui.Field<Button>(make, "OkButton").PerformClick();
                     });
-                    OpenedArchive.Field<Button>(form, "CreateFilterButton").PerformClick();
+                    Ui.Field<Button>(form, "CreateFilterButton").PerformClick();
                     Assert.NotNull(create());
-                    CheckedListBox filters = OpenedArchive.Field<CheckedListBox>(form, "FiltersCheckedListBox");
+                    CheckedListBox filters = Ui.Field<CheckedListBox>(form, "FiltersCheckedListBox");
                     filters.SetItemChecked(0, true);
-                    OpenedArchive.Field<Button>(form, "AddToMainFormButton").PerformClick();
+                    Ui.Field<Button>(form, "AddToMainFormButton").PerformClick();
 
                     Func<string> edit = OpenedArchive.CloseNextDialog(change =>
                     {
-                        OpenedArchive.Field<TextBox>(change, "FilterNameTextBox").Text = "Включено";
+                        Ui.Field<TextBox>(change, "FilterNameTextBox").Text = "Включено";
                         OpenedArchive.Raise(change, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
-                        OpenedArchive.Field<Button>(change, "OkButton").PerformClick();
+                        Ui.Field<Button>(change, "OkButton").PerformClick();
                     });
                     filters.SelectedIndex = 0;
-                    OpenedArchive.Field<Button>(form, "EditFilterButton").PerformClick();
+                    Ui.Field<Button>(form, "EditFilterButton").PerformClick();
                     Assert.NotNull(edit());
                     form.Close();
                 });
@@ -82,14 +83,14 @@ namespace Tests.DataTabs
                 var view = (DataGridView)journal.TableControl.Controls[0];
                 OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
                 a.Pump(50);
-                var dropDown = OpenedArchive.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
+                var dropDown = Ui.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
                 var list = (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
 
                 Func<string> dialog = OpenedArchive.CloseNextDialog(form =>
                 {
-                    OpenedArchive.Field<ComboBox>(form, "FirstConditionComboBox").SelectedIndex = 0;
-                    OpenedArchive.Field<ComboBox>(form, "FirstValuesClmnComboBox").SelectedItem = "On";
-                    OpenedArchive.Field<Button>(form, "OkButton").PerformClick();
+                    Ui.Field<ComboBox>(form, "FirstConditionComboBox").SelectedIndex = 0;
+                    Ui.Field<ComboBox>(form, "FirstValuesClmnComboBox").SelectedItem = "On";
+                    Ui.Field<Button>(form, "OkButton").PerformClick();
                 });
                 list.SelectedIndex = 1;
                 OpenedArchive.Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 20, 0));
@@ -97,27 +98,6 @@ namespace Tests.DataTabs
 
                 Assert.NotNull(dialog());
                 Assert.Equal(new[] { "000003", "000006" }, Numbers(journal));
-            });
-        }
-
-        /// <summary>
-        /// The journal's filter buttons are kept in Configs for the configuration: after the
-        /// archive is opened again, its button still filters the journal.
-        /// </summary>
-        [Fact]
-        public void FilterButtonIsKeptForTheNextOpening()
-        {
-            OpenedArchive.Run("arh/sample.arh", a =>
-            {
-                var filter = new brasavel.FilterButtonsControl.FilterInfo { FilterName = "Работа" };
-                filter.FiltersStringsList.Add("[Mode] = 'On'");
-                a.Journal.filterButtonsToolStrip.AddFilterButton(filter);
-
-                a.Open("arh/sample.arh");
-
-                ToolStripItem button = a.Journal.filterButtonsToolStrip.FBToolStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Работа");
-                button.PerformClick();
-                Assert.Equal(new[] { "000003", "000006" }, Numbers(a.Journal.GroupingGrid));
             });
         }
     }

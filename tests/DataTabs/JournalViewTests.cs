@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brasavel.ColoringRows;
 using Syncfusion.Windows.Forms.Grid.Grouping;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.DataTabs
@@ -28,7 +29,7 @@ namespace Tests.DataTabs
                     ((SetColorRowsForm)form).ColorRows.LaunchesColor = Color.Red;
                     ((Button)form.AcceptButton).PerformClick();
                 });
-                OpenedArchive.Field<Button>(a.Journal, "SetColorButton").PerformClick();
+                Ui.Field<Button>(a.Journal, "SetColorButton").PerformClick();
                 Assert.NotNull(dialog());
 
                 GridTableControl table = a.Journal.GroupingGrid.TableControl;
@@ -50,7 +51,7 @@ namespace Tests.DataTabs
                     ((OrionSetColorRowsForm)form).ColorRows.TextColor = Color.Blue;
                     ((Button)form.AcceptButton).PerformClick();
                 });
-                OpenedArchive.Field<Button>(a.Journal, "SetColorButton").PerformClick();
+                Ui.Field<Button>(a.Journal, "SetColorButton").PerformClick();
                 Assert.NotNull(dialog());
 
                 Assert.Equal(Color.Blue, a.Journal.GroupingGrid.TableControl.GetTableViewStyleInfo(4 + 1, 3).TextColor);
@@ -73,7 +74,7 @@ namespace Tests.DataTabs
                     ((Button)form.AcceptButton).PerformClick();
                     form.Close();
                 });
-                OpenedArchive.Field<Button>(a.Journal, "btnShowFieldChooserForm").PerformClick();
+                Ui.Field<Button>(a.Journal, "btnShowFieldChooserForm").PerformClick();
                 Assert.NotNull(dialog());
                 Assert.Equal(new[] { "№", "Дата/Время", "Mode", "U" }, a.Journal.GroupingGrid.TableDescriptor.VisibleColumns.Select(c => c.Name));
 

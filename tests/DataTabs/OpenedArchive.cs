@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
 using InfoPortalEX2;
 using Syncfusion.Windows.Forms.Tools;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.DataTabs
@@ -42,33 +44,29 @@ namespace Tests.DataTabs
             Directory.CreateDirectory(configs);
             foreach (string f in kept) File.Delete(Path.Combine(configs, f));
             File.Copy(Path.Combine(data, "parser", "sample_isa1234.xml"), Path.Combine(configs, kept[0]));
-            Exception failure = null;
-            object maxRows = null;
-            var thread = new Thread(() =>
+            object maxRows = Ui.UserSettings["MaxOpenJournalRows"];
+            try
             {
-                try
+                Ui.RunSta(() =>
                 {
                     // The user settings are shared by every run of the test host: no journal part choice.
-                    Type settings = typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings");
-                    object defaults = settings.GetProperty("Default").GetValue(null);
-                    maxRows = settings.GetProperty("MaxOpenJournalRows").GetValue(defaults);
-                    settings.GetProperty("MaxOpenJournalRows").SetValue(defaults, 100000);
+                    Ui.UserSettings["MaxOpenJournalRows"] = 100000;
                     // A message shown while the archive opens fails the test with its text.
                     System.Windows.Forms.Timer watch;
                     Func<string> message = CloseNextDialog(null, out watch);
                     var opened = new OpenedArchive { Form = InfoPortalEX2.Program.Start(new[] { archive }) };
                     watch.Stop();
+                    Exception failure = null;
                     try
                     {
                         if (message() != null) throw new Exception("The archive opened with a message: " + message());
                         // As in the program, the window runs in Application.Run; the body runs from
                         // its message loop once the load has completed.
-                        FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", Any);
                         DateTime deadline = DateTime.Now.AddSeconds(60);
                         var start = new System.Windows.Forms.Timer { Interval = 50 };
                         start.Tick += (s, e) =>
                         {
-                            if (!(bool)loaded.GetValue(opened.Form) && DateTime.Now < deadline) return;
+                            if (!Ui.Field<bool>(opened.Form, "_isMainTabControlExLoaded") && DateTime.Now < deadline) return;
                             start.Stop();
                             try
                             {
@@ -91,38 +89,26 @@ namespace Tests.DataTabs
                         watchers.Clear();
                         opened.Form.Dispose();
                     }
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            // A window nothing answers would hold the test run: it fails instead.
-            if (!thread.Join(TimeSpan.FromMinutes(3)))
-                failure = new TimeoutException("the window thread did not end (a modal window left open?)");
-            Type userSettings = typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings");
-            if (maxRows != null) userSettings.GetProperty("MaxOpenJournalRows").SetValue(userSettings.GetProperty("Default").GetValue(null), maxRows);
-            foreach (var f in before)
-            {
-                string path = Path.Combine(configs, f.Key);
-                if (f.Value == null) File.Delete(path);
-                else File.WriteAllBytes(path, f.Value);
+                    if (failure != null)
+                        ExceptionDispatchInfo.Capture(failure).Throw();
+                });
             }
-            if (failure != null)
-                throw new Exception("Failed on " + relativePath, failure);
+            finally
+            {
+                Ui.UserSettings["MaxOpenJournalRows"] = maxRows;
+                foreach (var f in before)
+                {
+                    string path = Path.Combine(configs, f.Key);
+                    if (f.Value == null) File.Delete(path);
+                    else File.WriteAllBytes(path, f.Value);
+                }
+            }
         }
 
         /// <summary>Opens an archive of data/ again in the same window, as File > Open does, and waits for the load.</summary>
         public void Open(string relativePath)
         {
-            FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", Any);
-            loaded.SetValue(Form, false);
-            typeof(MainForm).GetMethod("ImportFromFile", Any).Invoke(Form, new object[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", relativePath) });
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!(bool)loaded.GetValue(Form) && DateTime.Now < deadline) Pump(20);
+            Ui.Open(Form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", relativePath));
             Pump(200);
         }
 
@@ -139,19 +125,12 @@ namespace Tests.DataTabs
             do { Application.DoEvents(); Thread.Sleep(10); } while (DateTime.Now < until);
         }
 
-        public T Get<T>(string field) { return (T)typeof(MainForm).GetField(field, Any).GetValue(Form); }
+        public T Get<T>(string field) { return Ui.Field<T>(Form, field); }
 
         /// <summary>Calls a handler of the main window as its menu item or button does.</summary>
         public void Call(string handler)
         {
-            try
-            {
-                typeof(MainForm).GetMethod(handler, Any).Invoke(Form, new object[] { null, EventArgs.Empty });
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
+            Ui.Call(Form, handler, null, EventArgs.Empty);
             Pump(50);
         }
 
@@ -179,17 +158,6 @@ namespace Tests.DataTabs
             var view = (DataGridView)grid.TableControl.Controls[0];
             Raise(view, "OnCellClick", new DataGridViewCellEventArgs(colIndex - 1, rowIndex - 4 + (grid.TopLevelGroupOptions.ShowFilterBar ? 1 : 0)));
             Pump(50);
-        }
-
-        /// <summary>A field of a window or control, by name.</summary>
-        public static T Field<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         /// <summary>Raises a protected event method (OnMouseMove, OnCellClick, ...) of a control.</summary>

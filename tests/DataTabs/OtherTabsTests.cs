@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using brasavel;
 using Syncfusion.Windows.Forms.Grid.Grouping;
+using Tests.Service;
 using Xunit;
 using ZedGraph;
 
@@ -81,9 +82,9 @@ namespace Tests.DataTabs
                 CheckedListBox trends = a.Find<CheckedListBox>(fastTrends).Single();
 
                 trends.SetItemChecked(trends.Items.IndexOf("Ia"), true);
-                Assert.Equal(new[] { "Ia" }, zg.MasterPane.PaneList.SelectMany(p => p.CurveList).Select(c => c.Label.Text).Where(t => t.Length > 0).OrderBy(t => t));
+                Assert.Equal(new[] { "Ia" }, ChartTests.Curves(zg));
 
-                var menu = OpenedArchive.Field<ToolStripDropDownButton>(a.Find<brasavel.FastTrendGraphControl.FTZGraphControl>(fastTrends).Single(), "toolStripDropDownButton1");
+                var menu = Ui.Field<ToolStripDropDownButton>(a.Find<brasavel.FastTrendGraphControl.FTZGraphControl>(fastTrends).Single(), "toolStripDropDownButton1");
                 Func<string> window = OpenedArchive.CloseNextDialog(form =>
                 {
                     a.Find<SelTrends>(form).Single().GetMI().Cast<CheckSurf>().Single(c => ((ToolStripMenuItem)c.Tag).Text == "U").CurvCheck = true;
@@ -92,7 +93,7 @@ namespace Tests.DataTabs
                 menu.DropDownItems[0].PerformClick();
                 Assert.NotNull(window());
 
-                Assert.Equal(new[] { "Ia", "U" }, zg.MasterPane.PaneList.SelectMany(p => p.CurveList).Select(c => c.Label.Text).Where(t => t.Length > 0).OrderBy(t => t));
+                Assert.Equal(new[] { "Ia", "U" }, ChartTests.Curves(zg).OrderBy(t => t));
             });
         }
 

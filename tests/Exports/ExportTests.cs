@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ClosedXML.Excel;
@@ -19,6 +16,7 @@ using InfoPortalEX2.ExportToDanWindow;
 using InfoPortalEX2.ExportToOISWindow;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.Exports
@@ -60,14 +58,14 @@ namespace Tests.Exports
             Directory.CreateDirectory(Configs);
             File.WriteAllText(config, xml);
             foreach (string name in new[] { "FolderSavedExcel", "WebServiceUrl" })
-                savedSettings[name] = Settings[name];
+                savedSettings[name] = Ui.UserSettings[name];
         }
 
         public void Dispose()
         {
             foreach (var setting in savedSettings)
-                Settings[setting.Key] = setting.Value;
-            Settings.Save();
+                Ui.UserSettings[setting.Key] = setting.Value;
+            Ui.UserSettings.Save();
             File.Delete(config);
             if (createdConfigs && !Directory.EnumerateFileSystemEntries(Configs).Any())
                 Directory.Delete(Configs);
@@ -78,40 +76,6 @@ namespace Tests.Exports
         {
             int i = text.IndexOf(what, StringComparison.Ordinal);
             return text.Substring(0, i) + with + text.Substring(i + what.Length);
-        }
-
-        static ApplicationSettingsBase Settings
-        {
-            get
-            {
-                return (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings")
-                    .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        static void Click(object owner, string name)
-        {
-            object item = Field<object>(owner, name);
-            if (item is ToolStripItem menuItem)
-                menuItem.PerformClick();
-            else
-                ((Button)item).PerformClick();
-        }
-
-        static void Until(Func<bool> done)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!done() && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), "timed out");
         }
 
         /// <summary>
@@ -129,11 +93,6 @@ namespace Tests.Exports
             invokeControl.SetValue(null, control);
         }
 
-        static bool IsMessageBox(Form form)
-        {
-            return form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm";
-        }
-
         /// <summary>
         /// Starts the program on the archive and runs body on the main window once the archive is
         /// shown. A message box nobody answers within 5 s (an export's error) is closed and fails
@@ -141,94 +100,38 @@ namespace Tests.Exports
         /// </summary>
         void WithArchive(Action<MainForm> body)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            Ui.RunSta(() =>
             {
+                CompletionsToThisThread();
+                var shown = new Dictionary<Form, DateTime>();
+                string unanswered = null;
+                var watchdog = new System.Windows.Forms.Timer { Interval = 200 };
+                watchdog.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && Ui.IsMessageBox(f)).ToArray())
+                    {
+                        if (!shown.ContainsKey(box))
+                            shown[box] = DateTime.Now;
+                        else if (DateTime.Now - shown[box] > TimeSpan.FromSeconds(5))
+                        {
+                            unanswered = unanswered ?? box.Text + ": " + Ui.Field<string>(box, "msgbox_text");
+                            box.Close();
+                        }
+                    }
+                };
+                watchdog.Start();
+                MainForm form = InfoPortalEX2.Program.Start(new[] { archive });
                 try
                 {
-                    CompletionsToThisThread();
-                    var shown = new Dictionary<Form, DateTime>();
-                    string unanswered = null;
-                    var watchdog = new System.Windows.Forms.Timer { Interval = 200 };
-                    watchdog.Tick += (s, e) =>
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && IsMessageBox(f)).ToArray())
-                        {
-                            if (!shown.ContainsKey(box))
-                                shown[box] = DateTime.Now;
-                            else if (DateTime.Now - shown[box] > TimeSpan.FromSeconds(5))
-                            {
-                                unanswered = unanswered ?? box.Text + ": " + typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
-                                    ?.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box);
-                                box.Close();
-                            }
-                        }
-                    };
-                    watchdog.Start();
-                    MainForm form = InfoPortalEX2.Program.Start(new[] { archive });
-                    try
-                    {
-                        Until(() => Field<bool>(form, "_isMainTabControlExLoaded"));
-                        body(form);
-                    }
-                    finally
-                    {
-                        watchdog.Dispose();
-                        form.Dispose();
-                    }
-                    Assert.True(unanswered == null, "message box: " + unanswered);
+                    Ui.WaitLoaded(form);
+                    body(form);
                 }
-                catch (Exception e)
+                finally
                 {
-                    failure = e;
+                    watchdog.Dispose();
+                    form.Dispose();
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-        }
-
-        /// <summary>
-        /// Runs open, which shows modal windows; every new visible window that match accepts goes to
-        /// answer (and is closed if still open). Fails when none was shown or answer failed.
-        /// </summary>
-        static void Answer(Action open, Func<Form, bool> match, Action<Form> answer)
-        {
-            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            int answered = 0;
-            Exception failure = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !seen.Contains(f) && match(f));
-                if (form == null)
-                    return;
-                seen.Add(form);
-                answered++;
-                timer.Stop();
-                try { answer(form); }
-                catch (Exception ex) { failure = failure ?? ex; }
-                if (!form.IsDisposed && form.Visible)
-                    form.Close();
-                timer.Start();
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-            Assert.True(answered > 0, "no window was shown");
-        }
-
-        /// <summary>Answers the save dialog with the given file.</summary>
-        static void SaveAs(Action open, string file)
-        {
-            Answer(open, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", dialog =>
-            {
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                ((Button)dialog.AcceptButton).PerformClick();
+                Assert.True(unanswered == null, "message box: " + unanswered);
             });
         }
 
@@ -252,7 +155,7 @@ namespace Tests.Exports
         public void CsvExportWritesEveryTableOfTheOpenArchive()
         {
             string file = Path.Combine(folder, "tables.csv");
-            WithArchive(form => SaveAs(() => Click(form, "tsmiExportToCSV"), file));
+            WithArchive(form => Ui.SaveAs(() => Ui.Click(form, "tsmiExportToCSV"), file));
 
             string[] lines = File.ReadAllText(file, Encoding.GetEncoding(1251)).Split('\n');
             int journal = Array.IndexOf(lines, "№;Дата/Время;Mode;Ia;U;");
@@ -272,12 +175,12 @@ namespace Tests.Exports
         public void ExcelWizardWritesEveryTableToItsWorkbook()
         {
             string file = Path.Combine(folder, "wizard.xlsx");
-            WithArchive(form => Answer(() => Click(form, "tsmiExportToExcel"), f => f is ExcelWizardForm, wizard =>
+            WithArchive(form => Ui.Answer(() => Ui.Click(form, "tsmiExportToExcel"), f => f is ExcelWizardForm, wizard =>
             {
-                Field<TextBox>(wizard, "tbSaveFilePath").Text = file;
-                Button start = Field<Button>(wizard, "btnExportStart");
+                Ui.Field<TextBox>(wizard, "tbSaveFilePath").Text = file;
+                Button start = Ui.Field<Button>(wizard, "btnExportStart");
                 start.PerformClick();
-                Until(() => start.Enabled);
+                Ui.WaitFor(() => start.Enabled, "the export did not end");
             }));
 
             using (var book = new XLWorkbook(file))
@@ -302,10 +205,10 @@ namespace Tests.Exports
         [Fact]
         public void ParametersByKpWorkbookIsSavedInTheExcelFolderWithTheCounterPages()
         {
-            Settings["FolderSavedExcel"] = folder;
+            Ui.UserSettings["FolderSavedExcel"] = folder;
             WithArchive(form =>
             {
-                try { Click(form, "ExportToExcelParametersCPToolStripMenuItem"); }
+                try { Ui.Click(form, "ExportToExcelParametersCPToolStripMenuItem"); }
                 catch (Win32Exception) { }
             });
 
@@ -327,12 +230,12 @@ namespace Tests.Exports
         public void OisExportWritesAnObjectPerMeasurementRow()
         {
             string file = Path.Combine(folder, "journal.xml");
-            WithArchive(form => Answer(() => Click(form, "tsmiExportToOIS"), f => f is ExportToOISForm, window =>
+            WithArchive(form => Ui.Answer(() => Ui.Click(form, "tsmiExportToOIS"), f => f is ExportToOISForm, window =>
             {
-                Field<TextBox>(window, "tbSaveFilePath").Text = file;
-                Button start = Field<Button>(window, "btnExportToFileStart");
+                Ui.Field<TextBox>(window, "tbSaveFilePath").Text = file;
+                Button start = Ui.Field<Button>(window, "btnExportToFileStart");
                 start.PerformClick();
-                Until(() => start.Enabled);
+                Ui.WaitFor(() => start.Enabled, "the export did not end");
             }));
 
             XElement[] objects = XDocument.Load(file).Root.Elements("object").ToArray();
@@ -385,13 +288,13 @@ namespace Tests.Exports
             string file = Path.Combine(folder, "journal.xml");
             using (var service = new OisService(Path.Combine(folder, "received")))
             {
-                WithArchive(form => Answer(() => Click(form, "tsmiExportToOIS"), f => f is ExportToOISForm, window =>
+                WithArchive(form => Ui.Answer(() => Ui.Click(form, "tsmiExportToOIS"), f => f is ExportToOISForm, window =>
                 {
-                    Field<TextBox>(window, "tbSaveFilePath").Text = file;
-                    Field<TextBox>(window, "tbWebServiceUrl").Text = service.Url;
-                    Button cancel = Field<Button>(window, "btnExportCancel");
-                    Field<Button>(window, "btnExportToWebStart").PerformClick();
-                    Until(() => !cancel.Enabled);
+                    Ui.Field<TextBox>(window, "tbSaveFilePath").Text = file;
+                    Ui.Field<TextBox>(window, "tbWebServiceUrl").Text = service.Url;
+                    Button cancel = Ui.Field<Button>(window, "btnExportCancel");
+                    Ui.Field<Button>(window, "btnExportToWebStart").PerformClick();
+                    Ui.WaitFor(() => !cancel.Enabled, "the export did not end");
                 }));
 
                 XElement[] objects = XDocument.Load(Path.Combine(service.Folder, "_journal.xml")).Root.Elements("object").ToArray();
@@ -409,10 +312,10 @@ namespace Tests.Exports
         {
             using (var service = new OisService(Path.Combine(folder, "received")))
             {
-                WithArchive(form => Answer(() => Click(form, "TestExportToOISToolStripMenuItem"), f => f is OisExportTestForm, window =>
+                WithArchive(form => Ui.Answer(() => Ui.Click(form, "TestExportToOISToolStripMenuItem"), f => f is OisExportTestForm, window =>
                 {
-                    Field<TextBox>(window, "tbWebServiceUrl").Text = service.Url;
-                    Answer(() => Click(window, "TestWebExportButton"), IsMessageBox,
+                    Ui.Field<TextBox>(window, "tbWebServiceUrl").Text = service.Url;
+                    Ui.Answer(() => Ui.Click(window, "TestWebExportButton"), Ui.IsMessageBox,
                         box => box.Controls.OfType<Button>().First().PerformClick());
                 }));
 
@@ -430,12 +333,12 @@ namespace Tests.Exports
         public void DanExportWritesALinePerMeasurementRow()
         {
             string file = Path.Combine(folder, "journal.dan");
-            WithArchive(form => Answer(() => Click(form, "tsmiExportToDAN"), f => f is ExportToDanForm, window =>
+            WithArchive(form => Ui.Answer(() => Ui.Click(form, "tsmiExportToDAN"), f => f is ExportToDanForm, window =>
             {
-                Field<TextBox>(window, "tbSaveFilePath").Text = file;
-                Button start = Field<Button>(window, "btnExportStart");
+                Ui.Field<TextBox>(window, "tbSaveFilePath").Text = file;
+                Button start = Ui.Field<Button>(window, "btnExportStart");
                 start.PerformClick();
-                Until(() => start.Enabled);
+                Ui.WaitFor(() => start.Enabled, "the export did not end");
             }));
 
             string[] lines = File.ReadAllLines(file, Encoding.GetEncoding(866));
@@ -456,7 +359,7 @@ namespace Tests.Exports
         public void BsonExportWritesEachTableRowAsADocument()
         {
             string file = Path.Combine(folder, "tables.bson");
-            WithArchive(form => SaveAs(() => Click(form, "toolStripTextBox1"), file));
+            WithArchive(form => Ui.SaveAs(() => Ui.Click(form, "toolStripTextBox1"), file));
 
             var documents = new List<BsonDocument>();
             using (FileStream stream = File.OpenRead(file))

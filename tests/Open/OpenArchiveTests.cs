@@ -1,10 +1,7 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
@@ -53,60 +50,15 @@ namespace Tests.Open
                 Directory.Delete(Configs);
         }
 
-        static ApplicationSettingsBase UserSettings
-        {
-            get
-            {
-                return (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings")
-                    .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
-            }
-        }
-
         static TabControlAdvEx Tabs(MainForm form)
         {
             return Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
-        }
-
-        static void WaitLoaded(MainForm form)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!Ui.Field<bool>(form, "_isMainTabControlExLoaded") && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(Ui.Field<bool>(form, "_isMainTabControlExLoaded"), "the archive was not loaded");
-        }
-
-        static bool IsFileDialog(Form f)
-        {
-            return f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm";
-        }
-
-        static bool IsMessageBox(Form f)
-        {
-            return f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm";
         }
 
         /// <summary>Clicks OK, the first button of a message box.</summary>
         static void PressOk(Form messageBox)
         {
             Ui.Field<Button[]>(messageBox, "buttons")[0].PerformClick();
-        }
-
-        static void WithMainWindow(Action<MainForm> body)
-        {
-            Ui.RunSta(() =>
-            {
-                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                try { body(form); }
-                finally { form.Dispose(); }
-            });
-        }
-
-        static string TempFolder(params string[] files)
-        {
-            return FolderWith(Path.GetTempPath(), files);
         }
 
         /// <summary>A new folder in the given one, holding copies of the files.</summary>
@@ -161,15 +113,15 @@ namespace Tests.Open
         public void FileOpenShowsTheArchiveInItsTabs()
         {
             string archive = Path.Combine(Data, "arh", "sample.arh");
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 var dialog = Ui.Field<OpenFileDialog>(form, "openFileDialog1");
-                Ui.Answer(() => Ui.Click(form, "tsmiOpenImageFile"), IsFileDialog, f =>
+                Ui.Answer(() => Ui.Click(form, "tsmiOpenImageFile"), Ui.IsFileDialog, f =>
                 {
                     Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = archive;
                     Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
                 });
-                WaitLoaded(form);
+                Ui.WaitLoaded(form);
 
                 var tabs = Tabs(form);
                 Assert.Same(Ui.Field<TabPageAdvEx>(form, "tpDirectory"), tabs.TabPages[0]);
@@ -203,7 +155,7 @@ namespace Tests.Open
         public void OrionArchiveOpensWithItsArchiveInfo()
         {
             string archive = Path.Combine(Data, "orion", "sample.ehf");
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
                 Ui.Open(form, archive);
@@ -234,7 +186,7 @@ namespace Tests.Open
         [Fact]
         public void SettingsFileOpensWithTheArchiveLoader()
         {
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.ust"));
 
@@ -255,11 +207,11 @@ namespace Tests.Open
         {
             string second = Path.Combine(Configs, "second_isa1234.xml");
             File.Copy(sampleConfig, second, true);
-            object maxRows = UserSettings["MaxOpenJournalRows"];
-            UserSettings["MaxOpenJournalRows"] = 5;
+            object maxRows = Ui.UserSettings["MaxOpenJournalRows"];
+            Ui.UserSettings["MaxOpenJournalRows"] = 5;
             try
             {
-                WithMainWindow(form =>
+                Ui.WithMainWindow(form =>
                 {
                     string[] configs = null, parts = null;
                     Ui.Answer(() => Ui.Answer(() => Ui.Call(form, "ImportFromFile", Path.Combine(Data, "arh", "sample.arh")),
@@ -277,7 +229,7 @@ namespace Tests.Open
                             list.SelectedIndex = 1;
                             Ui.Click(f, "btnOk");
                         });
-                    WaitLoaded(form);
+                    Ui.WaitLoaded(form);
 
                     Assert.Equal(2, configs.Length);
                     Assert.Equal(second, ((ProjectBlock)Tabs(form).Tag).Beus.FileName);
@@ -290,8 +242,8 @@ namespace Tests.Open
             finally
             {
                 // The program saves the user settings while it loads, the changed limit with them.
-                UserSettings["MaxOpenJournalRows"] = maxRows;
-                UserSettings.Save();
+                Ui.UserSettings["MaxOpenJournalRows"] = maxRows;
+                Ui.UserSettings.Save();
                 File.Delete(second);
             }
         }
@@ -303,15 +255,15 @@ namespace Tests.Open
         [Fact]
         public void ArchiveWithoutConfigurationGivesTheProgramsMessage()
         {
-            string folder = TempFolder();
+            string folder = FolderWith(Path.GetTempPath());
             string archive = Path.Combine(folder, "isa1235.arh");
             File.WriteAllText(archive, File.ReadAllText(Path.Combine(Data, "arh", "sample.arh")).Replace("A0-04D2-", "A0-04D3-"));
             try
             {
-                WithMainWindow(form =>
+                Ui.WithMainWindow(form =>
                 {
                     string message = null;
-                    Ui.Answer(() => Ui.Call(form, "ImportFromFile", archive), IsMessageBox, f =>
+                    Ui.Answer(() => Ui.Call(form, "ImportFromFile", archive), Ui.IsMessageBox, f =>
                     {
                         message = Ui.Field<string>(f, "msgbox_text");
                         PressOk(f);
@@ -337,7 +289,7 @@ namespace Tests.Open
         [Fact]
         public void CloseKeepsOnlyTheDirectoryTab()
         {
-            WithoutStoredColumns(() => WithMainWindow(form =>
+            WithoutStoredColumns(() => Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
                 Ui.Click(form, "tsbCloseImageFile");
@@ -360,10 +312,10 @@ namespace Tests.Open
         [Fact]
         public void ExitAsksStoresTheJournalViewAndCloses()
         {
-            WithoutStoredColumns(() => WithMainWindow(form =>
+            WithoutStoredColumns(() => Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
-                Ui.Answer(() => Ui.Click(form, "tsmiExit"), IsMessageBox, PressOk);
+                Ui.Answer(() => Ui.Click(form, "tsmiExit"), Ui.IsMessageBox, PressOk);
 
                 Assert.True(form.IsDisposed);
                 Assert.Contains("sample_isa1234.xml", HashTableSerializer.BinaryFormatterDeserialize(VisibleColumnsFile).Keys.Cast<object>());
@@ -413,7 +365,7 @@ namespace Tests.Open
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "-");
             try
             {
-                WithMainWindow(form =>
+                Ui.WithMainWindow(form =>
                 {
                     FileViewer viewer = Viewer(form);
                     SelectFolder(viewer, folder);
@@ -429,13 +381,12 @@ namespace Tests.Open
                     Assert.Contains("1234", preview.Text);
                     Assert.Contains("Sample", preview.Text);
 
-                    typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(Ui.Field<ListView>(viewer, "FileListView"), new object[] { EventArgs.Empty });
-                    WaitLoaded(form);
+                    Ui.Call(Ui.Field<ListView>(viewer, "FileListView"), "OnItemActivate", EventArgs.Empty);
+                    Ui.WaitLoaded(form);
 
                     Assert.Equal("Журнал", Tabs(form).SelectedTab.Text);
                     Assert.Equal(Normal(folder), Normal(Path.GetDirectoryName(form.FileName)));
-                    Assert.Equal(Normal(folder), Normal((string)UserSettings["RecentFileFolder"]));
+                    Assert.Equal(Normal(folder), Normal((string)Ui.UserSettings["RecentFileFolder"]));
                 });
             }
             finally
@@ -453,17 +404,17 @@ namespace Tests.Open
         {
             string folder = FolderWith(Documents, Path.Combine(Data, "arh", "sample.arh"));
             string[] names = { "Journal", "Setting", "Excel" };
-            object[] before = names.Select(n => UserSettings["FolderSaved" + n]).ToArray();
+            object[] before = names.Select(n => Ui.UserSettings["FolderSaved" + n]).ToArray();
             try
             {
-                WithMainWindow(form =>
+                Ui.WithMainWindow(form =>
                 {
                     FileViewer viewer = Viewer(form);
                     foreach (string name in names)
                     {
                         SelectFolder(viewer, folder);
                         Ui.Click(viewer, "Save" + name + "PathButton");
-                        Assert.Equal(Normal(folder), Normal((string)UserSettings["FolderSaved" + name]));
+                        Assert.Equal(Normal(folder), Normal((string)Ui.UserSettings["FolderSaved" + name]));
 
                         SelectFolder(viewer, null);
                         Ui.Click(viewer, "Load" + name + "PathButton");
@@ -475,8 +426,8 @@ namespace Tests.Open
             finally
             {
                 for (int i = 0; i < names.Length; i++)
-                    UserSettings["FolderSaved" + names[i]] = before[i];
-                UserSettings.Save();
+                    Ui.UserSettings["FolderSaved" + names[i]] = before[i];
+                Ui.UserSettings.Save();
                 Directory.Delete(folder, true);
             }
         }

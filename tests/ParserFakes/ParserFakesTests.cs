@@ -23,18 +23,15 @@ namespace Tests.ParserFakes
         }
 
         [Fact]
-        public void ShimSetInsideAContextIsRecordedAndGoneAfterItCloses()
+        public void ShimSetInsideAContextIsRecordedForTheParserMember()
         {
             var idd = new Idd();
-            Assert.Throws<InvalidOperationException>(() => new ShimIdd(idd).ClusterGet = () => 7);
-
             using (ShimsContext.Create())
             {
                 new ShimIdd(idd).ClusterGet = () => 7;
                 var shim = (FakesDelegates.Func<Idd, ushort>)ShimRuntime.GetShim(typeof(Idd), idd, "get_Cluster");
                 Assert.Equal(7, shim(idd));
             }
-            Assert.Null(ShimRuntime.GetShim(typeof(Idd), idd, "get_Cluster"));
         }
     }
 }

@@ -4,14 +4,13 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
 using brasavel.Export;
 using InfoPortalEX2;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.Printing
@@ -36,11 +35,6 @@ namespace Tests.Printing
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", dir, name);
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         /// <summary>
         /// Starts the program with the archive (its configuration put in Configs beside the program,
         /// here the test host), waits until its tabs are loaded, then clicks File → Print preview and
@@ -53,48 +47,24 @@ namespace Tests.Printing
             bool createdFolder = !Directory.Exists(configs);
             Directory.CreateDirectory(configs);
             File.Copy(Data("parser", "sample_isa1234.xml"), config, true);
-            Exception failure = null;
-            var thread = new Thread(() =>
+            try
             {
-                try
+                Ui.WithMainWindow(form =>
                 {
-                    MainForm form = InfoPortalEX2.Program.Start(new[] { archive });
-                    try
-                    {
-                        FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
-                        DateTime deadline = DateTime.Now.AddSeconds(60);
-                        while (!(bool)loaded.GetValue(form) && DateTime.Now < deadline)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(20);
-                        }
-                        Assert.True((bool)loaded.GetValue(form));
-                        beforeClick(form);
-                        Field<ToolStripMenuItem>(form, "tsmiPrintPreview").PerformClick();
-                        PrintWizardForm wizard = Assert.Single(Application.OpenForms.OfType<PrintWizardForm>());
-                        body(wizard);
-                        wizard.Close();
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            bool ended = thread.Join(TimeSpan.FromMinutes(3));
-            File.Delete(config);
-            if (createdFolder)
-                Directory.Delete(configs, true);
-            Assert.True(ended, "the window thread did not end (a message box left open?)");
-            if (failure != null)
-                throw new Exception("Printing failed", failure);
+                    Ui.WaitLoaded(form);
+                    beforeClick(form);
+                    Ui.Click(form, "tsmiPrintPreview");
+                    PrintWizardForm wizard = Assert.Single(Application.OpenForms.OfType<PrintWizardForm>());
+                    body(wizard);
+                    wizard.Close();
+                }, archive);
+            }
+            finally
+            {
+                File.Delete(config);
+                if (createdFolder)
+                    Directory.Delete(configs, true);
+            }
         }
 
         /// <summary>
@@ -207,7 +177,7 @@ namespace Tests.Printing
         public void PictureExportWritesOnePortraitJpegPerPageAfterPageSetup()
         {
             string folder = TempFolder();
-            WithPrintWizard(Data("arh", "sample.arh"), main => Field<PageSettings>(main, "pageSettings").Landscape = false, wizard =>
+            WithPrintWizard(Data("arh", "sample.arh"), main => Ui.Field<PageSettings>(main, "pageSettings").Landscape = false, wizard =>
             {
                 wizard.CreatePrintObjectList();
                 new ImageExport().Export(wizard.PrintDocumentAdv, folder);

@@ -2,14 +2,12 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
 using image;
-using InfoPortalEX2;
 using Syncfusion.Windows.Forms.Tools;
+using Tests.Service;
 using Xunit;
 
 namespace Tests.Program
@@ -32,49 +30,25 @@ namespace Tests.Program
             bool createdFolder = !Directory.Exists(configs);
             Directory.CreateDirectory(configs);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configs", "sample_isa1234.xml"), config, true);
-            Exception failure = null;
-            var thread = new Thread(() =>
+            try
             {
-                try
+                Ui.WithMainWindow(form =>
                 {
-                    MainForm form = InfoPortalEX2.Program.Start(new[] { archive });
-                    try
-                    {
-                        var tabs = (TabControlAdvEx)typeof(MainForm).GetField("MainTabControlExt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                        FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
-                        DateTime deadline = DateTime.Now.AddSeconds(60);
-                        while (!(bool)loaded.GetValue(form) && DateTime.Now < deadline)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(20);
-                        }
-
-                        var block = Assert.IsType<ProjectBlock>(tabs.Tag);
-                        Assert.Equal("sample_isa1234.xml", Path.GetFileName(block.Beus.FileName));
-                        Assert.True((bool)loaded.GetValue(form));
-
-                        TabPageAdv journalTab = tabs.TabPages.Cast<TabPageAdv>().Single(t => t.Name == brasavel.LocalizationStringsResources.FileImageStrings.Journal);
-                        var journal = Assert.IsType<JournalControl>(journalTab.Controls[0]);
-                        Assert.Equal(8, ((DataView)journal.GroupingGrid.DataSource).Count);
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            File.Delete(config);
-            if (createdFolder)
-                Directory.Delete(configs, true);
-            if (failure != null)
-                throw new Exception("Start failed", failure);
+                    Ui.WaitLoaded(form);
+                    var tabs = Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
+                    var block = Assert.IsType<ProjectBlock>(tabs.Tag);
+                    Assert.Equal("sample_isa1234.xml", Path.GetFileName(block.Beus.FileName));
+                    TabPageAdv journalTab = tabs.TabPages.Cast<TabPageAdv>().Single(t => t.Name == brasavel.LocalizationStringsResources.FileImageStrings.Journal);
+                    var journal = Assert.IsType<JournalControl>(journalTab.Controls[0]);
+                    Assert.Equal(8, ((DataView)journal.GroupingGrid.DataSource).Count);
+                }, archive);
+            }
+            finally
+            {
+                File.Delete(config);
+                if (createdFolder)
+                    Directory.Delete(configs, true);
+            }
         }
     }
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
@@ -50,8 +48,8 @@ namespace Tests.Save
             Directory.CreateDirectory(Configs);
             File.Copy(Path.Combine(Data, "parser", "sample_isa1234.xml"), sampleConfig, true);
             // The whole sample journal is shown, not a part of it.
-            maxRows = UserSettings["MaxOpenJournalRows"];
-            UserSettings["MaxOpenJournalRows"] = 150000;
+            maxRows = Ui.UserSettings["MaxOpenJournalRows"];
+            Ui.UserSettings["MaxOpenJournalRows"] = 150000;
             foreach (string file in ViewFiles)
             {
                 string path = Path.Combine(Configs, file);
@@ -62,7 +60,7 @@ namespace Tests.Save
 
         public void Dispose()
         {
-            UserSettings["MaxOpenJournalRows"] = maxRows;
+            Ui.UserSettings["MaxOpenJournalRows"] = maxRows;
             foreach (var file in viewFiles)
             {
                 if (file.Value == null)
@@ -73,25 +71,6 @@ namespace Tests.Save
             if (copiedConfig)
                 File.Delete(sampleConfig);
             Directory.Delete(folder, true);
-        }
-
-        static ApplicationSettingsBase UserSettings
-        {
-            get
-            {
-                return (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings")
-                    .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
-            }
-        }
-
-        static void WithMainWindow(Action<MainForm> body)
-        {
-            Ui.RunSta(() =>
-            {
-                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                try { body(form); }
-                finally { form.Dispose(); }
-            });
         }
 
         static TabControlAdvEx Tabs(MainForm form)
@@ -127,21 +106,6 @@ namespace Tests.Save
         }
 
         /// <summary>
-        /// Runs a save command that asks for the file name, and answers its save dialog with
-        /// <paramref name="path"/> as the user types it.
-        /// </summary>
-        static void SaveAs(Action command, string path)
-        {
-            Ui.Answer(command, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", dialog =>
-            {
-                // Mono's dialog: the editable combo box is the file name, the other one the filter.
-                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-            });
-            Assert.True(File.Exists(path), "nothing was saved");
-        }
-
-        /// <summary>
         /// File / Save journal: the .ARH holds the header and the journal behind an empty settings
         /// block, and opens again with the journal's rows and no settings.
         /// </summary>
@@ -149,12 +113,12 @@ namespace Tests.Save
         public void JournalSavedAsArhOpensWithTheJournal()
         {
             string saved = Path.Combine(folder, "journal.ARH");
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
-                SaveAs(() => Ui.Click(form, "SaveJournalToolStripMenuItem"), saved);
+                Ui.SaveAs(() => Ui.Click(form, "SaveJournalToolStripMenuItem"), saved);
             });
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, saved);
                 var journal = Tab<JournalControl>(form);
@@ -170,13 +134,13 @@ namespace Tests.Save
         {
             string saved = Path.Combine(folder, "settings.ARH");
             Dictionary<string, string> before = null;
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
                 before = Settings(form);
-                SaveAs(() => Ui.Click(form, "SaveSettingToolStripMenuItem"), saved);
+                Ui.SaveAs(() => Ui.Click(form, "SaveSettingToolStripMenuItem"), saved);
             });
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, saved);
                 Assert.Equal(before, Settings(form));
@@ -196,15 +160,15 @@ namespace Tests.Save
         {
             string saved = Path.Combine(folder, name);
             Dictionary<string, string> before = null;
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
                 before = Settings(form);
                 Edit(form, "00010", "300");
                 Edit(form, "00012", "Off");
-                SaveAs(() => Ui.Click(form, command), saved);
+                Ui.SaveAs(() => Ui.Click(form, command), saved);
             });
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, saved);
                 var after = Settings(form);
@@ -224,15 +188,15 @@ namespace Tests.Save
             string archive = Path.Combine(folder, "archive.ARH");
             File.Copy(Path.Combine(Data, "arh", "sample.arh"), archive);
             Dictionary<string, string> before = null;
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, archive);
                 before = Settings(form);
                 Edit(form, "00010", "300");
-                Ui.Answer(() => form.Close(), f => f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm",
+                Ui.Answer(() => form.Close(), Ui.IsMessageBox,
                     box => box.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
             });
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, archive);
                 var after = Settings(form);
@@ -251,7 +215,7 @@ namespace Tests.Save
         public void JournalViewSettingsAreRestoredWhenTheArchiveKindOpensAgain()
         {
             string archive = Path.Combine(Data, "arh", "sample.arh");
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, archive);
                 var journal = Tab<JournalControl>(form);
@@ -262,7 +226,7 @@ namespace Tests.Save
                 Ui.Field<CheckedListBox>(userFilters, "FiltersCheckedListBox").Items.Add(new FilterInfo { FilterName = "Мой фильтр", FiltersStringsList = new List<string> { "y" } });
                 Ui.Click(form, "toolStripButton13");
             });
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
                 Ui.Open(form, archive);
                 var journal = Tab<JournalControl>(form);
@@ -279,13 +243,9 @@ namespace Tests.Save
         [Fact]
         public void JournalViewSaveOnASettingsFileDoesNothing()
         {
-            // The header and settings block of the sample, as a settings file holds them.
-            string sample = File.ReadAllText(Path.Combine(Data, "arh", "sample.arh"));
-            string settingsFile = Path.Combine(folder, "settings.UST");
-            File.WriteAllText(settingsFile, sample.Substring(0, sample.IndexOf('.')) + ".:.:.:.");
-            WithMainWindow(form =>
+            Ui.WithMainWindow(form =>
             {
-                Ui.Open(form, settingsFile);
+                Ui.Open(form, Path.Combine(Data, "arh", "sample.ust"));
                 Assert.Null(Tab<JournalControl>(form));
                 Ui.Click(form, "toolStripButton13");
             });

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -60,36 +59,28 @@ namespace Tests.Service
         [Fact]
         public void ArchiveErrorsWindowListsTheOpenArchiveErrorsWithCountsPerType()
         {
-            Ui.RunSta(() =>
+            Ui.WithMainWindow(form =>
             {
-                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                try
+                Ui.Answer<ErrorsForm>(() => Ui.Click(form, "tsmiImageErrors"), errors =>
                 {
-                    Ui.Answer<ErrorsForm>(() => Ui.Click(form, "tsmiImageErrors"), errors =>
-                    {
-                        var shown = Read(errors);
-                        Assert.Empty(shown.rows);
-                        Assert.EndsWith(" - 0", shown.stops);
-                    });
+                    var shown = Read(errors);
+                    Assert.Empty(shown.rows);
+                    Assert.EndsWith(" - 0", shown.stops);
+                });
 
-                    Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
-                    var tabs = Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
-                    ErrorList archiveErrors = Assert.IsType<ProjectBlock>(tabs.Tag).LError;
-                    Assert.NotEmpty(archiveErrors.Errors);
+                Ui.Open(form, Path.Combine(Data, "arh", "sample.arh"));
+                var tabs = Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
+                ErrorList archiveErrors = Assert.IsType<ProjectBlock>(tabs.Tag).LError;
+                Assert.NotEmpty(archiveErrors.Errors);
 
-                    Ui.Answer<ErrorsForm>(() => Ui.Click(form, "tsmiImageErrors"), errors =>
-                    {
-                        var shown = Read(errors);
-                        Assert.Equal(archiveErrors.Errors.Select(e => e.Error), shown.rows);
-                        Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Notes), shown.notes);
-                        Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Caution), shown.cautions);
-                        Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Stop), shown.stops);
-                    });
-                }
-                finally
+                Ui.Answer<ErrorsForm>(() => Ui.Click(form, "tsmiImageErrors"), errors =>
                 {
-                    form.Dispose();
-                }
+                    var shown = Read(errors);
+                    Assert.Equal(archiveErrors.Errors.Select(e => e.Error), shown.rows);
+                    Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Notes), shown.notes);
+                    Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Caution), shown.cautions);
+                    Assert.EndsWith(" - " + archiveErrors.ContainCountErrors(ErrorDescription.ErrorType.Stop), shown.stops);
+                });
             });
         }
 
@@ -103,21 +94,18 @@ namespace Tests.Service
         {
             string notXml = Path.Combine(Path.GetTempPath(), "service_not_xml_" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(notXml, "<beus><idd>");
-            Ui.RunSta(() =>
+            try
             {
-                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                try
+                Ui.WithMainWindow(form =>
                 {
                     var dialog = Ui.Field<OpenFileDialog>(form, "openFileDialog1");
                     void Check(string file, Func<Form, bool> match, Action<Form> answer)
                     {
-                        Ui.Answer(() => Ui.Answer(() => Ui.Click(form, "tsmiCheckConfigurationFile"),
-                            f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm",
-                            f =>
-                            {
-                                Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
-                                Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
-                            }), match, answer);
+                        Ui.Answer(() => Ui.Answer(() => Ui.Click(form, "tsmiCheckConfigurationFile"), Ui.IsFileDialog, f =>
+                        {
+                            Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                            Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
+                        }), match, answer);
                     }
 
                     Check(Path.Combine(Data, "parser", "sample_isa1234.xml"), f => f is ErrorsForm, f =>
@@ -131,21 +119,12 @@ namespace Tests.Service
                         Assert.NotEmpty(shown.rows);
                         Assert.DoesNotMatch(" - 0$", shown.stops);
                     });
-                    Check(notXml, f => f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm", f => Assert.Equal("Ошибка", f.Text));
-                }
-                finally
-                {
-                    form.Dispose();
-                    File.Delete(notXml);
-                }
-            });
-        }
-            static ApplicationSettingsBase UserSettings
-        {
-            get
+                    Check(notXml, Ui.IsMessageBox, f => Assert.Equal("Ошибка", f.Text));
+                });
+            }
+            finally
             {
-                return (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings")
-                    .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+                File.Delete(notXml);
             }
         }
 
@@ -157,45 +136,25 @@ namespace Tests.Service
         [Fact]
         public void SettingsWindowSavesTheConfigurationFoldersReadAtTheNextStart()
         {
-            object maxRows = UserSettings["MaxOpenJournalRows"];
+            object maxRows = Ui.UserSettings["MaxOpenJournalRows"];
             string folder = Path.Combine(Path.GetTempPath(), "service_configs_" + Guid.NewGuid().ToString("N"));
             string cfg = Path.Combine(Application.StartupPath, "application.cfg");
             byte[] before = File.Exists(cfg) ? File.ReadAllBytes(cfg) : null;
             try
             {
-                Ui.RunSta(() =>
+                Ui.WithMainWindow(form => Ui.Answer<SettingsForm>(() => Ui.Click(form, "tsmiSettings"), settings =>
                 {
-                    MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                    try
-                    {
-                        Ui.Answer<SettingsForm>(() => Ui.Click(form, "tsmiSettings"), settings =>
-                        {
-                            var pages = Ui.Field<TabControl>(settings, "tabControl").TabPages.Cast<TabPage>();
-                            Assert.Contains(pages, p => p.Controls.OfType<GeneralSettingsControl>().Any());
-                            Ui.Field<ListBox>(settings, "lbFolders").Items.Add(folder);
-                            Ui.Click(settings, "btnOk");
-                        });
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
+                    var pages = Ui.Field<TabControl>(settings, "tabControl").TabPages.Cast<TabPage>();
+                    Assert.Contains(pages, p => p.Controls.OfType<GeneralSettingsControl>().Any());
+                    Ui.Field<ListBox>(settings, "lbFolders").Items.Add(folder);
+                    Ui.Click(settings, "btnOk");
+                }));
 
-                    Assert.Equal(maxRows, UserSettings["MaxOpenJournalRows"]);
-                    Settings.Setting saved = null;
-                    Assert.True(new ImageTools().DeserializeConfig(cfg, ref saved));
-                    Assert.Contains(folder, saved.FoldersXML);
-
-                    MainForm next = InfoPortalEX2.Program.Start(new string[0]);
-                    try
-                    {
-                        Assert.Contains(folder, Ui.Field<Settings.Setting>(next, "config").FoldersXML);
-                    }
-                    finally
-                    {
-                        next.Dispose();
-                    }
-                });
+                Assert.Equal(maxRows, Ui.UserSettings["MaxOpenJournalRows"]);
+                Settings.Setting saved = null;
+                Assert.True(new ImageTools().DeserializeConfig(cfg, ref saved));
+                Assert.Contains(folder, saved.FoldersXML);
+                Ui.WithMainWindow(next => Assert.Contains(folder, Ui.Field<Settings.Setting>(next, "config").FoldersXML));
             }
             finally
             {
@@ -213,38 +172,32 @@ namespace Tests.Service
         [Fact]
         public void LanguageChosenInTheMenuIsStoredAndAppliedAtTheNextStart()
         {
-            var settings = UserSettings;
-            Ui.RunSta(() =>
+            var settings = Ui.UserSettings;
+            string StartAndChoose(string language)
             {
-                string StartAndChoose(string language)
+                // Settings.Reload reads the stored settings as a new start of the program does.
+                settings.Reload();
+                string about = null;
+                Ui.WithMainWindow(form =>
                 {
-                    // Settings.Reload reads the stored settings as a new start of the program does.
-                    settings.Reload();
-                    MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                    try
-                    {
-                        if (language != null)
-                            Ui.Click(form, language);
-                        return Ui.Field<ToolStripItem>(form, "tsmiAbout").Text;
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
-                }
+                    if (language != null)
+                        Ui.Click(form, language);
+                    about = Ui.Field<ToolStripItem>(form, "tsmiAbout").Text;
+                });
+                return about;
+            }
 
-                try
-                {
-                    StartAndChoose("tsmiSetEnglishLanguage");
-                    Assert.Equal("About...", StartAndChoose("tsmiSetRussianLanguage"));
-                    Assert.Equal("О программе...", StartAndChoose(null));
-                }
-                finally
-                {
-                    settings["Language"] = "ru-RU";
-                    settings.Save();
-                }
-            });
+            try
+            {
+                StartAndChoose("tsmiSetEnglishLanguage");
+                Assert.Equal("About...", StartAndChoose("tsmiSetRussianLanguage"));
+                Assert.Equal("О программе...", StartAndChoose(null));
+            }
+            finally
+            {
+                settings["Language"] = "ru-RU";
+                settings.Save();
+            }
         }
 
         /// <summary>
@@ -262,17 +215,9 @@ namespace Tests.Service
             userStore.SetValue(null, store);
             try
             {
-                Ui.RunSta(() =>
+                Ui.WithMainWindow(form =>
                 {
-                    MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                    try
-                    {
-                        Ui.Click(form, "tsmiAssociateImageFiles");
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
+                    Ui.Click(form, "tsmiAssociateImageFiles");
                 });
 
                 foreach (string extension in new[] { ".arh", ".earh", ".esf", ".ehf", ".osf", ".ohf" })
@@ -321,24 +266,19 @@ namespace Tests.Service
                         }, listed);
                         join.Join(joined);
                     }
+                });
 
-                    MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                    try
-                    {
-                        Ui.Open(form, joined);
-                        var tabs = Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
-                        TabPageAdv journalTab = tabs.TabPages.Cast<TabPageAdv>().Single(t => t.Name == brasavel.LocalizationStringsResources.FileImageStrings.Journal);
-                        var rows = ((DataView)((JournalControl)journalTab.Controls[0]).GroupingGrid.DataSource).Cast<DataRowView>()
-                            .Select(r => Convert.ToDateTime(r[1]).ToString("dd.MM.yyyy HH:mm:ss")).ToList();
-                        Assert.Equal(11, rows.Count);
-                        Assert.Equal(rows.Count, rows.Distinct().Count());
-                        Assert.Contains("05.05.2024 08:00:00", rows);
-                        Assert.Contains("06.06.2024 09:00:20", rows);
-                    }
-                    finally
-                    {
-                        form.Dispose();
-                    }
+                Ui.WithMainWindow(form =>
+                {
+                    Ui.Open(form, joined);
+                    var tabs = Ui.Field<TabControlAdvEx>(form, "MainTabControlExt");
+                    TabPageAdv journalTab = tabs.TabPages.Cast<TabPageAdv>().Single(t => t.Name == brasavel.LocalizationStringsResources.FileImageStrings.Journal);
+                    var rows = ((DataView)((JournalControl)journalTab.Controls[0]).GroupingGrid.DataSource).Cast<DataRowView>()
+                        .Select(r => Convert.ToDateTime(r[1]).ToString("dd.MM.yyyy HH:mm:ss")).ToList();
+                    Assert.Equal(11, rows.Count);
+                    Assert.Equal(rows.Count, rows.Distinct().Count());
+                    Assert.Contains("05.05.2024 08:00:00", rows);
+                    Assert.Contains("06.06.2024 09:00:20", rows);
                 });
             }
             finally
@@ -355,25 +295,23 @@ namespace Tests.Service
         [Fact]
         public void OrionDebugModeIsStoredAndHandedToTheOrionLoader()
         {
-            Ui.RunSta(() =>
+            try
             {
-                MainForm form = InfoPortalEX2.Program.Start(new string[0]);
-                try
+                Ui.WithMainWindow(form =>
                 {
                     Ui.Click(form, "tsmiShowOrionDebugInfo");
-                    Assert.Equal(true, UserSettings["IsDebugMode"]);
+                    Assert.Equal(true, Ui.UserSettings["IsDebugMode"]);
                     Ui.Open(form, Path.Combine(Data, "orion", "broken.ehf"));
                     Assert.Contains(form.errorsList.Errors, e => e.Error.Contains("line 7 \""));
 
                     Ui.Click(form, "tsmiShowOrionDebugInfo");
-                    Assert.Equal(false, UserSettings["IsDebugMode"]);
-                }
-                finally
-                {
-                    UserSettings["IsDebugMode"] = false;
-                    form.Dispose();
-                }
-            });
+                    Assert.Equal(false, Ui.UserSettings["IsDebugMode"]);
+                });
+            }
+            finally
+            {
+                Ui.UserSettings["IsDebugMode"] = false;
+            }
         }
     }
 }

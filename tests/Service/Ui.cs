@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -52,9 +54,76 @@ namespace Tests.Service
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>Calls a method of a window by name; what it throws is thrown as it is.</summary>
         public static object Call(object owner, string method, params object[] args)
         {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>The program's user settings (Properties.Settings.Default).</summary>
+        public static ApplicationSettingsBase UserSettings
+        {
+            get
+            {
+                return (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("InfoPortalEX2.Properties.Settings")
+                    .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            }
+        }
+
+        /// <summary>Starts the program as it starts itself, with the given arguments, on an STA thread; the window is disposed after the body.</summary>
+        public static void WithMainWindow(Action<MainForm> body, params string[] args)
+        {
+            RunSta(() =>
+            {
+                MainForm form = InfoPortalEX2.Program.Start(args);
+                try { body(form); }
+                finally { form.Dispose(); }
+            });
+        }
+
+        /// <summary>Lets the window's thread run until <paramref name="done"/> holds; fails after 60 s.</summary>
+        public static void WaitFor(Func<bool> done, string what)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), what);
+        }
+
+        public static bool IsMessageBox(Form form)
+        {
+            return form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm";
+        }
+
+        public static bool IsFileDialog(Form form)
+        {
+            return form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm";
+        }
+
+        /// <summary>
+        /// Runs a save command that asks for the file name, and answers its save dialog with
+        /// <paramref name="path"/> as the user types it.
+        /// </summary>
+        public static void SaveAs(Action command, string path)
+        {
+            Answer(command, IsFileDialog, dialog =>
+            {
+                // Mono's dialog: the editable combo box is the file name, the other one the filter.
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            Assert.True(File.Exists(path), "nothing was saved");
         }
 
         /// <summary>Clicks the menu item or button the form keeps in the field <paramref name="name"/>.</summary>
@@ -118,14 +187,13 @@ namespace Tests.Service
         public static void Open(MainForm form, string archive)
         {
             Call(form, "ImportFromFile", archive);
-            FieldInfo loaded = typeof(MainForm).GetField("_isMainTabControlExLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (!(bool)loaded.GetValue(form) && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True((bool)loaded.GetValue(form), "the archive was not loaded");
+            WaitLoaded(form);
+        }
+
+        /// <summary>Waits until the main window has shown the archive it is opening.</summary>
+        public static void WaitLoaded(MainForm form)
+        {
+            WaitFor(() => Field<bool>(form, "_isMainTabControlExLoaded"), "the archive was not loaded");
         }
     }
 }

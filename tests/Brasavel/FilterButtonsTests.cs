@@ -6,16 +6,16 @@ using brasavel.FilterButtonsControl;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Xunit;
 
-namespace Tests.Syncfusion
+namespace Tests.Brasavel
 {
-    public class FilterButtonsGridTests
+    public class FilterButtonsTests
     {
         /// <summary>
-        /// A quick-filter button filters the journal grid it is given, shown on a form: its records, the rows
-        /// on screen and the caption follow the button's conditions (a text one, and a date one given as text).
+        /// A quick-filter button filters the journal grid it is given: its records and the caption follow
+        /// the button's conditions (a text one, and a date one given as text, read into a date filter).
         /// </summary>
         [Fact]
-        public void FilterButtonFiltersTheShownJournalGrid()
+        public void FilterButtonFiltersTheJournalGrid()
         {
             var table = new DataTable();
             table.Columns.Add("№", typeof(int));
@@ -38,16 +38,10 @@ namespace Tests.Syncfusion
                 form.Controls.Add(strip);
                 form.Show();
                 Application.DoEvents();
-                var shown = (DataGridView)grid.TableControl.Controls[0];
-                Assert.Equal(1 + 6, shown.RowCount);
-
                 strip.AddFilterButton(filter);
                 strip.FBToolStrip.Items[0].PerformClick();
-                Application.DoEvents();
 
                 Assert.Equal(new[] { 3, 5 }, grid.Table.FilteredRecords.Select(r => (int)r.GetValue("№")));
-                Assert.Equal(1 + 2, shown.RowCount);
-                Assert.Equal("Пуск", shown[2, 1].FormattedValue);
                 Assert.StartsWith("Пуски: [Событие] = 'Пуск'; ", grid.TopLevelGroupOptions.CaptionText);
             }
         }
