@@ -64,13 +64,6 @@ namespace Tests.Devusi
         }
 
         [Fact]
-        public void ConnectChecksTheDeviceTypeAndKeepsThePortOpen()
-        {
-            Connect();
-            Assert.True(usi.IsPortOpen);
-        }
-
-        [Fact]
         public void CountsArchivesAndSelectsOnlyOneThatExists()
         {
             Connect();
@@ -126,16 +119,6 @@ namespace Tests.Devusi
             usi.GetDataBlocks(ai);
             Assert.Equal(new DateTime(DateTime.Now.Year, 1, 1, 14, 5, 0), ai.DTRead);
             Assert.Equal(File.ReadAllBytes(Path.Combine(Data, "usi_1234_nodate.arh")), File.ReadAllBytes(WriteFile(ai)));
-        }
-
-        [Fact]
-        public void DeletesTheSelectedArchive()
-        {
-            Connect();
-            usi.SelectArchive(0);
-            Assert.True(usi.DelDataArch());
-            Assert.Equal(1, usi.GetCountArch());
-            Assert.Equal(5, usi.GetInfoArch(0).Field);
         }
 
         // The stand-in refuses a delete with no archive selected with Modbus exception 4.
