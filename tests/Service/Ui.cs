@@ -137,9 +137,9 @@ namespace Tests.Service
         }
 
         /// <summary>
-        /// Runs <paramref name="open"/>, which shows a modal window; the first new visible window
-        /// that <paramref name="match"/> accepts goes to <paramref name="answer"/> (a window still
-        /// open after it is closed). Fails when no such window was shown; after 30 s the new windows
+        /// Runs <paramref name="open"/>, which shows a modal window; each new visible window that
+        /// <paramref name="match"/> accepts while it runs goes to <paramref name="answer"/> (a window
+        /// still open after it is closed). Fails when no such window was shown; after 30 s the new windows
         /// are closed, so a window nobody answers cannot hold the test.
         /// </summary>
         public static void Answer(Action open, Func<Form, bool> match, Action<Form> answer)
@@ -165,10 +165,12 @@ namespace Tests.Service
                 }
                 timer.Stop();
                 answered = true;
+                before.Add(form);
                 try { answer(form); }
-                catch (Exception ex) { failure = ex; }
+                catch (Exception ex) { failure = failure ?? ex; }
                 if (!form.IsDisposed && form.Visible)
                     form.Close();
+                timer.Start();
             };
             timer.Start();
             try { open(); }
