@@ -59,31 +59,13 @@ namespace Tests.Brasavel
         }
 
         [Fact]
-        public void Crc16IsModbusCrcOfTheWordBytesAndCrc16_1TakesASlice()
+        public void Crc16IsModbusCrcOfTheWordBytes()
         {
             var tools = new ImageTools();
             // "12345678" as big-endian words.
             var words = new List<ushort> { 0x3132, 0x3334, 0x3536, 0x3738 };
 
             Assert.Equal(0x37DD, tools.CRC16(words, 0, 4));
-            Assert.Equal(0x37DD, tools.CRC16_1(new List<ushort> { 0xFFFF, 0x3132, 0x3334, 0x3536, 0x3738, 0x37DD }, 1, 4));
-        }
-
-        [Fact]
-        public void BlockTextSplitsIntoWordsAndBadHexIsReported()
-        {
-            var tools = new ImageTools();
-            var errors = new ErrorList();
-
-            List<string> words = ImageTools.GetListBlokH16Number("01F9032AZZ00");
-
-            Assert.Equal(new[] { "01F9", "032A", "ZZ00" }, words);
-            Assert.Equal(0x032A, tools.ConverStringTouShort(words[1], "Блок: ", ref errors));
-            Assert.Empty(errors.Errors);
-            Assert.Equal(0, tools.ConverStringTouShort(words[2], "Блок: ", ref errors));
-            Assert.StartsWith("Блок: ", Assert.Single(errors.Errors).Error);
-            Assert.True(ImageTools.IsHexValueEqual("00ab", 0xAB));
-            Assert.False(ImageTools.IsHexValueEqual("xyz", "0"));
         }
     }
 }

@@ -10,6 +10,9 @@ using System.Windows.Forms;
 using InfoPortalEX2;
 using Xunit;
 
+// Windows of two tests drawn at once have crashed Mono's libgdiplus: no two tests run together.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.Service
 {
     /// <summary>
