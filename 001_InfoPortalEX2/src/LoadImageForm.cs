@@ -28,7 +28,6 @@ using brasavel.CustomGUIComponent;
 using InfoPortalEX2.LocalizationStringsResources;
 using InfoPortalEX2.Properties;
 using brasavel.IxnomexEHFParserWrapper;
-using LoggerIP;
 using brasavel.ParametersGridControl;
 using brasavel.HelperClasses;
 
@@ -215,7 +214,7 @@ namespace InfoPortalEX2
 			zg.GroupingGrid = mixedJournal.GroupingGrid;
 			mixedJournal.DeserializeJournalVisibleColumns(imageFormat);
 			mixedJournal.filterButtonsToolStrip.DeserializeFilterButtons(imageFormat);
-			Log.Info("FillMixedGrid_IxnomexARH: " + (System.DateTime.Now - dt1));
+			LoggerIP.Log.Info("FillMixedGrid_IxnomexARH: " + (System.DateTime.Now - dt1));
 			TabPageAdv tpJournal = new TabPageAdv(LoadImageFormStrings.TabPageName_Journal);
 			tpJournal.Name = LoadImageFormStrings.TabPageName_Journal;
 			mixedJournal.Dock = System.Windows.Forms.DockStyle.Fill;

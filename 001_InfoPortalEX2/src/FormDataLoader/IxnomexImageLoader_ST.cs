@@ -27,9 +27,7 @@ using log4net;
 using log4net.Config;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Grouping;
-using Syncfusion.Data;
 using Syncfusion.GridHelperClasses;
-using Syncfusion.Grid;
 using System.Data;
 using System.Timers;
 using Syncfusion.Windows.Forms;
@@ -39,8 +37,6 @@ using System.Linq;
 using brasavel.IxnomexEHFParserWrapper;
 using brasavel.ParametersGridControl;
 using System.Globalization;
-using image.Parse;
-using Syncfusion.Grouping.Summary;
 
 namespace InfoPortalEX2.FormDataLoader
 {

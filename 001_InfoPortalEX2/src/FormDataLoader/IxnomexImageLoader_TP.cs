@@ -31,7 +31,6 @@ using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 using InfoPortalEX2.Properties;
 using InfoPortalEX2.LocalizationStringsResources;
-using LoggerIP;
 using log4net;
 
 namespace InfoPortalEX2.FormDataLoader
