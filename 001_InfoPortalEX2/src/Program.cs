@@ -102,6 +102,7 @@ namespace InfoPortalEX2
 
             SpForm sp = new SpForm();
             sp.Show();
+            Application.DoEvents();
             sp.Refresh();
             MainForm mainForm = new MainForm(args, sp);
             sp.Close();
