@@ -7,6 +7,7 @@ using InfoPortalEX2;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
+using Tests.Service;
 using Xunit;
 using Record = Syncfusion.Grouping.Record;
 using ZedGraph;
@@ -93,22 +94,34 @@ namespace Tests.DataTabs
         }
 
         /// <summary>
-        /// The starts/stops jump selects the stop of the journal row's time on the starts/stops tab.
+        /// The starts/stops jump selects the stop of the journal row's time on the starts/stops tab,
+        /// in both languages of the program (the jump looks the event column up by its caption).
         /// </summary>
-        [Fact]
-        public void StartsStopsJumpSelectsTheStopOfTheRow()
+        [Theory]
+        [InlineData("ru-RU")]
+        [InlineData("en-GB")]
+        public void StartsStopsJumpSelectsTheStopOfTheRow(string language)
         {
-            OpenedArchive.Run("arh/sample.arh", a =>
+            object chosen = Ui.UserSettings["Language"];
+            Ui.UserSettings["Language"] = language;
+            try
             {
-                GridGroupingControl journal = a.Journal.GroupingGrid;
-                journal.Table.FilteredRecords[6].SetCurrent();
+                OpenedArchive.Run("arh/sample.arh", a =>
+                {
+                    GridGroupingControl journal = a.Journal.GroupingGrid;
+                    journal.Table.FilteredRecords[6].SetCurrent();
 
-                a.Call("MoveToStartsStopsToolStripMenuItem_Click");
+                    a.Call("MoveToStartsStopsToolStripMenuItem_Click");
 
-                GridGroupingControl startsStops = StartsStops(a);
-                Assert.Same(startsStops.Parent, a.Tabs.SelectedTab);
-                Assert.Equal(new[] { "000007" }, Selected(startsStops).Select(r => r.GetValue("№")));
-            });
+                    var startsStops = (GridGroupingControl)a.Tabs.SelectedTab.Controls[0];
+                    Assert.Equal(language == "ru-RU" ? "Пуски и остановки" : "Starts and stops", a.Tabs.SelectedTab.Text);
+                    Assert.Equal(new[] { "000007" }, Selected(startsStops).Select(r => r.GetValue("№")));
+                });
+            }
+            finally
+            {
+                Ui.UserSettings["Language"] = chosen;
+            }
         }
 
         /// <summary>
