@@ -121,7 +121,15 @@ namespace InfoPortalEX2
 		{
 			if (busy)
 				return;
-			usi.DisconnectDev();
+			// The port of a device that is gone fails to close (devusi leaves it open); the window
+			// ends the connection all the same.
+			try
+			{
+				usi.DisconnectDev();
+			}
+			catch (ModbusRTUException)
+			{
+			}
 			ArchivesListView.Items.Clear();
 			SetConnected(false);
 			StatusLabel.Text = UsiFormStrings.Disconnected;
@@ -302,7 +310,7 @@ namespace InfoPortalEX2
 				e.Cancel = true;
 				return;
 			}
-			usi.Dispose();
+			DisconnectButton_Click(sender, e);
 		}
 
 		private void InitializeComponent()

@@ -54,10 +54,7 @@ namespace Tests.Communication
         public void Dispose()
         {
             if (device != null)
-            {
-                device.Kill();
-                device.WaitForExit();
-            }
+                EndDevice();
             Directory.Delete(dir, true);
         }
 
@@ -73,6 +70,14 @@ namespace Tests.Communication
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UsiDevice.exe"), port, string.Join(" ", archives.Select(a => "\"" + a + "\""))))
             { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.StartsWith("ready", device.StandardOutput.ReadLine());
+        }
+
+        /// <summary>Ends the stand-in: its line goes away, as when the cable is pulled.</summary>
+        void EndDevice()
+        {
+            device.Kill();
+            device.WaitForExit();
+            device = null;
         }
 
         /// <summary>Clicks a command button of the communication window and waits for its status text.</summary>
@@ -201,6 +206,24 @@ namespace Tests.Communication
         }
 
         /// <summary>
+        /// The device goes away while connected: the connection check ends in the no-connection
+        /// status, commands go off, and the program goes on (Disconnect still works).
+        /// </summary>
+        [Fact]
+        public void LostDeviceGivesNoConnection()
+        {
+            StartDevice(Archive);
+            WithCommunicationWindow((main, window) =>
+            {
+                ToolStripItem status = Ui.Field<ToolStripItem>(window, "ConnectionStatusToolStripStatusLabel");
+                Connect(main, window);
+                EndDevice();
+                Ui.WaitFor(() => main.ConnectionStatusToolStripStatusLabel.Text == Strings("NoConnection") && status.Text == Strings("NoConnection"), "no connection");
+                Assert.False(Ui.Field<Button>(window, "ReadArhiveFileButton").Enabled);
+            });
+        }
+
+        /// <summary>
         /// Service / USI archives: Connect lists the device's archives; the checked ones are read into
         /// files of the chosen folder, byte for byte the archives the device holds; Delete removes the
         /// checked one from the device and the list; Disconnect closes the port.
@@ -243,6 +266,32 @@ namespace Tests.Communication
                     Ui.Click(window, "DisconnectButton");
                     Assert.True(Ui.Field<Button>(window, "ConnectButton").Enabled);
                     Assert.Empty(list.Items);
+                });
+            });
+        }
+
+        /// <summary>
+        /// The device goes away while the USI window is connected: Disconnect leaves the window
+        /// disconnected, and the window closes.
+        /// </summary>
+        [Fact]
+        public void UsiWindowDisconnectsFromALostDevice()
+        {
+            StartDevice(Archive);
+            Ui.WithMainWindow(main =>
+            {
+                Ui.Answer<USI_Form>(() => Ui.Click(main, "toolStripMenuItem1"), window =>
+                {
+                    Ui.Click(window, "ConnectButton");
+                    Ui.WaitFor(() => !Ui.Field<bool>(window, "busy"), "connected");
+                    Assert.True(Ui.Field<Button>(window, "DisconnectButton").Enabled, Ui.Field<ToolStripItem>(window, "StatusLabel").Text);
+                    EndDevice();
+
+                    Ui.Click(window, "DisconnectButton");
+                    Assert.True(Ui.Field<Button>(window, "ConnectButton").Enabled);
+                    Assert.Empty(Ui.Field<ListView>(window, "ArchivesListView").Items);
+                    window.Close();
+                    Assert.False(window.Visible);
                 });
             });
         }

@@ -172,11 +172,21 @@ namespace InfoPortalEX2.CommunicationWindow
 			return true;
 		}
 
-		/// <summary>Closes the port at once; a command still running fails and is dropped.</summary>
+		/// <summary>
+		/// Closes the port at once; a command still running fails and is dropped. The port of a device
+		/// that is gone fails to close (devusi leaves it open); the connection ends all the same.
+		/// </summary>
 		public bool Disonnect()
 		{
 			StopPolling();
-			usi.DisconnectDev();
+			try
+			{
+				usi.DisconnectDev();
+			}
+			catch (ModbusRTUException ex)
+			{
+				LoggerIP.Log.Error("Порт регистратора не закрыт: " + ex.Message);
+			}
 			ConnectionStatus = 0;
 			return true;
 		}
