@@ -706,7 +706,11 @@ namespace InfoPortalEX2
             {
                 Document = _printDocument
             };
+            // Mono's preview puts its own controller in the document and leaves it there: the
+            // document's own goes back after the preview.
+            PrintController printController = _printDocument.PrintController;
             dlg.ShowDialog(this);
+            _printDocument.PrintController = printController;
         }
 
         private void PrintSettingsButtonAdv_Click(object sender, EventArgs e)
@@ -735,6 +739,9 @@ namespace InfoPortalEX2
             };
             // show the printing options dialog
             _printObjectList = GetGridsFromTreeViewAdv();
+            // Mono's dialog wraps the document's controller on OK and leaves the wrapper there: the
+            // document's own goes back after printing.
+            PrintController printController = _printDocument.PrintController;
             // Init and Print run only after OK. Any exception from either one is reported in a
             // localized error box instead of being thrown on.
             if (result.ShowDialog(this) == DialogResult.OK)
@@ -750,6 +757,7 @@ namespace InfoPortalEX2
                         PrintWizardFormStrings.Print, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            _printDocument.PrintController = printController;
         }
 
         /// <summary>

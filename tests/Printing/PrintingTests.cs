@@ -92,6 +92,42 @@ namespace Tests.Printing
             return file;
         }
 
+        /// <summary>
+        /// Runs a print command and answers as the user does Mono's print dialog ("Print to file"
+        /// ticked, OK) and the file name it then asks for; returns the PostScript printed there. The
+        /// dialog leaves print-to-file set, which would make the next preview ask for a file name too:
+        /// it is cleared after.
+        /// </summary>
+        static string Print(Action command, PrintDocument document, string file)
+        {
+            Ui.Answer(command, Ui.IsFileDialog, dialog =>
+            {
+                if (dialog.Text == "Print")
+                    dialog.Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<CheckBox>()).Single(c => c.Text == "Print to fil&e").Checked = true;
+                else
+                    dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            document.PrinterSettings.PrintToFile = false;
+            Assert.True(File.Exists(file), "nothing was printed");
+            return File.ReadAllText(file);
+        }
+
+        /// <summary>
+        /// Presses the wizard's preview button, waits until the preview it shows has drawn its pages,
+        /// runs <paramref name="inPreview"/> there and returns how many pages it showed.
+        /// </summary>
+        static int Preview(PrintWizardForm wizard, Action<PrintPreviewDialogAdv> inPreview)
+        {
+            PreviewPageInfo[] pages = null;
+            Ui.Answer<PrintPreviewDialogAdv>(() => Ui.Click(wizard, "PrintPreviewButtonAdv"), preview =>
+            {
+                Ui.WaitFor(() => (pages = Ui.Field<PreviewPageInfo[]>(preview.PrintPreviewControl, "page_infos")) != null, "the preview drew no pages");
+                inPreview(preview);
+            });
+            return pages.Length;
+        }
+
         /// <summary>Each page's text, read by Ghostscript, with white space runs as one space.</summary>
         static string[] PageTexts(string ps, string folder)
         {
@@ -112,7 +148,9 @@ namespace Tests.Printing
         /// <summary>
         /// The printed report of sample.arh: a title page with the archive's device details, then
         /// pages framed by the header (field, cluster, well, serial number) and the page footer, with
-        /// the journal table's columns and records; as many pages as the report counted.
+        /// the journal table's columns and records; as many pages as the report counted. In one
+        /// wizard, preview, print, preview again and print from that preview follow each other:
+        /// each preview shows, and each print gives, every page.
         /// </summary>
         [Fact]
         public void PrintedReportHasTitlePageArchiveHeaderAndTables()
@@ -120,13 +158,16 @@ namespace Tests.Printing
             string folder = TempFolder();
             WithPrintWizard(Data("arh", "sample.arh"), main => { }, wizard =>
             {
-                wizard.CreatePrintObjectList();
-                int count = wizard.PrintReportAdv.CountPages;
+                int count = Preview(wizard, preview => { });
+                Assert.Equal(wizard.PrintReportAdv.CountPages, count);
                 Assert.True(count > 2);
                 // The wizard's own printing (pages through bitmaps outside Windows) gives every page.
-                string printed = File.ReadAllText(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "printed.ps")));
+                string printed = Print(() => Ui.Click(wizard, "PrintButtonAdv"), wizard.PrintDocumentAdv, Path.Combine(folder, "printed.ps"));
                 Assert.Contains($"%%Pages: {count}\n", printed);
                 Assert.Equal(count, Regex.Matches(printed, "^%%Page: ", RegexOptions.Multiline).Count);
+                string again = null;
+                Assert.Equal(count, Preview(wizard, preview => again = Print(() => ((ToolStrip)preview.Controls[1]).Items[0].PerformClick(), wizard.PrintDocumentAdv, Path.Combine(folder, "again.ps"))));
+                Assert.Contains($"%%Pages: {count}\n", again);
 
                 wizard.CreatePrintObjectList();
                 wizard.PrintDocumentAdv.PrintController = new TextPrintController();

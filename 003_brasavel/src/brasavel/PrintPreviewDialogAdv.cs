@@ -83,6 +83,12 @@ namespace brasavel
         /// </summary>
         public void tsbMyPrint_Click(Object obj, EventArgs e)
         {
+            // Mono's preview leaves its own controller in the document: outside Windows the print
+            // goes through bitmaps, as the print wizard's, and the preview's controller comes back
+            // after it.
+            PrintController previewController = this.Document.PrintController;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                this.Document.PrintController = new Export.BitmapPrintController();
             // Document is shared with the preview, so the printer, copies and page range picked
             // here apply to the same PrintDocument; AllowSomePages enables the page-range choice.
             if (new PrintDialog()
@@ -101,7 +107,7 @@ namespace brasavel
                 }
                 catch (Exception ex) { }//Защита от исключения 
             }
-            
+            this.Document.PrintController = previewController;
         }
         
         /// <summary>
