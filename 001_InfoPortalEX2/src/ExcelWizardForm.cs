@@ -156,7 +156,7 @@ namespace InfoPortalEX2
             {
                 BackgroundWorker _worker = (BackgroundWorker)sender;
 
-                MessageBox.Show(e.Error.Message + " Row:" + e.Result, InfoPortalEX2.LocalizationStringsResources.ExportToOISWindowStrings.ExportError);
+                MessageBox.Show(e.Error.Message, InfoPortalEX2.LocalizationStringsResources.ExportToOISWindowStrings.ExportError);
             }
 
             // Завершение выполнения потока из-за отмены

@@ -304,6 +304,34 @@ namespace Tests.Exports
         }
 
         /// <summary>
+        /// File / Export to OIS, to a web service address where nothing listens: the window shows
+        /// the send's error with the row it stopped at, and its Export is enabled again.
+        /// </summary>
+        [Fact]
+        public void OisWebExportToNoServiceShowsTheErrorAndEnablesExportAgain()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string message = null;
+            WithArchive(form => Ui.Answer(() => Ui.Click(form, "tsmiExportToOIS"), f => f is ExportToOISForm, window =>
+            {
+                Ui.Field<TextBox>(window, "tbSaveFilePath").Text = Path.Combine(folder, "journal.xml");
+                Ui.Field<TextBox>(window, "tbWebServiceUrl").Text = "http://127.0.0.1:" + port + "/OisService/";
+                Button start = Ui.Field<Button>(window, "btnExportToFileStart"), cancel = Ui.Field<Button>(window, "btnExportCancel");
+                Ui.Answer(() =>
+                {
+                    Ui.Field<Button>(window, "btnExportToWebStart").PerformClick();
+                    Ui.WaitFor(() => message != null, "no error was shown");
+                }, Ui.IsMessageBox, box => message = Ui.Field<string>(box, "msgbox_text"));
+                Ui.WaitFor(() => start.Enabled && !cancel.Enabled, "the export stayed running");
+            }));
+
+            Assert.EndsWith(" Row:7", message);
+        }
+
+        /// <summary>
         /// File / Test export to OIS: the window sends its test string as TestString.xml; the
         /// service decodes it to the XML it stands for.
         /// </summary>

@@ -149,8 +149,7 @@ namespace InfoPortalEX2.ExportToDanWindow
             {
                 DanExporter exporter = (DanExporter)sender;
 
-                // e.Result is shown as the row where the failure happened.
-                MessageBox.Show(e.Error.Message + " Row:" + e.Result, ExportToOISWindowStrings.ExportError);
+                MessageBox.Show(e.Error.Message, ExportToOISWindowStrings.ExportError);
             }
             else if (e.Cancelled)
             {

@@ -147,7 +147,7 @@ namespace InfoPortalEX2.ExportToOISWindow
                 // occurred.
                 OisExporter obj = (OisExporter)sender;
                 this.progressBarAdv1.CustomText = ExportToOISWindowStrings.ExportError + " Row:" + obj.ErrorIndexRow.ToString();
-                MessageBox.Show(e.Error.Message + " Row:" + e.Result, ExportToOISWindowStrings.ExportError);
+                MessageBox.Show(e.Error.Message + " Row:" + obj.ErrorIndexRow.ToString(), ExportToOISWindowStrings.ExportError);
             }
             else if (e.Cancelled)
             {
