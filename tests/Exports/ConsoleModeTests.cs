@@ -55,7 +55,8 @@ namespace Tests.Exports
 
         /// <summary>
         /// -csv src archive: the tables of the archive go to archive.csv beside it (';' between
-        /// fields, code page 1251), each after its title, with the progress printed.
+        /// fields, code page 1251), each after its title, with the progress printed; the counters
+        /// with the days and total of the window's counters tab.
         /// </summary>
         [Fact]
         public void CsvModeWritesTheArchiveTablesBesideIt()
@@ -70,11 +71,16 @@ namespace Tests.Exports
             Assert.Equal(8, lines.Skip(2).TakeWhile(l => l != "").Count());
             Assert.Contains("000007;" + Date(5, 8, 4, 0) + ";Останов:Overload;", lines);
             Assert.Contains("00011;Setting B;25.00;Hz;", lines);
+            int daily = Array.IndexOf(lines, "Электросчетчик за сутки") + 2;
+            Assert.Equal(new[] { "1;" + Date(5, 0, 0, 0) + ";1000;10;500;5;", "2;" + Date(6, 0, 0, 0) + ";1250;12;620;6;",
+                "3;" + Date(7, 0, 0, 0) + ";70000;15;700;7;", "Электросчетчики" }, lines.Skip(daily).Take(4));
+            Assert.Equal("1;" + Date(7, 0, 0, 0) + ";70000;15;700;7;", lines[Array.IndexOf(lines, "Суммарно") + 2]);
         }
 
         /// <summary>
         /// -excel src archive out file -dt ... -enddt ...: the workbook goes to the out file, its
-        /// journal holding the rows of the date range only.
+        /// journal holding the rows of the date range only, its counters the days and total of the
+        /// window's counters tab.
         /// </summary>
         [Fact]
         public void ExcelModeWritesTheOutWorkbookWithTheJournalOfTheDateRange()
@@ -93,6 +99,8 @@ namespace Tests.Exports
                 Assert.Equal(new[] { "4", "5", "6", "7" }, journal.Skip(1).Select(r => r[0]));
                 Assert.Equal(new[] { "6", Date(5, 8, 3, 0), "On", "13", "381" }, journal[3]);
                 Assert.Equal("sample.arh", book.Worksheet("Главная").Cell(11, 5).GetString());
+                Assert.Equal(new[] { "1", "2", "3" }, book.Worksheet("Электросчетчик за сутки").RowsUsed().Skip(3).Select(r => r.Cell(1).GetString()));
+                Assert.Equal(new[] { Date(7, 0, 0, 0), "70000" }, book.Worksheet("Суммарно").Row(6).Cells(2, 3).Select(c => c.GetString()));
             }
         }
 

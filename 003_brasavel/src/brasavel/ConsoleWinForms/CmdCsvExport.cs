@@ -315,7 +315,6 @@ namespace brasavel.ConsoleWinForms
             if (ds.Tables.Count == 0) return new DataTable();
             DataTable simpleCopyCounterTableAV = ds.Tables[0].Copy();
             if (simpleCopyCounterTableAV.Rows.Count == 0) return new DataTable();
-            simpleCopyCounterTableAV.Rows.RemoveAt(0);
             simpleCopyCounterTableAV.Columns.Remove("TYPE");
             return simpleCopyCounterTableAV;
         }
@@ -323,11 +322,11 @@ namespace brasavel.ConsoleWinForms
         private DataTable CreateDataTableForSumCounter_IxnomexARH(DataSet ds)
         {
             if (ds.Tables.Count == 0) return new DataTable();
-            DataTable resultTableAV = ds.Tables[0].Copy();
+            DataTable resultTableAV = ds.Tables[1].Copy();
             if (resultTableAV.Rows.Count == 0) return new DataTable();
             for (int i = resultTableAV.Rows.Count, j = 1; j < i; j++)
             {
-                resultTableAV.Rows.RemoveAt(1);
+                resultTableAV.Rows.RemoveAt(0);
             }
             resultTableAV.Columns.Remove("TYPE");
             resultTableAV.TableName = LocalizationStringsResources.ConsoleWinFormsStrings.ElectricityMeter + "\n" + LocalizationStringsResources.ConsoleWinFormsStrings.ElectricityMeter_Total;
@@ -339,7 +338,6 @@ namespace brasavel.ConsoleWinForms
             if (ds.Tables.Count == 0) return new DataTable();
             DataTable tableForDiffCounter = ds.Tables[0].Copy();
             if (tableForDiffCounter.Rows.Count == 0) return new DataTable();
-            tableForDiffCounter.Rows.RemoveAt(0);
             tableForDiffCounter.Columns.Remove("TYPE");
             DataTable diffCounterTableAV = tableForDiffCounter.Clone();
             for (int i = 0; i < tableForDiffCounter.Rows.Count; i++)

@@ -4,9 +4,8 @@
  * of one workbook. For the first format, the archive header selects matching XML device
  * configurations. The archive is then split into blocks, and those blocks feed the journal,
  * settings, start/stop and counter tables. The second format is read through IxnomexEHFImage. The
- * three counter sheets are derived from one counter table: the first row is kept as the totals,
- * the later rows are the daily readings, and the differences between neighbouring days form the
- * third sheet.
+ * three counter sheets are derived from the counter tables: the daily readings, the last row of
+ * the totals table, and the differences between neighbouring days as the third sheet.
  */
 using System;
 using System.Collections.Generic;
@@ -310,8 +309,8 @@ namespace brasavel.ConsoleWinForms
              
 
             Console.WriteLine("Парсим Счетчики.");
-            // The same block list is parsed once more, this time for counter blocks. Only the
-            // first table of the returned DataSet is used by the three builders below.
+            // The same block list is parsed once more, this time for counter blocks: the daily
+            // readings in the first table of the returned DataSet, the totals in the second.
             DataSet dsCounters = st.ParseImageFile(StandartImage.BlockTypes.Counters, ref er, ObjBeus, BloksImageList);
             if (dsCounters != null && dsCounters.Tables.Count > 0 && dsCounters.Tables[0].Rows.Count != 0)
             {
@@ -345,9 +344,8 @@ namespace brasavel.ConsoleWinForms
 
         #region [Counters]
         /// <summary>
-        /// Copies the counter table, drops row 0 and removes the TYPE column, leaving the daily
-        /// rows. For example, 6 rows give 5 daily rows. An empty DataSet or an empty table gives an
-        /// empty table.
+        /// Copies the daily counter table and removes the TYPE column. An empty DataSet or an empty
+        /// table gives an empty table.
         /// </summary>
         private System.Data.DataTable CreateDataTableForDayCounter_IxnomexARH(System.Data.DataSet ds)
         {
@@ -356,32 +354,27 @@ namespace brasavel.ConsoleWinForms
             DataTable resultTable = ds.Tables[0].Copy();    //значения c за сутки
             if (resultTable.Rows.Count == 0) return new System.Data.DataTable();
 
-            // Row 0 is the one the total sheet keeps, so leaving it out here keeps it off the
-            // daily sheet.
-            resultTable.Rows.RemoveAt(0);//удалим строку 0
-
             resultTable.Columns.Remove("TYPE");
 
             return resultTable;
         }
 
         /// <summary>
-        /// Keeps only row 0 of the copied counter table, drops TYPE and renames the table with a
-        /// two-line label built from the localized strings.
+        /// Keeps only the last row of the copied totals table, drops TYPE and renames the table with
+        /// a two-line label built from the localized strings.
         /// </summary>
         private System.Data.DataTable CreateDataTableForSumCounter_IxnomexARH(System.Data.DataSet ds)
         {
             if (ds.Tables.Count == 0) return new System.Data.DataTable();
 
-            DataTable resultTable = ds.Tables[0].Copy();    //значения c за сутки
+            DataTable resultTable = ds.Tables[1].Copy();    //значения c за сутки
             if (resultTable.Rows.Count == 0) return new System.Data.DataTable();
 
             // i holds the starting row count and the loop runs i-1 times, each time removing index
-            // 1. For 5 rows, rows at index 1 are removed four times, which leaves only the
-            // original row 0.
+            // 0. For 5 rows, row 0 is removed four times, which leaves only the original last row.
             for (int i = resultTable.Rows.Count, j = 1; j < i; j++)
             {
-                resultTable.Rows.RemoveAt(1);//удалим строки 
+                resultTable.Rows.RemoveAt(0);//удалим строки 
             }
 
             resultTable.Columns.Remove("TYPE");
@@ -390,8 +383,8 @@ namespace brasavel.ConsoleWinForms
         }
 
         /// <summary>
-        /// Turns the daily readings into per-day increments. After dropping row 0 and TYPE, output
-        /// row i-1 is row i minus row i-1 in columns 2 to 5, rounded to 3 decimals. For example,
+        /// Turns the daily readings into per-day increments. After dropping TYPE, output row i-1 is
+        /// row i minus row i-1 in columns 2 to 5, rounded to 3 decimals. For example,
         /// readings 100.0, 102.5, 105.25 give 2.5 and 2.75.
         /// </summary>
         private System.Data.DataTable CreateDataTableForDiffCounter_IxnomexARH(System.Data.DataSet ds)
@@ -401,14 +394,12 @@ namespace brasavel.ConsoleWinForms
             DataTable resultTable = ds.Tables[0].Copy();    //значения c за сутки
             if (resultTable.Rows.Count == 0) return new System.Data.DataTable();
 
-            resultTable.Rows.RemoveAt(0);//удалим строку 0
-
             resultTable.Columns.Remove("TYPE");
 
             // Clone copies only the columns, so the new table starts empty with the same schema.
             DataTable resultTable2 = resultTable.Clone();  //NOTAS Создадим структуру
 
-            // The loop starts at 1 because the first remaining day has no earlier day to subtract.
+            // The loop starts at 1 because the first day has no earlier day to subtract.
             // The result therefore has one row fewer than resultTable, and it is empty when
             // resultTable has one row or none.
             for (int i = 1; i < resultTable.Rows.Count; i++)  //NOTAS
