@@ -120,7 +120,9 @@ namespace Tests.DataTabs
             }
             finally
             {
+                // The window stores the settings when it closes: the language stored is put back too.
                 Ui.UserSettings["Language"] = chosen;
+                Ui.UserSettings.Save();
             }
         }
 

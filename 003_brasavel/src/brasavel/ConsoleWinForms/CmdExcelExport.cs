@@ -367,7 +367,7 @@ namespace brasavel.ConsoleWinForms
         {
             if (ds.Tables.Count == 0) return new System.Data.DataTable();
 
-            DataTable resultTable = ds.Tables[1].Copy();    //значения c за сутки
+            DataTable resultTable = ds.Tables[1].Copy();    //суммарные значения
             if (resultTable.Rows.Count == 0) return new System.Data.DataTable();
 
             // i holds the starting row count and the loop runs i-1 times, each time removing index
