@@ -370,7 +370,7 @@ namespace Syncfusion.Windows.Forms.Grid
         GridStyleInfo lastStyle;
         int lastRow = -1, lastCol = -1;
         string editText, pushOverride;
-        ToolStripDropDown dropDown;
+        ToolStripDropDown dropDown, closedDropDown;
 
         internal GridControlBase(GridModel model)
         {
@@ -584,14 +584,16 @@ namespace Syncfusion.Windows.Forms.Grid
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size });
             dropDown.Show(View, new Point(cellBounds.Left, cellBounds.Bottom));
+            closedDropDown?.Dispose();
             content.Focus();
         }
 
+        /// <summary>Closes the drop-down; Mono's message loop keeps it as its keyboard capture, so it is disposed once the next one is shown.</summary>
         internal void CloseDropDown()
         {
             if (dropDown == null) return;
             dropDown.Close();
-            dropDown.Dispose();
+            closedDropDown = dropDown;
             dropDown = null;
         }
 

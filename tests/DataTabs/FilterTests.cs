@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid.Grouping;
@@ -67,6 +68,40 @@ namespace Tests.DataTabs
                 button.PerformClick();
 
                 Assert.Equal(new[] { "000003", "000006" }, Numbers(a.Journal.GroupingGrid));
+            });
+        }
+
+        /// <summary>
+        /// A value clicked in the filter bar's drop-down filters the journal on that column, and the
+        /// window goes on: a click on a row, then another tab, with the filtered rows shown.
+        /// </summary>
+        [Fact]
+        public void FilterBarValueFiltersTheJournal()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                GridGroupingControl journal = a.Journal.GroupingGrid;
+                var view = (DataGridView)journal.TableControl.Controls[0];
+                OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
+                a.Pump(50);
+                var dropDown = Ui.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
+                var list = (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
+                Rectangle item = list.GetItemRectangle(list.Items.IndexOf("On"));
+                var itemPoint = new Point(item.X + 5, item.Y + item.Height / 2);
+                Ui.PostMouse(list, itemPoint, itemPoint);
+                a.WaitFor(() => view.RowCount == 1 + 2);
+
+                Rectangle row = view.GetCellDisplayRectangle(0, 2, false);
+                var rowPoint = new Point(row.X + 5, row.Y + row.Height / 2);
+                Ui.PostMouse(view, rowPoint, rowPoint);
+                a.RunLoop(200);
+                a.Tabs.SelectedIndex = 2;
+                a.Pump(50);
+                a.Tabs.SelectedIndex = 1;
+                a.Pump(50);
+
+                Assert.Equal(new[] { "000003", "000006" }, Numbers(journal));
+                Assert.Equal(4 + 1, journal.TableControl.CurrentCell.RowIndex);
             });
         }
 

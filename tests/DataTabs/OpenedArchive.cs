@@ -160,6 +160,22 @@ namespace Tests.DataTabs
             Pump(50);
         }
 
+        /// <summary>
+        /// Lets a message loop as the program's (Application.Run) handle what is queued, for the given time:
+        /// unlike DoEvents it first hands a click to the drop-down that holds the keyboard. It is the loop of
+        /// a small modal window, closed by a timer.
+        /// </summary>
+        public void RunLoop(int milliseconds)
+        {
+            using (var wait = new Form { ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(-50, -50), Size = new System.Drawing.Size(10, 10) })
+            using (var timer = new System.Windows.Forms.Timer { Interval = milliseconds })
+            {
+                timer.Tick += (s, e) => wait.Close();
+                timer.Start();
+                wait.ShowDialog();
+            }
+        }
+
         /// <summary>Raises a protected event method (OnMouseMove, OnCellClick, ...) of a control.</summary>
         public static void Raise(Control control, string method, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -186,6 +187,21 @@ namespace Tests.Service
         public static void Answer<T>(Action open, Action<T> answer) where T : Form
         {
             Answer(open, f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>
+        /// Queues a press of the left mouse button at one point of a control, a move to another and the
+        /// release there (the same point for a click), as the window system hands them to the program.
+        /// </summary>
+        public static void PostMouse(Control control, Point down, Point up)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            Action<int, int, Point> send = (message, buttons, at) => post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)buttons, (IntPtr)(at.Y << 16 | at.X) });
+            send(0x201, 1, down); // WM_LBUTTONDOWN, MK_LBUTTON
+            send(0x200, 1, up);   // WM_MOUSEMOVE
+            send(0x202, 0, up);   // WM_LBUTTONUP
         }
 
         /// <summary>Opens an archive in the main window as the program does and waits until it is shown.</summary>
