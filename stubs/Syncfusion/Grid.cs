@@ -368,7 +368,7 @@ namespace Syncfusion.Windows.Forms.Grid
         bool needSync = true, syncPending, syncing;
         int updateDepth;
         GridStyleInfo lastStyle;
-        int lastRow = -1, lastCol = -1;
+        int lastRow = -1, lastCol = -1, pressedHeader = -1;
         string editText, pushOverride;
         ToolStripDropDown dropDown, closedDropDown;
 
@@ -413,7 +413,13 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 if (e.RowIndex >= 0) CurrentCellControlDoubleClick?.Invoke(this, new ControlEventArgs(View));
             };
-            View.ColumnHeaderMouseClick += (s, e) => OnViewHeaderClick(e.ColumnIndex + 1, e.Button);
+            // A left-button press on one header and release on another (Mono's DataGridView does not order columns itself) drags the column there.
+            View.MouseDown += (s, e) => { DataGridView.HitTestInfo hit = View.HitTest(e.X, e.Y); pressedHeader = hit.Type == DataGridViewHitTestType.ColumnHeader ? hit.ColumnIndex : -1; };
+            View.ColumnHeaderMouseClick += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Left && pressedHeader >= 0 && pressedHeader != e.ColumnIndex) OnViewHeaderDragged(pressedHeader + 1, e.ColumnIndex + 1);
+                else OnViewHeaderClick(e.ColumnIndex + 1, e.Button);
+            };
             View.ColumnWidthChanged += (s, e) => { if (!syncing) OnViewColumnWidthChanged(e.Column.Index + 1, e.Column.Width); };
             View.DataError += (s, e) => e.ThrowException = false;
         }
@@ -454,6 +460,7 @@ namespace Syncfusion.Windows.Forms.Grid
         internal virtual void PushValue(int rowIndex, int colIndex, object value) { }
         internal virtual void OnViewCellClick(int rowIndex, int colIndex) { }
         internal virtual void OnViewHeaderClick(int colIndex, MouseButtons button) { }
+        internal virtual void OnViewHeaderDragged(int fromColIndex, int toColIndex) { }
         internal virtual void OnViewColumnWidthChanged(int colIndex, int width) { }
         internal virtual void OnCurrentCellMoved() { }
         internal virtual void AfterSync() { }

@@ -502,6 +502,15 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             sorted.Add(name, ascending ? ListSortDirection.Descending : ListSortDirection.Ascending);
         }
 
+        /// <summary>Where AllowDragColumns is set, the dragged column takes the place of the one it is dropped on.</summary>
+        internal override void OnViewHeaderDragged(int fromColIndex, int toColIndex)
+        {
+            List<GridColumnDescriptor> cols = TableDescriptor.ShownColumns;
+            GridVisibleColumnDescriptorCollection visible = TableDescriptor.VisibleColumns;
+            if (GroupingControl.TableOptions.AllowDragColumns)
+                visible.Move(visible.Items.FindIndex(v => v.Name == cols[fromColIndex - 1].Name), visible.Items.FindIndex(v => v.Name == cols[toColIndex - 1].Name));
+        }
+
         internal override void OnViewColumnWidthChanged(int colIndex, int width)
         {
             List<GridColumnDescriptor> cols = TableDescriptor.ShownColumns;

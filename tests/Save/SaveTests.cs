@@ -208,8 +208,9 @@ namespace Tests.Save
         }
 
         /// <summary>
-        /// Toolbar / Save journal view: hidden columns, row colours, filter buttons and user filters
-        /// are stored for the configuration and come back when an archive of it opens in a new window.
+        /// Toolbar / Save journal view: hidden columns, the column order (a column moved by dragging its
+        /// header), row colours, filter buttons and user filters are stored for the configuration and
+        /// come back when an archive of it opens in a new window.
         /// </summary>
         [Fact]
         public void JournalViewSettingsAreRestoredWhenTheArchiveKindOpensAgain()
@@ -220,6 +221,13 @@ namespace Tests.Save
                 Ui.Open(form, archive);
                 var journal = Tab<JournalControl>(form);
                 journal.GroupingGrid.TableDescriptor.VisibleColumns.Remove("U");
+                // The user drags the header of "Mode" onto that of "Ia": Mode moves there.
+                form.Show();
+                var view = (DataGridView)journal.GroupingGrid.TableControl.Controls[0];
+                Ui.WaitFor(() => view.ColumnCount == 4, "the journal does not show its four columns");
+                Func<int, Point> header = i => { Rectangle r = view.GetColumnDisplayRectangle(i, false); return new Point(r.X + r.Width / 2, view.ColumnHeadersHeight / 2); };
+                Ui.PostMouse(view, header(2), header(3));
+                Ui.WaitFor(() => journal.GroupingGrid.TableDescriptor.VisibleColumns[3].Name == "Mode", "the column was not moved");
                 journal.colorRows.LaunchesColor = Color.FromArgb(255, 1, 2, 3);
                 journal.filterButtonsToolStrip.FBToolStrip.Items.Add(new ToolStripButton("Пуски") { Tag = new List<string> { "x" }, ToolTipText = "tip" });
                 var userFilters = Ui.Field<UserFiltersMasterForm>(form, "ufmForm");
@@ -230,8 +238,7 @@ namespace Tests.Save
             {
                 Ui.Open(form, archive);
                 var journal = Tab<JournalControl>(form);
-                Assert.False(journal.GroupingGrid.TableDescriptor.VisibleColumns.Contains("U"));
-                Assert.True(journal.GroupingGrid.TableDescriptor.VisibleColumns.Contains("Ia"));
+                Assert.Equal(new[] { "№", "Дата/Время", "Ia", "Mode" }, journal.GroupingGrid.TableDescriptor.VisibleColumns.Select(c => c.Name));
                 Assert.Equal(Color.FromArgb(255, 1, 2, 3), journal.colorRows.LaunchesColor);
                 Assert.Contains("Пуски", journal.filterButtonsToolStrip.FBToolStrip.Items.OfType<ToolStripButton>().Select(b => b.Text));
                 var userFilters = Ui.Field<UserFiltersMasterForm>(form, "ufmForm");
