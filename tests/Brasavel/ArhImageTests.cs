@@ -61,7 +61,7 @@ namespace Tests.Brasavel
             DataTable rows = journal.JournalDataView.Table;
             Assert.Equal(new[] { "№", "Дата/Время", "Mode", "Ia", "U" }, rows.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(8, rows.Rows.Count);
-            Assert.Equal(new DateTime(2024, 5, 5, 8, 0, 20), rows.Rows[2][1]);
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 20), rows.Rows[2][1]);
             Assert.Equal(new[] { "On", (12.5f).ToString("f"), "380" }, rows.Rows[2].ItemArray.Skip(2).Select(c => c.ToString()));
             Assert.Equal("Пуск:Manual start", rows.Rows[1][2].ToString());
             Assert.Equal("Door open", rows.Rows[4][2].ToString());
@@ -77,12 +77,12 @@ namespace Tests.Brasavel
             Assert.Equal("[Off,On], ", settings.ParametersDataView.Table.Rows[2][3].ToString());
 
             DataForLaunches launch = Assert.Single(new StandartImage().CreateLaunchesAV(beus, blocks, ref errors));
-            Assert.Equal(new DateTime(2024, 5, 5, 8, 0, 10), launch.DateTimeLaunches);
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 10), launch.DateTimeLaunches);
             Assert.Equal(4, launch.DataTableLaunches.Rows.Count);
             Assert.Equal((50f).ToString("f"), launch.DataTableLaunches.Rows[1]["Ia"].ToString());
 
             DataForFastTrends fastTrend = Assert.Single(new StandartImage().CreateFastTrandsWindow(beus, blocks, ref errors));
-            Assert.Equal(new DateTime(2024, 5, 5, 8, 0, 10), fastTrend.DateTimeTrends);
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 10), fastTrend.DateTimeTrends);
             Assert.Equal(new[] { "Ia", "U" }, fastTrend.DataSetTrends.Tables.Cast<DataTable>().Select(t => t.TableName));
             Assert.Equal(new[] { "0", "100", "200", "300", "200", "100", "0", "-100" },
                 fastTrend.DataSetTrends.Tables[0].Rows.Cast<DataRow>().Select(r => r[4].ToString()));

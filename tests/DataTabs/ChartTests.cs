@@ -61,7 +61,7 @@ namespace Tests.DataTabs
                 CheckedListBox curves = a.Find<CheckedListBox>(chart).Single();
                 curves.SetItemChecked(curves.Items.IndexOf("Ia"), true);
                 Scale x = zg.MasterPane.PaneList[0].XAxis.Scale;
-                DateTime from = new DateTime(2024, 5, 5, 8, 1, 0), to = new DateTime(2024, 5, 5, 8, 2, 0);
+                DateTime from = new DateTime(2024, 5, 14, 8, 1, 0), to = new DateTime(2024, 5, 14, 8, 2, 0);
                 DateTime first = DateTime.MinValue, last = DateTime.MinValue;
 
                 Func<string> window = OpenedArchive.CloseNextDialog(form =>

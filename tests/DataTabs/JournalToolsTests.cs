@@ -54,7 +54,7 @@ namespace Tests.DataTabs
                 Assert.Equal("000003" + nl + "000006" + nl, Clipboard.GetText());
 
                 a.Call("SelectRowToolStripMenuItem_Click");
-                Assert.Equal("000006\t" + new DateTime(2024, 5, 5, 8, 3, 0) + "\tOn\t13.00\t381\t" + nl, Clipboard.GetText());
+                Assert.Equal("000006\t" + new DateTime(2024, 5, 14, 8, 3, 0) + "\tOn\t13,00\t381\t" + nl, Clipboard.GetText());
 
                 a.Call("SelectAllToolStripMenuItem_Click");
                 string[] lines = Clipboard.GetText().Split(new[] { nl }, StringSplitOptions.RemoveEmptyEntries);

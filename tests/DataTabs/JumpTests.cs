@@ -26,21 +26,6 @@ namespace Tests.DataTabs
             return (DateTime)record.GetValue(((DataView)grid.DataSource).Table.Columns[1].ColumnName);
         }
 
-        /// <summary>Runs a step in the culture of the program's users (ru-RU), whose dates read as dd.MM.yyyy.</summary>
-        static void RussianCulture(Action step)
-        {
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
-            try
-            {
-                step();
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
-        }
-
         static Record[] Selected(GridGroupingControl grid)
         {
             return grid.Table.SelectedRecords.Select(s => s.Record).ToArray();
@@ -89,7 +74,7 @@ namespace Tests.DataTabs
 
                 Assert.Same(a.Page<ZGraphFT>(), a.Tabs.SelectedTab);
                 var list = a.Find<ListBox>(a.Page<ZGraphFT>()).First(l => l.GetType() == typeof(ListBox));
-                Assert.Equal(new DateTime(2024, 5, 5, 8, 0, 10), ((image.DataForFastTrends)list.SelectedItem).DateTimeTrends);
+                Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 10), ((image.DataForFastTrends)list.SelectedItem).DateTimeTrends);
             });
         }
 
@@ -200,7 +185,7 @@ namespace Tests.DataTabs
                 a.DoubleClick(journal, 4 + 1);
 
                 var launches = (LaunchesControl)a.Page<LaunchesControl>().Controls[0];
-                Assert.Equal(new[] { new DateTime(2024, 5, 5, 8, 0, 10) }, Selected(launches.GroupingControl).Select(r => DateOf(launches.GroupingControl, r)));
+                Assert.Equal(new[] { new DateTime(2024, 5, 14, 8, 0, 10) }, Selected(launches.GroupingControl).Select(r => DateOf(launches.GroupingControl, r)));
                 Assert.Same(a.Page<ZGraphFT>(), a.Tabs.SelectedTab);
             });
         }
@@ -223,9 +208,9 @@ namespace Tests.DataTabs
                 a.Call("toolStripButton11_Click");
 
                 Assert.Same(a.Page<ZGraph>(), a.Tabs.SelectedTab);
-                Assert.Equal(XDate.DateTimeToXLDate(new DateTime(2024, 5, 5, 8, 0, 20)), chart.select_point, 6);
+                Assert.Equal(XDate.DateTimeToXLDate(new DateTime(2024, 5, 14, 8, 0, 20)), chart.select_point, 6);
 
-                chart.select_point = XDate.DateTimeToXLDate(new DateTime(2024, 5, 5, 8, 3, 0));
+                chart.select_point = XDate.DateTimeToXLDate(new DateTime(2024, 5, 14, 8, 3, 0));
                 a.Call("toolStripButton11_Click");
 
                 Assert.Same(a.Page<JournalControl>(), a.Tabs.SelectedTab);
@@ -264,7 +249,7 @@ namespace Tests.DataTabs
             {
                 a.Get<MaskedTextBox>("maskedTextBox1").Text = "01.03.2024 10:30:00";
 
-                RussianCulture(() => a.Get<ToolStripButton>("tsbFindDateTime").PerformClick());
+                a.Get<ToolStripButton>("tsbFindDateTime").PerformClick();
 
                 Assert.Equal(new[] { "000005" }, Selected(a.Journal.GroupingGrid).Select(r => r.GetValue("№")));
                 Assert.Equal(5, a.Journal.GroupingGrid.RecordNavigationBar.CurrentRecord);

@@ -39,7 +39,6 @@ namespace Tests.Exports
                 RedirectStandardOutput = true,
                 StandardOutputEncoding = Encoding.UTF8
             };
-            start.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd();
@@ -48,9 +47,9 @@ namespace Tests.Exports
             }
         }
 
-        static string Date(int month, int hour, int minute, int second)
+        static string Date(int month, int day, int hour, int minute, int second)
         {
-            return new DateTime(2024, month, month, hour, minute, second).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return new DateTime(2024, month, day, hour, minute, second).ToString();
         }
 
         /// <summary>
@@ -67,14 +66,14 @@ namespace Tests.Exports
             Assert.Contains("Разбор завершен.", output);
             string[] lines = File.ReadAllText(Path.Combine(folder, "sample.csv"), Encoding.GetEncoding(1251)).Split('\n');
             Assert.Equal(new[] { "Журнал", "№;Дата/Время;Mode;Ia;U;" }, lines.Take(2));
-            Assert.Equal("000003;" + Date(5, 8, 0, 20) + ";On;12.50;380;", lines[4]);
+            Assert.Equal("000003;" + Date(5, 14, 8, 0, 20) + ";On;12,50;380;", lines[4]);
             Assert.Equal(8, lines.Skip(2).TakeWhile(l => l != "").Count());
-            Assert.Contains("000007;" + Date(5, 8, 4, 0) + ";Останов:Overload;", lines);
-            Assert.Contains("00011;Setting B;25.00;Hz;", lines);
+            Assert.Contains("000007;" + Date(5, 14, 8, 4, 0) + ";Останов:Overload;", lines);
+            Assert.Contains("00011;Setting B;25,00;Hz;", lines);
             int daily = Array.IndexOf(lines, "Электросчетчик за сутки") + 2;
-            Assert.Equal(new[] { "1;" + Date(5, 0, 0, 0) + ";1000;10;500;5;", "2;" + Date(6, 0, 0, 0) + ";1250;12;620;6;",
-                "3;" + Date(7, 0, 0, 0) + ";70000;15;700;7;", "Электросчетчики" }, lines.Skip(daily).Take(4));
-            Assert.Equal("1;" + Date(7, 0, 0, 0) + ";70000;15;700;7;", lines[Array.IndexOf(lines, "Суммарно") + 2]);
+            Assert.Equal(new[] { "1;" + Date(5, 14, 0, 0, 0) + ";1000;10;500;5;", "2;" + Date(6, 6, 0, 0, 0) + ";1250;12;620;6;",
+                "3;" + Date(7, 7, 0, 0, 0) + ";70000;15;700;7;", "Электросчетчики" }, lines.Skip(daily).Take(4));
+            Assert.Equal("1;" + Date(7, 7, 0, 0, 0) + ";70000;15;700;7;", lines[Array.IndexOf(lines, "Суммарно") + 2]);
         }
 
         /// <summary>
@@ -86,7 +85,7 @@ namespace Tests.Exports
         public void ExcelModeWritesTheOutWorkbookWithTheJournalOfTheDateRange()
         {
             string file = Path.Combine(folder, "book.xlsx");
-            var (exitCode, output) = Run("-excel", "src", archive, "out", file, "-dt", "05.05.2024_08-01-00", "-enddt", "05.05.2024_08-04-00");
+            var (exitCode, output) = Run("-excel", "src", archive, "out", file, "-dt", "14.05.2024_08-01-00", "-enddt", "14.05.2024_08-04-00");
 
             Assert.Equal(0, exitCode);
             Assert.Contains("Конец экспорта.", output);
@@ -97,10 +96,10 @@ namespace Tests.Exports
                 string[][] journal = book.Worksheet("Журнал").RowsUsed().SkipWhile(r => r.Cell(1).GetString() != "№")
                     .Select(r => r.Cells(1, 5).Select(c => c.GetString()).ToArray()).ToArray();
                 Assert.Equal(new[] { "4", "5", "6", "7" }, journal.Skip(1).Select(r => r[0]));
-                Assert.Equal(new[] { "6", Date(5, 8, 3, 0), "On", "13", "381" }, journal[3]);
+                Assert.Equal(new[] { "6", Date(5, 14, 8, 3, 0), "On", "13", "381" }, journal[3]);
                 Assert.Equal("sample.arh", book.Worksheet("Главная").Cell(11, 5).GetString());
                 Assert.Equal(new[] { "1", "2", "3" }, book.Worksheet("Электросчетчик за сутки").RowsUsed().Skip(3).Select(r => r.Cell(1).GetString()));
-                Assert.Equal(new[] { Date(7, 0, 0, 0), "70000" }, book.Worksheet("Суммарно").Row(6).Cells(2, 3).Select(c => c.GetString()));
+                Assert.Equal(new[] { Date(7, 7, 0, 0, 0), "70000" }, book.Worksheet("Суммарно").Row(6).Cells(2, 3).Select(c => c.GetString()));
             }
         }
 

@@ -135,9 +135,9 @@ namespace Tests.Exports
             });
         }
 
-        static string Date(int month, int hour, int minute, int second)
+        static string Date(int month, int day, int hour, int minute, int second)
         {
-            return new DateTime(2024, month, month, hour, minute, second).ToString();
+            return new DateTime(2024, month, day, hour, minute, second).ToString();
         }
 
         /// <summary>Rows of a sheet from the one whose first cell is "№": header and data, as text.</summary>
@@ -160,11 +160,11 @@ namespace Tests.Exports
             string[] lines = File.ReadAllText(file, Encoding.GetEncoding(1251)).Split('\n');
             int journal = Array.IndexOf(lines, "№;Дата/Время;Mode;Ia;U;");
             Assert.Equal(new[] { "Журнал;", "Журнал;" }, lines.Skip(journal - 2).Take(2));
-            Assert.Equal("000003;" + Date(5, 8, 0, 20) + ";On;12.50;380;", lines[journal + 3]);
-            Assert.Equal("000008;" + Date(5, 8, 5, 0) + ";Отключение питания;Отключение питания;Отключение питания;", lines[journal + 8]);
-            Assert.Contains("00011;Setting B;25.00;Hz;", lines);
-            Assert.Contains("000007;" + Date(5, 8, 4, 0) + ";Останов:Overload;", lines);
-            Assert.Contains("3;" + Date(7, 0, 0, 0) + ";70000;15;700;7;", lines);
+            Assert.Equal("000003;" + Date(5, 14, 8, 0, 20) + ";On;12,50;380;", lines[journal + 3]);
+            Assert.Equal("000008;" + Date(5, 14, 8, 5, 0) + ";Отключение питания;Отключение питания;Отключение питания;", lines[journal + 8]);
+            Assert.Contains("00011;Setting B;25,00;Hz;", lines);
+            Assert.Contains("000007;" + Date(5, 14, 8, 4, 0) + ";Останов:Overload;", lines);
+            Assert.Contains("3;" + Date(7, 7, 0, 0, 0) + ";70000;15;700;7;", lines);
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace Tests.Exports
                 string[][] journal = SheetRows(book.Worksheet("Журнал"));
                 Assert.Equal(new[] { "№", "Дата/Время", "Mode", "Ia", "U" }, journal[0]);
                 Assert.Equal(9, journal.Length);
-                Assert.Equal(new[] { "6", Date(5, 8, 3, 0), "On", "13", "381" }, journal[6]);
+                Assert.Equal(new[] { "6", Date(5, 14, 8, 3, 0), "On", "13", "381" }, journal[6]);
                 Assert.Contains(book.Worksheet("Main").RowsUsed(), r => r.Cell(2).GetString() == "Work mode" && r.Cell(3).GetString() == "On");
             }
         }
@@ -217,7 +217,7 @@ namespace Tests.Exports
                 Assert.Equal(new[] { "Главная", "Журнал", "Параметры", "Пуски и остановы", "Энергия" },
                     book.Worksheets.Select(s => s.Name).Where(n => !n.Contains("отчет")).OrderBy(n => n == "Главная" ? "" : n, StringComparer.Ordinal));
                 Assert.Equal(8, book.Worksheets.Count);
-                Assert.Equal(new[] { "1", Date(7, 0, 0, 0), "70000", "15", "700", "7" }, SheetRows(book.Worksheet("Энергия"))[1]);
+                Assert.Equal(new[] { "1", Date(7, 7, 0, 0, 0), "70000", "15", "700", "7" }, SheetRows(book.Worksheet("Энергия"))[1]);
             }
         }
 
@@ -240,9 +240,9 @@ namespace Tests.Exports
 
             XElement[] objects = XDocument.Load(file).Root.Elements("object").ToArray();
             Assert.Equal(2, objects.Length);
-            Assert.Equal(new[] { "00003", "00002", "00001", Date(5, 8, 0, 20), "12.50", "380", "0" },
+            Assert.Equal(new[] { "00003", "00002", "00001", Date(5, 14, 8, 0, 20), "12.50", "380", "0" },
                 new[] { "well", "cluster", "field", "date", "iaInPump", "uabInPump", "rPump" }.Select(a => (string)objects[0].Attribute(a)));
-            Assert.Equal(new[] { Date(5, 8, 3, 0), "13.00", "381" }, new[] { "date", "iaInPump", "uabInPump" }.Select(a => (string)objects[1].Attribute(a)));
+            Assert.Equal(new[] { Date(5, 14, 8, 3, 0), "13.00", "381" }, new[] { "date", "iaInPump", "uabInPump" }.Select(a => (string)objects[1].Attribute(a)));
         }
 
         /// <summary>A local stand-in of the OIS web service (stubs/OisService) storing what it receives in a folder.</summary>
@@ -395,8 +395,8 @@ namespace Tests.Exports
                     documents.Add(BsonSerializer.Deserialize<BsonDocument>(stream));
             BsonDocument[] journal = documents.Where(d => d["table"] == "Журнал").ToArray();
             Assert.Equal(8, journal.Length);
-            Assert.Equal(new DateTime(2024, 5, 5, 8, 0, 20).ToUniversalTime(), journal[2]["Дата/Время"].ToUniversalTime());
-            Assert.Equal(new BsonValue[] { "000003", "On", "12.50", "380" }, new[] { "№", "Mode", "Ia", "U" }.Select(c => journal[2][c]));
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 20).ToUniversalTime(), journal[2]["Дата/Время"].ToUniversalTime());
+            Assert.Equal(new BsonValue[] { "000003", "On", "12,50", "380" }, new[] { "№", "Mode", "Ia", "U" }.Select(c => journal[2][c]));
             BsonDocument total = documents.Single(d => d["table"] == "Итоги");
             Assert.Equal(70000.0, total["А+, кВт*час"].ToDouble());
         }

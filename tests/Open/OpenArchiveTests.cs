@@ -138,7 +138,7 @@ namespace Tests.Open
                 Assert.EndsWith(" 00002", Label(form, 2));
                 Assert.EndsWith(" 00003", Label(form, 3));
                 Assert.EndsWith(" 12345", Label(form, 4));
-                Assert.Contains("05.05.2024", Label(form, 5));
+                Assert.Contains("14.05.2024", Label(form, 5));
                 Assert.Contains("Sample", Label(form, 5));
                 Assert.EndsWith("sample_isa1234.xml", Label(form, 5));
                 Assert.Equal(archive, form.FileName);

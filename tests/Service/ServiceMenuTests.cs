@@ -261,8 +261,8 @@ namespace Tests.Service
                             .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(5).Take(3).Select(s => s.Text)));
                         Assert.Equal(new[]
                         {
-                            "05.05.2024 08:04:00|06.06.2024 09:00:20|sample_isa1234.xml",
-                            "05.05.2024 08:00:00|05.05.2024 08:05:00|sample_isa1234.xml"
+                            "14.05.2024 08:04:00|06.06.2024 09:00:20|sample_isa1234.xml",
+                            "14.05.2024 08:00:00|14.05.2024 08:05:00|sample_isa1234.xml"
                         }, listed);
                         join.Join(joined);
                     }
@@ -277,7 +277,7 @@ namespace Tests.Service
                         .Select(r => Convert.ToDateTime(r[1]).ToString("dd.MM.yyyy HH:mm:ss")).ToList();
                     Assert.Equal(11, rows.Count);
                     Assert.Equal(rows.Count, rows.Distinct().Count());
-                    Assert.Contains("05.05.2024 08:00:00", rows);
+                    Assert.Contains("14.05.2024 08:00:00", rows);
                     Assert.Contains("06.06.2024 09:00:20", rows);
                 });
             }
