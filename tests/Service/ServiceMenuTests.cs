@@ -140,13 +140,21 @@ namespace Tests.Service
             string folder = Path.Combine(Path.GetTempPath(), "service_configs_" + Guid.NewGuid().ToString("N"));
             string cfg = Path.Combine(Application.StartupPath, "application.cfg");
             byte[] before = File.Exists(cfg) ? File.ReadAllBytes(cfg) : null;
+            Directory.CreateDirectory(folder);
             try
             {
                 Ui.WithMainWindow(form => Ui.Answer<SettingsForm>(() => Ui.Click(form, "tsmiSettings"), settings =>
                 {
                     var pages = Ui.Field<TabControl>(settings, "tabControl").TabPages.Cast<TabPage>();
                     Assert.Contains(pages, p => p.Controls.OfType<GeneralSettingsControl>().Any());
-                    Ui.Field<ListBox>(settings, "lbFolders").Items.Add(folder);
+                    // The folder is added with the Add button of the folders tab, found within the tab.
+                    var tabs = Ui.Field<TabControl>(settings, "tabControl");
+                    tabs.SelectedTab = Ui.Field<TabPage>(settings, "tpFolders");
+                    Button add = Ui.Field<Button>(settings, "btnAddFolder");
+                    Assert.True(tabs.SelectedTab.ClientRectangle.Contains(add.Bounds), "Add button at " + add.Bounds + " outside the tab " + tabs.SelectedTab.ClientRectangle);
+                    Ui.Field<FolderBrowserDialog>(settings, "folderBrowserDialog").SelectedPath = folder;
+                    Ui.Answer(() => add.PerformClick(), Ui.IsFileDialog, dialog => ((Button)dialog.AcceptButton).PerformClick());
+                    Assert.Contains(folder, Ui.Field<ListBox>(settings, "lbFolders").Items.Cast<string>());
                     Ui.Click(settings, "btnOk");
                 }));
 
@@ -162,6 +170,7 @@ namespace Tests.Service
                     File.Delete(cfg);
                 else
                     File.WriteAllBytes(cfg, before);
+                Directory.Delete(folder);
             }
         }
 

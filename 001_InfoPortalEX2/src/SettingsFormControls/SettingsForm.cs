@@ -105,6 +105,8 @@ namespace InfoPortalEX2
             // 
             // tpFolders
             // 
+            // Sized as the tab control shows it before the anchored controls are placed on it.
+            this.tpFolders.Size = new System.Drawing.Size(512, 274);
             this.tpFolders.Controls.Add(this.lbFolders);
             this.tpFolders.Controls.Add(this.btnAddFolder);
             this.tpFolders.Controls.Add(this.btnRemoveFolder);
