@@ -20,6 +20,15 @@ namespace Tests.DataTabs
             return grid.Table.FilteredRecords.Select(r => r.GetValue("№").ToString()).ToArray();
         }
 
+        /// <summary>Opens the drop-down of the journal's filter bar in the Mode column; gives its list.</summary>
+        static ListBox OpenModeFilterList(OpenedArchive a, DataGridView view)
+        {
+            OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
+            a.Pump(50);
+            var dropDown = Ui.Field<ToolStripDropDown>(a.Journal.GroupingGrid.TableControl, "dropDown");
+            return (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
+        }
+
         /// <summary>
         /// A user filter made with Create in the user-filter window and added to the main window
         /// becomes a button of the journal's filter bar, renamed by Edit; the button filters the
@@ -82,10 +91,7 @@ namespace Tests.DataTabs
             {
                 GridGroupingControl journal = a.Journal.GroupingGrid;
                 var view = (DataGridView)journal.TableControl.Controls[0];
-                OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
-                a.Pump(50);
-                var dropDown = Ui.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
-                var list = (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
+                ListBox list = OpenModeFilterList(a, view);
                 Rectangle item = list.GetItemRectangle(list.Items.IndexOf("On"));
                 var itemPoint = new Point(item.X + 5, item.Y + item.Height / 2);
                 Ui.PostMouse(list, itemPoint, itemPoint);
@@ -116,10 +122,7 @@ namespace Tests.DataTabs
             {
                 GridGroupingControl journal = a.Journal.GroupingGrid;
                 var view = (DataGridView)journal.TableControl.Controls[0];
-                OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
-                a.Pump(50);
-                var dropDown = Ui.Field<ToolStripDropDown>(journal.TableControl, "dropDown");
-                var list = (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
+                ListBox list = OpenModeFilterList(a, view);
 
                 Func<string> dialog = OpenedArchive.CloseNextDialog(form =>
                 {
