@@ -21,9 +21,9 @@ namespace Tests.DataTabs
         }
 
         /// <summary>Opens the drop-down of the journal's filter bar in the Mode column; gives its list.</summary>
-        static ListBox OpenModeFilterList(OpenedArchive a, DataGridView view)
+        static ListBox OpenModeFilterList(OpenedArchive a)
         {
-            OpenedArchive.Raise(view, "OnCellClick", new DataGridViewCellEventArgs(2, 0));
+            OpenedArchive.Raise(a.Journal.GroupingGrid.TableControl.Controls[0], "OnCellClick", new DataGridViewCellEventArgs(2, 0));
             a.Pump(50);
             var dropDown = Ui.Field<ToolStripDropDown>(a.Journal.GroupingGrid.TableControl, "dropDown");
             return (ListBox)((ToolStripControlHost)dropDown.Items[0]).Control;
@@ -91,7 +91,7 @@ namespace Tests.DataTabs
             {
                 GridGroupingControl journal = a.Journal.GroupingGrid;
                 var view = (DataGridView)journal.TableControl.Controls[0];
-                ListBox list = OpenModeFilterList(a, view);
+                ListBox list = OpenModeFilterList(a);
                 Rectangle item = list.GetItemRectangle(list.Items.IndexOf("On"));
                 var itemPoint = new Point(item.X + 5, item.Y + item.Height / 2);
                 Ui.PostMouse(list, itemPoint, itemPoint);
@@ -121,8 +121,7 @@ namespace Tests.DataTabs
             OpenedArchive.Run("arh/sample.arh", a =>
             {
                 GridGroupingControl journal = a.Journal.GroupingGrid;
-                var view = (DataGridView)journal.TableControl.Controls[0];
-                ListBox list = OpenModeFilterList(a, view);
+                ListBox list = OpenModeFilterList(a);
 
                 Func<string> dialog = OpenedArchive.CloseNextDialog(form =>
                 {
