@@ -1233,9 +1233,29 @@ namespace Parser
             }
             return 0;
         }
+        /// <summary>
+        /// Reads a decimal point first and a comma second, as DIVIDE_KT is read: "2.5" and "2,5"
+        /// both give 2.5. Whitespace-only or null text returns 0 without a warning; text that
+        /// neither reads returns 0 and adds a warning naming the value and both node names.
+        /// </summary>
         private Single ConvertStringToFloat(String value, String nodeName1, String nodeName2 = "")
         {
-            return 0;
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return 0;
+            }
+
+            var str = value.Trim();
+            if (!float.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out float result)
+                && !float.TryParse(str, NumberStyles.Float, CultureInfo.GetCultureInfo("ru-RU"), out result))
+            {
+                result = 0;
+
+                var ErrorMessage = string.Format(ParserStrings.ErrorOfDataValueAndAttribute_Format, str, nodeName1, nodeName2);
+                ErrorList.Add(ErrorType.Warning, ErrorMessage);
+            }
+
+            return result;
         }
         /// <summary>
         /// Splits the node text on '-' and converts each piece to a byte; pieces that fail are

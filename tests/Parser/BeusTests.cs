@@ -92,6 +92,19 @@ namespace Tests.Parsing
         }
 
         [Fact]
+        public void SettingRangesAreReadWithAPointOrACommaAndAnUnreadableValueIsAWarning()
+        {
+            var beus = Read("ranges_isa1235.xml");
+
+            Assert.Equal(new[] { (0f, 1000f), (0.5f, 7.25f), (0f, 0f) },
+                beus.Settings.ValueSettings.Select(s => (s.MinValue, s.MaxValue)));
+            // Setting 12's minimum "x" gives one warning naming it; its blank maximum gives none.
+            var warning = Assert.Single(beus.ErrorList.GetFilteredErrors(ErrorType.Warning)).Error;
+            Assert.Contains("'x'", warning);
+            Assert.Contains("settings_block", warning);
+        }
+
+        [Fact]
         public void MissingOrEmptyFileIsACriticalErrorNamingTheFile()
         {
             var missing = new Beus(Data("absent.xml"));
