@@ -65,6 +65,7 @@ namespace InfoPortalEX2.CommunicationWindow
             this.ClearArhiveFileButton.Enabled = false;
 
             this.ReadSettingsButton.Enabled = false;
+            this.WriteSettingsButton.Enabled = false;
             this.WriteDefaultSettingsButton.Enabled = false;
 
             //Connect status
