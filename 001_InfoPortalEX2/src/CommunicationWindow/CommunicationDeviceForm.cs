@@ -127,6 +127,7 @@ namespace InfoPortalEX2.CommunicationWindow
             ReadArhiveFileButton.Enabled = false;
 			ClearArhiveFileButton.Enabled = false;
 			ReadSettingsButton.Enabled = false;
+			WriteSettingsButton.Enabled = false;
 			WriteDefaultSettingsButton.Enabled = false;
 			ConnectionStatusToolStripStatusLabel.Text = CommunicationDeviceFormStrings.NoConnection;
 			ConnectionStatusToolStripStatusLabel.Image = Resources.close_128x128;
