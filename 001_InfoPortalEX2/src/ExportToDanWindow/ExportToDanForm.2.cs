@@ -147,7 +147,7 @@ namespace InfoPortalEX2.ExportToDanWindow
             cbStartDateTime.Items.AddRange(s);
             cbEndDateTime.Items.AddRange(s);
 
-            cbStartDateTime.SelectedIndex = 0;
+            cbStartDateTime.SelectedIndex = cbStartDateTime.Items.Count > 0 ? 0 : -1;
             cbEndDateTime.SelectedIndex = cbEndDateTime.Items.Count - 1;
 
             cbStartDateTime.Enabled = false;
