@@ -123,8 +123,8 @@ namespace InfoPortalEX2.ExportToOISWindow
             cbStartDateTime.Items.AddRange(DateTimes);
             cbEndDateTime.Items.AddRange(DateTimes);
             // Start defaults to the first date and end to the last, covering the whole set; with
-            // no records, setting index 0 throws, so the form expects at least one record.
-            cbStartDateTime.SelectedIndex = 0;
+            // no records both stay unselected.
+            cbStartDateTime.SelectedIndex = cbStartDateTime.Items.Count > 0 ? 0 : -1;
             cbEndDateTime.SelectedIndex = cbEndDateTime.Items.Count - 1;
             // Both lists stay locked until their check box is ticked, so an untouched form exports
             // the full range.
@@ -145,7 +145,7 @@ namespace InfoPortalEX2.ExportToOISWindow
                 // must only be attached to that type's event.
                 OisExporter exporter = (OisExporter)sender;
                 progressBarAdv1.CustomText = ExportToOISWindowStrings.ExportError + " Row:" + exporter.ErrorIndexRow.ToString();
-                MessageBox.Show(e.Error.Message + " Row:" + e.Result, ExportToOISWindowStrings.ExportError);
+                MessageBox.Show(e.Error.Message + " Row:" + exporter.ErrorIndexRow.ToString(), ExportToOISWindowStrings.ExportError);
             }
             else
                 if (e.Cancelled)
@@ -267,6 +267,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             {
                 tbSaveFilePath.Text = _fbdOutFile.FileName;
             }
+            _fbdOutFile.Dispose();
         }
 
         private void btnExportToWebStart_Click(object sender, EventArgs e)
