@@ -97,6 +97,8 @@ namespace InfoPortalEX2.FormDataLoader
             {
                 this._tmrLoadCompleted.Stop();
 
+                this._tabControlAdvEx.Invoke(new MethodInvoker(() =>
+                {
                 foreach (TabPageAdv tp in this._tabControlAdvEx.TabPages)
                 {
                     if (tp.Controls[0] as brasavel.SettingsGridControl.SettingsControl != null)
@@ -112,7 +114,7 @@ namespace InfoPortalEX2.FormDataLoader
                         }
                     }
 
-                    if (tp.Controls[0] as LaunchesControl != null)
+                    if (this._mixedDataViewsOR != null && tp.Controls[0] as LaunchesControl != null)
                     {
                         this._tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
@@ -121,7 +123,7 @@ namespace InfoPortalEX2.FormDataLoader
                         }));
                     }
 
-                    if (tp.Controls[0] as DynamogramControl != null)
+                    if (this._mixedDataViewsOR != null && tp.Controls[0] as DynamogramControl != null)
                     {
                         this._tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
@@ -130,13 +132,14 @@ namespace InfoPortalEX2.FormDataLoader
                         }));
                     }
                 }
+                }));
 
                 if (this.LoadCompleted != null)
                 {
                     this._tabControlAdvEx.Invoke(new MethodInvoker(() =>
                     {
                         try { this.LoadCompleted(this._tabControlAdvEx, new EventArgs()); }
-                        catch (Exception) { }
+                        catch (Exception ex) { Logger.Log.Error("EHF LoadCompleted handler error", ex); }
                     }));
                 }
 
@@ -576,7 +579,8 @@ namespace InfoPortalEX2.FormDataLoader
 
                         if (causesShutdownDictionary.ContainsKey(causeShutdownCode))
                         {
-                            causeShutdownCode = causeShutdownCode + " ";
+                            while (causesShutdownDictionary.ContainsKey(causeShutdownCode))
+                                causeShutdownCode = causeShutdownCode + " ";
                             causesShutdownDictionary.Add(causeShutdownCode, time);
                         }
                         else
