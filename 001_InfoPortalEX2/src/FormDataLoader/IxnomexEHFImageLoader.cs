@@ -84,7 +84,7 @@ namespace InfoPortalEX2.FormDataLoader
         private LoadOrionImageState _loadImageStates = new LoadOrionImageState();
         /// <summary>
         /// Optional callback, run on the tab control's thread once every tracked part has loaded;
-        /// exceptions from it are ignored.
+        /// exceptions from it are logged.
         /// </summary>
         public LoadCompletedForm loadCompletedForm;
         /// <summary>
@@ -147,6 +147,8 @@ namespace InfoPortalEX2.FormDataLoader
                 _tmrLoadCompleted.Stop();
                 // Reads Controls[0] of every page, so each page in the tab control must hold at
                 // least one control.
+                _tabControlAdvEx.Invoke(new MethodInvoker(() =>
+                {
                 foreach (TabPageAdv tp in _tabControlAdvEx.TabPages)
                 {
                     // Selects the first inner tab of the settings page only when the
@@ -163,14 +165,14 @@ namespace InfoPortalEX2.FormDataLoader
                     // The start-up and dynamogram pages get the journal view only here, because
                     // their flags are set after their pages are added, so by now both they and the
                     // journal exist.
-                    if (tp.Controls[0] is LaunchesControl)
+                    if (tp.Controls[0] is LaunchesControl && _mixedDataViewsOR != null)
                     {
                         _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
                             (tp.Controls[0] as LaunchesControl).AssociateDateTimeWithJournal_ORION(_mixedDataViewsOR.JournalDataView);
                         }));
                     }
-                    if (tp.Controls[0] is DynamogramControl)
+                    if (tp.Controls[0] is DynamogramControl && _mixedDataViewsOR != null)
                     {
                         _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
@@ -179,8 +181,9 @@ namespace InfoPortalEX2.FormDataLoader
                     }
 
                 }
+                }));
                 // The callback receives the archive info filled by the parse; any exception it
-                // throws is caught and dropped inside the Invoke.
+                // throws is caught and logged inside the Invoke.
                 if (loadCompletedForm != null)
                 {
                     _tabControlAdvEx.Invoke(new MethodInvoker(() =>
@@ -189,7 +192,7 @@ namespace InfoPortalEX2.FormDataLoader
                         {
                             loadCompletedForm.Invoke(ArchiveInfo);
                         }
-                        catch (Exception) { }
+                        catch (Exception ex) { LoggerIP.Log.Error(ex.Message + ": " + ex.StackTrace); }
                     }));
                 }
                 _loadImageStates.IsAllCompleted = false;
@@ -210,7 +213,8 @@ namespace InfoPortalEX2.FormDataLoader
                 // isSuccessfulRead stays false, so the failure branch below is taken.
                 isSuccessfulRead = ixnomexEHFImage.ParseImageFile(FileName, _isDebugMode, out _arhiveInfo);
 
-                CopyErrorsByLock(ixnomexEHFImage.ErrorsList);
+                if (isSuccessfulRead == true)
+                    CopyErrorsByLock(ixnomexEHFImage.ErrorsList);
             });
 
             if (isSuccessfulRead == true)
