@@ -122,6 +122,11 @@ namespace InfoPortalEX2.FormDataLoader
         /// </summary>
         private LoadIxnomexImageState _loadImageStates;
 
+        /// <summary>
+        /// Событие готовности данных настроек
+        /// </summary>
+        private ManualResetEvent _settingsLoaded;
+
         private int flg = 0;
 
         #endregion
@@ -161,6 +166,7 @@ namespace InfoPortalEX2.FormDataLoader
             _stream = File.OpenRead(fileName);
 
             _loadImageStates = new LoadIxnomexImageState();
+            _settingsLoaded = new ManualResetEvent(false);
             _tmrLoadCompleted = new System.Timers.Timer();
             _tmrLoadCompleted.Interval = 2000;
             _tmrLoadCompleted.Elapsed += new ElapsedEventHandler(_tmrAllCompleted_Elapsed);
@@ -264,6 +270,7 @@ namespace InfoPortalEX2.FormDataLoader
 
             if ((ih == null))
             {
+                _stream.Close();
                 return false;
             }
             Process p = Process.GetCurrentProcess();
@@ -274,6 +281,7 @@ namespace InfoPortalEX2.FormDataLoader
             _projectBlock = GetProjectBlock(ih);
             if (_projectBlock == null)
             {
+                _stream.Close();
                 return false;
             }
             _tabControlAdvEx.Tag = _projectBlock;
@@ -312,11 +320,13 @@ namespace InfoPortalEX2.FormDataLoader
                 }
                 else if (selectJournalBlockForm.DialogResult == DialogResult.Cancel)
                 {
+                    selectJournalBlockForm.Dispose();
                     _lImageBlocks.Clear();
                     _lImageBlocks = null;
                     GC.Collect();
                     return false;
                 }
+                selectJournalBlockForm.Dispose();
             }
             #endregion
 
@@ -439,6 +449,7 @@ namespace InfoPortalEX2.FormDataLoader
                 _tSettingsParameters.CurrentCulture = new CultureInfo(Properties.Settings.Default.Language);
                 DateTime _dtLog = DateTime.Now;
                 _settingsDataViews = StandartImage.LoadSettingsDataViewsAV(_beus, _lImageBlocks, ref _imageErrors);
+                _settingsLoaded.Set();
                 Logger.Log.Info("ARH LoadSettingsDataViewsAV TIME: " + (DateTime.Now - _dtLog));
                 _loadImageStates.IsSettingsCompleted = true;
                 if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
@@ -593,7 +604,8 @@ namespace InfoPortalEX2.FormDataLoader
             string totalWorkMinutes = "0";
             string totalStopsHours = "0";
             string totalStopsMinutes = "0";
-            if (_settingsDataViews.SettingsDataViewList.Count > 0)
+            _settingsLoaded.WaitOne();
+            if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
             {
                 DataTable dtm = new DataTable();
 
@@ -601,7 +613,7 @@ namespace InfoPortalEX2.FormDataLoader
 
 
 
-                for (int i = 0; i < _settingsDataViews.SettingsDataViewList.Count - 1; i++)
+                for (int i = 0; i < _settingsDataViews.SettingsDataViewList.Count; i++)
                 {
                     DataTable dt = _settingsDataViews.SettingsDataViewList[i].Table;
                     if (dt.TableName.Contains(LoadImageFormStrings.Meters) || dt.TableName.Contains(LoadImageFormStrings.Meters.ToLower()))
@@ -792,6 +804,7 @@ namespace InfoPortalEX2.FormDataLoader
                 System.Data.DataSet countersDataSet = StandartImage.ParseImageFile(StandartImage.BlockTypes.Counters, ref _imageErrors, _beus, _lImageBlocks);
                 Logger.Log.Info("ARH ParseCounters: TIME: " + (DateTime.Now - _dtLog));
                 _loadImageStates.IsCountersCompleted = true;
+                _settingsLoaded.WaitOne();
                 if (countersDataSet != null)
                 {
                     if (countersDataSet.Tables.Count == 0)
