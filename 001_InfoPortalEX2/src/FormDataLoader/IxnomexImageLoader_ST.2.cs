@@ -151,6 +151,8 @@ namespace InfoPortalEX2.FormDataLoader
                         }));
                     }
                 }
+                _projectBlock.LError = _imageErrors;
+                _tabControlAdv.Tag = _projectBlock;
                 if (_loadCompleted != null)
                 {
                     _tabControlAdv.Invoke(new MethodInvoker(delegate
@@ -164,8 +166,6 @@ namespace InfoPortalEX2.FormDataLoader
                         }
                     }));
                 }
-                _projectBlock.LError = _imageErrors;
-                _tabControlAdv.Tag = _projectBlock;
                 _loadImageStates.IsAllCompleted = false;
                 _lImageBlocks.Clear();
             }
@@ -181,6 +181,7 @@ namespace InfoPortalEX2.FormDataLoader
 
             if (ih == null)
             {
+                _stream.Close();
                 return false;
             }
             Process p = Process.GetCurrentProcess();
@@ -191,6 +192,7 @@ namespace InfoPortalEX2.FormDataLoader
 
             if (_projectBlock == null)
             {
+                _stream.Close();
                 return false;
             }
             _tabControlAdv.Tag = _projectBlock;
@@ -226,11 +228,13 @@ namespace InfoPortalEX2.FormDataLoader
                 }
                 else if (selectJournalBlockForm.DialogResult == DialogResult.Cancel)
                 {
+                    selectJournalBlockForm.Dispose();
                     _lImageBlocks.Clear();
                     _lImageBlocks = null;
                     GC.Collect();
                     return false;
                 }
+                selectJournalBlockForm.Dispose();
             }
             #endregion
 
@@ -685,11 +689,11 @@ namespace InfoPortalEX2.FormDataLoader
 
 
 
-            if (_settingsDataViews.SettingsDataViewList.Count > 0)
+            if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
             {
                 DataTable dtImageParams = new DataTable();
                 dtImageParams = _settingsDataViews.SettingsDataViewList[0].Table.Clone();
-                for (int i = 0; i < _settingsDataViews.SettingsDataViewList.Count - 1; i++)
+                for (int i = 0; i < _settingsDataViews.SettingsDataViewList.Count; i++)
                 {
                     DataTable dt = _settingsDataViews.SettingsDataViewList[i].Table;
                     if (dt.TableName.Contains(InfoPortalEX2.LocalizationStringsResources.LoadImageFormStrings.Meters) ||
