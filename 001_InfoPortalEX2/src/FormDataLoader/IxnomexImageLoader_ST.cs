@@ -256,6 +256,11 @@ namespace InfoPortalEX2.FormDataLoader
                     }
                 }
 
+                // Attaches every error gathered during the load to the project block that the
+                // caller reads from Tag.
+                _projectBlock.LError = _imageErrors;
+                _tabControlAdvEx.Tag = _projectBlock;
+
                 // Handlers run on the UI thread. Any exception they throw is swallowed inside the
                 // delegate, so the steps that follow still run.
                 if (LoadCompleted != null)
@@ -272,10 +277,6 @@ namespace InfoPortalEX2.FormDataLoader
                     }));
                 }
 
-                // Attaches every error gathered during the load to the project block that the
-                // caller reads from Tag.
-                _projectBlock.LError = _imageErrors;
-                _tabControlAdvEx.Tag = _projectBlock;
                 // Reset so that a stray tick finds nothing to do.
                 _loadImageStates.IsAllCompleted = false;
                 // Safe to clear here because the worker touches the list for the last time before
@@ -297,7 +298,7 @@ namespace InfoPortalEX2.FormDataLoader
             // A null header means an ImageExeption was recorded as Critical in _imageErrors; the
             // caller then gets false.
             ImageHead imageHead = GetImageHead();
-            if (imageHead == null) return false;
+            if (imageHead == null) { _stream.Close(); return false; }
 
             Process myProcess = Process.GetCurrentProcess();
             // WorkingSet64 divided by 1000 gives a rough kilobyte figure; for example, 52,000,000
@@ -312,7 +313,7 @@ namespace InfoPortalEX2.FormDataLoader
             // without a choice, or when the only match has critical errors. Each case adds a
             // Critical error first.
             _projectBlock = GetProjectBlock(imageHead);
-            if (_projectBlock == null) return false;
+            if (_projectBlock == null) { _stream.Close(); return false; }
             // Set early because CreateInvokeLaunchesTabPage reads the project block back from Tag.
             _tabControlAdvEx.Tag = _projectBlock;
             kbWorkingSet = myProcess.WorkingSet64 / 1000L;
@@ -354,12 +355,14 @@ namespace InfoPortalEX2.FormDataLoader
                 }
                 else if (sjbf.DialogResult == DialogResult.Cancel)
                 {
+                    sjbf.Dispose();
                     // Cancel drops the block list and aborts before any tab or thread is created.
                     _lImageBlocks.Clear();
                     _lImageBlocks = null;
                     GC.Collect();
                     return false;
                 }
+                sjbf.Dispose();
             }
 
             //Запуск нити создания таблиц (основной таблицы и допонительных(графики))
@@ -737,13 +740,13 @@ namespace InfoPortalEX2.FormDataLoader
             GridGroupingControl jg = tpx.GroupingGrid;
 
             // The start/stop chart is built only when at least one settings view exists.
-            if (_settingsDataViews.SettingsDataViewList.Count > 0)
+            if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
             {
                 // Clone copies only the schema, so tblTimes starts empty with the first settings
                 // table's columns.
                 DataTable tblTimes = _settingsDataViews.SettingsDataViewList[0].Table.Clone();
 
-                for (int k = 0; k < _settingsDataViews.SettingsDataViewList.Count - 1; k++)
+                for (int k = 0; k < _settingsDataViews.SettingsDataViewList.Count; k++)
                 {
                     DataTable tbl = _settingsDataViews.SettingsDataViewList[k].Table;
                     // Any settings table whose name contains the Meters text, as given or in lower
