@@ -212,7 +212,9 @@ namespace InfoPortalEX2.FormDataLoader
             {
                 _tmrLoadCompleted.Stop();
 
-                foreach (TabPageAdv tp in _tabControlAdvEx.TabPages )
+                TabPageAdv[] pages = null;
+                _tabControlAdvEx.Invoke(new MethodInvoker(() => { pages = _tabControlAdvEx.TabPages.Cast<TabPageAdv>().ToArray(); }));
+                foreach (TabPageAdv tp in pages)
                 {
 
                     if (tp.Controls[0] is SettingsControl)
@@ -256,8 +258,9 @@ namespace InfoPortalEX2.FormDataLoader
                         {
                             LoadCompleted.Invoke(_tabControlAdvEx, new EventArgs());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Logger.Log.Info("ARH LoadCompleted handler error: " + ex.ToString());
                             
                         }
                     }));
@@ -284,7 +287,7 @@ namespace InfoPortalEX2.FormDataLoader
             DateTime _dtLog = DateTime.Now;
 
             ImageHead imageHead = GetImageHead();
-            if (imageHead == null) return false;
+            if (imageHead == null) { _stream.Close(); return false; }
 
             Process currentProcess = Process.GetCurrentProcess();
             double Memory = currentProcess.WorkingSet64 / 1000;
@@ -292,7 +295,7 @@ namespace InfoPortalEX2.FormDataLoader
             _dtLog = DateTime.Now;
 
             _projectBlock = GetProjectBlock(imageHead);
-            if (_projectBlock == null) return false;
+            if (_projectBlock == null) { _stream.Close(); return false; }
             _tabControlAdvEx.Tag = _projectBlock;
             Memory = currentProcess.WorkingSet64 / 1000;
             Logger.Log.Info("ARH GetProjectBlock() TIME: " + (DateTime.Now - _dtLog).ToString() + " MEM: " + Memory.ToString());
@@ -320,11 +323,13 @@ namespace InfoPortalEX2.FormDataLoader
                     selectedJournalBlockInfo = dlg.SelectedJournalBlockInfo;
                 else if (dlg.DialogResult == DialogResult.Cancel)
                 {
+                    dlg.Dispose();
                     _lImageBlocks.Clear();
                     _lImageBlocks = null;
                     GC.Collect();
                     return false;
                 }
+                dlg.Dispose();
             }
 
             StartThread_Load_Journal_SettCh_StSt_Dgrm_Graphs_TabPages(selectedJournalBlockInfo);
@@ -403,6 +408,7 @@ namespace InfoPortalEX2.FormDataLoader
                 CreateInvokeStartStopsTabPage();
                 Logger.Log.Info("ARH LoadStartStops_TabPage TIME: " + (DateTime.Now - _dtLog).ToString());
 
+                while (!_loadImageStates.IsSettingsCompleted) Thread.Sleep(20);
                 _dtLog = DateTime.Now;
                 CreateInvokeDiagramsTabPage();
                 Logger.Log.Info("ARH LoadDiagrams_TabPage TIME: " + (DateTime.Now - _dtLog).ToString());
@@ -434,13 +440,13 @@ namespace InfoPortalEX2.FormDataLoader
                 DateTime _dtLog = DateTime.Now;
                 _settingsDataViews = StandartImage.LoadSettingsDataViewsAV(_beus, _lImageBlocks, ref _imageErrors);
                 Logger.Log.Info("ARH LoadSettingsDataViewsAV TIME: " + (DateTime.Now - _dtLog).ToString());
-                _loadImageStates.IsSettingsCompleted = true;
 
                 if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count != 0)
                 {
                     CreateInvokeSettingsTabPage();
                     CreateInvokeParametersTabPage();
                 }
+                _loadImageStates.IsSettingsCompleted = true;
 
                 _dtLog = DateTime.Now;
                 List<DataForFastTrends> lDFFT = StandartImage.CreateFastTrandsWindow(_beus, _lImageBlocks, ref _imageErrors);
@@ -517,12 +523,12 @@ namespace InfoPortalEX2.FormDataLoader
 
                 List<DataForLaunches> lDFL = StandartImage.CreateLaunchesAV(_beus, _lImageBlocks, ref _imageErrors);
                 Logger.Log.Info("ARH CreateLaunchesAV TIME: " + (DateTime.Now - _dtLog).ToString());
-                _loadImageStates.IsLauchesCompleted = true;
 
                 if (lDFL != null && lDFL.Count != 0)
                 {
                     CreateInvokeLaunchesTabPage(lDFL);
                 }
+                _loadImageStates.IsLauchesCompleted = true;
 
             }); //end LoadStartsAndFastTrends worker
         }
@@ -647,11 +653,11 @@ namespace InfoPortalEX2.FormDataLoader
             TabPageEx tabPageEx = new TabPageEx(ARCH_TYPE.IXNOMEX);
             GridGroupingControl groupingGridControl = tabPageEx.GroupingGrid;
 
-            if (_settingsDataViews.SettingsDataViewList.Count > 0)
+            if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
             {
                 DataTable tableWithAllSumCounters;
                 tableWithAllSumCounters = _settingsDataViews.SettingsDataViewList[0].Table.Clone();
-                for (int dvInd = 0; dvInd < _settingsDataViews.SettingsDataViewList.Count - 1; dvInd++)
+                for (int dvInd = 0; dvInd < _settingsDataViews.SettingsDataViewList.Count; dvInd++)
                 {
                     DataTable settingTable = _settingsDataViews.SettingsDataViewList[dvInd].Table;
                     if (settingTable.TableName.Contains(LoadImageFormStrings.Meters) || 
