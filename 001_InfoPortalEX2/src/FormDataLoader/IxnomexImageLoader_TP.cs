@@ -149,6 +149,7 @@ namespace InfoPortalEX2.FormDataLoader
 			// Fresh completion flags for this load; each work item sets its own flag when its
 			// parsing is done.
 			_loadImageStates = new LoadImageState_TP();
+			_settingsLoaded = new ManualResetEvent(false);
 
 			// The timer is not started here; the journal work item starts it after its last tab.
 			// It fires every 2000 ms on a pool thread because no synchronizing object is set, so
@@ -185,7 +186,9 @@ namespace InfoPortalEX2.FormDataLoader
 				
 				// Every top-level tab is expected to hold its main control at index 0; the type of
 				// that control selects the post-processing step.
-				foreach (TabPageAdv tp in _tabControlAdvEx.TabPages)
+				TabPageAdv[] pages = null;
+				_tabControlAdvEx.Invoke(new MethodInvoker(() => { pages = _tabControlAdvEx.TabPages.Cast<TabPageAdv>().ToArray(); }));
+				foreach (TabPageAdv tp in pages)
 				{
 					//Добавление вкладки изменения настроек
 					if (tp.Controls[0] is SettingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0&&flg==0)
@@ -231,7 +234,7 @@ namespace InfoPortalEX2.FormDataLoader
 				}
 
 				// Handlers run on the UI thread with the tab control as sender; any exception they
-				// throw is caught and discarded.
+				// throw is caught and logged.
 				if (LoadCompleted != null)
 				{
 					_tabControlAdvEx.Invoke(new MethodInvoker(() =>
@@ -240,9 +243,9 @@ namespace InfoPortalEX2.FormDataLoader
 					                                          	{
 					                                          		LoadCompleted(_tabControlAdvEx, new EventArgs());
 					                                          	}
-					                                          	catch (Exception)
+					                                          	catch (Exception ex)
 					                                          	{
-
+					                                          		LoggerIP.Log.Error(ex.Message + ": " + ex.StackTrace);
 					                                          	}
 					                                          }));
 				}
@@ -281,6 +284,7 @@ namespace InfoPortalEX2.FormDataLoader
             
 			if (imageHead == null)
 			{
+				_stream.Close();
 				return false;
 			}
             
@@ -299,6 +303,7 @@ namespace InfoPortalEX2.FormDataLoader
 			_projectBlock = GetProjectBlock(imageHead);
 			if (_projectBlock == null)
 			{
+				_stream.Close();
 				return false;
 			}
 			// Stored in Tag now, because the launches tab reads the project block from Tag when it
@@ -355,6 +360,7 @@ namespace InfoPortalEX2.FormDataLoader
 				}
 				else if (selectJournalBlockForm.DialogResult == DialogResult.Cancel)
 				{
+					selectJournalBlockForm.Dispose();
 					_lImageBlocks.Clear();
 					_lImageBlocks = null;
                     
@@ -362,6 +368,7 @@ namespace InfoPortalEX2.FormDataLoader
                     
 					return false;
 				}
+				selectJournalBlockForm.Dispose();
 			}
 
 			// These four calls only queue work and return at once. Tabs appear as each work item
@@ -489,6 +496,7 @@ namespace InfoPortalEX2.FormDataLoader
 					
 				 	// Reads _settingsDataViews, which the settings work item assigns, so this step
 				 	// needs that assignment to have happened.
+				 	_settingsLoaded.WaitOne();
 				 	CreateInvokeDiagramsTabPage();
 				 	LoggerIP.Log.Info("ARH LoadDiagrams_TabPage TIME: " + (DateTime.Now - _dtLog).ToString());
 				 	_dtLog = DateTime.Now;
@@ -530,9 +538,8 @@ namespace InfoPortalEX2.FormDataLoader
 				 	_settingsDataViews = new StandartImage().LoadSettingsDataViewsAV(_beus, _lImageBlocks, _imageErrors);
 				 	LoggerIP.Log.Info("ARH LoadSettingsDataViewsAV TIME: " + (DateTime.Now - _dt).ToString());
 
-				 	// The flag is set before the tabs are built, whether or not any settings were
-				 	// found.
-				 	_loadImageStates.IsSettingsCompleted = true;
+				 	// Lets the diagrams step on the journal work item read the settings views.
+				 	_settingsLoaded.Set();
                     
 				 	// The settings and parameters tabs are both skipped when no settings view was
 				 	// loaded, since the parameters view comes from the same parse.
@@ -541,6 +548,9 @@ namespace InfoPortalEX2.FormDataLoader
 				 		CreateInvokeSettingsTabPage();
 				 		CreateInvokeParametersTabPage();
 				 	}
+				 	// The flag is set after the tabs are built, whether or not any settings were
+				 	// found.
+				 	_loadImageStates.IsSettingsCompleted = true;
 					#endregion
 					
 				 	_dt = DateTime.Now;
@@ -628,11 +638,11 @@ namespace InfoPortalEX2.FormDataLoader
 				 	List<DataForLaunches>  launchesDataList = new StandartImage().CreateLaunchesAV(_beus, _lImageBlocks, ref _imageErrors);
 				 	LoggerIP.Log.Info("ARH CreateLaunchesAV TIME: " + (DateTime.Now - _dt).ToString());
 
-				 	_loadImageStates.IsLauchesCompleted = true;
 				 	if (launchesDataList != null && launchesDataList.Count != 0)
 				 	{
 				 		CreateInvokeLaunchesTabPage(launchesDataList);
 				 	}
+				 	_loadImageStates.IsLauchesCompleted = true;
 				});
 		}
 
@@ -761,12 +771,12 @@ namespace InfoPortalEX2.FormDataLoader
 			// Counter rows are gathered from settings views whose table name contains the
 			// localized Meters word, in its stored case or in lower case, into one table with the
 			// same columns.
-			if (_settingsDataViews.SettingsDataViewList.Count > 0)
+			if (_settingsDataViews.SettingsDataViewList != null && _settingsDataViews.SettingsDataViewList.Count > 0)
 			{
 				// Clone copies only the column schema, so each row is copied in through its
 				// ItemArray.
 				DataTable counterTable = _settingsDataViews.SettingsDataViewList[0].Table.Clone();
-				for (Int32 i = 0; i < _settingsDataViews.SettingsDataViewList.Count - 1; i++)
+				for (Int32 i = 0; i < _settingsDataViews.SettingsDataViewList.Count; i++)
 				{
 					DataTable currentTable = _settingsDataViews.SettingsDataViewList[i].Table;
 					if (currentTable.TableName.Contains(LocalizationStringsResources.LoadImageFormStrings.Meters) ||
@@ -1331,6 +1341,10 @@ namespace InfoPortalEX2.FormDataLoader
 		/// work item.
 		/// </summary>
 		private SettingsDataViews _settingsDataViews;
+		/// <summary>
+		/// Signalled by the settings work item once _settingsDataViews is assigned.
+		/// </summary>
+		private ManualResetEvent _settingsLoaded;
 		private Thread _tJournal_SettCh_StSt_Dgrm_Graphs;
 		private Thread _tSettingsParameters;
 		private Thread _tLaunches;
