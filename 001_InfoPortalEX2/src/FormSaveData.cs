@@ -51,6 +51,8 @@ namespace InfoPortalEX2
         {
             LogPerformance(() =>
             {
+              try
+              {
                 ProjectBlock PB = new ProjectBlock();
 
 
@@ -80,6 +82,12 @@ namespace InfoPortalEX2
                         break;
                     }
                 }
+              }
+              catch (Exception ex)
+              {
+                System.Windows.Forms.MessageBox.Show("Не удалось сохранить настройки: " + ex.Message);
+                throw;
+              }
 
             }, nameof(SaveSettingsToESTToolStripMenuItem), LoggerIP.Log);
 
