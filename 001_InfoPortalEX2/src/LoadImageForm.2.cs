@@ -298,7 +298,7 @@ namespace InfoPortalEX2
         {
             TabControlAdvEx tcsettings = new TabControlAdvEx();
 
-            if (journalDataSetAV.Tables.Count > 0)
+            if (journalDataSetAV != null && journalDataSetAV.Tables.Count > 0)
             {
                 // Expects a non-empty journal set to hold at least three tables.
                 DataTable dt2 = journalDataSetAV.Tables[2];
@@ -468,7 +468,7 @@ namespace InfoPortalEX2
             // Like the settings tab, this skips the last table. If several names match, the last
             // one wins. Both the given case and the lower-case form of the meters text are
             // accepted.
-            for (int j = 0; j < settingsDataSet.Tables.Count-1; j++)
+            for (int j = 0; settingsDataSet != null && j < settingsDataSet.Tables.Count-1; j++)
             {
                 DataTable paramsTable = settingsDataSet.Tables[j];
                 // The copy stops the parsing below from touching the settings table that is bound
@@ -580,9 +580,10 @@ namespace InfoPortalEX2
                     if (dr[2].ToString().Contains("_"))
                     {
                         dictKey = dr[2].ToString().Trim();
-                        while (dictKey[counter] != '.')
+                        while (counter < dictKey.Length && dictKey[counter] != '.')
                             counter++;
-                        dictKey = dictKey.Remove(counter);
+                        if (counter < dictKey.Length)
+                            dictKey = dictKey.Remove(counter);
                     }
                     else
                     {
@@ -975,11 +976,12 @@ namespace InfoPortalEX2
                     double dictValue = Convert.ToDouble(strMas[1]);
                     List<double> li = new List<double>() { dictValue };
                     // Each entry holds a reason in element 0 and a numeric count text in element
-                    // 1. A repeated reason gets a trailing space added to its key, so both entries
-                    // get their own bar.
+                    // 1. A repeated reason gets trailing spaces added to its key until the key is
+                    // unique, so every entry gets its own bar.
                     if (dict.ContainsKey(dictKey))
                     {
-                        dictKey = dictKey + " ";
+                        while (dict.ContainsKey(dictKey))
+                            dictKey = dictKey + " ";
                         dict.Add(dictKey, li);
                     }
                     else
@@ -1020,9 +1022,9 @@ namespace InfoPortalEX2
                     int index = dvJournal.Find(dtLaunch);
                     if (index != -1)
                     {
-                        for (int j = index; j < index + 10 && j < tableJournal.Rows.Count; j++)
+                        for (int j = index; j < index + 10 && j < dvJournal.Count; j++)
                         {
-                            DataRow row = tableJournal.Rows[j];
+                            DataRow row = dvJournal[j].Row;
                             DateTime dt = (DateTime)row[1];
                             // Column 2 here holds VValueJ objects, not plain text, and the launch
                             // name is taken from their Value.
@@ -1072,7 +1074,7 @@ namespace InfoPortalEX2
                     int index = dvJournal.Find(dtLaunch);
                     if (index != -1)
                     {
-                        DataRow row = tableJournal.Rows[index];
+                        DataRow row = dvJournal[index].Row;
                         item.Number = Convert.ToInt32(row[0]);
                     }
                 }
@@ -1150,6 +1152,9 @@ namespace InfoPortalEX2
         /// </summary>
         private void EndLoadImage(object sender, RunWorkerCompletedEventArgs arg)
         {
+            if (arg.Error != null)
+                imerrors.Add(new ErrorDescription(ErrorDescription.ErrorType.Error, arg.Error.Message));
+
             string ext = Path.GetExtension(ImageFileName);
             if (brasavel.HelperClasses.ArhiveExtensions.IxnomexArhiveFileExtensions.Contains(ext))
 			{
@@ -1210,7 +1215,8 @@ namespace InfoPortalEX2
 
                 // Записать сообщения об ошибках для будущих поколений
                 ProjectBlock b = ((ProjectBlock)((Control)TabControls).Tag);
-                b.LError = imerrors;
+                if (b != null)
+                    b.LError = imerrors;
             }
 
             // For the second format, counts and messages come only from the static parser's
@@ -1379,6 +1385,17 @@ namespace InfoPortalEX2
             // тики (100 нс) переводим в секунды
             double seconds = (DateTime.Now.Ticks - startTimer) * 100L / 1e6 / 1000d;
             label4.Text = string.Format(LocalizationStringsResources.LoadImageFormStrings.ConversionTime + "{0:f3}", seconds);
+        }
+
+        /// <summary>
+        /// Wraps a list of tables in a data set, copying any table that already belongs to one.
+        /// </summary>
+        private DataSet TablesToDataSet(List<DataTable> tables)
+        {
+            DataSet ds = new DataSet();
+            foreach (DataTable t in tables)
+                ds.Tables.Add(t.DataSet == null ? t : t.Copy());
+            return ds;
         }
 
         /// <summary>
@@ -1614,7 +1631,7 @@ namespace InfoPortalEX2
                     // The settings step reuses the first format's two-argument delegate type to
                     // call this format's settings fill, passing the mixed set as the journal.
                     DelegateFillSettings_IxnomexARH = new DelegateFillGridSettings_IxnomexARH(FillSettingsGrid_OrionARH);
-                    this.Invoke(DelegateFillSettings_IxnomexARH, new object[] { tablesSettings, MixedDataSet });
+                    this.Invoke(DelegateFillSettings_IxnomexARH, new object[] { TablesToDataSet(tablesSettings), MixedDataSet });
                 }
 
                 // блок параметров
@@ -1624,7 +1641,7 @@ namespace InfoPortalEX2
                 {
                     if (TestWorker(70, LocalizationStringsResources.LoadImageFormStrings.LoadingTablesOfParameters)) return;
                     DelegateFillJournal_OrionARH = new DelegateFillGridJournal_OrionARH(FillParametersGrid_OrionARH);
-                    this.Invoke(DelegateFillJournal_OrionARH, new object[] { parametersData });
+                    this.Invoke(DelegateFillJournal_OrionARH, new object[] { TablesToDataSet(parametersData) });
                 }
 
                 // стартовые характеристики
@@ -1682,6 +1699,7 @@ namespace InfoPortalEX2
             ErrorsForm ef = new ErrorsForm(imerrors);
             ef.StartPosition = FormStartPosition.CenterParent;
             ef.ShowDialog(this);
+            ef.Dispose();
         }
 
         /// <summary>
