@@ -233,7 +233,7 @@ namespace InfoPortalEX2
 			// Inner tab control holding the change history page first, then one page per settings
 			// table.
 			TabControlAdvEx tbSettings = new TabControlAdvEx();
-			if (journalDataSetAV.Tables.Count > 0)
+			if (journalDataSetAV != null && journalDataSetAV.Tables.Count > 2)
 			{
 				// Table 2 of the journal data set is the settings change history shown on the
 				// first page.
@@ -314,7 +314,7 @@ namespace InfoPortalEX2
 					// Find returns the view index of a row whose sort key equals the launch time,
 					// or -1 when none matches.
 					int rowNumber = dView.Find(dateLaunches);
-					if (rowNumber > 0)
+					if (rowNumber >= 0)
 					{
 						var dataRow = dView[rowNumber].Row;
 						// Journal column 0 gives the launch its record number and column 5 its
@@ -379,7 +379,7 @@ namespace InfoPortalEX2
 			// Scans every settings table except the last, the parameters table; the last one whose
 			// name contains Meters in either case is copied, and when none matches the table stays
 			// empty and no counter is read.
-			for (int i = 0; i < settingsDataSet.Tables.Count - 1; i++)
+			for (int i = 0; settingsDataSet != null && i < settingsDataSet.Tables.Count - 1; i++)
 			{
 				DataTable dt = settingsDataSet.Tables[i];
 				if (dt.TableName.Contains(LoadImageFormStrings.Meters) || dt.TableName.Contains(LoadImageFormStrings.Meters.ToLower()))
@@ -476,11 +476,11 @@ namespace InfoPortalEX2
 					{
 						check = row[2].ToString().Trim();
 						int size = 0;
-						while (check[size] != '.')
+						while (size < check.Length && check[size] != '.')
 						{
 							size++;
 						}
-						check = check.Remove(size);
+						check = check.Substring(0, size);
 					}
 					else
 					{
@@ -832,11 +832,11 @@ namespace InfoPortalEX2
 					var x = Convert.ToDouble(reason[1]); // и ее временная выдержка
 					var list = new List<double>();
 					list.Add(x);
-					// A repeated cause name gets a trailing space so both entries become separate
-					// keys.
+					// A repeated cause name gets trailing spaces so every entry becomes a separate
+					// key.
 					if (ghMilestones.ContainsKey(str))
 					{
-						str = str + " ";
+						while (ghMilestones.ContainsKey(str)) str = str + " ";
 						ghMilestones.Add(str, list);
 					}
 					else
@@ -881,9 +881,9 @@ namespace InfoPortalEX2
 						// for a row whose time is 0 to 5 seconds after the launch and whose text
 						// contains Starting or Start in either case; the first such row gives the
 						// launch its number and name.
-						for (int j = rowNumber; j < rowNumber + 10 && j < journalTable.Rows.Count; j++)
+						for (int j = rowNumber; j < rowNumber + 10 && j < dView.Count; j++)
 						{
-							DataRow rowData = journalTable.Rows[j];
+							DataRow rowData = dView[j].Row;
 							DateTime date = (DateTime)rowData[1];
 							// Column 2 holds VValueJ objects rather than text, so the cast needs
 							// that type and the match runs on the string form of their Value.
@@ -935,7 +935,7 @@ namespace InfoPortalEX2
 					if (rowNumber != -1)
 					{
 						// Only the record number is copied to the note.
-						DataRow rowData = journalTable.Rows[rowNumber];
+						DataRow rowData = dView[rowNumber].Row;
 						data.Number = Convert.ToInt32(rowData[0]);
 					}
 				}
@@ -1020,6 +1020,10 @@ namespace InfoPortalEX2
 		/// </summary>
 		private void EndLoadImage(object sender, RunWorkerCompletedEventArgs arg)
 		{
+			if (arg.Error != null)
+			{
+				imerrors.Add(new ErrorDescription(ErrorDescription.ErrorType.Critical, arg.Error.Message));
+			}
 
 			var extension = Path.GetExtension(ImageFileName);
 			if (ArhiveExtensions.IxnomexArhiveFileExtensions.Contains(extension))
@@ -1060,7 +1064,8 @@ namespace InfoPortalEX2
 				imerrors.Clear();
 				imerrors.Errors.AddRange(errs.Errors);
 				ProjectBlock pb = (ProjectBlock)TabControls.Tag;
-				pb.LError = imerrors;
+				if (pb != null)
+					pb.LError = imerrors;
 			}
 			// Only image errors are counted; this path has no configuration file.
 			if (ArhiveExtensions.OrionArhiveFileExtensions.Contains(extension))
@@ -1073,8 +1078,10 @@ namespace InfoPortalEX2
 				cCount = imerrors.ContainCountErrors(ErrorDescription.ErrorType.Critical);
 				label5.Text = string.Format(LoadImageFormStrings.Warnings + "{0:d}", wCount);
 				label6.Text = string.Format(LoadImageFormStrings.Errors + "{0:d}", cCount);
+				ErrorList errs = new ErrorList();
+				errs.Errors.AddRange(imerrors.Errors);
 				imerrors.Clear();
-				imerrors.Errors.AddRange(imerrors.Errors);
+				imerrors.Errors.AddRange(errs.Errors);
 				timer1.Stop();
 				UpdateTime();
 			}
@@ -1531,7 +1538,7 @@ namespace InfoPortalEX2
 						return;
 					}
 					DelegateFillSettings_IxnomexARH = new DelegateFillGridSettings_IxnomexARH(FillSettingsGrid_OrionARH);
-					Invoke(DelegateFillSettings_IxnomexARH, new object[] { settingsDataSetAV, ds });              //Отображаем на форме
+					Invoke(DelegateFillSettings_IxnomexARH, new object[] { ToDataSet(settingsDataSetAV), ds });              //Отображаем на форме
 				}
 				///-------------------------------------
 				///Плитка текущих параметров
@@ -1550,7 +1557,7 @@ namespace InfoPortalEX2
 								return;
 							}
 							DelegateFillJournal_OrionARH = new DelegateFillGridJournal_OrionARH(FillParametersGrid_OrionARH);
-							Invoke(DelegateFillJournal_OrionARH, new object[] { setDataSetAV });//Отображаем на форме
+							Invoke(DelegateFillJournal_OrionARH, new object[] { ToDataSet(setDataSetAV) });//Отображаем на форме
 						}
 					 
 				}
@@ -1623,6 +1630,15 @@ namespace InfoPortalEX2
 			GC.GetTotalMemory(true);
 			GC.Collect();
 		}
+		private static DataSet ToDataSet(List<DataTable> tables)
+		{
+			DataSet set = new DataSet();
+			foreach (DataTable t in tables)
+			{
+				set.Tables.Add(t.DataSet == null ? t : t.Copy());
+			}
+			return set;
+		}
 		private void button3_Click(object sender, EventArgs e)
 		{
 			// Shows imerrors; after EndLoadImage on the Ixnomex path it also holds the
@@ -1630,6 +1646,7 @@ namespace InfoPortalEX2
 			ErrorsForm ef = new ErrorsForm(imerrors);
 			ef.StartPosition = FormStartPosition.CenterParent;
 			ef.ShowDialog(this);
+			ef.Dispose();
 		}
 
 		/// <summary>
