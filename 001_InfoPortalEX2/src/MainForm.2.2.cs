@@ -104,7 +104,7 @@ namespace InfoPortalEX2
             string formatOfDataToDisplay3 = LocalizationStringsResources.MainFormStrings.HoleNumber + pBlock.ImHead.Hole.ToString();
             string formatOfDataToDisplay4 = LocalizationStringsResources.MainFormStrings.SU_SerialNumber + pBlock.ImHead.SerialNum.ToString();
             string formatOfDataToDisplay5 = pBlock.ImHead.ReadDateKSU.ToString("dd.MM.yyyy HH:mm:ss   ") + pBlock.Beus.IDD.DeviceName;
-            string formatOfDataToDisplay6 = pBlock.Beus.FileName.Substring(pBlock.Beus.FileName.IndexOf("Configs\\", 1) + 8);
+            string formatOfDataToDisplay6 = pBlock.Beus.FileName.IndexOf("Configs\\", 1) >= 0 ? pBlock.Beus.FileName.Substring(pBlock.Beus.FileName.IndexOf("Configs\\", 1) + 8) : Path.GetFileName(pBlock.Beus.FileName);
 
             toolStripStatusLabel1.Text = String.Format("{0:d}", formatOfDataToDisplay);
             toolStripStatusLabel2.Text = String.Format("{0:d}", formatOfDataToDisplay2);
@@ -264,8 +264,8 @@ namespace InfoPortalEX2
            
 
             #region Индикация полей
-            if (IxnomexEHFImage.ArhiveInfo == null)
-                return;
+            if (IxnomexEHFImage.ArhiveInfo != null)
+            {
             string formatOfDataToDisplay = LocalizationStringsResources.MainFormStrings.FieldNumber + IxnomexEHFImage.ArhiveInfo.Field;
             string formatOfDataToDisplay2 = LocalizationStringsResources.MainFormStrings.NodeNumber + IxnomexEHFImage.ArhiveInfo.Cluster;
             string formatOfDataToDisplay3 = LocalizationStringsResources.MainFormStrings.HoleNumber + IxnomexEHFImage.ArhiveInfo.Well;
@@ -280,6 +280,7 @@ namespace InfoPortalEX2
             toolStripStatusLabel5.Text = String.Format("{0:d}", formatOfDataToDisplay5 + ", " + formatOfDataToDisplay6);
 
             toolStripStatusLabel6.Text = String.Format("{0:d}", "ver: " + IxnomexEHFImage.ArhiveInfo.Version.ToString() + " " + IxnomexEHFImage.ArhiveInfo.SoftVersionKSU.ToString());
+            }
 
             #endregion
 
