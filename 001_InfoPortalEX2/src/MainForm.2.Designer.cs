@@ -55,6 +55,7 @@ namespace InfoPortalEX2
                     Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl gridGroupingControl14 = (Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)tabPageAdv2.Controls[0];
                     System.Data.DataView dv = (System.Data.DataView)gridGroupingControl14.DataSource;
                     gridGroupingControl14.DataSource = null;
+                    gridGroupingControl14.Dispose();
                     gridGroupingControl14 = null;
                     dv.Table.Clear();
                     dv = null;
@@ -77,12 +78,13 @@ namespace InfoPortalEX2
                         brasavel.CustomGUIComponent.TabControlAdvEx tcur = (brasavel.CustomGUIComponent.TabControlAdvEx)tabPageAdv2.Controls[0];
                         foreach (Syncfusion.Windows.Forms.Tools.TabPageAdv tabPageAdv3 in tcur.TabPages)
                         {
-                            if (tabPageAdv3.Controls[0] is Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)
+                            if (tabPageAdv3.Controls.Count > 0 && tabPageAdv3.Controls[0] is Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)
                             {
                                 
                                 Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl gridGroupingControl14 = (Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)tabPageAdv3.Controls[0];
                                 System.Data.DataView dv = (System.Data.DataView)gridGroupingControl14.DataSource;
                                 gridGroupingControl14.DataSource = null;
+                                gridGroupingControl14.Dispose();
                                 gridGroupingControl14 = null;
                                 dv.Table.Clear();
                                 dv = null;
@@ -144,6 +146,7 @@ namespace InfoPortalEX2
                     );
                 exportForm.StartPosition = FormStartPosition.CenterParent;
                 exportForm.ShowDialog();
+                exportForm.Dispose();
             }
 
         }
@@ -170,6 +173,7 @@ namespace InfoPortalEX2
                     );
                 exportForm.StartPosition = FormStartPosition.CenterParent;
                 exportForm.ShowDialog();
+                exportForm.Dispose();
             }
 
         }
