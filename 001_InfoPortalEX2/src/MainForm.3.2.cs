@@ -153,7 +153,7 @@ namespace InfoPortalEX2
           String HoleProp = MainFormStrings.HoleNumber + pb.ImHead.Hole.ToString();
           String SNUProp = MainFormStrings.SU_SerialNumber + pb.ImHead.SerialNum.ToString();
           String DataProp = pb.ImHead.ReadDateKSU.ToString("dd.MM.yyyy HH:mm:ss   ") + pb.Beus.IDD.DeviceName;
-          String ArchiveProp = pb.Beus.FileName.Substring(pb.Beus.FileName.IndexOf(@"Configs\", 1) + 8);
+          String ArchiveProp = pb.Beus.FileName.IndexOf(@"Configs\", 1) >= 0 ? pb.Beus.FileName.Substring(pb.Beus.FileName.IndexOf(@"Configs\", 1) + 8) : Path.GetFileName(pb.Beus.FileName);
 
           toolStripStatusLabel1.Text = string.Format("{0:d}", FieldProp);
           toolStripStatusLabel2.Text = string.Format("{0:d}", NodeProp);
@@ -181,6 +181,7 @@ namespace InfoPortalEX2
       {
         TabPageAdv tabpage = this.MainTabControlExt.TabPages[1];
         MainTabControlExt.SelectedIndex = 1;
+        _isMainTabControlExLoaded = true;
         GridGroupingControl grid = (tabpage.Controls[0] as JournalControl).GroupingGrid;
         if (grid == null)
           return;
@@ -253,7 +254,7 @@ namespace InfoPortalEX2
               }
 
             //Для Orion-а
-            if (tp.Controls[0] is SettingsControl)
+            if (tp.Controls.Count > 0 && tp.Controls[0] is SettingsControl)
             {
               SettingsControl sc = tp.Controls[0] as SettingsControl;
               TabPageAdvEx configTabPage = (TabPageAdvEx)sc.TabControlAdvEx.TabPages[0];
@@ -304,8 +305,8 @@ namespace InfoPortalEX2
           }
 
           #region работы со строчкой
-          if (IxnomexEHFImage.ArhiveInfo == null)
-            return;
+          if (IxnomexEHFImage.ArhiveInfo != null)
+          {
 
           String FieldProp = MainFormStrings.FieldNumber + IxnomexEHFImage.ArhiveInfo.Field;
           String NodeProp = MainFormStrings.NodeNumber + IxnomexEHFImage.ArhiveInfo.Cluster;
@@ -321,6 +322,7 @@ namespace InfoPortalEX2
 
           toolStripStatusLabel5.Text = string.Format("{0:d}", DataProp + ", " + ArchiveProp);
           toolStripStatusLabel6.Text = string.Format("{0:d}", "ver: " + IxnomexEHFImage.ArhiveInfo.Version.ToString());
+          }
 
           #endregion
         }
