@@ -214,7 +214,7 @@ namespace InfoPortalEX2
         /// <param name="e">Оъект, содержащие данные о событии.</param>
         private void cVSФорматToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            saveFileDialog1.InitialDirectory = Application.ExecutablePath;
+            saveFileDialog1.InitialDirectory = Application.StartupPath;
             saveFileDialog1.Filter = LocalizationStringsResources.MainFormStrings.SaveFilDialogFilter_CsvExport;
             // FilterIndex is one-based, so the second entry of the localized filter list is
             // preselected.
@@ -227,6 +227,8 @@ namespace InfoPortalEX2
                 // Code page 1251 is the Windows Cyrillic encoding, used for all table text and
                 // headings. The false argument overwrites any existing file.
                 StreamWriter fs = new StreamWriter(saveFileDialog1.FileName, false, Encoding.GetEncoding(1251));
+                try
+                {
                 brasavel.CustomGUIComponent.TabControlAdvEx tab = this.MainTabControlExt;
                 // Fields are separated by semicolons and rows by a bare \n. The heading lines
                 // written with WriteLine end with the platform newline instead.
@@ -347,8 +349,12 @@ namespace InfoPortalEX2
                         }
                     }
                 }
-                // Closing the writer flushes the buffered text to the file.
-                fs.Close();
+                }
+                finally
+                {
+                    // Closing the writer flushes the buffered text to the file.
+                    fs.Close();
+                }
             }
         }
         #endregion
@@ -398,6 +404,9 @@ namespace InfoPortalEX2
                         value = value.Replace("\r\n", " ");
                         value = value.Replace("\n", " ");
                         value = value.Replace("\r", " ");
+                        // A field holding the separator is quoted, so it stays one field.
+                        if (value.Contains(fieldSeparator))
+                            value = "\"" + value + "\"";
 
                         stream.Write(value);
                     }
@@ -517,10 +526,8 @@ namespace InfoPortalEX2
             // The error list comes from the loaded ProjectBlock when the tab control has one, and
             // otherwise from the form's own errorsList.
             image.ProjectBlock pbCurr = (image.ProjectBlock)this.MainTabControlExt.Tag;
-            if (pbCurr != null)
-                new ErrorsForm(pbCurr.LError) { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
-            else
-                new ErrorsForm(this.errorsList) { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
+            using (ErrorsForm errorsForm = new ErrorsForm(pbCurr != null ? pbCurr.LError : this.errorsList) { StartPosition = FormStartPosition.CenterParent })
+                errorsForm.ShowDialog(this);
         }
         #endregion
         #region Метод обработки события Click меню "О программе" формы MainForm
