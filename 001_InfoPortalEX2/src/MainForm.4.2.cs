@@ -355,7 +355,7 @@ namespace InfoPortalEX2
         #region Export_To_CSV
         private void cVSФорматToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            saveFileDialog1.InitialDirectory = Application.ExecutablePath;
+            saveFileDialog1.InitialDirectory = Application.StartupPath;
             saveFileDialog1.Filter = LocalizationStringsResources.MainFormStrings.SaveFilDialogFilter_CsvExport;
             saveFileDialog1.FilterIndex = 2;
             saveFileDialog1.RestoreDirectory = true;
@@ -364,6 +364,8 @@ namespace InfoPortalEX2
             if (saveFileDialog1.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 StreamWriter sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding(1251));
+                try
+                {
                 CustomGUIComponent.TabControlAdvEx tabControlAdvEx = this.MainTabControlExt;
                 string fieldSeparator = ";";
                 string lineSeparator = "\n";
@@ -475,7 +477,11 @@ namespace InfoPortalEX2
                         }
                     }
                 }
-                sw.Close();
+                }
+                finally
+                {
+                    sw.Close();
+                }
             }
         }
         #endregion Export_To_CSV
@@ -510,6 +516,8 @@ namespace InfoPortalEX2
                         value = value.Replace("\r\n", " ");
                         value = value.Replace("\n", " ");
                         value = value.Replace("\r", " ");
+                        if (value.Contains(fieldSeparator))
+                            value = "\"" + value + "\"";
 
                         stream.Write(value);
                     }
