@@ -123,6 +123,8 @@ namespace InfoPortalEX2
 			//kontrole zhurnala
 			foreach (TabPageAdv tPage in tc_Advex.TabPages)
 			{
+				if (tPage.Controls.Count == 0)
+					continue;
 				//journal
 				if (tPage.Controls[0] is JournalControl)
 				{
@@ -268,13 +270,15 @@ namespace InfoPortalEX2
              }//graphs
             else if(!(graphs)) {
             	if(tc_Advex == null) return;
-            	var gridGroup = (tc_Advex.TabPages[1].Controls[0] as JournalControl).GroupingGrid;
+            	var journal = tc_Advex.TabPages[1].Controls[0] as JournalControl;
+            	if(journal == null) return;
+            	var gridGroup = journal.GroupingGrid;
             	if(gridGroup == null) return;
             	var currCell = gridGroup.TableControl.CurrentCell;
             	if(currCell.RowIndex < 4) {
             		return;//selected not a record...
             	}
-            	Record jrRecord =  gridGroup.Table.Records[(currCell.RowIndex - 4)];
+            	Record jrRecord =  gridGroup.Table.FilteredRecords[(currCell.RowIndex - 4)];
             	string selected_date = "";
             	if(jrRecord != null) {
                 	string colFieldName1 = gridGroup.TableDescriptor.Columns[1].Name;
@@ -314,7 +318,11 @@ namespace InfoPortalEX2
                 if (gridGroup == null)
                     return;
             	this.UseWaitCursor = true;
-            	var s = DateTime.Parse(search);
+            	DateTime s;
+            	if (!DateTime.TryParse(search, out s)) {
+            		this.UseWaitCursor = false;
+            		return;
+            	}
                 DataView dv = (DataView)gridGroup.DataSource;
                 string colName = dv.Table.Columns[1].ColumnName;
                 dv.Sort = colName;
@@ -482,9 +490,9 @@ namespace InfoPortalEX2
                     Clipboard.Clear();
                     Clipboard.SetDataObject(new DataObject(strBuilder.ToString()), true, 5, 50);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }    
@@ -499,6 +507,8 @@ namespace InfoPortalEX2
                 GridGroupingControl gridGroup = (page.Controls[0] as JournalControl).GroupingGrid;
                 gridGroup.Table.SelectedRecords.Clear();
                 GridCurrentCell curr_cell = gridGroup.TableControl.CurrentCell;         
+                if (curr_cell.RowIndex < 4)
+                    return;
                 Record jrRecord = gridGroup.Table.FilteredRecords[(curr_cell.RowIndex - 4)]; 
                 gridGroup.Table.SelectedRecords.Add(jrRecord);
                 
@@ -520,8 +530,9 @@ namespace InfoPortalEX2
                     Clipboard.Clear();
                     Clipboard.SetDataObject(new DataObject(strBuilder.ToString()), true, 5, 50);                    
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }              
             }
         }
