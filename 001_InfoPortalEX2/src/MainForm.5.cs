@@ -181,9 +181,17 @@ namespace InfoPortalEX2
                 return;
             }
 
+            if (cc.TabPages.Count < 2)
+            {
+                return;
+            }
             TabPageAdv tabPage1 = cc.TabPages[1];//индекс 1 пока неважно что там - журнал или параметры (важно чтобы на этой вкладке в элементе управления был грид)
             var pb = (image.ProjectBlock)cc.Tag;
             var GridGroupingControl = tabPage1.Controls[0] as JournalControl;
+            if (GridGroupingControl == null)
+            {
+                return;
+            }
             // The journal is assigned before SetCheckedItems and the modal ShowDialog, so both
             // work with the control from this tab.
             ufmForm.JournalControl = GridGroupingControl;
@@ -446,6 +454,10 @@ namespace InfoPortalEX2
             while (MainTabControlExt.TabPages.Count > 1)
             {
                 TabPageAdv tabPageAdv = MainTabControlExt.TabPages[1];
+                foreach (Control child in tabPageAdv.Controls.OfType<Control>().ToList())
+                {
+                    child.Dispose();
+                }
                 tabPageAdv.Controls.Clear();
                 MainTabControlExt.TabPages.Remove(tabPageAdv);
                 tabPageAdv.Dispose();
@@ -505,12 +517,17 @@ namespace InfoPortalEX2
                 return;
             }
             var pb = (image.ProjectBlock)cc.Tag;
+            if (cc.TabPages.Count < 2)
+            {
+                return;
+            }
             TabPageAdv tabPage1 = cc.TabPages[1];
             if (tabPage1.Controls[0] is JournalControl)
             {
                 var journalForm = new ExportToOISForm((tabPage1.Controls[0] as JournalControl).GroupingGrid, pb, ArhiveInfo);
                 journalForm.StartPosition = FormStartPosition.CenterParent;
                 journalForm.ShowDialog();
+                journalForm.Dispose();
             }
         }
 
@@ -526,12 +543,17 @@ namespace InfoPortalEX2
                 return;
             }
             var pb = (image.ProjectBlock)cc.Tag;
+            if (cc.TabPages.Count < 2)
+            {
+                return;
+            }
             TabPageAdv tabPage1 = cc.TabPages[1];
             if (tabPage1.Controls[0] is JournalControl jc)
             {
                 var journalForm = new ExportToDanForm(jc.GroupingGrid, pb, ArhiveInfo);
                 journalForm.StartPosition = FormStartPosition.CenterParent;
                 journalForm.ShowDialog();
+                journalForm.Dispose();
             }
         }
         private void TestExportToOISToolStripMenuItem_Click(object sender, EventArgs e)

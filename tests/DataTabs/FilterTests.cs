@@ -81,6 +81,21 @@ namespace Tests.DataTabs
         }
 
         /// <summary>
+        /// With a settings file open there is no journal to filter: the user-filter window does not
+        /// open and nothing fails.
+        /// </summary>
+        [Fact]
+        public void UserFiltersWithoutAJournalOpenNothing()
+        {
+            OpenedArchive.Run("arh/sample.ust", a =>
+            {
+                Func<string> master = OpenedArchive.CloseNextDialog(null);
+                a.Call("UserFiltersToolStripMenuItem_Click");
+                Assert.Null(master());
+            });
+        }
+
+        /// <summary>
         /// A value clicked in the filter bar's drop-down filters the journal on that column, and the
         /// window goes on: a click on a row, then another tab, with the filtered rows shown.
         /// </summary>
