@@ -69,7 +69,7 @@ namespace InfoPortalEX2
 
             TabPageAdvEx pageJournals = (TabPageAdvEx)CtrlSettings.TabPages[0];
 
-            Record recordJournal = gridJournal.Table.Records[cell.RowIndex - 4];
+            Record recordJournal = gridJournal.Table.FilteredRecords[cell.RowIndex - 4];
 
             string dateColumnHeaderText = gridJournal.TableDescriptor.Columns[1].HeaderText;
 
@@ -214,6 +214,7 @@ namespace InfoPortalEX2
             if (ctrAux == null) return;
 
             projSave = (ProjectBlock)MainTabControlExt.Tag;
+            if (projSave == null) return;
 
             if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
             {
@@ -269,6 +270,7 @@ namespace InfoPortalEX2
             TabControlAdvEx ctrAux = MainTabControlExt;
             if (ctrAux == null) return;
             projSave = (ProjectBlock)MainTabControlExt.Tag;
+            if (projSave == null) return;
             if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
             {
                 Properties.Settings.Default.FolderSavedSetting = Path.Combine(Application.StartupPath, "");
@@ -327,6 +329,7 @@ namespace InfoPortalEX2
 
             if (ctrAux == null) return;
             projSave = (ProjectBlock)MainTabControlExt.Tag;
+            if (projSave == null) return;
             string fileName = projSave.FileName;
             string extensionFile = Path.GetExtension(fileName);
             Stream input = File.OpenRead(fileName);
@@ -337,6 +340,7 @@ namespace InfoPortalEX2
             {
                 StringBuilder sb = new StringBuilder();
                 string label = GetSettingsString();
+                if (label == null) return;
 
                 sb.Append(blocks[0]);
                 sb.Append(":");
@@ -355,6 +359,7 @@ namespace InfoPortalEX2
                 StringBuilder sb = new StringBuilder();
 
                 string label = GetSettingsString();
+                if (label == null) return;
                 sb.Append(blocks[0]);
                 sb.Append(":");
                 sb.Append(label);
@@ -690,11 +695,12 @@ namespace InfoPortalEX2
         private void UserFiltersToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TabControlAdvEx ctrAux = MainTabControlExt;
-            if (ctrAux == null) return;
+            if (ctrAux == null || ctrAux.TabCount < 2) return;
             Syncfusion.Windows.Forms.Tools.TabPageAdv journalPage = ctrAux.TabPages[1];
             ProjectBlock projSave = (ProjectBlock)ctrAux.Tag;
            
             JournalControl journalControl = (journalPage.Controls[0] as JournalControl);
+            if (journalControl == null) return;
             ufmForm.JournalControl = journalControl;
             ufmForm.SetCheckedItems();
             ufmForm.ShowDialog();
