@@ -69,8 +69,10 @@ namespace InfoPortalEX2
 					
 					Clipboard.SetDataObject(clipObj, true, 5, 50);
 				}
-				catch (Exception)
-				{} 
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				} 
 		 	}
         }
         private void ClearFiltersToolStripMenuItem_Click(object sender, EventArgs e)
@@ -139,7 +141,7 @@ namespace InfoPortalEX2
                 
                 GridCurrentCell curr = targetTable.TableControl.CurrentCell;
                 
-                if (curr.RowIndex > 2)
+                if (curr.RowIndex > 3)
                 {
                 	if (!FreezeColumnToolStripMenuItem.Checked)
                 	{
@@ -249,9 +251,9 @@ namespace InfoPortalEX2
                         
                         DataTable dt = (targetTable.DataSource as DataView).Table;
                         
-                        DataRow tabert = dt.Rows[curr.RowIndex - 4];
+                        Record tabert = targetTable.Table.FilteredRecords[curr.RowIndex - 4];
                         
-                        DateTime d = Convert.ToDateTime(tabert[1]);
+                        DateTime d = Convert.ToDateTime(tabert[dt.Columns[1].ColumnName]);
                         
                         int index = fastTrends.FindFastArhive(d);
                         if (index != -1)
@@ -290,7 +292,7 @@ namespace InfoPortalEX2
 
                     if (tabPageLA.Controls[0] is LaunchesControl)
 					{
-                        Record record = targetTable.Table.Records[curr.RowIndex - 4];
+                        Record record = targetTable.Table.FilteredRecords[curr.RowIndex - 4];
                         string column0 = targetTable.TableDescriptor.Columns[1].HeaderText;
                         DateTime d = Convert.ToDateTime(record[column0]);
 
@@ -352,7 +354,7 @@ namespace InfoPortalEX2
     			TabPageAdvEx tabPageSC1 = (TabPageAdvEx )tabSC.TabPages[0];
                 GridGroupingControl targetTableSC =  (tabPageSC1.Controls[0] as GridGroupingControl);
                     			               
-                    			Record record = targetTable.Table.Records[curr.RowIndex - 4];
+                    			Record record = targetTable.Table.FilteredRecords[curr.RowIndex - 4];
                                 string column0 = targetTable.TableDescriptor.Columns[1].HeaderText;
                                 recDate   = Convert.ToDateTime(record[column0]);
                                 recCurvesName = Convert.ToString(record[targetTable.TableDescriptor.VisibleColumns[2].Name]);
