@@ -28,6 +28,8 @@ namespace InfoPortalEX2
 
         private string _printOnlyThisTabPageName = null;
 
+        private GridGroupingControl _filteredGrid = null;
+
         private List<Object> _printObjectList = new List<object>();
 
         public PrintReportAdv PrintReportAdv
@@ -109,11 +111,11 @@ namespace InfoPortalEX2
 
             if (parentTabControlAdvEx == null) return;
 
-            if (parentTabControlAdvEx.SelectedTab != null && parentTabControlAdvEx.SelectedTab.Controls[0] is TabControl)
+            if (parentTabControlAdvEx.SelectedTab != null && parentTabControlAdvEx.SelectedTab.Controls[0] is TabControlAdvEx)
             {
                 parentTabControlAdvEx = parentTabControlAdvEx.SelectedTab.Controls[0] as TabControlAdvEx;
-                TabPageAdvEx selectedTabPage = parentTabControlAdvEx.SelectedTab as TabPageAdvEx;
-                GridGroupingControl ggc = (selectedTabPage.Controls[0] as GridGroupingControl);
+                TabPageAdv selectedTabPage = parentTabControlAdvEx.SelectedTab;
+                GridGroupingControl ggc = (selectedTabPage.Controls[0] as GridGroupingControl) ?? (selectedTabPage.Controls[0] as CounterControl)?.GroupingGridDayCounters;
                 _printObjectList.Add(ggc);
 
                 _printReportAdv.Init(_printObjectList, _pageSettings);
@@ -122,6 +124,7 @@ namespace InfoPortalEX2
                 ppd.Document = _printDocument;
                 ppd.ShowDialog(this);
                 ppd.Activate();
+                ppd.Dispose();
             }
             else if (parentTabControlAdvEx.SelectedTab != null)
             {
@@ -139,6 +142,7 @@ namespace InfoPortalEX2
                     ppd.Document = _printDocument;
                     ppd.ShowDialog(this);
                     ppd.Activate();
+                    ppd.Dispose();
                 }
                 else if (selectedTab.Controls[0] is SettingsControl)
                 {
@@ -153,6 +157,7 @@ namespace InfoPortalEX2
                     ppd.Document = _printDocument;
                     ppd.ShowDialog(this);
                     ppd.Activate();
+                    ppd.Dispose();
                 }
                 else if (selectedTab.Controls[0] is GridGroupingControl)
                 {
@@ -165,6 +170,7 @@ namespace InfoPortalEX2
                     ppd.Document = _printDocument;
                     ppd.ShowDialog(this);
                     ppd.Activate();
+                    ppd.Dispose();
                 }
 
             }
@@ -189,6 +195,10 @@ namespace InfoPortalEX2
             if (_printDocument.PrinterSettings.PrintRange == PrintRange.SomePages)
             {
                 _printReportAdv.CurrentPage = _printDocument.PrinterSettings.FromPage - 1;
+            }
+            else
+            {
+                _printReportAdv.ResetPrintCounters();
             }
         }
 
@@ -464,6 +474,7 @@ namespace InfoPortalEX2
                         recordFilterDescriptor.Conditions.Add(FilterCompareOperator.GreaterThanOrEqualTo, visibleDateTimeRange[0].ToString());
                         recordFilterDescriptor.Conditions.Add(FilterCompareOperator.LessThanOrEqualTo, visibleDateTimeRange[1].ToString());
                         ggc.TableDescriptor.RecordFilters.Add(recordFilterDescriptor);
+                        _filteredGrid = ggc;
                         TabPrintSelectTreeViewAdv.Nodes[0].Tag = ggc;
                     }
 
@@ -552,6 +563,8 @@ namespace InfoPortalEX2
             {
                 TreeNodeAdv tna = TabPrintSelectTreeViewAdv.Nodes[i];
 
+                if (_printOnlyThisTabPageName != null && tna.Text != _printOnlyThisTabPageName) continue;
+
                 if (tna.Nodes.Count == 0)
                 {
                     //узел без потомков
@@ -618,6 +631,7 @@ namespace InfoPortalEX2
             PrintPreviewDialogAdv printPreviewDialogAdv = new PrintPreviewDialogAdv(_printReportAdv);
             printPreviewDialogAdv.Document = _printDocument;
             printPreviewDialogAdv.ShowDialog(this);
+            printPreviewDialogAdv.Dispose();
         }
 
 
@@ -664,6 +678,11 @@ namespace InfoPortalEX2
 
 
             _printDocument = null;
+            if (_filteredGrid != null && !_filteredGrid.IsDisposed)
+            {
+                _filteredGrid.TableDescriptor.RecordFilters.RemoveAt(_filteredGrid.TableDescriptor.RecordFilters.Count - 1);
+                _filteredGrid = null;
+            }
             TabPrintSelectTreeViewAdv.Nodes.Clear();
             GC.Collect();
         }
