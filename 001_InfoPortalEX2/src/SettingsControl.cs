@@ -816,10 +816,12 @@ namespace InfoPortalEX2
                     }
                     else
                     {
-                        short sI1 = Convert.ToInt16(strarray[0]);
-                        short sI2 = Convert.ToInt16(strarray[1]);
-                        short sI3 = Convert.ToInt16(strarray[2]);
-                        short sI4 = Convert.ToInt16(strarray[3]);
+                        short sI1, sI2, sI3, sI4;
+                        if (!short.TryParse(strarray[0], out sI1) || !short.TryParse(strarray[1], out sI2) ||
+                            !short.TryParse(strarray[2], out sI3) || !short.TryParse(strarray[3], out sI4))
+                        {
+                            res = "Части IP адреса должны быть числами!";
+                        }
                     }
                     break;
                 // Formats 20, 22, 26, 27 and 38 only cap the length, at 10, 4, 8, 6 and 4
@@ -865,8 +867,9 @@ namespace InfoPortalEX2
                     break;
                 case 24:
                     break;
-                // Format 25 requires eleven characters after trimming and a '.', then leaves the
-                // decision to DateTime.TryParse on the raw text in the current culture.
+                // Format 25 requires eleven characters after trimming and a '.', as ConvertFormat
+                // shows it ('20.16.03.15'); the four pairs joined as '2016.03.15' go to
+                // DateTime.TryParse in the current culture.
                 case 25:
                     if (settingValue.Trim().Length != 11)
                     {
@@ -876,16 +879,20 @@ namespace InfoPortalEX2
                     {
                         res = "Некорректный формат даты! \n Отсутствует разделитель. Образец: 2016.03.15";
                     }
+                    else if (settingValue.Split('.').Length < 4)
+                    {
+                        res = "Введите корректные значения даты!";
+                    }
                     else
                     {
                         string[] setDate = settingValue.Split('.');
                         StringBuilder dateBuilder = new StringBuilder();
-                        dateBuilder.Append("20" + setDate[0])
-                            .Append(".").Append(setDate[1])
-                            .Append(".").Append(setDate[2]);
+                        dateBuilder.Append(setDate[0] + setDate[1])
+                            .Append(".").Append(setDate[2])
+                            .Append(".").Append(setDate[3]);
 
                         DateTime datetime;
-                        if (!DateTime.TryParse(settingValue, out datetime))
+                        if (!DateTime.TryParse(dateBuilder.ToString(), out datetime))
                         {
                             res = "Введите корректные значения даты!";
                         }
@@ -903,15 +910,25 @@ namespace InfoPortalEX2
                         res = "Значение не может содержать более 6 символов!";
                     }
                     break;
-                // Format 28 reads the text as a binary number, e.g. '1010' is 10; Convert.ToUInt16
-                // with base 2 throws on any other digit or on more than sixteen digits, even when
-                // the length message was already set.
+                // Format 28 reads the text as a binary number, e.g. '1010' is 10; text longer than
+                // sixteen characters, or text that Convert.ToUInt16 with base 2 rejects, gets a
+                // message.
                 case 28:
                     if (settingValue.Length >= 17)
                     {
                         res = "Значение не может содержать более 16 символов!";
                     }
-                    Convert.ToUInt16(settingValue, 2);
+                    else
+                    {
+                        try
+                        {
+                            Convert.ToUInt16(settingValue, 2);
+                        }
+                        catch (Exception)
+                        {
+                            res = "Введите двоичное число!";
+                        }
+                    }
                     break;
                 case 29:
                     if (settingValue.Length >= 11)
@@ -1044,10 +1061,10 @@ namespace InfoPortalEX2
                         }
                     }
                     break;
-                // Format 35 needs ten characters after trimming and a ':', then runs
-                // DateTime.TryParse on the untrimmed text.
+                // Format 35 needs eight characters after trimming and a ':', e.g. '10:20:17',
+                // then runs DateTime.TryParse on the untrimmed text.
                 case 35:
-                    if (settingValue.Trim().Length != 10)
+                    if (settingValue.Trim().Length != 8)
                     {
                         res = "Некорректный формат времени! \n Отсутствует разделитель. Образец: 10:20:17";
                     }
@@ -1233,6 +1250,7 @@ namespace InfoPortalEX2
                 if (validateText != string.Empty)
                 {
                     gridTableSettings.CurrentCell.SetError(validateText);
+                    e.Cancel = true;
                 }
             }
 
@@ -1292,9 +1310,9 @@ namespace InfoPortalEX2
                     string part2 = currentValue.Substring(indexFirst, indexSecond - indexFirst + 1);
                     string part3 = currentValue.Substring(indexSecond + 1, currentValue.Length - indexSecond - 1);
 
-                    SolidBrush blackBrush = new SolidBrush(Color.Black);
+                    Brush blackBrush = Brushes.Black;
                     // The quoted run is drawn with this blue brush; the other runs use black.
-                    SolidBrush greenBrush = new SolidBrush(Color.Blue);
+                    Brush greenBrush = Brushes.Blue;
 
                     graphics.DrawString(part1, font, blackBrush, e.Inner.ClipBounds, format);
 
@@ -1315,6 +1333,7 @@ namespace InfoPortalEX2
                     // runs.
                     e.Inner.Cancel = true;
                 }
+                format.Dispose();
             }
         }
 
