@@ -130,14 +130,16 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
         private void AddConditionButton_Click(object sender, EventArgs e)
         {
-            if (FirstConditionComboBox.Text.Length > 0 && FirstValuesClmnComboBox.Text.Length > 0)
+            FilterString = "";
+            if (FirstConditionComboBox.SelectedIndex >= 0 && FirstValuesClmnComboBox.Text.Length > 0)
             {
                 FilterString = "" + "[" + ColumnsNamesComboBox.Text + "]" 
                                 + GetFilter(FirstConditionComboBox.SelectedIndex, FirstValuesClmnComboBox.Text);
             }
-            if (SecondConditionComboBox.Text.Length > 0 && SecondValuesClmnComboBox.Text.Length > 0)
+            if (SecondConditionComboBox.SelectedIndex >= 0 && SecondValuesClmnComboBox.Text.Length > 0)
             {
-                FilterString += AND_RradioButton.Checked ? " AND " : " OR ";
+                if (FilterString.Length > 0)
+                    FilterString += AND_RradioButton.Checked ? " AND " : " OR ";
 
                 FilterString += "" + "[" + ColumnsNamesComboBox.Text + "]"
                                 + GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
@@ -157,7 +159,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
                 {
                     ListViewItem lv = ConditionsFilterListView.Items[a];
                     // проверка на наличие добавляемой записи  
-                    if (lv.Text.Contains(FilterString))
+                    if (lv.Text == FilterString)
                     {
                         conditionExists = true;
                     }
@@ -167,6 +169,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
                     ConditionsFilterListView.Items.Add(lvi);
                 }
             }
+            OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
         }
 
         private void DeleteConditionButton_Click(object sender, EventArgs e)
@@ -175,6 +178,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
             {
                 int index = ConditionsFilterListView.SelectedIndices[0];
                 ConditionsFilterListView.Items.RemoveAt(index);
+                OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
             }
             else MessageBox.Show(UserFilterMasterWindowStrings.ConditionToRemoveUnselected, UserFilterMasterWindowStrings.Attention
                 , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -183,7 +187,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         private void OkButton_Click(object sender, EventArgs e)
         {
             filterInfoForEdit = new FilterInfo();
-            if (FilterNameTextBox.Text.Length > 0)
+            if (FilterNameTextBox.Text.Trim().Length > 0)
             {
                 filterInfoForEdit.FilterName = FilterNameTextBox.Text.Trim();
                 filterInfoForEdit.OldFilterName = filterInfo.FilterName;
@@ -209,6 +213,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         private string GetFilter(int index, string text)
         {
             string str = "";
+            text = text.Replace("'", "''");
             switch (index)
             {
                 case 0:
