@@ -138,7 +138,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         /// <summary>
         /// Item order matters: GetFilter maps SelectedIndex 0 to 5 onto =, &lt;&gt;, &gt;, &gt;=,
         /// &lt;, &lt;=, so both combo boxes must list the six conditions in this order. OK stays
-        /// disabled until the MouseMove handler sees at least one condition.
+        /// disabled until the MouseMove handler, an Add or a Delete sees at least one condition.
         /// </summary>
         public void SetupFilterOptions()
         {
@@ -230,9 +230,10 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         /// </summary>
         private void AddConditionButton_Click(object sender, EventArgs e)
         {
-            // A condition is taken when its combo box text is non-empty, but GetFilter receives
-            // its SelectedIndex.
-            if ((FirstConditionComboBox.Text.Length > 0) &&
+            // A condition is taken when an item is selected in its combo box, and GetFilter
+            // receives its SelectedIndex.
+            FilterString = "";
+            if ((FirstConditionComboBox.SelectedIndex >= 0) &&
                  (FirstValuesClmnComboBox.Text.Length > 0))
             {
                 FilterString = "[" + ColumnsNamesComboBox.Text + "]" +
@@ -240,10 +241,10 @@ namespace InfoPortalEX2.UserFilterMasterWindow
             }
 
             // The second part is appended to whatever FilterString holds at this point.
-            if ((SecondConditionComboBox.Text.Length > 0) &&
+            if ((SecondConditionComboBox.SelectedIndex >= 0) &&
                 (SecondValuesClmnComboBox.Text.Length > 0))
             {
-                FilterString = FilterString + (AND_RradioButton.Checked ? " AND " : " OR ") + "[" +
+                FilterString = FilterString + (FilterString.Length > 0 ? (AND_RradioButton.Checked ? " AND " : " OR ") : "") + "[" +
                   ColumnsNamesComboBox.Text + "]" +
                   GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
             }
@@ -263,10 +264,8 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
                 for (int i = 0; i < ConditionsFilterListView.Items.Count; i++)
                 {
-                    // Contains is a substring test, so a new condition counts as present if it
-                    // appears inside a longer entry. For example, "[A] = 'x'" matches "[A] = 'x'
-                    // OR [A] = 'y'".
-                    if (ConditionsFilterListView.Items[i].Text.Contains(FilterString))
+                    // A new condition counts as present only if an entry has exactly the same text.
+                    if (ConditionsFilterListView.Items[i].Text == FilterString)
                     {
                         alreadyExist = true;
                     }
@@ -277,6 +276,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
                     ConditionsFilterListView.Items.Add(item);
                 }
             }
+            OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
         }
 
         private void DeleteConditionButton_Click(object sender, EventArgs e)
@@ -291,13 +291,14 @@ namespace InfoPortalEX2.UserFilterMasterWindow
                 // MultiSelect is off, so index 0 is the only possible selection.
                 int index = ConditionsFilterListView.SelectedIndices[0];
                 ConditionsFilterListView.Items.RemoveAt(index);
+                OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
             }
         }
 
         private void OkButton_Click(object sender, EventArgs e)
         {
             filterInfoForEdit = new brasavel.FilterButtonsControl.FilterInfo();
-            if (FilterNameTextBox.Text.Length > 0)
+            if (FilterNameTextBox.Text.Trim().Length > 0)
             {
                 filterInfoForEdit.FilterName = FilterNameTextBox.Text.Trim();
                 filterInfoForEdit.OldFilterName = filterInfo.FilterName;
@@ -341,6 +342,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         private string GetFilter(int index, string text)
         {
             string filterString = "";
+            text = text.Replace("'", "''");
 
             switch (index)
             {
@@ -376,7 +378,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         }
 
         /// <summary>
-        /// This is the only place that enables OK. The form's MouseMove fires only while the
+        /// Add and Delete also set OK from the list. The form's MouseMove fires only while the
         /// pointer is over the form's own surface, not over its child controls.
         /// </summary>
         private void SetAndAddFilterForm_MouseMove(object sender, MouseEventArgs e)
