@@ -175,13 +175,17 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
     private void AddConditionButton_Click(object sender, EventArgs e)
     {
-      if (FirstConditionComboBox.Text.Length > 0 && FirstValuesClmnComboBox.Text.Length > 0)
+      FilterString = "";
+      if (FirstConditionComboBox.SelectedIndex >= 0 && FirstValuesClmnComboBox.Text.Length > 0)
       {
         FilterString = "[" + ColumnsNamesComboBox.Text + "]" + GetFilter(FirstConditionComboBox.SelectedIndex, FirstValuesClmnComboBox.Text);
       }
-      if (SecondConditionComboBox.Text.Length > 0 && SecondValuesClmnComboBox.Text.Length > 0)
+      if (SecondConditionComboBox.SelectedIndex >= 0 && SecondValuesClmnComboBox.Text.Length > 0)
       {
-        FilterString += (AND_RradioButton.Checked) ? " AND " : " OR ";
+        if (FilterString.Length > 0)
+        {
+          FilterString += (AND_RradioButton.Checked) ? " AND " : " OR ";
+        }
 
         FilterString = FilterString + "[" + ColumnsNamesComboBox.Text + "]" + GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
       }
@@ -201,7 +205,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         for (int i = 0; i < ConditionsFilterListView.Items.Count; i++)
         {
           ListViewItem lvi = ConditionsFilterListView.Items[i];
-          if (lvi.Text.Contains(FilterString))
+          if (lvi.Text == FilterString)
           {
             isAdded = true; 
           }
@@ -212,6 +216,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
           ConditionsFilterListView.Items.Add(item);
         }
       }
+      OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
     }
 
     private void DeleteConditionButton_Click(object sender, EventArgs e)
@@ -220,6 +225,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
       {
         int indexOfConditionSelectedToRemove = ConditionsFilterListView.SelectedIndices[0];
         ConditionsFilterListView.Items.RemoveAt(indexOfConditionSelectedToRemove);
+        OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
       }
       else
       {
@@ -231,7 +237,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
     {
       this.filterInfo = new brasavel.FilterButtonsControl.FilterInfo();
 
-      if (this.FilterNameTextBox.Text.Length > 0)
+      if (this.FilterNameTextBox.Text.Trim().Length > 0)
       {
         filterInfo.FilterName = FilterNameTextBox.Text.Trim();
         for (int i = 0; i < ConditionsFilterListView.Items.Count; i++)
@@ -260,6 +266,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
     private string GetFilter(int index, string text)
     {
+      text = text.Replace("'", "''");
       string filter = "";
       switch (index)
       {
