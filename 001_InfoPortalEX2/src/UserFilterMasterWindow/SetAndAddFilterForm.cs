@@ -159,21 +159,23 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
         private void AddConditionButton_Click(object sender, EventArgs e)
         {
-            if (FirstConditionComboBox.Text.Length > 0 && FirstValuesClmnComboBox.Text.Length > 0)
+            FilterString = "";
+            if (FirstConditionComboBox.SelectedIndex >= 0 && FirstValuesClmnComboBox.Text.Length > 0)
             {
                // The column name goes in square brackets so names containing spaces still parse,
                // for example "[Unit Price] = 'x'".
                FilterString = "["+ColumnsNamesComboBox.Text + "]" + GetFilter(FirstConditionComboBox.SelectedIndex, FirstValuesClmnComboBox.Text);
             }
-            if (SecondConditionComboBox.Text.Length > 0 && SecondValuesClmnComboBox.Text.Length > 0)
+            if (SecondConditionComboBox.SelectedIndex >= 0 && SecondValuesClmnComboBox.Text.Length > 0)
             {
-                FilterString += AND_RradioButton.Checked ? " AND " : " OR ";
+                if (FilterString.Length > 0)
+                    FilterString += AND_RradioButton.Checked ? " AND " : " OR ";
                 FilterString += "[" + ColumnsNamesComboBox.Text + "]" + GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
             }
 
             // If this is the first entry, it is added at once. The scan below then finds it, which
-            // keeps it from being added twice. A later string is skipped when any existing entry
-            // already contains it as a substring.
+            // keeps it from being added twice. A later string is skipped when an existing entry
+            // has exactly the same text.
             if (FilterString.Length > 0)
             {
                 ListViewItem item = new ListViewItem();
@@ -184,13 +186,14 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
                 for (int i = 0; i < ConditionsFilterListView.Items.Count; i++)
                 {
-                    if (ConditionsFilterListView.Items[i].Text.Contains(FilterString))
+                    if (ConditionsFilterListView.Items[i].Text == FilterString)
                         itemIsContains = true;
                 }
 
                 if(!itemIsContains)
                   ConditionsFilterListView.Items.Add(item);
             }
+            OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
         }
 
         private void DeleteConditionButton_Click(object sender, EventArgs e)
@@ -200,6 +203,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
             {
                 int selectedConditionIndex = ConditionsFilterListView.SelectedIndices[0];
                 ConditionsFilterListView.Items.RemoveAt(selectedConditionIndex);
+                OkButton.Enabled = ConditionsFilterListView.Items.Count > 0;
             }
             else
                 MessageBox.Show(UserFilterMasterWindowStrings.ConditionToRemoveUnselected, UserFilterMasterWindowStrings.Attention, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -208,7 +212,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         private void OkButton_Click(object sender, EventArgs e)
         {
             filterInfo = new FilterInfo();
-            if (FilterNameTextBox.Text.Length > 0)
+            if (FilterNameTextBox.Text.Trim().Length > 0)
             {
                 filterInfo.FilterName = FilterNameTextBox.Text.Trim();
 
@@ -236,12 +240,13 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
         /// <summary>
         /// Maps an operator index to a quoted comparison. For example, index 2 with "10" gives "
-        /// &gt; '10'". Any index outside 0–5, such as -1 when the operator was typed rather than
-        /// picked, gives an empty string.
+        /// &gt; '10'". Any index outside 0–5 gives an empty string; Add takes a condition only
+        /// when its operator was picked.
         /// </summary>
         private string GetFilter(int index, string text)
         {
             string condition = "";
+            text = text.Replace("'", "''");
             switch (index)
             {
                 case 0:
@@ -269,8 +274,8 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
         private void SetAndAddFilterForm_MouseMove(object sender, MouseEventArgs e)
         {
-            // The OK button's enabled state changes only here, when the mouse moves over the
-            // form's own surface, so it follows the list's emptiness with a delay.
+            // The OK button's enabled state is refreshed here, when the mouse moves over the
+            // form's own surface, and after each add or delete of a condition.
             if (ConditionsFilterListView.Items.Count == 0)
             {
                   OkButton.Enabled = false;
