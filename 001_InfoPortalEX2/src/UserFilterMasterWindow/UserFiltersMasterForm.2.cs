@@ -67,7 +67,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
           for (int j = 0; j < this.FiltersCheckedListBox.Items.Count; j++)
           {
             brasavel.FilterButtonsControl.FilterInfo fiTempTwo = (brasavel.FilterButtonsControl.FilterInfo)FiltersCheckedListBox.Items[j];
-            if (fiTempTwo.FilterName.Contains(newFI.FilterName))
+            if (fiTempTwo.FilterName == newFI.FilterName)
             {
               FiltersCheckedListBox.SetItemChecked(j, true);
             }
@@ -90,6 +90,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
       {
         FiltersCheckedListBox.Items.Add(setAndAddFilterForm.FilterInfo);
       }
+      setAndAddFilterForm.Dispose();
     }
 
     private void AddToMainFormButton_Click(object sender, EventArgs e)
@@ -121,6 +122,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
           FiltersCheckedListBox.Items[index] = changedFilterInfo;
           journalControl.filterButtonsToolStrip.ChangeFilterButton(changedFilterInfo);
         }
+        editAndChangeFilterForm.Dispose();
       }
       else
       {
