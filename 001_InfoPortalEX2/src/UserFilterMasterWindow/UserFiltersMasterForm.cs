@@ -57,7 +57,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         /// <summary>
         /// Checks list entries that match buttons already on the toolbar, so the list mirrors the
         /// main window. Only ToolStripButton items count, and other toolbar items are skipped.
-        /// Matching is by substring of the name, so a button "Errors" checks both "Errors" and
+        /// Matching is by the whole name, so a button "Errors" checks "Errors" but not
         /// "Errors today". Nothing is ever unchecked here.
         /// </summary>
         public void SetCheckedItems()
@@ -78,7 +78,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
 
                     for (int j = 0; j < FiltersCheckedListBox.Items.Count; j++)
                     {
-                        if ((((FilterInfo)FiltersCheckedListBox.Items[j]).FilterName).Contains(fiForTSB.FilterName))
+                        if ((((FilterInfo)FiltersCheckedListBox.Items[j]).FilterName) == fiForTSB.FilterName)
                         {
                             FiltersCheckedListBox.SetItemChecked(j, true);
                         }
@@ -102,6 +102,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
             {
                 FiltersCheckedListBox.Items.Add(setAndAddFilterForm.FilterInfo);
             }
+            setAndAddFilterForm.Dispose();
         }
 
         /// <summary>
@@ -141,6 +142,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
                     FiltersCheckedListBox.Items[index] = filterInfo;
                     journalControl.filterButtonsToolStrip.ChangeFilterButton(filterInfo);
                 }
+                editForm.Dispose();
             }
             else
             { MessageBox.Show(UserFilterMasterWindowStrings.HighlightFilterForEditing, UserFilterMasterWindowStrings.Attention, MessageBoxButtons.OK, MessageBoxIcon.Information); }
