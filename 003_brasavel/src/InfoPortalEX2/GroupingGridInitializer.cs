@@ -286,7 +286,7 @@ namespace InfoPortalEX2
             gridGroupingControl.Table.Appearance.AnyCell.ReadOnly = true;
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (i != 0 || i != 3)
+                if (i != 0 && i != 3)
                 {
                     gridGroupingControl.TableDescriptor.Columns[i].AllowFilter = true;
                 }
@@ -344,7 +344,7 @@ namespace InfoPortalEX2
             gridGroupingControl.TableDescriptor.Columns[4].Appearance.AnyRecordFieldCell.CellType = "System.String";
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (i != 0 || i != 2 || i != 4)
+                if (i != 0 && i != 2 && i != 4)
                 {
                     gridGroupingControl.TableDescriptor.Columns[i].AllowFilter = true;
                 }
