@@ -318,6 +318,10 @@ namespace brasavel
         /// </summary>
         private void ExportToExcel(object sender, DoWorkEventArgs e)
         {
+            if (excelEngine != null)
+            {
+                excelEngine.Dispose();
+            }
             excelEngine = new ExcelEngine();
             excelEngine.Excel.DefaultVersion = ExcelVersion.Excel2007;
 
@@ -618,18 +622,19 @@ namespace brasavel
                    if (_bgwExportToExcel.CancellationPending)
                    {
                        e.Cancel = true;
+                       workBook.Close();
+                       workBook = null;
                        return;
                    }
                }
            }
 
            // Удаление лишних листов, созданных по умолчанию
-            for(int i = 0; i < workBook.Worksheets.Count; i++)
+            for(int i = workBook.Worksheets.Count - 1; i >= 0; i--)
            {
-               if (workBook.Worksheets[i].Name.Contains("Sheet"))
+               if (i > _groupingGridsList.Count && workBook.Worksheets[i].Name.Contains("Sheet"))
                {
                    workBook.Worksheets.Remove(i);
-                   i = 0;
                }
            }
        }
@@ -755,9 +760,9 @@ namespace brasavel
                 name = "Лист";
             }
 
-            // Cannot contains "[" "]" "*" "?" "/" "\"
+            // Cannot contains "[" "]" "*" "?" "/" "\" ":"
             bool hasInvalidChars = true;
-            string InvalidChars = "[]*?/\\";
+            string InvalidChars = "[]*?/\\:";
             foreach (char ch in InvalidChars.ToCharArray())
             {
                 hasInvalidChars = true;
@@ -771,7 +776,27 @@ namespace brasavel
                     }
                 }
             }
+            string baseName = name;
+            int suffix = 2;
+            while (SheetNameExists(name))
+            {
+                string tail = " (" + suffix + ")";
+                name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
+                suffix++;
+            }
             return name;
+        }
+
+        private bool SheetNameExists(string name)
+        {
+            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            {
+                if (string.Equals(workBook.Worksheets[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         #endregion
