@@ -185,7 +185,7 @@ namespace InfoPortalEX2
                 if (cbOpenAfterExport.Checked)
                 {
                     Process _excelAppProc = new Process();
-                    _excelAppProc.StartInfo.FileName = _saveFilePath;
+                    _excelAppProc.StartInfo.FileName = bgwExpExcel.SaveFilePath;
                     _excelAppProc.Start();
                 }
             }

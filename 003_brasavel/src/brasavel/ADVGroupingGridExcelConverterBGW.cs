@@ -64,7 +64,8 @@ namespace brasavel
 
         /// <summary>
         /// SaveExcelFile writes here, and the completion handler checks this path's directory.
-        /// Nothing in this class fills it, so the caller must set it before the worker completes.
+        /// This class only replaces it with a default path when its directory is missing, so the
+        /// caller must set it before the worker completes.
         /// </summary>
         public string SaveFilePath
         {
@@ -173,8 +174,9 @@ namespace brasavel
             }
             else
             {
-                // Only a warning is shown; no path is changed, so SaveExcelFile still targets
-                // _saveFilePath.
+                // The file name is kept and moved to the application's startup folder, so
+                // SaveExcelFile targets that default location.
+                _saveFilePath = Path.Combine(Application.StartupPath, Path.GetFileName(_saveFilePath) ?? "");
                 MessageBox.Show(LocalizationStringsResources.ADVGroupingGridExcelConverterControlStrings.SavingDirectory + _directoryPath + "\n" + LocalizationStringsResources.ADVGroupingGridExcelConverterControlStrings.NotExists + "\n" + LocalizationStringsResources.ADVGroupingGridExcelConverterControlStrings.CheckDirectoryExists + "\n" + LocalizationStringsResources.ADVGroupingGridExcelConverterControlStrings.FileWillBeSavedByDefaultAs + _saveFilePath, LocalizationStringsResources.ADVGroupingGridExcelConverterControlStrings.Attention, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             // The counters are cleared before subscribers run, so a handler reading
@@ -200,6 +202,8 @@ namespace brasavel
             this.workBook.SaveAs(this._saveFilePath);
             this.workBook.Close();
             workBook = null;
+            excelEngine.Dispose();
+            excelEngine = null;
             // Add GC call to free memory:
             GC.Collect();
             memory = Process.GetCurrentProcess().WorkingSet64 / 1000;
@@ -296,12 +300,16 @@ namespace brasavel
         /// <summary>
         /// Makes three passes over the workbook. The first names each tagged sheet and links it
         /// both ways to the summary sheet, the second fills each sheet with its grid's filtered
-        /// records, and the third drops sheets whose name still contains "Sheet". Sheet i+1 always
+        /// records, and the third drops the sheets of untagged grids. Sheet i+1 always
         /// belongs to grid i, which is why the workbook is created with one sheet more than there
         /// are grids.
         /// </summary>
         private void ExportToExcel(object sender, DoWorkEventArgs e)
         {
+            if (workBook != null)
+                workBook.Close();
+            if (excelEngine != null)
+                excelEngine.Dispose();
             excelEngine = new ExcelEngine();
             excelEngine.Excel.DefaultVersion = ExcelVersion.Excel2007;
             workBook = excelEngine.Excel.Workbooks.Create(_groupingGridsList.Count + 1);
@@ -348,8 +356,7 @@ namespace brasavel
             }
 
             // This pass has no Tag check, so an untagged grid is still copied into its sheet. That
-            // sheet keeps the name it got at creation, and the final pass removes any sheet whose
-            // name contains "Sheet".
+            // sheet keeps the name it got at creation, and the final pass removes it.
             for (int gridIndex = 0; gridIndex < _groupingGridsList.Count; gridIndex++)
             {
                 IWorksheet worksheet = workBook.Worksheets[gridIndex + 1];
@@ -625,16 +632,13 @@ namespace brasavel
                 }
             }
 
-            // Removing a sheet shifts the indices of the sheets after it, so i is reset. The loop
-            // increment then resumes at 1, so the summary sheet at index 0 is not checked again.
-            // Any sheet whose name contains "Sheet" is removed, including one named from a tag
-            // that contains that text.
-            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            // The sheets of untagged grids are removed, from the last one back, so a removal does
+            // not shift the sheets still to be checked.
+            for (int i = workBook.Worksheets.Count - 1; i > 0; i--)
             {
-                if (workBook.Worksheets[i].Name.Contains("Sheet"))
+                if (_groupingGridsList[i - 1].Tag == null)
                 {
                     workBook.Worksheets.Remove(i);
-                    i = 0;
                 }
             }
         }
@@ -776,8 +780,9 @@ namespace brasavel
 
         /// <summary>
         /// Turns a tag into a valid Excel sheet name: at most 31 characters, never empty, and each
-        /// of [ ] * ? / \ replaced by '-'. Truncation comes first and replacement keeps the length,
-        /// so the result stays within 31 characters. Example: "Data/2*" becomes "Data-2-".
+        /// of [ ] * ? / \ : replaced by '-'. Truncation comes first and replacement keeps the length,
+        /// so the result stays within 31 characters. Example: "Data/2*" becomes "Data-2-". A name
+        /// already in the workbook gets a " (2)", " (3)", ... suffix.
         /// </summary>
         private string TestNameWS(string name)
         {
@@ -787,7 +792,7 @@ namespace brasavel
             if (name.Length == 0)
                 name = "Лист";
             //замена некоторых символов
-            char[] subCharRemove = new[] { '[', ']', '*', '?', '/', '\\' };
+            char[] subCharRemove = new[] { '[', ']', '*', '?', '/', '\\', ':' };
 
             bool next = true;
             foreach (char chR in subCharRemove)
@@ -806,7 +811,23 @@ namespace brasavel
                 }
             }
 
+            string baseName = name;
+            for (int suffix = 2; SheetNameExists(name); suffix++)
+            {
+                string tail = " (" + suffix + ")";
+                name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
+            }
             return name;
+        }
+
+        private bool SheetNameExists(string name)
+        {
+            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            {
+                if (string.Equals(workBook.Worksheets[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
         }
     }
 }
