@@ -123,8 +123,8 @@ namespace brasavel.ConsoleWinForms
 
         /// <summary>
         /// Each key is found by substring, so any argument that contains one is taken as that key
-        /// and its next argument is read, including a value such as a path with "out" or "src" in
-        /// it. The checks are separate ifs, so one argument can trigger several keys. Messages
+        /// and its next argument is read as the value and then skipped, so a value is not taken
+        /// as a key. The checks are separate ifs, so one argument can trigger several keys. Messages
         /// collect in the local builder sb and are printed at the end.
         /// </summary>
         private void ParseCmdArgs(string[] args)
@@ -231,10 +231,9 @@ namespace brasavel.ConsoleWinForms
                        
                         if(pathContainsXMLFileName || !pathContainsSlash)
                         {
-                            // A bare name such as res.xml gives an empty directory, which
-                            // Directory.Exists rejects, so the value is dropped. Invalid path
-                            // characters throw here and lead to mode 99.
-                            string dirPath = Path.GetDirectoryName(path);
+                            // A bare name such as res.xml is taken in the current directory. Invalid
+                            // path characters throw here and lead to mode 99.
+                            string dirPath = Path.GetDirectoryName(Path.GetFullPath(path));
                             if (Directory.Exists(dirPath))
                             {
                                 _outPath = args[i + 1];
@@ -265,7 +264,7 @@ namespace brasavel.ConsoleWinForms
 
                         if (pathContainsTXTFileName || !pathContainsSlash)
                         {
-                            string dirPath = Path.GetDirectoryName(path);
+                            string dirPath = Path.GetDirectoryName(Path.GetFullPath(path));
                             if (Directory.Exists(dirPath))
                             {
                                 _reportPath = args[i + 1];
@@ -283,6 +282,9 @@ namespace brasavel.ConsoleWinForms
                         _startMode = 99;
                     }
                 }
+
+                if (curCmdArg.Contains(_SRC) || curCmdArg.Contains(_DT) || curCmdArg.Contains(_ENDDT) || curCmdArg.Contains(_OUT) || curCmdArg.Contains(_REPT))
+                    i++;
             }
 
             // This newline is written to the console even when no message was collected.
