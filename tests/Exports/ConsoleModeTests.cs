@@ -11,11 +11,12 @@ namespace Tests.Exports
     /// <summary>
     /// The console export modes of the program, run as a shell runs them: mono Ixnomex_AV.exe
     /// with the keys. The program finds the sample configuration in Configs beside it; the archive
-    /// and results are in a temporary folder whose path holds none of the keys.
+    /// and results are in a temporary folder whose name holds the keys src and out, read as part
+    /// of the path that follows a key.
     /// </summary>
     public class ConsoleModeTests : IDisposable
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "cmd_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        readonly string folder = Path.Combine(Path.GetTempPath(), "src_out_" + Guid.NewGuid().ToString("N").Substring(0, 8));
         readonly string archive;
 
         public ConsoleModeTests()

@@ -159,6 +159,7 @@ namespace brasavel.ConsoleWinForms
             {
               sbTemp.Append(Environment.NewLine).Append(ConsoleWinFormsStrings.SrcFilePathNotFound);
             }
+            i++;
           }
           catch (Exception)
           {
@@ -234,7 +235,7 @@ namespace brasavel.ConsoleWinForms
             if (tempPath.Contains(".xml") || tempPath.Contains(".XML") || !byDirectory)
             {
               // A path whose folder does not exist is dropped without any message.
-              if (Directory.Exists(Path.GetDirectoryName(tempPath)))
+              if (Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(tempPath))))
               {
                 _outPath = args[i + 1];
               }
@@ -246,6 +247,7 @@ namespace brasavel.ConsoleWinForms
                 _outDirectory = tempPath;
               }
             }
+            i++;
           }
           catch (Exception)
           {
@@ -265,7 +267,7 @@ namespace brasavel.ConsoleWinForms
             // marker.
             if (tempPath.Contains(".txt") || tempPath.Contains(".TXT") || !byDirectory)
             {
-              if (Directory.Exists(Path.GetDirectoryName(tempPath)))
+              if (Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(tempPath))))
               {
                 _reportPath = args[i + 1];
               }
@@ -277,6 +279,7 @@ namespace brasavel.ConsoleWinForms
                 _reportDirectory = tempPath;
               }
             }
+            i++;
           }
           catch (Exception)
           {
