@@ -94,6 +94,11 @@ namespace brasavel.ConsoleWinForms
                 _csvExporter.DataList = GetGroupingGridsListIxnomexARH();
             if (arhiveType == 1)
                 _csvExporter.DataList = GetGroupingGridsListOrionARH();
+            if (_csvExporter.DataList == null)
+            {
+                Environment.ExitCode = 1;
+                return;
+            }
             // экспорт в CSV
             _csvExporter.ExportToCSV_CMD();
         }
@@ -142,6 +147,8 @@ namespace brasavel.ConsoleWinForms
             catch (ImageExeption exc)
             {
                 Console.WriteLine(ConsoleWinFormsStrings.CriticalError_ReadingHeaderError + exc.Message);
+                fs.Close();
+                return null;
             }
 
             _projectBlock.ImHead = ih;
@@ -161,6 +168,7 @@ namespace brasavel.ConsoleWinForms
             else if (beusList.Count == 0)
             {
                 Console.WriteLine(ConsoleWinFormsStrings.ConfigurationFileNotFound);
+                fs.Close();
                 return null;
             }
             else
@@ -171,6 +179,7 @@ namespace brasavel.ConsoleWinForms
             _projectBlock.Beus = beus;
 
             List<string> allBlocks = (List<string>)ImageTools.ReadBloks(fs);
+            fs.Close();
             allBlocks.RemoveAt(0);
 
             ErrorList errorList = new ErrorList();
@@ -218,7 +227,7 @@ namespace brasavel.ConsoleWinForms
         public void AddSettingsGridToListIxnomexARH(DataSet settingsDataSetAV,
             DataSet journalDataSetAV, ArrayList ggcList)
         {
-            if (journalDataSetAV.Tables.Count == 3)
+            if (journalDataSetAV != null && journalDataSetAV.Tables.Count == 3)
             {
                 DataTable dt = journalDataSetAV.Tables[2];
                 
@@ -434,6 +443,11 @@ namespace brasavel.ConsoleWinForms
             List<string> files = new List<string>();
             List<Beus> beusList = new List<Beus>();
 
+            if (_config == null)
+            {
+                return (beusList);
+            }
+
             foreach (string dir in _config.FoldersXML)
             {
                 if (Directory.Exists(dir))
@@ -463,7 +477,7 @@ namespace brasavel.ConsoleWinForms
 
             if (File.Exists(xmlfile))
             {
-                FileStream fs = new FileStream(xmlfile, FileMode.Open);
+                FileStream fs = new FileStream(xmlfile, FileMode.Open, FileAccess.Read);
                 BinaryFormatter bf = new BinaryFormatter();
 
                 try
