@@ -53,6 +53,7 @@ namespace brasavel.ConsoleWinForms
                 _csvExporter.DataList = GetGroupingGridsListIxnomexARH();
             if (arhiveType == 1)
                 _csvExporter.DataList = GetGroupingGridsListOrionARH();
+            if (_csvExporter.DataList == null) { Environment.ExitCode = 1; return; }
             foreach (object item in _csvExporter.DataList)
             {
                 if (item is GridGroupingControl grid && Equals(grid.Tag, LocalizationStringsResources.ConsoleWinFormsStrings.Journal))
@@ -117,7 +118,8 @@ namespace brasavel.ConsoleWinForms
             Console.WriteLine("\n" + LocalizationStringsResources.ConsoleWinFormsStrings.ParsingJournal);
             Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.ReadingHeader);
 
-            FileStream imageStream = File.OpenRead(_cmdArgsParser.SrcPath);
+            using (FileStream imageStream = File.OpenRead(_cmdArgsParser.SrcPath))
+            {
             ImageHead imageHead = null;
 
             _projectBlock = new ProjectBlock();
@@ -128,6 +130,7 @@ namespace brasavel.ConsoleWinForms
             catch (ImageExeption imageExeption)
             {
                 Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.CriticalError_ReadingHeaderError + imageExeption.Message);
+                return null;
             }
             _projectBlock.ImHead = imageHead;
 
@@ -186,6 +189,7 @@ namespace brasavel.ConsoleWinForms
             }
             Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.ParsingCompleted);
             return arrayListAV;
+            }
         }
        
         private void AddJournalGridToListIxnomexOrionARH(DataSet ds, ArrayList ggcList)
@@ -201,7 +205,7 @@ namespace brasavel.ConsoleWinForms
 
         public void AddSettingsGridToListIxnomexARH(DataSet settingsDataSetAV, DataSet journalDataSetAV, ArrayList ggcList)
         {
-            if (journalDataSetAV.Tables.Count == 3)
+            if (journalDataSetAV != null && journalDataSetAV.Tables.Count == 3)
             {
                 DataTable settingsChangeJournalAV = journalDataSetAV.Tables[2];
                 DataView dataView = new DataView(settingsChangeJournalAV);
@@ -404,7 +408,7 @@ namespace brasavel.ConsoleWinForms
             string configFilePath = Application.StartupPath + @"\application.cfg";
             if (File.Exists(configFilePath))
             {
-                System.IO.FileStream fs = new FileStream(configFilePath, FileMode.Open);
+                System.IO.FileStream fs = new FileStream(configFilePath, FileMode.Open, FileAccess.Read);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 try
                 {
