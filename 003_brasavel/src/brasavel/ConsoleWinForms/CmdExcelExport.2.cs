@@ -64,6 +64,8 @@ namespace brasavel.ConsoleWinForms
             { _excelExporter.GridsList = GetGroupingGridsListIxnomexARH(); }
             if (arhiveType == 1)
             { _excelExporter.GridsList = GetGroupingGridsListOrionARH(); }
+            if (_excelExporter.GridsList == null)
+            { Environment.ExitCode = 1; return; }
 
             _excelExporter.ExportToExcel_CMD(_projectBlock, IxnomexEHFImage.ArhiveInfo);
         }
@@ -142,6 +144,8 @@ namespace brasavel.ConsoleWinForms
             catch (ImageExeption ex)
             {
                 Console.WriteLine(ConsoleWinFormsStrings.CriticalError_ReadingHeaderError+ex.Message);
+                fs.Close();
+                return null;
             }
 
 
@@ -165,6 +169,7 @@ namespace brasavel.ConsoleWinForms
                 if (beusList.Count == 0)
                 {
                     Console.WriteLine(ConsoleWinFormsStrings.ConfigurationFileNotFound);
+                    fs.Close();
                     return null;
                 }
                 configBeus = beusList[0];
@@ -175,6 +180,7 @@ namespace brasavel.ConsoleWinForms
 
             Console.WriteLine("Разбираем архив на блоки");
             List<string> blokList = ImageTools.ReadBloks(fs);
+            fs.Close();
             blokList.RemoveAt(0);
 
             #endregion
@@ -382,7 +388,7 @@ namespace brasavel.ConsoleWinForms
 
             if (File.Exists(cfgFilePath))
             {
-                FileStream fs = new FileStream(cfgFilePath, FileMode.Open);
+                FileStream fs = new FileStream(cfgFilePath, FileMode.Open, FileAccess.Read);
                 BinaryFormatter formatter = new BinaryFormatter();
                 // Десериализуем объект
                
