@@ -92,6 +92,7 @@ namespace brasavel.ConsoleWinForms
             // the sheets from this list in its order.
             if (arhiveType == 0) this._excelExporter.GridsList = this.GetGroupingGridsListIxnomexARH();
             if (arhiveType == 1) this._excelExporter.GridsList = this.GetGroupingGridsListOrionARH();
+            if (this._excelExporter.GridsList == null) { Environment.ExitCode = 1; return; }
             // The date range keeps the journal rows between -dt and -enddt, as the Excel wizard does.
             if (hasStartDateTime || hasEndtDateTime)
             {
@@ -174,8 +175,8 @@ namespace brasavel.ConsoleWinForms
 
 
         /// <summary>
-        /// Returns null when no configuration matches the archive header, so the exporter then gets
-        /// a null GridsList. Otherwise the sheet order is: journal, settings changes, settings
+        /// Returns null when the header can't be read or no configuration matches it, and then
+        /// nothing is exported. Otherwise the sheet order is: journal, settings changes, settings
         /// tables with the parameter view, starts/stops, then the three counter sheets.
         /// </summary>
         private List<GridGroupingControl> GetGroupingGridsListIxnomexARH()
@@ -197,9 +198,10 @@ namespace brasavel.ConsoleWinForms
             }
             catch (ImageExeption kek)
             {
-                // A header read failure is only reported: ih stays null and processing continues
-                // with it.
+                // A header read failure is reported and no sheets are built.
                 Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.CriticalError_ReadingHeaderError + kek.Message);
+                fs.Close();
+                return null;
             }
             _projectBlock.ImHead = ih;
             _projectBlock.FileName = this._cmdArgsParser.SrcPath;
@@ -227,6 +229,7 @@ namespace brasavel.ConsoleWinForms
                     Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.ConfigurationFileNotFound);
                     // Without a configuration nothing in the archive can be interpreted, so no
                     // sheets are built.
+                    fs.Close();
                     return null;
                 }
                 ObjBeus = confFilesList[0];  //работаем с единственным. т.к. конфиг всегда один
@@ -236,6 +239,7 @@ namespace brasavel.ConsoleWinForms
             //--парсим все блоки--------
             Console.WriteLine("Разбираем архив на блоки");
             List<string> BloksImageList = new ImageTools().ReadBloks(fs); //в листе - они по порядку, как в архиве. Но в 0й позиции - заголовок - нам он не нужен.
+            fs.Close();
             BloksImageList.RemoveAt(0);
 
             Console.WriteLine("Парсим журнал.");
@@ -470,7 +474,7 @@ namespace brasavel.ConsoleWinForms
             string FileName = Application.StartupPath + "\\application.cfg";
             if (File.Exists(FileName))
             {
-                System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Open);
+                System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bfConf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 try
                 {
