@@ -105,6 +105,8 @@ namespace brasavel
 
             // The order of AddBar calls sets the order of the four bars inside each date's cluster
             // and in the legend.
+            pane.CurveList.Clear();
+            pane.GraphObjList.Clear();
             ZedGraph.BarItem myBar1 = pane.AddBar("А+, кВт*час", list, Color.Blue);
             ZedGraph.BarItem myBar2 = pane.AddBar("А-, кВт*час", list2, Color.Red);
             ZedGraph.BarItem myBar3 = pane.AddBar("R+, кВАр*час", list3, Color.Green);
@@ -119,6 +121,7 @@ namespace brasavel
 
             // Recomputes the axis ranges from the new points; the next line reads MajorStep, so it
             // must come after this call.
+            pane.YAxis.Scale.MaxAuto = true;
             zedGraphControl1.AxisChange();
 
             // Adds one major step of headroom for the labels above the tallest bar, e.g. Max 100
