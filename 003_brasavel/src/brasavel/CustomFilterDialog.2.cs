@@ -115,7 +115,7 @@ namespace brasavel
             //Проверяется наличие второего условия
             if ((SecondConditionComboBox.Text.Length > 0) && (SecondValuesClmnComboBox.Text.Length > 0))
             {
-                FilterString = FilterString + (AND_RradioButton.Checked ? " AND " : " OR ");
+                if (FilterString.Length > 0) FilterString = FilterString + (AND_RradioButton.Checked ? " AND " : " OR ");
                 FilterString = FilterString + "[" + CoumnNameGroupBox.Text + "]" + GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
                 //Выводим текст в заголовок группы
                 groupingGrid.TopLevelGroupOptions.CaptionText += AND_RradioButton.Checked ? " И " : " ИЛИ " + GetFilter(SecondConditionComboBox.SelectedIndex, SecondValuesClmnComboBox.Text);
@@ -129,6 +129,7 @@ namespace brasavel
                     RecordFilter.LogicalOperator = Syncfusion.Grouping.FilterLogicalOperator.Or;
                 }
 
+                RecordFilter.Name = CoumnNameGroupBox.Text;
                 RecordFilter.Conditions.Add(GetFilterCompareOperator(SecondConditionComboBox.SelectedIndex), SecondValuesClmnComboBox.Text);
             }
 
