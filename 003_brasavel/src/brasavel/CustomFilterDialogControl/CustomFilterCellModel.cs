@@ -144,6 +144,7 @@ namespace brasavel.CustomFilterDialogControl
           else
             info.Table.TableDescriptor.RecordFilters.Add(dlg.RecordFilter);
         }
+        dlg.Dispose();
       }
       else
       {
