@@ -155,6 +155,7 @@ namespace brasavel.CustomFilterDialogControl
                         styleInfoIdentity.Table.TableDescriptor.RecordFilters.Add(customDialog.RecordFilter);
                     }
                 }
+                customDialog.Dispose();
             }
             else
             {
