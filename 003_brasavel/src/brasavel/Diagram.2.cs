@@ -68,8 +68,12 @@ namespace brasavel
             SolidBrush red = new SolidBrush(Color.Red);
             e.Graphics.FillPie(red, R, (float)(fi + alpha), (float)chi);
 
-            e.Graphics.DrawPie(new Pen(Color.Black, 3f), R, alpha, (float)fi);
-            e.Graphics.DrawPie(new Pen(Color.Black, 3f), R, (float)(fi + alpha), (float)chi);
+            Pen black = new Pen(Color.Black, 3f);
+            e.Graphics.DrawPie(black, R, alpha, (float)fi);
+            e.Graphics.DrawPie(black, R, (float)(fi + alpha), (float)chi);
+            black.Dispose();
+            green.Dispose();
+            red.Dispose();
 
             SizeF sf;
 
@@ -81,9 +85,10 @@ namespace brasavel
             StringFormat sformat = new StringFormat();
             sformat.Alignment = StringAlignment.Center;
             sformat.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString(s, f, new SolidBrush(Color.Black), Rtxt, sformat);
+            e.Graphics.DrawString(s, f, Brushes.Black, Rtxt, sformat);
             
             float size2 = 18f / ratio;
+            f.Dispose();
             f = new Font("Arial", size2);
             int intSizeY = (int)f.GetHeight();
             s = string.Format("Суммарный период {0:d}ч {1:d2}мин {2:d2}c",
@@ -96,17 +101,19 @@ namespace brasavel
             Size sizze = new Size(dim.Width, (int)sf.Height + 1);
             Rtxt = new Rectangle(pooi, sizze);
             
-            e.Graphics.DrawString(s, f, new SolidBrush(Color.Black), Rtxt, sformat);
+            e.Graphics.DrawString(s, f, Brushes.Black, Rtxt, sformat);
 
             int dy = (int)sf.Height + 1 + (int)(5f / ratio);
             Rtxt.Offset(new Point(0, dy));
             s = string.Format("   В режиме работы {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)",
                 (int)dowork.TotalHours, dowork.Minutes, dowork.Seconds, dper);
-            e.Graphics.DrawString(s, f, new SolidBrush(Color.Green), Rtxt, sformat);
+            e.Graphics.DrawString(s, f, Brushes.Green, Rtxt, sformat);
             Rtxt.Offset(new Point(0, intSizeY));
             s = string.Format("   В режиме стопа {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)",
                 (int)nowork.TotalHours, nowork.Minutes, nowork.Seconds, 100.0 - dper);
-            e.Graphics.DrawString(s, f, new SolidBrush(Color.Red), Rtxt, sformat);
+            e.Graphics.DrawString(s, f, Brushes.Red, Rtxt, sformat);
+            f.Dispose();
+            sformat.Dispose();
 
         }
 
