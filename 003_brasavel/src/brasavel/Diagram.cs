@@ -51,8 +51,8 @@ namespace brasavel {
       double rabsec = dowork.TotalSeconds;
 
       // 6h of 24h gives 25% and a 90 degree sweep, leaving 270 degrees for stop.
-      double mWorkPrc = 100.00 * rabsec / totalsec;      
-      double mWorkAngle = 360.0 * rabsec / totalsec; //градусы
+      double mWorkPrc = totalsec > 0 ? 100.00 * rabsec / totalsec : 0;      
+      double mWorkAngle = totalsec > 0 ? 360.0 * rabsec / totalsec : 0; //градусы
       double mWorkAngle1 = 360 - mWorkAngle; //градусы
 
       float mD = 700f / mMax;
@@ -67,12 +67,15 @@ namespace brasavel {
   
       SolidBrush brush1 = new SolidBrush( Color.Green );
       e.Graphics.FillPie( brush1, rPie, mStartAngle, (float)mWorkAngle );
+      brush1.Dispose();
       brush1 = new SolidBrush( Color.Red );
       e.Graphics.FillPie( brush1, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+      brush1.Dispose();
 
       Pen pen2 = new Pen( Color.Black, 3 ); //толщина ручки
       e.Graphics.DrawPie( pen2, rPie, mStartAngle, (float)mWorkAngle );
       e.Graphics.DrawPie( pen2, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+      pen2.Dispose();
 
       //=======================================================
       //Заголовок
@@ -86,10 +89,11 @@ namespace brasavel {
       snrg.Alignment = StringAlignment.Center;
       snrg.LineAlignment = StringAlignment.Center;
 
-      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Black), rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Black, rx, snrg );
 
       //Время наработки
       float fs = 18f / mMax;
+      font1.Dispose();
       font1 = new Font("Arial",fs);
       int dh = (int)font1.GetHeight();
       // (int)TotalHours rolls whole days into hours: 1 day 2h 5min shows as 26ч 05мин 00c.
@@ -101,18 +105,20 @@ namespace brasavel {
       Point Xt = new Point( 0 , rPie.Bottom + (int)(10f / mMax) );
       Size sizt = new Size(sz.Width, (int)rvg.Height +1 );
       rx = new Rectangle( Xt, sizt );
-      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Black), rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Black, rx, snrg );
       // The second line moves down by the first line's measured height plus 5/mMax, and the third
       // by the font's line height.
       int dy = (int)rvg.Height +1 +(int)(5f / mMax);
       rx.Offset( new Point( 0, dy ) );
       //время работы
       str = string.Format("   В режиме работы {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)dowork.TotalHours,dowork.Minutes,dowork.Seconds,mWorkPrc);
-      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Green), rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Green, rx, snrg );
       rx.Offset( new Point( 0, dh ) );
       // Stop share is the remainder of 100, so both printed shares sum to 100.
       str = string.Format("   В режиме стопа {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)nowork.TotalHours,nowork.Minutes,nowork.Seconds,100.0-mWorkPrc);
-      e.Graphics.DrawString(str, font1, new SolidBrush( Color.Red), rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Red, rx, snrg );
+      font1.Dispose();
+      snrg.Dispose();
       }
     private void Diagram_Resize( object sender, EventArgs e ) {
       }
