@@ -29,8 +29,8 @@ namespace brasavel
             //общее время в минутах
             double allTimeValue = System.Convert.ToDouble(workHours) * 60 + System.Convert.ToDouble(workMinutes);
             double allHoldTimeValue = System.Convert.ToDouble(holdHours) * 60 + System.Convert.ToDouble(holdMinutes);
-            double workPersentValue = (100 * allTimeValue) / (allTimeValue + allHoldTimeValue);
-            double holdPersentValue = (100 * allHoldTimeValue) / (allTimeValue + allHoldTimeValue);
+            double workPersentValue = (allTimeValue + allHoldTimeValue) > 0 ? (100 * allTimeValue) / (allTimeValue + allHoldTimeValue) : 0;
+            double holdPersentValue = (allTimeValue + allHoldTimeValue) > 0 ? (100 * allHoldTimeValue) / (allTimeValue + allHoldTimeValue) : 0;
 
             StringBuilder workStr = new StringBuilder();
             workStr.Append(LocalizationStringsResources.DiagramsControlStrings.Uptime + ": ");
@@ -252,7 +252,7 @@ namespace brasavel
                  ColorTranslator.FromHtml("#F0E68C"),
                 ColorTranslator.FromHtml("#98FB98"),
                  ColorTranslator.FromHtml("#4B0082"),
-                ColorTranslator.FromHtml("#4169E1"),
+                ColorTranslator.FromHtml("#9932CC"),
                  ColorTranslator.FromHtml("#778899"),
                 ColorTranslator.FromHtml("#BDB76B"),
                  ColorTranslator.FromHtml("#E0FFFF")
