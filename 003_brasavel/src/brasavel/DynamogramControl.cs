@@ -75,7 +75,7 @@ namespace brasavel
                 int jIndex = jDataView.Find(findDateTime);
                 if (jIndex != -1)
                 {
-                    DataRow dr = jDataView.Table.Rows[jIndex];
+                    DataRow dr = jDataView[jIndex].Row;
                     gn.Number = Convert.ToInt32(dr[0]);
                     _graphNotesList[i] = gn;
                 }
