@@ -19,6 +19,7 @@ namespace brasavel
         /// The constructor accepts any value here; only SetMaxErrors rejects values below 1.
         /// </summary>
         private int _maxErrors = 10000;
+        private bool _limitWarned;
 
         public ErrorCollector(int maxErrors = 10000)
         {
@@ -31,13 +32,14 @@ namespace brasavel
 
             lock (_lock)
             {
-                // Once full, the incoming entry is dropped; at exactly the cap the oldest entry is
-                // removed and a warning appended, so the count stays at the cap and each later
-                // call repeats this, e.g. cap 3 with [a,b,c] plus d gives [b,c,W] and d is lost.
+                // Once full, the incoming entry is dropped; the first time the cap is reached the
+                // oldest entry is removed and a warning appended, so the count stays at the cap,
+                // e.g. cap 3 with [a,b,c] plus d gives [b,c,W] and d is lost.
                 if (_errors.Count >= _maxErrors)
                 {
-                    if (_errors.Count == _maxErrors)
+                    if (_errors.Count == _maxErrors && !_limitWarned)
                     {
+                        _limitWarned = true;
                         // Заменяем самую старую ошибку на предупреждение
                         _errors.RemoveAt(0);
 
@@ -52,6 +54,7 @@ namespace brasavel
                 // does) gets a new timestamp.
                 error.DateTime = System.DateTime.Now;
                 _errors.Add(error);
+                _limitWarned = false;
             }
         }
 
@@ -93,9 +96,8 @@ namespace brasavel
         {
             get
             {
-                // AsReadOnly wraps the live list rather than copying it, so later additions show
-                // through the returned view.
-                lock (_lock) return _errors.AsReadOnly();
+                // ToList copies the list under the lock, so the returned view is a snapshot.
+                lock (_lock) return _errors.ToList().AsReadOnly();
             }
         }
 
