@@ -40,10 +40,15 @@ namespace brasavel.Export
             pd.PrintController = exc;
 
             // and safely launch the document
-            pd.Print();
-
-            // crucial reset the driver back to default
-            pd.PrintController = oldController;
+            try
+            {
+                pd.Print();
+            }
+            finally
+            {
+                // crucial reset the driver back to default
+                pd.PrintController = oldController;
+            }
         }
     }
 
@@ -125,13 +130,14 @@ namespace brasavel.Export
             int Height = e.PageBounds.Height;
 
             // Создаем буфер графики
+            if (surf != null) surf.Dispose();
             surf = new Bitmap(Width, Height);
 
             // Создаем графический объект для рисования в буфере и заполнения фона
             Graphics surfGraph = Graphics.FromImage(surf);
             // A new Bitmap starts transparent, and JPEG keeps no alpha channel, so the page is
             // painted white first to keep the areas the handler does not draw white in the file.
-            surfGraph.FillRectangle(new SolidBrush(Color.White), e.PageBounds);
+            surfGraph.FillRectangle(Brushes.White, e.PageBounds);
             
             // на всякий случай отключим сглаживание
             surfGraph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
@@ -185,6 +191,9 @@ namespace brasavel.Export
             // before Print returns to Export.
             repForm.Close();
             repForm.Dispose();
+
+            if (surf != null) surf.Dispose();
+            surf = null;
         }
     }
 }
