@@ -19,10 +19,16 @@ namespace brasavel.Export
       pce.Folder = folder;
       pd.PrintController = pce;
 
-      pd.Print();
-      // The caller's controller is restored after printing, so later ordinary printing from the
-      // same document still goes to its original target.
-      pd.PrintController = OldPrintController;
+      try
+      {
+        pd.Print();
+      }
+      finally
+      {
+        // The caller's controller is restored after printing, so later ordinary printing from the
+        // same document still goes to its original target.
+        pd.PrintController = OldPrintController;
+      }
     }
     public ImageExport() { }
   }
