@@ -57,6 +57,9 @@ namespace brasavel.Export
       repForm.Refresh();
       string fileName = Path.Combine(folder, string.Format("Page_{0:d3}.jpg", countPages));
       surf.Save(fileName, ImageFormat.Jpeg);
+      e.Graphics.Dispose();
+      surf.Dispose();
+      surf = null;
       // Pumps pending window messages so the progress window can repaint between pages.
       Application.DoEvents();
     }
@@ -75,7 +78,7 @@ namespace brasavel.Export
       var graphics = Graphics.FromImage(surf);
 
       // заливаем белым фоном!
-      graphics.FillRectangle(new SolidBrush(Color.White), e.PageBounds);
+      graphics.FillRectangle(Brushes.White, e.PageBounds);
       // With smoothing turned off, lines are drawn without anti-aliasing.
       graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
       return graphics;
