@@ -76,6 +76,8 @@ namespace brasavel.ExporterToCSV
         public void ExportToCSV_CMD()
         {
             StreamWriter sw = new StreamWriter(_saveFilePath, false, Encoding.GetEncoding(1251));
+            try
+            {
 
             for (int i = 0; i < _dataList.Count; i++ )
             {
@@ -91,7 +93,7 @@ namespace brasavel.ExporterToCSV
 
                     for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++)
                     {
-                        string columnName = ggc.TableDescriptor.Columns[j].Name;
+                        string columnName = ggc.TableDescriptor.VisibleColumns[j].Name;
 
                         // Position is left out here and in ExportGroupingControlToCSV alike, so
                         // the header and the data lines keep the same columns.
@@ -138,7 +140,7 @@ namespace brasavel.ExporterToCSV
 
                         for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++)
                         {
-                            string columnName = ggc.TableDescriptor.Columns[j].Name;
+                            string columnName = ggc.TableDescriptor.VisibleColumns[j].Name;
 
                             if (columnName == "Position") continue; // пропускаем позицию
 
@@ -149,6 +151,7 @@ namespace brasavel.ExporterToCSV
                         sw.Write(_lineSeparator);
                         ExportGroupingControlToCSV(ggc, sw);
                         sw.Write(_lineSeparator);
+                        ggc.Dispose();
                     }
                 }
 
@@ -168,7 +171,7 @@ namespace brasavel.ExporterToCSV
 
                     for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++)
                     {
-                        string columnName = ggc.TableDescriptor.Columns[j].Name;
+                        string columnName = ggc.TableDescriptor.VisibleColumns[j].Name;
 
                         if (columnName == "Position") continue; // пропускаем позицию
 
@@ -182,7 +185,11 @@ namespace brasavel.ExporterToCSV
                 }
             }
 
-            sw.Close();
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
 
         /// <summary>
@@ -199,7 +206,7 @@ namespace brasavel.ExporterToCSV
                 for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++ )
                 {
 
-                    string columnName = ggc.TableDescriptor.Columns[j].Name;
+                    string columnName = ggc.TableDescriptor.VisibleColumns[j].Name;
 
                     if (columnName == "Position") continue; // пропускаем позицию
 
