@@ -28,8 +28,8 @@ namespace brasavel.ExporterToCSV
     /// </summary>
     private string _lineSeparator = "\n";
     /// <summary>
-    /// Field values are never quoted. Instead, ExportGroupingControlToCSV strips double quotes from
-    /// them, so a value that itself contains ";" will split into two fields.
+    /// ExportGroupingControlToCSV strips double quotes from field values and quotes a value that
+    /// itself contains the separator, so it stays one field.
     /// </summary>
     private string _fieldSeparator = ";";
     private string _saveFilePath = "";
@@ -77,6 +77,8 @@ namespace brasavel.ExporterToCSV
       // Code page 1251 is used so that Cyrillic captions and column names are written as single
       // bytes, and the append flag set to false overwrites any existing file at the path.
       StreamWriter sw = new StreamWriter(_saveFilePath, false, System.Text.Encoding.GetEncoding(1251));
+      try
+      {
       for (int i = 0; i < _dataList.Count; i++)
       {
         // The three type checks are independent ifs, so each item is tested against every layout,
@@ -92,7 +94,7 @@ namespace brasavel.ExporterToCSV
           // which keeps the headers and values aligned.
           for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++)
           {
-            string colName = ggc.TableDescriptor.Columns[j].Name;
+            string colName = ggc.TableDescriptor.VisibleColumns[j].Name;
             if (colName != "Index")
             {
               sw.Write(colName);
@@ -128,7 +130,7 @@ namespace brasavel.ExporterToCSV
 
             for (int j = 0; j < launchesGroupingGrid.TableDescriptor.VisibleColumns.Count; j++)
             {
-              string colName = launchesGroupingGrid.TableDescriptor.Columns[j].Name;
+              string colName = launchesGroupingGrid.TableDescriptor.VisibleColumns[j].Name;
               if (colName != "Index")
               {
                 sw.Write(colName);
@@ -138,6 +140,7 @@ namespace brasavel.ExporterToCSV
             sw.Write(_lineSeparator);
             ExportGroupingControlToCSV(launchesGroupingGrid, sw);
             sw.Write(_lineSeparator);
+            launchesGroupingGrid.Dispose();
           }
         }
 
@@ -154,7 +157,7 @@ namespace brasavel.ExporterToCSV
 
           for (int j = 0; j < ggc.TableDescriptor.VisibleColumns.Count; j++)
           {
-            string colName = ggc.TableDescriptor.Columns[j].Name;
+            string colName = ggc.TableDescriptor.VisibleColumns[j].Name;
             if (colName != "Index")
             {
               sw.Write(colName);
@@ -166,7 +169,11 @@ namespace brasavel.ExporterToCSV
           ExportGroupingControlToCSV(ggc, sw);
         }
       }
-      sw.Close();
+      }
+      finally
+      {
+        sw.Close();
+      }
     }
     private void ExportGroupingControlToCSV(GridGroupingControl ggc, StreamWriter sw)
     {
@@ -177,13 +184,15 @@ namespace brasavel.ExporterToCSV
         var rec = ggc.TableModel.Table.FilteredRecords[j];
         for (int k = 0; k < ggc.TableDescriptor.VisibleColumns.Count; k++)
         {
-          string colName = ggc.TableDescriptor.Columns[k].Name;
+          string colName = ggc.TableDescriptor.VisibleColumns[k].Name;
           if (colName != "Index")
           {
             // Double quotes are removed rather than escaped. For example, a value written as 5"1
             // appears in the file as 51.
             string s = rec.GetValue(colName).ToString();
             s = s.Replace("\"", "");
+            if (s.Contains(_fieldSeparator))
+              s = "\"" + s + "\"";
             sw.Write(s);
             sw.Write(_fieldSeparator);
           }
