@@ -97,7 +97,7 @@ namespace brasavel.ExporterToDAN
         public static DANTag BUR5 = new DANTag(@"BUR5", @"Уровень жидкости в Баке линии 2, м");
         public static DANTag VOB1 = new DANTag(@"VOB1", @"Объем жидкости в осреднителе, м3");
         public static DANTag VOB4 = new DANTag(@"VOB4", @"Объем жидкости из Баке линии 1, м3");
-        public static DANTag VOB5 = new DANTag(@"VOB5", @"Объем жидкости из Баке линии 1, м3");
+        public static DANTag VOB5 = new DANTag(@"VOB5", @"Объем жидкости из Баке линии 2, м3");
         public static DANTag VOLB = new DANTag(@"VOLB", @"Откачанный из баков объем, м3");
         public static DANTag RASB = new DANTag(@"RASB", @"Расход жидкости по уровню в баках, л/с");
         public static DANTag RAD1 = new DANTag(@"RAD1", @"Расход из Бака линии 1, л/с");
