@@ -4,6 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using System.IO;
 using System.Data;
+using System.Globalization;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using brasavel.CustomStandartClasses;
 using Syncfusion.Grouping;
@@ -89,7 +90,10 @@ namespace brasavel.ExporterToDAN
 				FileMode.Open,
 				FileAccess.Write,
 				FileShare.Write);
-			StreamWriter sw = new StreamWriter(fs, Encoding.GetEncoding("cp866"));
+			StreamWriter sw = null;
+			try
+			{
+			sw = new StreamWriter(fs, Encoding.GetEncoding("cp866"));
 
 			StringBuilder sb = new StringBuilder();
 		
@@ -97,6 +101,11 @@ namespace brasavel.ExporterToDAN
 			DataView dataView = (DataView)_gridGroupingControl.DataSource;
 
 			//первое значение с кодом DAN, к той секунде, с которой начинается экспорт
+			if (_gridGroupingControl.Table.FilteredRecords.Count == 0)
+			{
+				e.Cancel = true;
+				return;
+			}
 			Record tempRecord = (_gridGroupingControl.Table.FilteredRecords[0]);			
 			DateTime twoDAN = (DateTime)tempRecord.GetValue(dataView.Table.Columns[1].ColumnName);
 			int oneDAN = (twoDAN.Hour * 3600 + twoDAN.Minute * 60 + twoDAN.Second) * 10;
@@ -156,7 +165,7 @@ namespace brasavel.ExporterToDAN
 				DateTime date = (DateTime)record.GetValue(dataView.Table.Columns[1].ColumnName);
 				TimeSpan SS = (date - twoDAN);
 				double timeSpan = SS.TotalSeconds;
-				int howDAN = (SS.Hours * 3600 + SS.Minutes * 60 + SS.Seconds) * 10;
+				int howDAN = ((int)SS.TotalSeconds) * 10;
 				sb.Append(howDAN.ToString()).Append(" ");
 
 				//Заполним строку файла
@@ -176,7 +185,7 @@ namespace brasavel.ExporterToDAN
 							}
 							if (DanTag == "RASI")
 							{
-								value = (double.Parse(value)/3.6).ToString("f4").Replace(",", ".");
+								value = (double.Parse(value.Replace(',', '.'), CultureInfo.InvariantCulture)/3.6).ToString("f4").Replace(",", ".");
 							}
 							
 							sb.Append((value).Replace(",",".")).Append(" ");
@@ -208,10 +217,17 @@ namespace brasavel.ExporterToDAN
 			//конец файла******
 			Record lastRecord = _gridGroupingControl.Table.FilteredRecords[_gridGroupingControl.Table.FilteredRecords.Count-1];
 			DateTime lastDate = (DateTime)lastRecord.GetValue(dataView.Table.Columns[1].ColumnName);
-			int lastHowDAN = (lastDate.Hour * 3600 + lastDate.Minute * 60 + lastDate.Second) * 10;
+			int lastHowDAN = oneDAN + ((int)(lastDate - twoDAN).TotalSeconds) * 10;
 			string lastLineOfDANFile = "PROCE9 (" + lastHowDAN + ");___Процесс завершен по команде________";
 			sw.WriteLine(lastLineOfDANFile);
-			sw.Close();
+			}
+			finally
+			{
+				if (sw != null)
+					sw.Close();
+				else
+					fs.Close();
+			}
 		}
 		private void _bgwExportToDan_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
@@ -246,6 +262,11 @@ namespace brasavel.ExporterToDAN
 			{
 				System.Windows.Forms.MessageBox.Show((ex.Message), "Ошибка!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				Logger.Log.Error("DanExporter: " + ex.Message);
+				if (ExportCompleted != null)
+				{
+					ExportCompleted(this, new RunWorkerCompletedEventArgs(null, null, true));
+				}
+				return;
 			}
 
 			_gridGroupingControl.TableDescriptor.VisibleColumns.Reset();
@@ -262,6 +283,7 @@ namespace brasavel.ExporterToDAN
 			_progressMessage = string.Empty;
 
 			DataView dataView = (DataView)_gridGroupingControl.DataSource;
+			_foundDANTagsList.Clear();
 			for (int i = 2; i < dataView.Table.Columns.Count; i++)
 			{
 				string danTag = ((DataColumnEx)dataView.Table.Columns[i]).DanTag;
