@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -151,12 +152,18 @@ namespace brasavel.ExporterToDAN
             // FileMode.Open needs the file Start created. Because Start truncated it, writing from
             // the beginning leaves no old content.
             StreamWriter sw = new StreamWriter(new FileStream(_saveFilePath, FileMode.Open, FileAccess.Write, FileShare.Write), Encoding.GetEncoding("cp866"));
+            try
+            {
             StringBuilder sb = new StringBuilder("");
 
             var dataView = (DataView)_gridGroupingControl.DataSource;
 
-            // With no filtered records this index throws, and the exception reaches subscribers
-            // through the completed event's Error.
+            // With no filtered records the run ends as cancelled, so the empty file is deleted.
+            if (_gridGroupingControl.Table.FilteredRecords.Count == 0)
+            {
+                e.Cancel = true;
+                return;
+            }
             DateTime firstRecordDate = (DateTime)_gridGroupingControl.Table.FilteredRecords[0].GetValue(dataView.Table.Columns[1].ColumnName);
             // Seconds since midnight of the first record, in tenths; for example, 01:02:03 gives
             // 3723 s and 37230.
@@ -232,10 +239,10 @@ namespace brasavel.ExporterToDAN
                     TimeSpan totalTime = (DateTime)gridRecord.GetValue(dataView.Table.Columns[1].ColumnName) - firstRecordDate;
                     double tTT = totalTime.TotalSeconds;
                     // Time offset from the first record in tenths of a second, built from the
-                    // Hours, Minutes and Seconds components only, so whole days and fractions of a
+                    // Days, Hours, Minutes and Seconds components, so fractions of a
                     // second add nothing. For example, 01:02:03 to 01:03:05 is 62 s, written as
                     // 620.
-                    int Time = (totalTime.Hours * 3600 + totalTime.Minutes * 60 + totalTime.Seconds) * 10;
+                    int Time = (totalTime.Days * 86400 + totalTime.Hours * 3600 + totalTime.Minutes * 60 + totalTime.Seconds) * 10;
 
                     sb.Append(Time.ToString()).Append(" ");
                     // Values follow the tag list order, not the column order, so every line has
@@ -259,7 +266,7 @@ namespace brasavel.ExporterToDAN
                                 // RASI is divided by 3.6 and written with four decimals and a dot,
                                 // so 36 becomes 10.0000.
                                 if (cuttentTagName == "RASI")
-                                    value = ((Convert.ToDouble(value)) / 3.6).ToString("f4").Replace(",", ".");
+                                    value = ((Convert.ToDouble(value.Replace(",", "."), CultureInfo.InvariantCulture)) / 3.6).ToString("f4").Replace(",", ".");
 
                                 sb.Append(value.Replace(",", ".")).Append(" ");
                                 break;
@@ -297,14 +304,18 @@ namespace brasavel.ExporterToDAN
                 }
 
             }
-            // The closing line uses the last filtered record's time of day, not an offset,
-            // computed like the start time; 02:00:00 gives 72000.
+            // The closing line is the start time plus the last filtered record's offset, so a
+            // range past midnight does not end below the start; 02:00:00 on the same day gives 72000.
             DateTime lastRecordDate = (DateTime)_gridGroupingControl.Table.FilteredRecords[_gridGroupingControl.Table.FilteredRecords.Count - 1].GetValue(dataView.Table.Columns[1].ColumnName);
-            int last_depth = (lastRecordDate.Hour * 3600 + lastRecordDate.Minute * 60 + lastRecordDate.Second);
+            int last_depth = firstRecord_depth + (int)(lastRecordDate - firstRecordDate).TotalSeconds;
             int final_point_time = last_depth * 10;
             var last_lineB = $"PROCE9 ({final_point_time});___Процесс завершен по команде________";
             sw.WriteLine(last_lineB);
-            sw.Close();
+            }
+            finally
+            {
+                sw.Close();
+            }
 
         }
 
@@ -340,7 +351,8 @@ namespace brasavel.ExporterToDAN
         public void Start()
         {
             // File.Create makes or truncates the file and it is closed at once, so DoWork can
-            // reopen it. A failure is shown and logged, but the worker is still started.
+            // reopen it. A failure is shown and logged, and the run ends as cancelled without
+            // starting the worker.
             try
             {
                 LoggerIC.Log.Info("DanExporter:" + "Начато создание файла dan");
@@ -351,6 +363,9 @@ namespace brasavel.ExporterToDAN
             {
                 MessageBox.Show(ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 LoggerIC.Log.Error("DanExporter: " + ex.Message);
+                if (ExportCompleted != null)
+                    ExportCompleted(this, new RunWorkerCompletedEventArgs(null, null, true));
+                return;
             }
 
 
@@ -367,6 +382,7 @@ namespace brasavel.ExporterToDAN
             _progressMessage = string.Empty;
 
             var dataView = (DataView)_gridGroupingControl.DataSource;
+            _foundDANTagsList.Clear();
             for (int i = 2; i < dataView.Table.Columns.Count; i++) // начало с 2 т.к. 0 и 1 - служебные колонки
             {
                 // The cast requires every column from index 2 on to be a DataColumnEx; columns
