@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Xml;
 using System.IO;
 using System.Data;
+using System.Globalization;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using brasavel.CustomStandartClasses;
 using brasavel.LocalizationStringsResources;
@@ -171,7 +172,7 @@ namespace brasavel.ExporterToOIS
 						if (valueName.Contains('i'))
 						{
 							double iValue = 0.0;
-							if (double.TryParse(XMLValue.Value.Replace(".", ","), out iValue))
+							if (double.TryParse(XMLValue.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out iValue))
 								iSum += iValue;
 						}
 					}
@@ -211,8 +212,8 @@ namespace brasavel.ExporterToOIS
 			if (_isExportToWebService == true)
 			{
 				Logger.Log.Info("OisExporter:Начат экспорт в Web");
-				_bgwExportToOIS.ReportProgress(_totalPercentage);
 				_progressMessage = OisExporterStrings.DataArchivingIsStarted;
+				_bgwExportToOIS.ReportProgress(_totalPercentage);
 				
 				string zipPath = Path.Combine(Path.GetDirectoryName(_saveFilePath), Path.GetFileNameWithoutExtension(_saveFilePath)+".zip");
 				//Делаем архивацию с помощью zlin.dll
@@ -226,8 +227,8 @@ namespace brasavel.ExporterToOIS
 				string fileContent = Convert.ToBase64String(OutputFile);
 				Logger.Log.Info("OisExporter: Завершена кодирование в Base64");
 				
-				_bgwExportToOIS.ReportProgress(_totalPercentage);
 				_progressMessage = OisExporterStrings.DataTransmissionIsStarted;
+				_bgwExportToOIS.ReportProgress(_totalPercentage);
 					
 				Logger.Log.Info("OisExporter:Начата отправка сформированной строки на сервер через веб сервисный метод fileSave");
 				WebServiceClient<IOisWebServiceClientChannel> wsClient = new WebServiceClient<IOisWebServiceClientChannel>(_webServiceUrl);
@@ -243,8 +244,8 @@ namespace brasavel.ExporterToOIS
 					return;
 				}
 
-				_bgwExportToOIS.ReportProgress(_totalPercentage);
 				_progressMessage = OisExporterStrings.DataTransmissionIsComplete;
+				_bgwExportToOIS.ReportProgress(_totalPercentage);
 
 				Logger.Log.Info("OisExporter:Завершена отправка на сервер строки данных");
 				File.Delete(_saveFilePath);
@@ -333,6 +334,11 @@ namespace brasavel.ExporterToOIS
 			{
 				System.Windows.Forms.MessageBox.Show((ex.Message), "Ошибка!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				Logger.Log.Error("OisExporter: " + ex.Message);
+				if (ExportCompleted != null)
+				{
+					ExportCompleted(this, new RunWorkerCompletedEventArgs(null, null, true));
+				}
+				return;
 			}
 
 			_gridGroupingControl.TableDescriptor.VisibleColumns.Reset();
@@ -349,7 +355,8 @@ namespace brasavel.ExporterToOIS
 			_progressMessage = string.Empty;
 
 			DataView dataView = (DataView)_gridGroupingControl.DataSource;
-			for (int i = 2; i < dataView.Table.Columns.Count; i++)
+			_foundXMLTagsList.Clear();
+			for (int i = 3; i < dataView.Table.Columns.Count; i++)
 			{
 				string xmlTag = dataView.Table.Columns[i].Namespace.Split('-')[0];
 
