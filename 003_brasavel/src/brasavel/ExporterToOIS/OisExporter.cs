@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -278,11 +279,11 @@ namespace brasavel.ExporterToOIS
                             if (inputColumnXmlTag.Contains('i'))//производим суммирование глубины каждого насоса для вычисления выпавшего tagType = "iPump";
                             {
                                 double column_value = 0;
-                                // The attribute text is turned back to comma form for parsing. For
+                                // The attribute text is parsed with the invariant culture. For
                                 // example, iaInPump 10, ibInPump 11 and icInPump 12 sum to 33. The
                                 // char match is case-sensitive, so tInPump and pInPump add
                                 // nothing.
-                                if (double.TryParse(attr.Value.Replace(".", ","), out column_value))
+                                if (double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out column_value))
                                     currentDownDepth = currentDownDepth + column_value;
                             }
                         }
@@ -334,8 +335,8 @@ namespace brasavel.ExporterToOIS
                 // Progress is pinned at the maximum through the upload stages while
                 // ProgressMessage names the stage. The report carries only the number, so
                 // listeners read the message from this object.
-                _bgwExportToOIS.ReportProgress(_totalPercentage);
                 _progressMessage = OisExporterStrings.DataArchivingIsStarted;
+                _bgwExportToOIS.ReportProgress(_totalPercentage);
 
                 string newFileName = Path.Combine(Path.GetDirectoryName(_saveFilePath), Path.GetFileNameWithoutExtension(_saveFilePath) + ".zip");
 
@@ -354,8 +355,8 @@ namespace brasavel.ExporterToOIS
                 LoggerIC.Log.Info("OisExporter: Завершена кодирование в Base64");
 
 
-                _bgwExportToOIS.ReportProgress(_totalPercentage);
                 _progressMessage = OisExporterStrings.DataTransmissionIsStarted;
+                _bgwExportToOIS.ReportProgress(_totalPercentage);
 
 
 
@@ -377,8 +378,8 @@ namespace brasavel.ExporterToOIS
                     return;
                 }
 
-                _bgwExportToOIS.ReportProgress(_totalPercentage);
                 _progressMessage = OisExporterStrings.DataTransmissionIsComplete;
+                _bgwExportToOIS.ReportProgress(_totalPercentage);
                 LoggerIC.Log.Info("OisExporter:" + "Завершена отправка на сервер строки данных");
 
                 // Local files are removed only after the send call returns. If the call throws,
@@ -471,8 +472,8 @@ namespace brasavel.ExporterToOIS
         /// </summary>
         public void Start()
         {
-            // A failure to create the file is shown and logged, but Start still goes on to filter
-            // the grid and start the worker.
+            // A failure to create the file is shown and logged, and Start then ends the run as
+            // cancelled without filtering the grid or starting the worker.
             try
             {
                 LoggerIC.Log.Info("OisExporter:" + "Начато создание файла xml");
@@ -491,6 +492,9 @@ namespace brasavel.ExporterToOIS
             {
                 MessageBox.Show(ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 LoggerIC.Log.Error("OisExporter: " + ex.Message);
+                if (ExportCompleted != null)
+                    ExportCompleted(this, new RunWorkerCompletedEventArgs(null, null, true));
+                return;
             }
 
 
@@ -508,7 +512,8 @@ namespace brasavel.ExporterToOIS
             _progressMessage = string.Empty;
 
             var dataView = (DataView)_gridGroupingControl.DataSource;
-            for (int i = 2; i < dataView.Table.Columns.Count; i++) // начало с 2 т.к. 0 и 1 - служебные колонки
+            _foundXMLTagsList.Clear();
+            for (int i = 3; i < dataView.Table.Columns.Count; i++) // начало с 3, как и при экспорте строк в DoWork
             {
                 // Uses the same namespace split as DoWork.
                 string xmlTag = dataView.Table.Columns[i].Namespace.Split('-')[0];
