@@ -176,7 +176,7 @@ namespace brasavel.FastTrendGraphControl
 
 
                     sum += Math.Pow(Math.Round((Double) dr[4], MidpointRounding.AwayFromZero), 2);
-                    if ((number/100) == number/100.0)
+                    if ((i/100) == i/100.0)
                         Application.DoEvents();
                 }
 
@@ -185,7 +185,7 @@ namespace brasavel.FastTrendGraphControl
 
                 listpoints[number].Sort(SortType.XValues);
                 
-                if (dt.Namespace.Contains("yes"))
+                if (dt.Namespace.Contains("yes") && dt.Rows.Count > 0)
                 {
                     mean = Math.Round(sum/dt.Rows.Count - 1, MidpointRounding.AwayFromZero);
                     rms = Math.Round(Math.Sqrt(mean), MidpointRounding.AwayFromZero);
@@ -215,7 +215,7 @@ namespace brasavel.FastTrendGraphControl
                 for (int j = 0; j < CurveVisibleCheckedListBox.Items.Count; j++)
                 {
                     string LiN = (string) CurveVisibleCheckedListBox.Items[j];
-                    var macar = ((ToolStripMenuItem) toolStripDropDownButton1.DropDownItems[NumberLi]);
+                    var macar = ((ToolStripMenuItem) toolStripDropDownButton1.DropDownItems[j + 2]);
 
                     if (K.Contains(LiN))
                     {
@@ -235,7 +235,7 @@ namespace brasavel.FastTrendGraphControl
             {
                 object m = CurveVisibleCheckedListBox.Items[j];
 
-                if (itemName.Contains((String) m))
+                if (itemName == (String) m || itemName == (String) m + "_RMS")
                 {
                     int uu = CurveVisibleCheckedListBox.Items.IndexOf(m);
                     CurveVisibleCheckedListBox.SetItemChecked(uu, true);
@@ -250,7 +250,7 @@ namespace brasavel.FastTrendGraphControl
                 {
                     object m = CurveVisibleCheckedListBox.Items[j];
 
-                    if (itemName.Contains((String) m))
+                    if (itemName == (String) m || itemName == (String) m + "_RMS")
                     {
                         int uu = CurveVisibleCheckedListBox.Items.IndexOf(m);
                         CurveVisibleCheckedListBox.SetItemChecked(uu, false);
@@ -268,13 +268,13 @@ namespace brasavel.FastTrendGraphControl
                     if (Mi.Text != ZGraphStrings.TrendsSetting)
                     {
                         object item = CurveVisibleCheckedListBox.Items[e.Index];
-                        if (Mi.Text.Contains((String) item) && !Mi.Checked && e.NewValue == CheckState.Checked)
+                        if (Mi.Text == (String) item && !Mi.Checked && e.NewValue == CheckState.Checked)
                         {
                             Mi.Checked = false;
                             OnMenuClick(Mi, null);
                             break;
                         }
-                        if (Mi.Text.Contains((String) item) && Mi.Checked && e.NewValue == CheckState.Unchecked)
+                        if (Mi.Text == (String) item && Mi.Checked && e.NewValue == CheckState.Unchecked)
                         {
                             Mi.Checked = true;
                             OnMenuClick(Mi, null);
@@ -533,6 +533,7 @@ namespace brasavel.FastTrendGraphControl
                     OnMenuClick(chkSurf.Tag, null);
                 }
             }
+            selFrm.Dispose();
             zg1.AxisChange();
             zg1.Invalidate();
         }
@@ -680,6 +681,8 @@ namespace brasavel.FastTrendGraphControl
                     for (int j = 0; j < masterPan.PaneList.Count; j++)
                     {
                         GraphPane pane = masterPan.PaneList[j];
+                        if (pane.CurveList.Count == 0 || Intersection_Curve_Index >= pane.CurveList[0].Points.Count)
+                            continue;
                         IPointList point = pane.CurveList[0].Points;
                         var point1 = (PointPairList) point;
                         PointPair point2 = point1[Intersection_Curve_Index];
@@ -719,7 +722,7 @@ namespace brasavel.FastTrendGraphControl
                                                              dateHelloFromMinsk.Minute, dateHelloFromMinsk.Second,
                                                              dateHelloFromMinsk.Millisecond);
                         }
-                        if (point1.Count < 100)
+                        if (point1.Count <= 100)
                         {
                             DateTime dateHelloFromMinsk = clickTime.AddSeconds(1);
                             xAx = XDate.CalendarDateToXLDate(dateHelloFromMinsk.Year, dateHelloFromMinsk.Month,
