@@ -232,7 +232,7 @@ namespace brasavel.FastTrendGraphControl
                 ftgl.IsRMS = dataPeriod.Tables[i].Namespace == "yes" ? true : false;
                 
                 // The menu text is the table name; the list-box handler finds the menu item by
-                // text Contains, so the two must keep the same name.
+                // equal text, so the two must keep the same name.
                 ToolStripMenuItem mi = new ToolStripMenuItem(name, null, OnMenuClick);
                 mi.ForeColor = muTable.Color;
                 mi.Tag = ftgl;
@@ -260,7 +260,7 @@ namespace brasavel.FastTrendGraphControl
                 // takes as its span.
                 listPointPair[count].Sort(SortType.XValues);
 
-                if (dt.Namespace.Contains("yes"))
+                if (dt.Namespace.Contains("yes") && dt.Rows.Count > 0)
                 {
                     // Worked example with Y values 3 and 4: dispers is 9 + 16 = 25, then 25 / 2 -
                     // 1 = 11.5 rounds away from zero to 12, whose square root 3.46 rounds to 3, so
@@ -273,8 +273,8 @@ namespace brasavel.FastTrendGraphControl
                 }
                 else
                 {
-                    // Tables without "yes" still get a two-point list at (0,0), so every RMS slot
-                    // holds a list.
+                    // Tables without "yes", or without rows, still get a two-point list at (0,0),
+                    // so every RMS slot holds a list.
                     listPointPair[count + 1].Add(0, 0);
                     listPointPair[count + 1].Add(0, 0);
                 }
@@ -302,17 +302,16 @@ namespace brasavel.FastTrendGraphControl
                 for (int j = 0; j < CurveVisibleCheckedListBox.Items.Count; j++)
                 {
                     string chb2 = (string)CurveVisibleCheckedListBox.Items[j];
-                    // menuItemCounts starts at 2, the first series item, and advances by one per
-                    // restored name, so the menu item marked here is chosen by its position in the
-                    // drop-down.
-                    ToolStripMenuItem mi2 = (ToolStripMenuItem)toolStripDropDownButton1.DropDownItems[menuItemCounts];
+                    // Series menu items start at 2 in the same order as the list items, so list
+                    // item j maps to drop-down item j + 2; menuItemCounts counts restored names.
+                    ToolStripMenuItem mi2 = (ToolStripMenuItem)toolStripDropDownButton1.DropDownItems[j + 2];
                     if (chb.Contains(chb2))
                     {
                         int indx = CurveVisibleCheckedListBox.Items.IndexOf(chb2);
                         // SetItemChecked raises ItemCheck, so CurveVisibleCheckedListBox_ItemCheck
                         // finds the still-unchecked menu item with this name and calls
                         // OnMenuClick, which adds the curves; the Checked assignment below then
-                        // sets the item at the current position.
+                        // sets that same menu item.
                         CurveVisibleCheckedListBox.SetItemChecked(indx, true);
                         mi2.Checked = true;
                         menuItemCounts++;
@@ -323,7 +322,7 @@ namespace brasavel.FastTrendGraphControl
         }
 
         /// <summary>
-        /// Checks every list item whose text occurs inside itemName, so a label like "A_RMS" also
+        /// Checks the list item named itemName, or whose RMS label it is, so a label like "A_RMS" also
         /// checks item "A". Each change raises ItemCheck; callers flip the menu item first, so that
         /// handler finds nothing to do and does not call OnMenuClick again.
         /// </summary>
@@ -333,7 +332,7 @@ namespace brasavel.FastTrendGraphControl
             {
                 object oSel = CurveVisibleCheckedListBox.Items[i];
 
-                if (itemName.Contains((string)oSel))
+                if (itemName == (string)oSel || itemName == (string)oSel + "_RMS")
                 {
                     int indx = CurveVisibleCheckedListBox.Items.IndexOf(oSel);
                     CurveVisibleCheckedListBox.SetItemChecked(indx, true);
@@ -341,8 +340,8 @@ namespace brasavel.FastTrendGraphControl
             }
         }
         /// <summary>
-        /// Clears the check of every list item whose text occurs inside itemName; when nothing is
-        /// checked it does nothing.
+        /// Clears the check of the list item matched as in CheckCurveVisibleCheckedListBoxItem;
+        /// when nothing is checked it does nothing.
         /// </summary>
         private void UnCheckCurveVisibleCheckedListBoxItem(string itemName)
         {
@@ -352,7 +351,7 @@ namespace brasavel.FastTrendGraphControl
                 {
                     object oSel = CurveVisibleCheckedListBox.Items[i];
 
-                    if (itemName.Contains((string)oSel))
+                    if (itemName == (string)oSel || itemName == (string)oSel + "_RMS")
                     {
                         int indx = CurveVisibleCheckedListBox.Items.IndexOf(oSel);
                         CurveVisibleCheckedListBox.SetItemChecked(indx, false);
@@ -377,7 +376,7 @@ namespace brasavel.FastTrendGraphControl
                 {
                     object sel = CurveVisibleCheckedListBox.Items[e.Index];
 
-                    if (mi.Text.Contains((string)sel) && mi.Checked == false && e.NewValue == CheckState.Checked)
+                    if (mi.Text == (string)sel && mi.Checked == false && e.NewValue == CheckState.Checked)
                     {
                         // OnMenuClick flips Checked, so it is first set opposite to the wanted
                         // state; here false becomes true and the series is added.
@@ -385,7 +384,7 @@ namespace brasavel.FastTrendGraphControl
                         OnMenuClick(mi, null);
                         break;
                     }
-                    if (mi.Text.Contains((string)sel) && mi.Checked && e.NewValue == CheckState.Unchecked)
+                    if (mi.Text == (string)sel && mi.Checked && e.NewValue == CheckState.Unchecked)
                     {
                         // Set to true so OnMenuClick flips it to false and removes the series.
                         mi.Checked = true;
@@ -688,6 +687,7 @@ namespace brasavel.FastTrendGraphControl
             }
             zg1.AxisChange();
             zg1.Invalidate();
+            form.Dispose();
         }
 
         /// <summary>
@@ -865,6 +865,7 @@ namespace brasavel.FastTrendGraphControl
                     {
                         GraphPane myPane = mp.PaneList[j];
                         PointPairList list = (PointPairList)myPane.CurveList[0].Points;
+                        if (indexPoint >= list.Count) continue;
 
                         PointPair pp = list[indexPoint];
 
