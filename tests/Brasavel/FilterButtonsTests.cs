@@ -13,6 +13,7 @@ namespace Tests.Brasavel
         /// <summary>
         /// A quick-filter button filters the journal grid it is given: its records and the caption follow
         /// the button's conditions (a text one, and a date one given as text, read into a date filter).
+        /// A button whose name is part of another's is a button of its own and is deleted alone.
         /// </summary>
         [Fact]
         public void FilterButtonFiltersTheJournalGrid()
@@ -41,6 +42,16 @@ namespace Tests.Brasavel
                 strip.AddFilterButton(filter);
                 strip.FBToolStrip.Items[0].PerformClick();
 
+                Assert.Equal(new[] { 3, 5 }, grid.Table.FilteredRecords.Select(r => (int)r.GetValue("№")));
+                Assert.StartsWith("Пуски: [Событие] = 'Пуск'; ", grid.TopLevelGroupOptions.CaptionText);
+
+                var part = new FilterInfo { FilterName = "Пуск" };
+                part.FiltersStringsList.Add("[Событие] = 'Авария'");
+                strip.AddFilterButton(part);
+                Assert.Equal(new[] { "Пуски", "Пуск" }, strip.FBToolStrip.Items.OfType<ToolStripButton>().Select(b => b.Text));
+                strip.DeleteFilterButton(part);
+
+                Assert.Equal(new[] { "Пуски" }, strip.FBToolStrip.Items.OfType<ToolStripButton>().Select(b => b.Text));
                 Assert.Equal(new[] { 3, 5 }, grid.Table.FilteredRecords.Select(r => (int)r.GetValue("№")));
                 Assert.StartsWith("Пуски: [Событие] = 'Пуск'; ", grid.TopLevelGroupOptions.CaptionText);
             }

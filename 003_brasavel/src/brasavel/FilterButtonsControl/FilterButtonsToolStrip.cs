@@ -64,7 +64,7 @@ namespace brasavel.FilterButtonsControl
                 {
                     ToolStripButton bttn = (ToolStripButton)FBToolStrip.Items[i];
 
-                    if (bttn.Text.Contains(filterInfo.FilterName))
+                    if (bttn.Text == filterInfo.FilterName)
                     {
                         flag = true;
                     }
@@ -102,12 +102,12 @@ namespace brasavel.FilterButtonsControl
                     {
                         ToolStripButton ttt = (ToolStripButton)FBToolStrip.Items[i];
 
-                        if (ttt.Text.Contains(filterInfo.FilterName))
+                        if (ttt.Text == filterInfo.FilterName)
                         {
-                            if (gridGroupingControl.TopLevelGroupOptions.CaptionText.Contains(filterInfo.FilterName))
+                            if (gridGroupingControl.TopLevelGroupOptions.CaptionText.Contains(filterInfo.FilterName + ": "))
                             {
-                                int indexOfFilterAsCaption = gridGroupingControl.TopLevelGroupOptions.CaptionText.IndexOf(filterInfo.FilterName);
-                                int lengthOfFilterAsCaption = ttt.ToolTipText.Length + 2;
+                                int indexOfFilterAsCaption = gridGroupingControl.TopLevelGroupOptions.CaptionText.IndexOf(filterInfo.FilterName + ": ");
+                                int lengthOfFilterAsCaption = ttt.Text.Length + 2 + ((List<String>)ttt.Tag).Sum(fs => fs.Length + 2);
                                 string oldFilter = gridGroupingControl.TopLevelGroupOptions.CaptionText.Substring(indexOfFilterAsCaption, lengthOfFilterAsCaption);
                                 gridGroupingControl.TopLevelGroupOptions.CaptionText = gridGroupingControl.TopLevelGroupOptions.CaptionText.Remove(indexOfFilterAsCaption, lengthOfFilterAsCaption);
 
@@ -148,14 +148,14 @@ namespace brasavel.FilterButtonsControl
                     {
                         ToolStripButton ttt = (ToolStripButton)FBToolStrip.Items[i];
 
-                        if (ttt.Text.Contains(filterInfo.OldFilterName))
+                        if (ttt.Text == filterInfo.OldFilterName)
                         {
                             //уст новое имя фильра на кнопку
                             FBToolStrip.Items[i].Tag = filterInfo.FiltersStringsList;
                             FBToolStrip.Items[i].Text = filterInfo.FilterName;
 
                             //меняем TooltipText на кнопке на новый фильтр
-                            int lengthOfOldFilterAsCaption = FBToolStrip.Items[i].ToolTipText.Length + 2;
+                            int lengthOfOldFilterAsCaption = filterInfo.OldFilterName.Length + 2 + filterInfo.OldFiltersStringsList.Sum(fs => fs.Length + 2);
 
                             FBToolStrip.Items[i].ToolTipText = "";
                             foreach (String s in filterInfo.FiltersStringsList)
@@ -164,9 +164,9 @@ namespace brasavel.FilterButtonsControl
                             }
 
                             //меняем фильтр в гриде и заголовке грида
-                            if (gridGroupingControl.TopLevelGroupOptions.CaptionText.Contains(filterInfo.OldFilterName))
+                            if (gridGroupingControl.TopLevelGroupOptions.CaptionText.Contains(filterInfo.OldFilterName + ": "))
                             {
-                                int indexOfFilterAsCaption = gridGroupingControl.TopLevelGroupOptions.CaptionText.IndexOf(filterInfo.OldFilterName);
+                                int indexOfFilterAsCaption = gridGroupingControl.TopLevelGroupOptions.CaptionText.IndexOf(filterInfo.OldFilterName + ": ");
                                 string oldFilter = gridGroupingControl.TopLevelGroupOptions.CaptionText.Substring(indexOfFilterAsCaption, lengthOfOldFilterAsCaption);
 
                                 string newFilterAsCaption = FBToolStrip.Items[i].Text + ": ";
