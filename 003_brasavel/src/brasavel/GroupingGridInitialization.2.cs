@@ -44,6 +44,7 @@ namespace brasavel
                 SizeF s = gr.MeasureString(_gridGroupingControl.TableDescriptor.Columns[i].Name, _fontColumnText);
                 _gridGroupingControl.TableDescriptor.Columns[i].Width = Convert.ToInt32((s.Width / 2) + 20);
             }
+            gr.Dispose();
             
             #endregion
 
@@ -113,6 +114,7 @@ namespace brasavel
             FieldChooserForm fieldChooser = new FieldChooserForm((GridGroupingControl)sender);
             fieldChooser.StartPosition = FormStartPosition.CenterParent;
             fieldChooser.ShowDialog();
+            fieldChooser.Dispose();
             //Cancel showing the filed chooser if using the custom FieldChooser, otherwise it is displayed too.
             e.Cancel = true;
         }
@@ -122,6 +124,7 @@ namespace brasavel
             FieldChooserForm fieldChooser = new FieldChooserForm(_gridGroupingControl);
             fieldChooser.StartPosition = FormStartPosition.CenterParent;
             fieldChooser.ShowDialog();
+            fieldChooser.Dispose();
         }
     }
 }
