@@ -48,6 +48,7 @@ namespace brasavel
                 SizeF txtSize = g.MeasureString(_gridGroupingControl.TableDescriptor.Columns[c].Name, _fontColumnText);
                 _gridGroupingControl.TableDescriptor.Columns[c].Width = Convert.ToInt32(txtSize.Width / 2.00F + 20);
             }
+            g.Dispose();
 
             //задаем параметры выбора (дизайн) колонок ТОПА подстановкой в строку
             _gridGroupingControl.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = false;//Automatically displays a dummy row at the bottom of result set for end user to enter a new data row. Default true. 
@@ -125,6 +126,7 @@ namespace brasavel
             FieldChooserForm form = new FieldChooserForm((GridGroupingControl)sender);
             form.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             form.ShowDialog();
+            form.Dispose();
             e.Cancel = true;
         }
 
@@ -133,6 +135,7 @@ namespace brasavel
             FieldChooserForm form = new FieldChooserForm(_gridGroupingControl);
             form.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             form.ShowDialog();
+            form.Dispose();
         }
 
     }
