@@ -218,7 +218,7 @@ namespace brasavel
 
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if ((i != 0) || (i != 3))
+                if ((i != 0) && (i != 3))
                 {
                     GridColumnDescriptor columnDescriptor = gridGroupingControl.TableDescriptor.Columns[i];
                     columnDescriptor.AllowFilter = true;
@@ -267,7 +267,7 @@ namespace brasavel
 
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (i != 0 || i != 2 || i != 4)
+                if (i != 0 && i != 2 && i != 4)
                 {
                     GridColumnDescriptor columnDescriptor = gridGroupingControl.TableDescriptor.Columns[i];
                     columnDescriptor.AllowFilter = true;
