@@ -17,6 +17,7 @@ namespace brasavel
             }
             catch (System.Runtime.Serialization.SerializationException)
             {
+                throw;
             }
             finally
             {
@@ -29,7 +30,7 @@ namespace brasavel
             Hashtable hashTable = null;
             try
             {
-                FileStream stream = new FileStream(fileName, FileMode.Open);
+                FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 try
                 {
                     // получаем из потока объект
