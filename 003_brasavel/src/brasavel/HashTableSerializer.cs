@@ -18,7 +18,7 @@ namespace brasavel
                 {
                     binaryFormatter.Serialize(fileStream, hashTable);
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
                 finally { fileStream.Close(); }
             }
         }
@@ -28,7 +28,7 @@ namespace brasavel
             Hashtable hashTable = null;
             try
             {
-                FileStream fileStream = new FileStream(fileName, FileMode.Open);
+                FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 try
                 {
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
@@ -40,8 +40,8 @@ namespace brasavel
                 }
                 finally { fileStream.Close(); }
             }
-            catch (Exception) {
-                LoggerIC.Log.Info("Не найден файл " + fileName);
+            catch (Exception ex) {
+                LoggerIC.Log.Info("Ошибка чтения файла " + fileName + ": " + ex.Message);
                 return hashTable;
             }
             return hashTable;
