@@ -16,7 +16,7 @@ namespace brasavel.HelperClasses
         /// Полный список всех поддерживаемых расширений файлов
         /// </summary>
         public static List<String> AllArhiveFileExtensions = new List<string>() { ".ARH", ".arh", ".EARH", ".earh", ".UST", ".ust",
-                                                                                            ".EHF", ".ehf", ".ESF", ".esf", ".OHF", ".ohf", ".OSF", ".osf", };
+                                                                                            ".EHF", ".ehf", ".ESF", ".esf", ".OHF", ".ohf", ".OSF", ".osf", ".SET", ".set", };
         /// <summary>
         /// Тепловычислители
         /// </summary>
