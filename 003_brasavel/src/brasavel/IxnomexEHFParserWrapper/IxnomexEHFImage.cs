@@ -133,7 +133,7 @@ namespace brasavel.IxnomexEHFParserWrapper
                 _arhiveInfo = new ARHIVE_INFO(parser.GetArhiveInfo());
                 arhiveInfo = _arhiveInfo;
                 
-                Debug.WriteLine("\n EHF Parser.LoadArchive: " + (DateTime.Now.Second - time1.Second).ToString());
+                Debug.WriteLine("\n EHF Parser.LoadArchive: " + (DateTime.Now - time1).TotalSeconds.ToString());
                 // Errors and warnings the parser reported without throwing are appended to
                 // errorsList, and the load still counts as successful.
                 List<string> errors = parser.GetErrors();
@@ -203,9 +203,10 @@ namespace brasavel.IxnomexEHFParserWrapper
             // length; LoadJournalDataSet only loads rows of exactly that length. Example: headers
             // [№, date, A, B] give four columns.
             journal.Columns.AddRange(
-                journal_2D_VVALUE_List[0].Select(vv => vv.Value.ToString())
-                    .Where(value => !existingColumns.Contains(value)) // Исключаем уже существующие
-                    .Select(value => new DataColumn(value, typeof(VValueJ)))
+                journal_2D_VVALUE_List[0].Select((vv, i) => new { Name = vv.Value.ToString(), Index = i })
+                    .Where(c => !existingColumns.Contains(c.Name)) // Исключаем уже существующие
+                    .ToList()
+                    .Select(c => new DataColumn(existingColumns.Add(c.Name) ? c.Name : c.Name + c.Index.ToString(), typeof(VValueJ)))
                     .ToArray()
             );
 
@@ -453,13 +454,12 @@ namespace brasavel.IxnomexEHFParserWrapper
 
                 List<VVALUE_ORION> tabVVValues = tabHeadersColumn.VValuesList;
                 IntPtr tempPtr;
-                // A single empty tab ends the whole method with null, and the tables already built
-                // for earlier tabs are discarded.
+                // An empty tab is reported and skipped; the other tabs are still built.
                 if (tabHeadersColumn.ColumnCount == 1 || tabHeadersColumn.ColumnCount == -1)
                 {
                     ErrorDescription error = new ErrorDescription(default(ErrorDescription.ErrorType), FileImageStrings.JournalBlockIsEmpty);
                     errorsList.Add(error);
-                    return null;
+                    continue;
                 }
 
                 dataTableTab.Columns.Add("№", typeof(string));
@@ -789,9 +789,8 @@ namespace brasavel.IxnomexEHFParserWrapper
             {
                 return null;
             }
-            // A list of exactly one launch is logged as an empty block and returns null; an empty
-            // list passes through and yields an empty result.
-            if (launchesList.Count == 1)
+            // An empty list is logged as an empty block and returns null.
+            if (launchesList.Count == 0)
             {
                 ErrorDescription error = new ErrorDescription(default(ErrorDescription.ErrorType), "Блок пусковых характеристик пуст");
                 ErrorsList.Add(error);
@@ -865,9 +864,9 @@ namespace brasavel.IxnomexEHFParserWrapper
             {
                 return null;
             }
-            // Exactly one entry is treated as an empty block, logged with the same text as the
-            // launch block, and yields null.
-            if (graphNotesList.Count == 1)
+            // An empty list is logged as an empty block, with the same text as the launch block,
+            // and yields null.
+            if (graphNotesList.Count == 0)
             {
                 ErrorDescription error = new ErrorDescription(default(ErrorDescription.ErrorType), "Блок пусковых характеристик пуст");
                 ErrorsList.Add(error);
