@@ -126,7 +126,7 @@ namespace brasavel.IxnomexEHFParserWrapper
                 arhiveInfo = new ARHIVE_INFO(ConsoleApp5.Parser.GetArhiveInfo());
                 fileName = fName;
 
-                System.Diagnostics.Debug.WriteLine("\n EHF ConsoleApp5.Parser.LoadArchive: " + (DateTime.Now.Second - st.Second));
+                System.Diagnostics.Debug.WriteLine("\n EHF ConsoleApp5.Parser.LoadArchive: " + (DateTime.Now - st));
 
                 #region Ошибки и предупреждения
                
@@ -179,9 +179,9 @@ namespace brasavel.IxnomexEHFParserWrapper
             DateTime st = DateTime.Now;
             journal_2D_VVALUE_List = ConsoleApp5.Parser.GetJournal();
             DateTime ed = DateTime.Now;
-            System.Diagnostics.Debug.WriteLine("\n EHF ConsoleApp5.Parser.GetJournal: " + (st - ed));
+            System.Diagnostics.Debug.WriteLine("\n EHF ConsoleApp5.Parser.GetJournal: " + (ed - st));
 
-            if (journal_2D_VVALUE_List != null && journal_2D_VVALUE_List.Count == 0)
+            if (journal_2D_VVALUE_List == null || journal_2D_VVALUE_List.Count == 0)
                 return null;
 
             journalTable.Columns.Add("№", typeof(String));
@@ -193,6 +193,10 @@ namespace brasavel.IxnomexEHFParserWrapper
                 if (!journalTable.Columns.Contains(opVV.Value.ToString()))
                 {
                     journalTable.Columns.Add(opVV.Value.ToString(),typeof(VValueJ));
+                }
+                else if (i > 1)
+                {
+                    journalTable.Columns.Add(opVV.Value + i.ToString(), typeof(VValueJ));
                 }
             }                       
 
@@ -299,6 +303,7 @@ namespace brasavel.IxnomexEHFParserWrapper
             {
                 ErrorDescription ed = new ErrorDescription(ErrorDescription.ErrorType.Information, LocalizationStringsResources.FileImageStrings.JournalBlockIsEmpty);
                 errorsList.Add(ed);
+                OrOldParserWrapper.FreeJournal();
                 return null;
             }
             journalTable.Columns.Add("№", typeof(String));
@@ -399,7 +404,7 @@ namespace brasavel.IxnomexEHFParserWrapper
                 {
                     ErrorDescription ed = new ErrorDescription(ErrorDescription.ErrorType.Information, LocalizationStringsResources.FileImageStrings.JournalBlockIsEmpty);
                     errorsList.Add(ed);
-                    return null;
+                    continue;
                 }
 
                 journalTable.Columns.Add("№", typeof(String));
@@ -712,7 +717,7 @@ namespace brasavel.IxnomexEHFParserWrapper
             List<ConsoleApp5.opDataForLaunches> fastnotesList = ConsoleApp5.Parser.GetFastNotes();
             if (fastnotesList == null)
                 return null;
-            else if (fastnotesList.Count == 1)
+            else if (fastnotesList.Count == 0)
             {
               
                 ErrorDescription ed = new ErrorDescription(ErrorDescription.ErrorType.Information, "Блок пусковых характеристик пуст");
@@ -778,7 +783,7 @@ namespace brasavel.IxnomexEHFParserWrapper
             List<ConsoleApp5.opDataForGraphNotes> graphnotesList = ConsoleApp5.Parser.GetGraphNotes();
             if (graphnotesList == null)
                 return null;
-            else if (graphnotesList.Count == 1)
+            else if (graphnotesList.Count == 0)
             {
                 ErrorDescription ed = new ErrorDescription(ErrorDescription.ErrorType.Information, "Блок пусковых характеристик пуст");
                 ErrorsList.Add(ed);
