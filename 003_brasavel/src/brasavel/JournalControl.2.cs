@@ -263,9 +263,11 @@ namespace brasavel
                 save.FileName = arhFileName + ".ARH";
                 if (save.ShowDialog() == DialogResult.OK)
                 {
-                    Stream s = File.OpenRead(filePath);
-                    List<string> BlokInfo = ImageTools.ReadBloks(s);
-                    s.Close();
+                    List<string> BlokInfo;
+                    using (Stream s = File.OpenRead(filePath))
+                    {
+                        BlokInfo = ImageTools.ReadBloks(s);
+                    }
 
                     StringBuilder file = new StringBuilder();
 
@@ -443,9 +445,11 @@ namespace brasavel
 
         private void GridGroupingForMixed_FieldChooserShowing(object sender, FieldChooserShowingEventArgs e)
         {
-            FieldChooserForm fieldChooserForm = new FieldChooserForm((GridGroupingControl)sender);
-            fieldChooserForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            fieldChooserForm.ShowDialog();
+            using (FieldChooserForm fieldChooserForm = new FieldChooserForm((GridGroupingControl)sender))
+            {
+                fieldChooserForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                fieldChooserForm.ShowDialog();
+            }
 
             e.Cancel = true;
         }
