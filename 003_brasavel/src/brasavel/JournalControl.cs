@@ -275,9 +275,9 @@ namespace brasavel
                         if (!listStringColumnName.Contains(column.Name) && column.Name != LocalizationStringsResources.FileImageStrings.ColumnName_DateTime && column.Name != "№")
                         {
                             // Removing a column shifts the later ones down by one, so the scan
-                            // restarts. After the loop's increment it resumes at index 1.
+                            // restarts. After the loop's increment it resumes at index 0.
                             gridGroupingControl.TableDescriptor.VisibleColumns.Remove(column.Name);
-                            i = 0;
+                            i = -1;
                             break;
                         }
                     }
@@ -337,6 +337,7 @@ namespace brasavel
                     this.colorRows = OrionSetColorRowsForm.ColorRows;
                     this.gridGroupingControl.Refresh();
                 }
+                OrionSetColorRowsForm.Dispose();
             }
             else
             {
@@ -347,6 +348,7 @@ namespace brasavel
                     this.colorRows = SetColorRowsForm.ColorRows;
                     this.gridGroupingControl.Refresh();
                 }
+                SetColorRowsForm.Dispose();
             }
 
         }
@@ -580,6 +582,7 @@ namespace brasavel
             FieldChooserForm FC = new FieldChooserForm((GridGroupingControl)sender);
             FC.StartPosition = FormStartPosition.CenterParent;
             FC.ShowDialog();
+            FC.Dispose();
             e.Cancel = true;
         }
 
@@ -591,6 +594,7 @@ namespace brasavel
             FieldChooserForm FC = new FieldChooserForm(gridGroupingControl);
             FC.StartPosition = FormStartPosition.CenterParent;
             FC.ShowDialog();
+            FC.Dispose();
         }
 
         /// <summary>
