@@ -189,7 +189,7 @@ namespace brasavel
                     // scanning goes on to the ten-row limit.
                     if ((cur.CompareTo(curTime) == 0)
                         || (cur.CompareTo(curTime.AddSeconds(1)) == 0)
-                        || (rowTime.CompareTo(curTime.AddSeconds(2)) == 0)
+                        || (cur.CompareTo(curTime.AddSeconds(2)) == 0)
                         || (cur.CompareTo(curTime.AddSeconds(3)) == 0)
                         || (cur.CompareTo(curTime.AddSeconds(4)) == 0)
                         || (cur.CompareTo(curTime.AddSeconds(5)) == 0))
