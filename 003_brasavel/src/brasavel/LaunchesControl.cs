@@ -94,13 +94,13 @@ namespace brasavel
                 // keeps its old number, name and time.
                 if (index != -1)
                 {
-                    int limit = Math.Min(index + 10, jDataView.Table.Rows.Count);
+                    int limit = Math.Min(index + 10, jDataView.Count);
                     for (int keyIndex = index; keyIndex < limit; keyIndex++)
                     {
-                        DataRow row = jDataView.Table.Rows[keyIndex];
+                        DataRow row = jDataView[keyIndex].Row;
                         DateTime dateTime2 = (DateTime)row[1];
-                        DateTime dateTime3 = new DateTime(current.DateTimeLaunches.Year, current.DateTimeLaunches.Month, current.DateTimeLaunches.Day, current.DateTimeLaunches.Hour, current.DateTimeLaunches.Minute, current.DateTimeLaunches.Second, 0);
-                        if (((((dateTime3.CompareTo(searchKey) == 0) || (dateTime3.CompareTo(searchKey.AddSeconds(1.0)) == 0)) || (dateTime2.CompareTo(searchKey.AddSeconds(2.0)) == 0)) || (dateTime3.CompareTo(searchKey.AddSeconds(3.0)) == 0)) || ((dateTime3.CompareTo(searchKey.AddSeconds(4.0)) == 0) || (dateTime3.CompareTo(searchKey.AddSeconds(5.0)) == 0)))
+                        DateTime dateTime3 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day, dateTime2.Hour, dateTime2.Minute, dateTime2.Second, 0);
+                        if (((((dateTime3.CompareTo(searchKey) == 0) || (dateTime3.CompareTo(searchKey.AddSeconds(1.0)) == 0)) || (dateTime3.CompareTo(searchKey.AddSeconds(2.0)) == 0)) || (dateTime3.CompareTo(searchKey.AddSeconds(3.0)) == 0)) || ((dateTime3.CompareTo(searchKey.AddSeconds(4.0)) == 0) || (dateTime3.CompareTo(searchKey.AddSeconds(5.0)) == 0)))
                         {
                             // Journal event cells are VValueJ objects, and the start is matched on
                             // the event text.
@@ -147,12 +147,12 @@ namespace brasavel
                 int index = jDataView.Find(searchKey);
                 if (index != -1)
                 {
-                    int limit = Math.Min(index + 10, jDataView.Table.Rows.Count);
+                    int limit = Math.Min(index + 10, jDataView.Count);
                     for (int keyIndex = index; keyIndex < limit; keyIndex++)
                     {
-                        DataRow setRow = jDataView.Table.Rows[keyIndex];
+                        DataRow setRow = jDataView[keyIndex].Row;
                         DateTime dateTime = (DateTime)setRow[1];
-                        DateTime dateTime2 = new DateTime(current.DateTimeLaunches.Year, current.DateTimeLaunches.Month, current.DateTimeLaunches.Day, current.DateTimeLaunches.Hour, current.DateTimeLaunches.Minute, current.DateTimeLaunches.Second);
+                        DateTime dateTime2 = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second);
                         VValueJ vValue = (VValueJ)setRow[2];
                         string strEvent = vValue.Value.ToString();
                         if ((((dateTime2.CompareTo(searchKey) == 0) || (dateTime2.CompareTo(searchKey.AddSeconds(1.0)) == 0)) || ((dateTime2.CompareTo(searchKey.AddSeconds(2.0)) == 0) || (dateTime2.CompareTo(searchKey.AddSeconds(3.0)) == 0))) || ((dateTime2.CompareTo(searchKey.AddSeconds(4.0)) == 0) || (dateTime2.CompareTo(searchKey.AddSeconds(5.0)) == 0)))
