@@ -35,7 +35,7 @@ namespace brasavel.ParametersGridControl
                     Record rec = cell.GetRecord();
                     VValue prop = rec.GetValue(GroupingGrid.TableDescriptor.Columns[1].Name) as VValue;
                     string valueOfPriopery = ((object)rec.GetValue(GroupingGrid.TableDescriptor.Columns[2].Name)).ToString();
-                    string restriction = prop.Range;
+                    string restriction = prop != null ? prop.Range : null;
                     if (((GridStyleInfoIdentity)e.TableCellIdentity).ColIndex == 3 && prop != null)
                     {
                         ((GridStyleInfo)e.Style).ReadOnly = !Convert.ToBoolean(prop.IsEdit);
@@ -184,7 +184,7 @@ namespace brasavel.ParametersGridControl
 
                     for (int i = 0; i < allRestrictions.Length; i++)
                     {
-                        if (val.Contains(allRestrictions[i].Trim()) || val.Equals(allRestrictions[i].Trim()))
+                        if (val.Equals(allRestrictions[i].Trim()))
                         {
                             val = allRestrictions[i].Trim();
                             flag = true;
