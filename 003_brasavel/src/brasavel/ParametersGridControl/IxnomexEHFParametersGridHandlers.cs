@@ -49,7 +49,7 @@ namespace brasavel.ParametersGridControl
                     var range = record.GetValue(GroupingGrid.TableDescriptor.Columns[1].Name) as image.VValue;
                     var param_name = record.GetValue(GroupingGrid.TableDescriptor.Columns[2].Name).ToString();
 
-                    string Value = range.Range;
+                    string Value = range != null ? range.Range : null;
 
                     if ((e.TableCellIdentity.ColIndex == 3) && (range != null))
                     {
@@ -228,11 +228,10 @@ namespace brasavel.ParametersGridControl
                     foreach (string item in arr)
                     {
                         // если введенная строка присутствует в массиве...
-                        if (text.Contains(item.Trim()) || text.Equals(item.Trim()))
+                        if (text.Equals(item.Trim()))
                         {
-                            // The first item found anywhere in the entered text wins and replaces
-                            // the text with the bare item, so list order decides the match when
-                            // one item is contained in another.
+                            // Only an entry equal to an item matches; the text becomes the bare
+                            // item.
                             text = item.Trim();
                             IsValuePresent = true;
                             break;
