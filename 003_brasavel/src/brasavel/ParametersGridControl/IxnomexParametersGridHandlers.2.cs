@@ -57,7 +57,7 @@ namespace brasavel.ParametersGridControl
                     var record = element.GetRecord();
                     var valueCol = record.GetValue(GroupingGrid.TableDescriptor.Columns[1].Name) as image.VValue;
                     string name = record.GetValue(GroupingGrid.TableDescriptor.Columns[2].Name).ToString();
-                    string range = valueCol.Range;
+                    string range = valueCol != null ? valueCol.Range : null;
                     if (((Syncfusion.Windows.Forms.Grid.GridStyleInfoIdentity)(e.TableCellIdentity)).ColIndex == 3
                         && valueCol != null)
                     {//если в выбранной ячейке "редактируемое значение"
@@ -140,7 +140,7 @@ namespace brasavel.ParametersGridControl
 
                     ushort intValue;
 
-                    if (!ushort.TryParse(settingValue, out intValue))
+                    if (!ushort.TryParse(settingValue, out intValue) || (minValue < maxValue && (intValue < minValue || intValue > maxValue)))
                     {
                         return "Введите целое беззнаковое число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     }
@@ -413,10 +413,12 @@ namespace brasavel.ParametersGridControl
                     {
                         return "IP адрес должен содержать 4 части!";
                     }
-                    short val1 = Convert.ToInt16(p12[0]);
-                    short val2 = Convert.ToInt16(p12[1]);
-                    short val3 = Convert.ToInt16(p12[2]);
-                    short val4 = Convert.ToInt16(p12[3]);
+                    byte val1, val2, val3, val4;
+                    if (!byte.TryParse(p12[0], out val1) || !byte.TryParse(p12[1], out val2)
+                        || !byte.TryParse(p12[2], out val3) || !byte.TryParse(p12[3], out val4))
+                    {
+                        return "Каждая часть IP адреса должна быть числом от 0 до 255!";
+                    }
 
                     return string.Empty;
 
@@ -468,10 +470,14 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Trim().Length == 11 && settingValue.Contains("."))
                     {
                         string[] p14 = settingValue.Split('.');
+                        if (p14.Length < 4)
+                        {
+                            return "Введите корректные значения даты!";
+                        }
                         StringBuilder dateStr = new StringBuilder();
-                        dateStr.Append("20" + p14[0]).Append(".").Append(p14[1]).Append(".").Append(p14[2]);
+                        dateStr.Append(p14[0] + p14[1]).Append(".").Append(p14[2]).Append(".").Append(p14[3]);
                         DateTime date;
-                        if (!DateTime.TryParse(settingValue, out date))
+                        if (!DateTime.TryParse(dateStr.ToString(), out date))
                         {
                             return "Введите корректные значения даты!";
                         }
@@ -504,7 +510,19 @@ namespace brasavel.ParametersGridControl
                         return "Значение не может содержать более 16 символов!";
                     }
 
-                    ushort binValue = Convert.ToUInt16(settingValue, 2);
+                    ushort binValue;
+                    try
+                    {
+                        binValue = Convert.ToUInt16(settingValue, 2);
+                    }
+                    catch (FormatException)
+                    {
+                        return "Значение должно содержать только символы 0 и 1!";
+                    }
+                    catch (ArgumentException)
+                    {
+                        return "Значение должно содержать только символы 0 и 1!";
+                    }
 
                     return string.Empty;
 
@@ -636,7 +654,7 @@ namespace brasavel.ParametersGridControl
 
                 case (int)SettingValueFormatEnum.Christmastide:
 
-                    if (settingValue.Trim().Length == 10 && settingValue.Contains(":"))
+                    if (settingValue.Trim().Length == 8 && settingValue.Contains(":"))
                     {
                         string[] p20 = settingValue.Split(':');
                         DateTime dateSK;
