@@ -61,7 +61,7 @@ namespace brasavel.ParametersGridControl
                         string strValue = intValue.ToString();
                         // Range is the setting's allowed-values text. The record it comes from was
                         // fetched from DisplayElements at the same row index the grid is styling.
-                        string val = VVparam.Range;
+                        string val = VVparam != null ? VVparam.Range : null;
                         if (e.TableCellIdentity.ColIndex == 3)
                             if (VVparam != null)
                             {
@@ -349,10 +349,9 @@ namespace brasavel.ParametersGridControl
                     string[] ip = settingValue.Split('.');
                     if (ip.Length >= 5 || ip.Length < 4)
                         return "IP адрес должен содержать 4 части!";
-                    short o1 = Convert.ToInt16(ip[0]);
-                    short o2 = Convert.ToInt16(ip[1]);
-                    short o3 = Convert.ToInt16(ip[2]);
-                    short o4 = Convert.ToInt16(ip[3]);
+                    byte o1, o2, o3, o4;
+                    if (!byte.TryParse(ip[0], out o1) || !byte.TryParse(ip[1], out o2) || !byte.TryParse(ip[2], out o3) || !byte.TryParse(ip[3], out o4))
+                        return "Каждая часть IP адреса должна быть числом 0-255!";
                     break;
                 case 20:   //серийный номер Форинт
                     // Ten characters at most; the characters themselves are not checked.
@@ -386,16 +385,19 @@ namespace brasavel.ParametersGridControl
                 case 24:   //Remote Control
                     break;
                 case 25:         //formatClassic - 2016.03.15
-                    // The trimmed text must be eleven characters long and contain a point. The
-                    // text is then given to DateTime.TryParse, which uses the current culture.
+                    // The trimmed text must be eleven characters long and contain points, as
+                    // ConvertFormat shows format 25: "20.16.03.15". The four pairs are joined
+                    // into "2016.03.15", which DateTime.TryParse reads in the current culture.
                     if (settingValue.Trim().Length == 11)
                         if (settingValue.Contains("."))
                         {
                             string[] dat = settingValue.Split('.');
+                            if (dat.Length < 4)
+                                return "Введите корректные значения даты!";
                             StringBuilder ass = new StringBuilder();
-                            ass.Append("20" + dat[0]).Append(".").Append(dat[1]).Append(".").Append(dat[2]);
+                            ass.Append(dat[0] + dat[1]).Append(".").Append(dat[2]).Append(".").Append(dat[3]);
                             DateTime dt;
-                            if (!DateTime.TryParse(settingValue, out dt))
+                            if (!DateTime.TryParse(ass.ToString(), out dt))
                                 return "Введите корректные значения даты!";
                             break;
                         }
@@ -418,6 +420,8 @@ namespace brasavel.ParametersGridControl
                     // reads them as binary digits, e.g. "0000000000000101" is 5.
                     if (settingValue.Length >= 17)
                         return "Значение не может содержать более 16 символов!";
+                    if (settingValue.Length == 0 || settingValue.Any(c => c != '0' && c != '1'))
+                        return "Значение должно состоять из символов 0 и 1!";
                     UInt16 channel = Convert.ToUInt16(settingValue, 2);
                     break;
                 case 29:     //серийный номер макс 11 разрядов
