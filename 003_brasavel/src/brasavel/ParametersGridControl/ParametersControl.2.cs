@@ -34,6 +34,7 @@ namespace brasavel.ParametersGridControl
             set 
             { 
                 versionList = value;
+                VersionComboBox.Items.Clear();
                 VersionComboBox.Items.AddRange(versionList.ToArray());
                 VersionComboBox.SelectedIndex = 0;
 
@@ -49,7 +50,7 @@ namespace brasavel.ParametersGridControl
                 _gridGroupingControl.DataSource = dataView;
                 _gridGroupingControl.Tag = dataView.Table.TableName;
                 
-                InitGroupingGrid_IxnomexEHF();
+                InitGroupingGrid_IxnomexARH();
                
                 _gridGroupingControl.TableControlResizingColumns += new GridTableControlResizingColumnsEventHandler(IxnomexParametersGridHandlers.GridGroupingControl_TableControlResizingColumns);
 
@@ -74,8 +75,9 @@ namespace brasavel.ParametersGridControl
             string saveFileDirectory = pBlock.FileName;
             
             Stream stream = File.OpenRead(saveFileDirectory);
-            List<string> bloks = image.ImageTools.ReadBloks(stream);
-            stream.Close();
+            List<string> bloks;
+            try { bloks = image.ImageTools.ReadBloks(stream); }
+            finally { stream.Close(); }
 
             List<ushort> lstUShorts = image.ImageTools.str2ushorts(bloks[1]);
             if (lstUShorts!=null && lstUShorts.Count > 1)
@@ -349,8 +351,9 @@ namespace brasavel.ParametersGridControl
 
 
                 Stream m_stream = File.OpenRead(pBlock.FileName);
-                List<string> bloks = image.ImageTools.ReadBloks(m_stream);
-                m_stream.Close();
+                List<string> bloks;
+                try { bloks = image.ImageTools.ReadBloks(m_stream); }
+                finally { m_stream.Close(); }
 
                 StringBuilder strBuild = new StringBuilder();
                 string modef_settingsBlock = GetChangedSettingsBlock(pBlock);
