@@ -69,9 +69,10 @@ namespace brasavel.ParametersGridControl
             set
             {
                 versionList = value;
-                // Items are appended without clearing, so each assignment adds to what is already
-                // listed. For example, setting ["1","2"] and then ["3"] leaves three items, and
-                // index 0 still selects "1".
+                // Items are cleared before the new list is added, so each assignment replaces what
+                // is listed. For example, setting ["1","2"] and then ["3"] leaves one item, and
+                // index 0 selects "3".
+                VersionComboBox.Items.Clear();
                 VersionComboBox.Items.AddRange(versionList.ToArray());
                 if (VersionComboBox.Items.Count > 0)
                     VersionComboBox.SelectedIndex = 0;
@@ -133,8 +134,9 @@ namespace brasavel.ParametersGridControl
                 // If pBlock.FileName does not exist, File.OpenRead throws before any dialog
                 // appears. Block 0 is the head, copied to the output unchanged.
                 Stream imageFile = File.OpenRead(pBlock.FileName);
-                List<string> ImgDataStrings = tools.ReadBloks(imageFile);
-                imageFile.Close();
+                List<string> ImgDataStrings;
+                try { ImgDataStrings = tools.ReadBloks(imageFile); }
+                finally { imageFile.Close(); }
                 // The whole output is built before the dialog is shown. Its layout is head + ":" +
                 // rebuilt block + ".:.:.:.", and an empty rebuilt block yields head + ":.:.:.:.".
                 StringBuilder sData = new StringBuilder();
@@ -184,8 +186,9 @@ namespace brasavel.ParametersGridControl
         string GetChangedSettingsBlock(ProjectBlock pBlock)
         {
             Stream imageFile = File.OpenRead(pBlock.FileName);
-            List<string> ImgDataStrings = tools.ReadBloks(imageFile);
-            imageFile.Close();
+            List<string> ImgDataStrings;
+            try { ImgDataStrings = tools.ReadBloks(imageFile); }
+            finally { imageFile.Close(); }
             List<ushort> originalWords = tools.str2ushorts(ImgDataStrings[1]);
 
             if (originalWords != null && originalWords.Count > 1)
