@@ -71,12 +71,15 @@ namespace brasavel
 
         public void SaveOnlySetting(string OpenArhivePath, string SaveArhivePath)
         {
-            Stream fs = File.OpenRead(OpenArhivePath);
+            Arhive arhive;
+            using (Stream fs = File.OpenRead(OpenArhivePath))
+            {
+                arhive = ReadArhive(fs);
+                fs.Close();
+            }
 
-            Arhive arhive = ReadArhive(fs);
-            fs.Close();
-
-            StreamWriter sw = new StreamWriter(SaveArhivePath);
+            using (StreamWriter sw = new StreamWriter(SaveArhivePath))
+            {
             StringBuilder sb = new StringBuilder();
             sb.Append(arhive.Header.RawHeaderString + ":");
             sb.Append(arhive.Setting.RawDataList[0] + ".:");            
@@ -84,14 +87,17 @@ namespace brasavel
             
             sw.Write(sb);
             sw.Close();
+            }
         }
 
         public void SaveOnlyJournal(string OpenArhivePath, string SaveArhivePath)
         {
-            Stream fs = File.OpenRead(OpenArhivePath);
-
-            Arhive arhive = ReadArhive(fs);
-            fs.Close();
+            Arhive arhive;
+            using (Stream fs = File.OpenRead(OpenArhivePath))
+            {
+                arhive = ReadArhive(fs);
+                fs.Close();
+            }
 
             StreamWriter sw = new StreamWriter(SaveArhivePath);
             StringBuilder sb = new StringBuilder();
