@@ -101,20 +101,33 @@ namespace brasavel
         {
             //Открываем файл
             Stream stream = File.OpenRead(OpenArhivePath);
-            Arhive arhive = ReadArhive(stream);
-            stream.Close();
+            Arhive arhive;
+            try
+            {
+                arhive = ReadArhive(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             StreamWriter FileSave = new StreamWriter(SaveArhivePath);
-            StringBuilder datas = new StringBuilder();
+            try
+            {
+                StringBuilder datas = new StringBuilder();
 
-            // The raw header is written back unchanged; a rejected header leaves RawHeaderString
-            // empty, so the copy then begins with a bare colon.
-            datas.Append(arhive.Header.RawHeaderString + ":");
-            // The dot is added again because ReadArhive trimmed the dots off each section end.
-            datas.Append(arhive.Setting.RawDataList[0] + ".:");
-            datas.Append(".:");
-            FileSave.Write(datas);
-            FileSave.Close();
+                // The raw header is written back unchanged; a rejected header leaves RawHeaderString
+                // empty, so the copy then begins with a bare colon.
+                datas.Append(arhive.Header.RawHeaderString + ":");
+                // The dot is added again because ReadArhive trimmed the dots off each section end.
+                datas.Append(arhive.Setting.RawDataList[0] + ".:");
+                datas.Append(".:");
+                FileSave.Write(datas);
+            }
+            finally
+            {
+                FileSave.Close();
+            }
         }
         /// <summary>
         /// Writes "H:.:J.:", which reads back as empty settings, journal J and an empty fast trend.
@@ -124,8 +137,15 @@ namespace brasavel
         {
             //Открываем файл
             Stream stream = File.OpenRead(OpenArhivePath);
-            Arhive arhive = ReadArhive(stream);
-            stream.Close();
+            Arhive arhive;
+            try
+            {
+                arhive = ReadArhive(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             StreamWriter FileSave = new StreamWriter(SaveArhivePath);
             StringBuilder datas = new StringBuilder();
