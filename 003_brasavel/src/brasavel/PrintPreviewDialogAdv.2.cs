@@ -40,9 +40,10 @@ namespace brasavel
                     
                     Document.Print();
                 }
-                catch (System.Exception)
-                {                    
-                }                
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
