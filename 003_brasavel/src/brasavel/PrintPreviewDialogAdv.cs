@@ -21,7 +21,7 @@ namespace brasavel
     {
         /// <summary>
         /// Receives the font changes and counter resets. If it is null, the size steps throw, and
-        /// the print handler's catch swallows the failure, so nothing prints.
+        /// the print handler's catch reports the failure, so nothing prints.
         /// </summary>
         private PrintReportAdv _printReportAdv=null;
 
@@ -101,11 +101,11 @@ namespace brasavel
                 try
                 {
                     // Counters are reset before Print, as before every preview redraw in this
-                    // class. Any printing exception is swallowed, and no message is shown.
+                    // class. Any printing exception is caught and its message is shown.
                     _printReportAdv.ResetPrintCounters();
                     this.Document.Print();
                 }
-                catch (Exception ex) { }//Защита от исключения 
+                catch (Exception ex) { MessageBox.Show(this, ex.Message); }//Защита от исключения 
             }
             this.Document.PrintController = previewController;
         }
