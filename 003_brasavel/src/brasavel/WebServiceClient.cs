@@ -15,6 +15,7 @@ namespace brasavel
     {
         private readonly T _channel;
         private readonly IClientChannel _clientChannel;
+        private readonly ChannelFactory<T> _factory;
         /// <summary>
         /// Set only in the constructor; when true, Channel and ClientChannel were never assigned.
         /// </summary>
@@ -43,7 +44,7 @@ namespace brasavel
                 var address = new EndpointAddress(url);
 
 
-                var factory = new ChannelFactory<T>(binding, address);
+                var factory = _factory = new ChannelFactory<T>(binding, address);
 
                 // Runs before CreateChannel, so its settings are in place when the channel is
                 // built.
@@ -59,6 +60,7 @@ namespace brasavel
             catch (Exception ex)
             {
                 LoggerIC.Log.Error("WebServiceClient: " + ex.Message);
+                _factory?.Abort();
                 MessageBox.Show(ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // The exception is not rethrown, so callers must check IsError before using
                 // Channel.
@@ -75,6 +77,7 @@ namespace brasavel
         {
             // Null-conditional because construction may fail before the channel is created.
             this._clientChannel?.Dispose();
+            ((IDisposable) this._factory)?.Dispose();
         }
     }
 }
