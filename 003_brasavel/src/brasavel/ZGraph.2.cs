@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using ZedGraph;
 using brasavel;
@@ -143,10 +144,10 @@ namespace brasavel
             else
             {
                 count = (count / 2) - 1;
-                if (count > colors.Length)
+                if (count >= colors.Length)
                 {
                     count = (count / 2) - 1;
-                    return colors[count];
+                    return colors[count % colors.Length];
                 }
                 else
                     return colors[count];
@@ -278,9 +279,9 @@ namespace brasavel
             if (dataTable.Rows.Count > 2)
             {
                 DataRow rowFirst = dataTable.Rows[0]; //берем первую строку
-                DataRow rowSecond = dataTable.Rows[2]; //берем 3 строку
+                DataRow rowSecond = dataTable.Rows[1]; //берем 2 строку
                 DateTime dFirst = (DateTime)rowFirst[1]; //выбираем дату и время из первой строки
-                DateTime dSecond = (DateTime)rowSecond[1]; //выбираем дату и время из 3 строки
+                DateTime dSecond = (DateTime)rowSecond[1]; //выбираем дату и время из 2 строки
                 TimeSpan ts = dSecond - dFirst; //вычисляем разницу между ними 
                 for (int i = 1; (i + 1) < dataTable.Rows.Count; i++)
                 {
@@ -375,6 +376,7 @@ namespace brasavel
             #region MaxMinRange
             // 
             // Определяем минимальное и максимальное значение по оси Х
+            XAxisMaxMinValue.Clear();
             if (listPointPair.Count != 0)
             {
                 double minX = 0;
@@ -416,6 +418,7 @@ namespace brasavel
         /// <param name="title">  Заголовок графика </param>
         public void CreateGraphLaunches(DataTable dataTable, string title)
         {
+            XAxisMaxMinValue.Clear();
             // Очистка записей графиков в меню
             GraphPane pane = zg1.GraphPane;
             pane.CurveList.Clear();
@@ -606,7 +609,7 @@ namespace brasavel
                         VValueJ value = (VValueJ)row[index];
                         String tr = value.Value.ToString();
                         double number = 0;
-                        if (value.IsValueGraph > 0 && tr[0] != '!')
+                        if (value.IsValueGraph > 0 && tr.Length > 0 && tr[0] != '!')
                         {
                             number = Convert.ToDouble(value.Value);
                             pointPair[j].Add(time, number);
@@ -799,7 +802,7 @@ namespace brasavel
                 bool flag = false;
                 DateTime date = new DateTime();
 
-                if (i + 1 < dataTable.Rows.Count)
+                if (i + 1 < dataTable.Rows.Count && dataTable.Rows[i + 1][1] is DateTime)
                 {
                     DataRow row2 = dataTable.Rows[i + 1];
                     DateTime d2 = (DateTime)row2[1];
@@ -863,13 +866,14 @@ namespace brasavel
             #region MaxMinRange
             // 
             // Определяем минимальное и максимальное значение по оси Х
+            XAxisMaxMinValue.Clear();
             if (listPointPair.Count != 0)
             {
                 bool flag = false;
                 double min = 0, max = 0;
-                for (int i = 1; i < listPointPair.Count; i++)
+                for (int i = 0; i < listPointPair.Count; i++)
                 {
-                    PointPairList currentPPList = listPointPair[i];
+                    List<PointPair> currentPPList = listPointPair[i].FindAll(pp => pp.X != Double.MaxValue);
                     if (currentPPList.Count > 1)
                     {
                         if (!flag)
@@ -911,6 +915,7 @@ namespace brasavel
         /// <param name="title">  Заголовок графика </param>
         public void CreateGraphLaunches_IxnomexEHF(DataTable dataTable, string title)
         {
+            XAxisMaxMinValue.Clear();
             ZedGraphControl zgc = zg1;
 
             // Очистка записей графиков в меню
@@ -1111,7 +1116,7 @@ namespace brasavel
                         VValueJ value = (VValueJ)row[index];
                         String tr = value.Value.ToString();
                         double number = 0;
-                        if (tr[0] != '!')
+                        if (tr.Length > 0 && tr[0] != '!')
                         {
                             if (Double.TryParse(tr, out number))
                             {                                
@@ -1280,8 +1285,8 @@ namespace brasavel
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 DataRow row = dataTable.Rows[i];
-                double time = Convert.ToDouble(((VValueJ)row[1]).Value.ToString().Replace('.', ','));
-                double value = Convert.ToDouble(((VValueJ)row[2]).Value.ToString().Replace('.', ','));
+                double time = Convert.ToDouble(((VValueJ)row[1]).Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture);
+                double value = Convert.ToDouble(((VValueJ)row[2]).Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture);
                 pointPairList.Add(time, value);
             }
             string name = _dataForGraphNotes.GraphNotesName;
@@ -1374,6 +1379,8 @@ namespace brasavel
             }
 
             CurveVisibleCheckedListBox.Items.Clear();
+            CurveVisibleCheckedListBox.Items.Add(ZGraphStrings.CheckAll);
+            CurveVisibleCheckedListBox.Items.Add(ZGraphStrings.UncheckAll);
             for (int j = 0; j < dataTrends.Tables.Count; j++)
             {
 
@@ -1425,10 +1432,10 @@ namespace brasavel
             for (int i = 0; i < CheckedGraphList.Count; i++)
             {
                 string savedGraphName = CheckedGraphList[i];
-                for (int j = 0; j < CurveVisibleCheckedListBox.Items.Count; j++)
+                for (int j = 2; j < CurveVisibleCheckedListBox.Items.Count; j++)
                 {
                     string newGName = (String)(CurveVisibleCheckedListBox.Items[j]);
-                    ToolStripMenuItem MI = (ToolStripMenuItem)toolStripDropDownButton1.DropDownItems[p];
+                    ToolStripMenuItem MI = (ToolStripMenuItem)toolStripDropDownButton1.DropDownItems[j];
                     if (savedGraphName.Contains(newGName))
                     {
                         int index = CurveVisibleCheckedListBox.Items.IndexOf(newGName);
@@ -1451,7 +1458,7 @@ namespace brasavel
             for (int i = 2; i < CurveVisibleCheckedListBox.Items.Count; i++)
             {
                 object item = CurveVisibleCheckedListBox.Items[i];
-                if (itemName.Contains((String)item))
+                if (itemName == (String)item || itemName.EndsWith(" - " + (String)item))
                 {
                     int index = CurveVisibleCheckedListBox.Items.IndexOf(item);
                     CurveVisibleCheckedListBox.SetItemChecked(index, true);
@@ -1470,7 +1477,7 @@ namespace brasavel
                 for (int i = 2; i < CurveVisibleCheckedListBox.Items.Count; i++)
                 {
                     object item = CurveVisibleCheckedListBox.Items[i];
-                    if (itemName.Contains((String)item))
+                    if (itemName == (String)item || itemName.EndsWith(" - " + (String)item))
                     {
                         int index = CurveVisibleCheckedListBox.Items.IndexOf(item);
                         CurveVisibleCheckedListBox.SetItemChecked(index, false);
@@ -1528,15 +1535,16 @@ namespace brasavel
                         if (MI.Text != ZGraphStrings.TrendsSetting)
                         {
                             object item = CurveVisibleCheckedListBox.Items[e.Index];
+                            bool isItem = MI.Text == (String)item || MI.Text.EndsWith(" - " + (String)item);
 
-                            if (MI.Text.Contains((String)item) && !MI.Checked && e.NewValue == CheckState.Checked)
+                            if (isItem && !MI.Checked && e.NewValue == CheckState.Checked)
                             {
                                 // Крыжика у соответсвующей кривой нету, но мы его поставили и должна отобразится кривая в окне построения графика
                                 MI.Checked = false;
                                 OnMenuClick(MI, null);
                                 return;
                             }
-                            if (MI.Text.Contains((String)item) && MI.Checked && e.NewValue == CheckState.Unchecked)
+                            if (isItem && MI.Checked && e.NewValue == CheckState.Unchecked)
                             {
                                 // крыжик у соответсвующей кривой есть, но мы его убрали и должна пропасть кривая из окна построения графика
                                 MI.Checked = true;
@@ -1905,6 +1913,7 @@ namespace brasavel
                     OnMenuClick(csurf.Tag, null);
                 }
             }
+            myForm.Dispose();
             zg1.AxisChange();
             zg1.Invalidate();
         }
@@ -1986,12 +1995,16 @@ namespace brasavel
                 nameOfInit = "chart ";
             }
             Bitmap myBitmap = null;
+            string oldTitle = null;
+            FontSpec oldTitleFont = null;
 
             if (zg1.MasterPane.PaneList.Count > 0)
             {
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
                 if (nameTitle != string.Empty)
                 {
+                    oldTitle = graphPane.Title.Text;
+                    oldTitleFont = graphPane.Title.FontSpec;
                     graphPane.Title.Text = nameTitle;
                     graphPane.Title.FontSpec = new FontSpec("Arial", 16, Color.Black, true, false, false);
                 }
@@ -2014,13 +2027,16 @@ namespace brasavel
 
                 string fName = dlg.FileName;
                 myBitmap.Save(fName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                myBitmap.Dispose();
             }
+            dlg.Dispose();
             if (zg1.MasterPane.PaneList.Count > 0)
             {
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
                 if (nameTitle != string.Empty)
                 {
-                    graphPane.Title.Text = string.Empty;
+                    graphPane.Title.Text = oldTitle;
+                    graphPane.Title.FontSpec = oldTitleFont;
                 }
             }
         }
@@ -2131,7 +2147,7 @@ namespace brasavel
                         GraphPane uu = masterPane3.PaneList[p];
 
                         IPointList lista = uu.CurveList[0].Points;
-                        if (lista.Count == 0)
+                        if (lista.Count == 0 || Index >= lista.Count)
                         {
                             continue;
                         }
@@ -2166,7 +2182,7 @@ namespace brasavel
                         DateTime dateTime = new DateTime(year_end, month_end, day_end, hour_end, minute_end, second_end, millisecond_end);
                         string text = dateTime.ToString();
                         double minDistance = 0;
-                        if (list.Count > 100)
+                        if (list.Count >= 100)
                         {
                             DateTime dateTime2 = dateTime.AddMinutes(1);
                             minDistance = XDate.CalendarDateToXLDate(dateTime2.Year, dateTime2.Month, dateTime2.Day,
@@ -2303,7 +2319,7 @@ namespace brasavel
                 DateTime dateTime = new DateTime(year_end, month_end, day_end, hour_end, minute_end, second_end, millisecond_end);
                 string text = dateTime.ToString();
                 double minDistance = 0;
-                if (list.Count > 100)
+                if (list.Count >= 100)
                 {
                     DateTime dateTime2 = dateTime.AddMinutes(1);
                     minDistance = XDate.CalendarDateToXLDate(dateTime2.Year, dateTime2.Month, dateTime2.Day,
@@ -2380,6 +2396,8 @@ namespace brasavel
                             CurveItem curve = (CurveItem)toolStripDropDownButton1.DropDownItems[j].Tag;
                             IPointList list = curve.Points;
                             PointPairList list1 = (PointPairList)list;
+                            if (Intersection_Point_Index >= list1.Count)
+                                continue;
                             PointPair pt_end1 = list1[Intersection_Point_Index];
 
                             int year_end;
@@ -2504,8 +2522,7 @@ namespace brasavel
             {
                 setVisibleRangeGraphForm.maxDate = XDate.XLDateToDateTime(XAxisMaxMinValue[0]);
                 setVisibleRangeGraphForm.minDate = XDate.XLDateToDateTime(XAxisMaxMinValue[1]);
-                setVisibleRangeGraphForm.ShowDialog();
-                if (setVisibleRangeGraphForm.OkButton.DialogResult == DialogResult.OK)
+                if (setVisibleRangeGraphForm.ShowDialog() == DialogResult.OK)
                 {
                     SetVisibleRange(setVisibleRangeGraphForm.SelectedMinDate, setVisibleRangeGraphForm.SelectedMaxDate);
                 }
@@ -2540,8 +2557,7 @@ namespace brasavel
             {
                 setVisibleRangeGraphForm.MaxDate = XDate.XLDateToDateTime(XAxisMaxMinValue[0]);
                 setVisibleRangeGraphForm.MinDate = XDate.XLDateToDateTime(XAxisMaxMinValue[1]);
-                setVisibleRangeGraphForm.ShowDialog();
-                if (setVisibleRangeGraphForm.OkButton.DialogResult == DialogResult.OK)
+                if (setVisibleRangeGraphForm.ShowDialog() == DialogResult.OK)
                 {
                     SetVisibleRange(setVisibleRangeGraphForm.SelectedMinDate, setVisibleRangeGraphForm.SelectedMaxDate);
                 }
@@ -2751,7 +2767,7 @@ namespace brasavel
                     CurveItem currentCurve = currentPane.CurveList[0];
                     if (currentCurve.Label.Text != "")
                     {
-                        String nameOfColumn = currentCurve.Label.Text.Split('-')[1].Trim();
+                        String nameOfColumn = currentCurve.Label.Text.Substring(currentCurve.Label.Text.IndexOf('-') + 1).Trim();
                         list.Add(nameOfColumn);
                     }
                 }
@@ -2763,7 +2779,7 @@ namespace brasavel
                     CurveItem currentCurve = zg1.MasterPane.PaneList[0].CurveList[i];
                     if (currentCurve.Label.Text != "")
                     {
-                        String nameOfColumn = currentCurve.Label.Text.Split('-')[1].Trim();
+                        String nameOfColumn = currentCurve.Label.Text.Substring(currentCurve.Label.Text.IndexOf('-') + 1).Trim();
                         list.Add(nameOfColumn);
                     }
                 }
