@@ -252,7 +252,7 @@ namespace brasavel
             if (count >= col.Length)
             {
                 count = (count) / 2 - 1;
-                return col[count];
+                return col[count % col.Length];
             }
             return col[count];
         }
@@ -384,7 +384,7 @@ namespace brasavel
             // Определение максимальных значений графика для установки равномерной дистанции между точками.
             // Переменные, для определения интервала меджу точками.
             int count = 0;
-            // This detects a regular sampling step. firstDelta spans rows 0 to 2, and every
+            // This detects a regular sampling step. firstDelta spans rows 0 to 1, and every
             // adjacent gap whose minute component equals firstDelta's minute component counts as a
             // match, whether or not the matches are consecutive. At the 50th match the step
             // becomes firstDelta.TotalMinutes. With fewer matches, or with three rows or fewer,
@@ -393,7 +393,7 @@ namespace brasavel
             if (dataTable.Rows.Count > 2)
             {
                 DateTime firstX = (DateTime)dataTable.Rows[0][1];
-                TimeSpan firstDelta = (DateTime)dataTable.Rows[2][1] - firstX;
+                TimeSpan firstDelta = (DateTime)dataTable.Rows[1][1] - firstX;
                 for (int i = 1; i + 1 < dataTable.Rows.Count; i++)
                 {
                     DateTime currentX = (DateTime)dataTable.Rows[i][1];
@@ -608,12 +608,12 @@ namespace brasavel
             // Переменные, для определения интервала меджу точками.
             int count = 0;
             // This uses the same step detection as CreateGraphMixedMesures1: 50 adjacent gaps
-            // whose minute component matches the gap between rows 0 and 2.
+            // whose minute component matches the gap between rows 0 and 1.
             double divisionCoefficient = 0;
             if (dataTable.Rows.Count > 2)
             {
                 DateTime firstX = (DateTime)dataTable.Rows[0][1];
-                TimeSpan firstDelta = (DateTime)dataTable.Rows[2][1] - firstX;
+                TimeSpan firstDelta = (DateTime)dataTable.Rows[1][1] - firstX;
                 for (int i = 1; i + 1 < dataTable.Rows.Count; i++)
                 {
                     DateTime currentX = (DateTime)dataTable.Rows[i][1];
@@ -975,7 +975,7 @@ namespace brasavel
                         // A value is plotted only if IsValueGraph is above 0 and its text does not
                         // start with '!'. Otherwise a point with both X and Y at double.MaxValue
                         // is added, which is treated as missing and sorts to the end of the list.
-                        if (vValue.IsValueGraph > 0 && vstring[0] != '!')
+                        if (vValue.IsValueGraph > 0 && vstring.Length > 0 && vstring[0] != '!')
                         {
                             dVal = System.Convert.ToDouble(vValue.Value);
                             lists[d].Add(time, dVal);
@@ -1164,13 +1164,13 @@ namespace brasavel
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 DataRow dataRow = dataTable.Rows[i];
-                DateTime dTime = (DateTime)dataRow[1];
                 if (dataRow[1].ToString() == "" || dataRow[1] == null) continue;
+                DateTime dTime = (DateTime)dataRow[1];
                 {
                     bool check = false;
                     DateTime date30;
                     date30 = default(DateTime);
-                    if (i + 1 < dataTable.Rows.Count)
+                    if (i + 1 < dataTable.Rows.Count && dataTable.Rows[i + 1][1] is DateTime)
                     {
                         DateTime nextDate = (DateTime)dataTable.Rows[i + 1][1];
                         TimeSpan dateDiff = nextDate - dTime;
@@ -1239,7 +1239,7 @@ namespace brasavel
                 list.Sort(SortType.XValues);
             }
 
-            // The extent is taken from lists starting at index 1 that hold more than one point:
+            // The extent is taken from every list that holds more than one point with a real X:
             // the smallest first X and the largest last X after sorting. The first qualifying list
             // seeds both values, and if none qualifies both stay 0. max is appended before Min.
             if (lists.Count != 0)
@@ -1247,9 +1247,9 @@ namespace brasavel
                 // Находим мин и макс значение графиков и записываем в список max и min value
                 bool chek = false;
                 double max = 0; double Min = 0;
-                for (int i = 1; i < lists.Count; i++)
+                for (int i = 0; i < lists.Count; i++)
                 {
-                    var lst = lists[i];
+                    var lst = lists[i].Where(p => p.X != double.MaxValue).ToList();
                     if (lst.Count > 1)
                     {
                         if (!chek)
@@ -1487,7 +1487,7 @@ namespace brasavel
                         // IsValueGraph is not consulted here. Text not starting with '!' adds a
                         // point if it parses and nothing if it does not, while '!' text adds a
                         // missing point at (MaxValue, MaxValue).
-                        if (vstring[0] != '!')
+                        if (vstring.Length > 0 && vstring[0] != '!')
                         {
                             // double.TryParse accepts surrounding spaces, so the " 0 " filler
                             // parses as 0 and such rows plot zero on every curve.
@@ -1656,8 +1656,8 @@ namespace brasavel
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 DataRow dataRow = dataTable.Rows[i];
-                double dbl1 = System.Convert.ToDouble(((VValueJ)dataRow[1]).Value.ToString().Replace('.', ','));
-                double dbl2 = System.Convert.ToDouble(((VValueJ)dataRow[2]).Value.ToString().Replace('.', ','));
+                double dbl1 = System.Convert.ToDouble(((VValueJ)dataRow[1]).Value.ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                double dbl2 = System.Convert.ToDouble(((VValueJ)dataRow[2]).Value.ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 
                 list.Add(dbl1, dbl2);
             }
@@ -1754,12 +1754,14 @@ namespace brasavel
             }
 
             CurveVisibleCheckedListBox.Items.Clear();
+            CurveVisibleCheckedListBox.Items.Add(LocalizationStringsResources.ZGraphStrings.CheckAll);
+            CurveVisibleCheckedListBox.Items.Add(LocalizationStringsResources.ZGraphStrings.UncheckAll);
 
             // выводим список таблиц(комплексов) данных
             for (int i = 0; i < ds.Tables.Count; i++)
             {
-                // Table i gets list i, menu item index i+2 and list entry i; no command entries
-                // are added to the list in this builder.
+                // Table i gets list i, menu item index i+2 and list entry i+2, after the two
+                // command entries added above.
                 PointPairList list = new PointPairList();
                 string tableName = ds.Tables[i].TableName;
                 string valueTrends = ds.Tables[i].Columns[0].ColumnName;
@@ -1801,16 +1803,15 @@ namespace brasavel
             }
             // отметить те пукты меню, которые отображались до обновления списка
             int ind = 2;
-            // Matching walks the whole list from index 0. The drop-down item that gets checked
-            // comes from a counter that starts at 2 and advances on each match, not from the
-            // matched list index. SetItemChecked still raises ItemCheck for the matched entry.
+            // Matching walks the list from index 2, and the drop-down item with the matched list
+            // index is checked. SetItemChecked still raises ItemCheck for the matched entry.
             for (int i = 0; i < CheckedGraphList.Count; i++)
             {
                 string checki = CheckedGraphList[i];
-                for (int j2 = 0; j2 < CurveVisibleCheckedListBox.Items.Count; j2++)
+                for (int j2 = 2; j2 < CurveVisibleCheckedListBox.Items.Count; j2++)
                 {
                     string checkj = (string)CurveVisibleCheckedListBox.Items[j2];
-                    ToolStripMenuItem tsmi2 = (ToolStripMenuItem)this.toolStripDropDownButton1.DropDownItems[ind];
+                    ToolStripMenuItem tsmi2 = (ToolStripMenuItem)this.toolStripDropDownButton1.DropDownItems[j2];
                     if (checki.Contains(checkj))
                     {
                         int newItem = CurveVisibleCheckedListBox.Items.IndexOf(checkj);
@@ -1825,14 +1826,14 @@ namespace brasavel
 
         private void CheckCurveVisibleCheckedListBoxItem(string itemName)
         {
-            // This ticks every entry from index 2 whose text appears inside itemName. With
-            // itemName "Measures - P10", both P1 and P10 are ticked. Each change raises ItemCheck,
+            // This ticks every entry from index 2 whose text equals itemName or ends it after
+            // " - ". With itemName "Measures - P10", only P10 is ticked. Each change raises ItemCheck,
             // and when the call comes from OnMenuClick, the menu item is already in its new state,
             // so the handler adds nothing more for it.
             for (int i = 2; i < CurveVisibleCheckedListBox.Items.Count; i++)
             {
                 var item = CurveVisibleCheckedListBox.Items[i];
-                if (itemName.Contains((string)item))
+                if (itemName == (string)item || itemName.EndsWith(" - " + (string)item))
                 {
                     int newItem = CurveVisibleCheckedListBox.Items.IndexOf(item);
                     CurveVisibleCheckedListBox.SetItemChecked(newItem, true);
@@ -1843,14 +1844,13 @@ namespace brasavel
         private void UnCheckCurveVisibleCheckedListBoxItem(string itemName)
         {
             // This does nothing when no entry is ticked. Otherwise it unticks every entry from
-            // index 2 whose text appears inside itemName, using the same substring rule as
-            // CheckCurveVisibleCheckedListBoxItem.
+            // index 2 matched by the same rule as CheckCurveVisibleCheckedListBoxItem.
             if (CurveVisibleCheckedListBox.CheckedItems.Count > 0)
             {
                 for (int i = 2; i < CurveVisibleCheckedListBox.Items.Count; i++)
                 {
                     var item = CurveVisibleCheckedListBox.Items[i];
-                    if (itemName.Contains((string)item))
+                    if (itemName == (string)item || itemName.EndsWith(" - " + (string)item))
                     {
                         int newItem = CurveVisibleCheckedListBox.Items.IndexOf(item);
                         CurveVisibleCheckedListBox.SetItemChecked(newItem, false);
@@ -1910,8 +1910,8 @@ namespace brasavel
             // если кликнули по какой-то ам.группе
             else if (e.Index > 1)
             {
-                // A curve entry clears both command entries, then looks for the first drop-down
-                // item whose text contains the entry's text.
+                // A curve entry clears both command entries, then looks for the drop-down item
+                // whose text is the entry's text or ends with " - " and the entry's text.
                 CurveVisibleCheckedListBox.SetItemChecked(0, false);
                 CurveVisibleCheckedListBox.SetItemChecked(1, false);
                 for (int i = 2; i < toolStripDropDownButton1.DropDownItems.Count; i++)
@@ -1925,13 +1925,14 @@ namespace brasavel
                         // e.NewValue and its curve is added or removed. This only happens on a
                         // mismatch between the menu state and the new tick, which stops re-entry
                         // when OnMenuClick itself ticks the list.
-                        if (pItem.Text.Contains((string)item) && !pItem.Checked && e.NewValue == CheckState.Checked)
+                        bool isItem = pItem.Text == (string)item || pItem.Text.EndsWith(" - " + (string)item);
+                        if (isItem && !pItem.Checked && e.NewValue == CheckState.Checked)
                         {
                             pItem.Checked = false;
                             OnMenuClick(pItem, null);
                             break;
                         }
-                        if (pItem.Text.Contains((string)item) && pItem.Checked && e.NewValue == CheckState.Unchecked)
+                        if (isItem && pItem.Checked && e.NewValue == CheckState.Unchecked)
                         {
                             pItem.Checked = true;
                             OnMenuClick(pItem, null);
@@ -2311,6 +2312,7 @@ namespace brasavel
                     OnMenuClick(cs.Tag, null);
                 }
             }
+            form.Dispose();
             zg1.AxisChange();
             zg1.Invalidate();
         }
@@ -2364,6 +2366,8 @@ namespace brasavel
             // s1 becomes the suggested file name and s2 a temporary title for the first pane. s2
             // stays empty in the fallback case, so the pane title is then left unchanged.
             string s2 = string.Empty;
+            string savedTitle = null;
+            FontSpec savedTitleFont = null;
             // s1 packs place, node, hole and serial number into a short file name; s2 holds the
             // same fields with localised captions.
             if (_projectBlock != null && _orionInfo == null)
@@ -2416,6 +2420,8 @@ namespace brasavel
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
                 if (s2 != string.Empty)
                 {
+                    savedTitle = graphPane.Title.Text;
+                    savedTitleFont = graphPane.Title.FontSpec;
                     graphPane.Title.Text = ((string)s2);
                     graphPane.Title.FontSpec = new FontSpec("Arial", 16, Color.Black, true, false, false);
                 }
@@ -2445,15 +2451,18 @@ namespace brasavel
                 Bitmap bmp = mp.GetImage(1920, 1200, 300);
                 string path = dialog.FileName;
                 bmp.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bmp.Dispose();
             }
+            dialog.Dispose();
 
-            // The temporary title is cleared afterwards whether or not the dialog was confirmed.
+            // The original title is put back afterwards whether or not the dialog was confirmed.
             if (zg1.MasterPane.PaneList.Count > 0)
             {
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
                 if (s2 != string.Empty)
                 {
-                    graphPane.Title.Text = string.Empty;
+                    graphPane.Title.Text = savedTitle;
+                    graphPane.Title.FontSpec = savedTitleFont;
                 }
             }
         }
@@ -2594,9 +2603,9 @@ namespace brasavel
                         // Это количество точек в массиве точек для текущей кривой
                         var pointsList = gp.CurveList[0].Points;
 
-                        // Only each pane's first curve is read; its point list must be a
-                        // PointPairList with at least ind+1 points.
-                        if (pointsList.Count != 0)
+                        // Only each pane's first curve is read; a pane whose first curve has
+                        // no point at ind gets no cursor.
+                        if (pointsList.Count > ind)
                         {
                             var list = (PointPairList)pointsList;
 
@@ -2635,9 +2644,9 @@ namespace brasavel
 
                                 double newDataPoint = 0;
                                 // The label is moved to the right of the cursor: by one minute for
-                                // curves with more than 100 points and by one second for fewer
-                                // than 100. At exactly 100 points its X stays 0.
-                                if (pointsList.Count > 100)
+                                // curves with 100 points or more and by one second for fewer
+                                // than 100.
+                                if (pointsList.Count >= 100)
                                 {
                                     var newPointData = newData.AddMinutes(1);
                                     newDataPoint = XDate.CalendarDateToXLDate(newPointData.Year, newPointData.Month, newPointData.Day, newPointData.Hour, newPointData.Minute, newPointData.Second, newPointData.Millisecond);
@@ -2776,7 +2785,7 @@ namespace brasavel
                 string strNewData = newData.ToString();
 
                 double newDataPoint = 0;
-                if (pointsList.Count > 100)
+                if (pointsList.Count >= 100)
                 {
                     var newPointData = newData.AddMinutes(1);
                     newDataPoint = XDate.CalendarDateToXLDate(newPointData.Year, newPointData.Month, newPointData.Day, newPointData.Hour, newPointData.Minute, newPointData.Second, newPointData.Millisecond);
@@ -2844,7 +2853,8 @@ namespace brasavel
                     {
                         ZedGraph.CurveItem curve = (ZedGraph.CurveItem)toolStripDropDownButton1.DropDownItems[k].Tag;
                         // The point list held in the menu item's Tag curve is indexed directly, so
-                        // it must hold at least Intersection_Point_Index + 1 points.
+                        // curves with fewer than Intersection_Point_Index + 1 points are skipped.
+                        if (Intersection_Point_Index >= curve.Points.Count) continue;
                         ZedGraph.PointPair ppr = ((ZedGraph.PointPairList)curve.Points)[Intersection_Point_Index];
                         ZedGraph.XDate.XLDateToCalendarDate(ppr.X, out int y, out int mouth, out int d, out int hour, out int min, out int sec, out int msec);
                         if (y >= 0)
@@ -3187,8 +3197,9 @@ namespace brasavel
         public List<string> GetVisibleColumnsNames()
         {
             // This returns parameter names taken from curve labels of the form "prefix - name", so
-            // "Measures - Pressure" gives "Pressure". Only the text between the first and second
-            // '-' is kept, so "Measures - P-1" gives "P". Curves with an empty label are skipped.
+            // "Measures - Pressure" gives "Pressure". Everything after the first '-' is kept, so
+            // "Measures - P-1" gives "P-1", and a label without '-' is kept whole. Curves with an
+            // empty label are skipped.
             List<string> captions = new List<string>();
 
             // With several panes, only each pane's first curve is read, following the
@@ -3200,7 +3211,7 @@ namespace brasavel
                     CurveItem ci = zg1.MasterPane.PaneList[i].CurveList[0];
                     if (ci.Label.Text != "")
                     {
-                        string name = ci.Label.Text.Split('-')[1].Trim();
+                        string name = ci.Label.Text.Substring(ci.Label.Text.IndexOf('-') + 1).Trim();
                         captions.Add(name);
                     }
                 }
@@ -3214,7 +3225,7 @@ namespace brasavel
                     CurveItem ci = zg1.MasterPane.PaneList[0].CurveList[i];
                     if (ci.Label.Text != "")
                     {
-                        string name = ci.Label.Text.Split('-')[1].Trim();
+                        string name = ci.Label.Text.Substring(ci.Label.Text.IndexOf('-') + 1).Trim();
                         captions.Add(name);
                     }
                 }
