@@ -491,7 +491,7 @@ namespace brasavel
                                                         w += wcols[r];
                                                     }
                                                         rc.Size = new Size(w, rc.Size.Height);
-                                                        t = vv.FirstSpan + vv.LastSpan - states_col_count + 2 + 1;
+                                                        t = vv.FirstSpan + vv.LastSpan - states_col_count + 2 - 1;
                                                     }
                                                     else
                                                     {
@@ -537,14 +537,14 @@ namespace brasavel
                                             }
 
                                             cwidth += rc.Width;
-                                            gr.DrawRectangle(new Pen(Color.Gray), rc);
-                                            gr.DrawString(((VValueJ)val).Value.ToString(), fontHeadTable, new SolidBrush(Color.Black), rc, format);
+                                            gr.DrawRectangle(Pens.Gray, rc);
+                                            gr.DrawString(((VValueJ)val).Value.ToString(), fontHeadTable, Brushes.Black, rc, format);
                                         }
                                         else
                                         {
                                             cwidth += rc.Width;
-                                        gr.DrawRectangle(new Pen(Color.Gray), rc);
-                                            gr.DrawString(val.ToString(), fontHeadTable, new SolidBrush(Color.Black), rc, format);
+                                        gr.DrawRectangle(Pens.Gray, rc);
+                                            gr.DrawString(val.ToString(), fontHeadTable, Brushes.Black, rc, format);
                                         }
                                         }
                                         catch (Exception ex)
@@ -562,7 +562,7 @@ namespace brasavel
 
                         numRow = 0;
                         
-                        if (indexLine + GetFontHeightTableText() < printRect.Height && previousCellIndex == 0)
+                        if (previousCellIndex == 0)
                         {
                             if (maxCellsPerRowPage - grid.TableDescriptor.VisibleColumns.Count != 0)
                             {
@@ -628,9 +628,9 @@ namespace brasavel
         {
             //Печатаю номер страницы
 
-            Font FontInfoTitleLocal = new Font("Arial",8, FontStyle.Bold );
-
-            StringFormat format_bottom1 = new StringFormat();
+            using (Font FontInfoTitleLocal = new Font("Arial",8, FontStyle.Bold ))
+            using (StringFormat format_bottom1 = new StringFormat())
+            {
             format_bottom1.Alignment = StringAlignment.Far;
             format_bottom1.LineAlignment = StringAlignment.Far;
             format_bottom1.Trimming = StringTrimming.Character;
@@ -641,7 +641,8 @@ namespace brasavel
             rectBottom1.Y += 5;
 
             //footer
-            gr.DrawString(page, FontInfoTitleLocal, new SolidBrush(Color.Gray), rectBottom1, format_bottom1);
+            gr.DrawString(page, FontInfoTitleLocal, Brushes.Gray, rectBottom1, format_bottom1);
+            }
 
 
         }
@@ -756,6 +757,7 @@ namespace brasavel
             cws[0] += 4;
             cws[1] += 4;
 
+            gr.Dispose();
             gr = null;
             return cws;
       }
