@@ -253,9 +253,9 @@ namespace image
             int len = sb.Length;
             if (len > 0)
             {
-                sb.Remove(0, len - 1);
+                sb.Remove(0, len);
             }
-            string hexWord2 = hexList[10];
+            string hexWord2 = hexList[13];
             for (int i = 0; i < hexWord2.Length; i += 2)
             {
                 UInt16 iAscii = Convert.ToUInt16(hexWord2.Substring(i, 2), 16);
