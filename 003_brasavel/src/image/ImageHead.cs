@@ -319,9 +319,9 @@ namespace image
             this.NameKSU = "Эталон " + String.Format("{0:D5}", Convert.ToUInt32(Hdata[12]));
             int index = sb.Length;
             if (index > 0)
-                sb.Remove(0, index - 1);
+                sb.Remove(0, index);
 
-            string str2 = Hdata[10];
+            string str2 = Hdata[13];
             for (int i = 0; i < str2.Length; i += 2)
             {
                 ushort s = Convert.ToUInt16(str2.Substring(i, 2), 16);
