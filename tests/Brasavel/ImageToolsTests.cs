@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using image;
 using Parser;
 using Xunit;
@@ -51,11 +52,16 @@ namespace Tests.Brasavel
         [InlineData(6, "2ч05мин", 125)]
         [InlineData(7, "2мин05с", 125)]
         [InlineData(9, "08:10", 810)]
-        public void DeconvertFormatReadsBackTheTextConvertFormatWrites(int format, string text, int word)
+        [InlineData(17, "07.05.24", 24, 0x0507)]
+        [InlineData(18, "08:10:30", 8, 0x0A1E)]
+        [InlineData(34, "2024.05.07", 0x18, 0x0507)]
+        [InlineData(35, "08:10:05", 8, 0x0A05)]
+        [InlineData(37, "-1", 0xFFFF)]
+        public void DeconvertFormatReadsBackTheTextConvertFormatWrites(int format, string text, params int[] expected)
         {
             List<ushort> words = new ImageTools().DeconvertFormat(SampleConfiguration(), 5, format, 0, text);
 
-            Assert.Equal(new[] { (ushort)word }, words);
+            Assert.Equal(expected.Select(w => (ushort)w), words);
         }
 
         [Fact]

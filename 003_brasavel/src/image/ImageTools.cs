@@ -34,7 +34,7 @@ namespace image
             if (data.Count < start + len) return 0;
             UInt16 crc = 0xFFFF;
 
-            for (int i = start; i < len; i++)
+            for (int i = start; i < start + len; i++)
             {
                 Char ch;
                 UInt16 w = data[i];
@@ -1122,7 +1122,7 @@ namespace image
                     string[] arUIntv3 = inputValueString.Split('.');
 
                     int numbArUIntv3 = System.Convert.ToInt32(arUIntv3[2]);
-                    int numbArUIntv3_1 = System.Convert.ToInt32(arUIntv3[0]);
+                    int numbArUIntv3_1 = (System.Convert.ToInt32(arUIntv3[1]) << 8) | System.Convert.ToInt32(arUIntv3[0]);
 
                     res.Add(Convert.ToUInt16(numbArUIntv3));
                     res.Add(Convert.ToUInt16(numbArUIntv3_1));
@@ -1130,10 +1130,10 @@ namespace image
                     return res;
 
                 case 18:
-                    string[] arUIntv4 = inputValueString.Split('.');
+                    string[] arUIntv4 = inputValueString.Split(':');
 
-                    int numbArUIntv4 = System.Convert.ToInt32(arUIntv4[2]);
-                    int numbArUIntv4_1 = System.Convert.ToInt32(arUIntv4[0]);
+                    int numbArUIntv4 = System.Convert.ToInt32(arUIntv4[0]);
+                    int numbArUIntv4_1 = (System.Convert.ToInt32(arUIntv4[1]) << 8) | System.Convert.ToInt32(arUIntv4[2]);
 
                     res.Add(Convert.ToUInt16(numbArUIntv4));
                     res.Add(Convert.ToUInt16(numbArUIntv4_1));
@@ -1356,7 +1356,7 @@ namespace image
                     string month123 = Convert.ToUInt16(date123[1]).ToString("X2") + Convert.ToUInt16(date123[2]).ToString("X2");
                     UInt16 year_16_123 = Convert.ToUInt16(year123, 16);
                     UInt16 month_16 = Convert.ToUInt16(month123, 16);
-                    List<UInt16> result123 = new List<UInt16>();
+                    List<UInt16> result123 = res;
                     result123.Add(year_16_123);
                     result123.Add(month_16);
 
@@ -1365,10 +1365,10 @@ namespace image
                 case 35:
                     string[] date122 = inputValueString.Split(":".ToCharArray());
                     string hour = Convert.ToString(Convert.ToUInt16(date122[0]), 16);
-                    string minute_second = Convert.ToString(Convert.ToUInt16(date122[1]), 16) + Convert.ToString(Convert.ToUInt16(date122[2]), 16);
+                    string minute_second = Convert.ToUInt16(date122[1]).ToString("X2") + Convert.ToUInt16(date122[2]).ToString("X2");
                     UInt16 hour_16 = Convert.ToUInt16(hour, 16);
                     UInt16 minute_second_16 = Convert.ToUInt16(minute_second, 16);
-                    List<UInt16> result122 = new List<UInt16>();
+                    List<UInt16> result122 = res;
                     result122.Add(hour_16);
                     result122.Add(minute_second_16);
 
@@ -1406,7 +1406,7 @@ namespace image
                     Int32 inputInt37 = 0;
                     if (Int32.TryParse(inputValueString, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out inputInt37))
                     {
-                        res.Add(Convert.ToUInt16(Math.Abs(inputInt37) + 65536));
+                        res.Add(Convert.ToUInt16(65536 - Math.Abs(inputInt37)));
                     }
 
                     return res;
