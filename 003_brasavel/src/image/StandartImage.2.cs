@@ -1052,6 +1052,12 @@ namespace image
                     el.Add(e1);
                     continue;
                 }
+                if (val == null)
+                {
+                    string errPos = String.Format(FileImageStrings.PositionInSettingsBlockNotFound_Format, caption, vs.Position + 4);
+                    el.Add(new ErrorDescription(ErrorDescription.ErrorType.Critical, errPos));
+                    continue;
+                }
                 ValueEnum groupEnum = b.FindEnum(1, vs.GroupID);
                 if (groupEnum != null)
                 {
@@ -1153,7 +1159,7 @@ namespace image
             string pathSynetiaSettings = Path.Combine(Path.GetDirectoryName(b.FileName), "synetia_5.csv");
             if (_isSynetiaSettings && File.Exists(pathSynetiaSettings))
             {
-                StreamReader sr = File.OpenText(pathSynetiaSettings);
+                using (StreamReader sr = File.OpenText(pathSynetiaSettings))
                 while (!sr.EndOfStream)
                 {
                     string[] ss = sr.ReadLine().Split(new char[] { ';' });
@@ -1164,7 +1170,7 @@ namespace image
                     }
                 }
             }
-            else
+            else if (_isSynetiaSettings)
             {
                 _isSynetiaSettings = false;
                 string err = String.Format("Файл Fentero не найден", caption, "");
@@ -1787,7 +1793,7 @@ namespace image
                         String lastBlokOfMixed = bloks[((BlockXML)m).Position].Substring(beginNewBlokPosition * 4, len * 4);
                         List<UInt16> lastBlokMixedList = ImageTools.str2ushorts(lastBlokOfMixed);
                         //первая запись в блоке журнала
-                        if (TestCRC(((type == 3) ? 3 : 0), lastBlokMixedList.GetRange(0, lenHead)))
+                        if (TestCRC(((type == 3) ? 3 : 0), lastBlokMixedList.GetRange(0, len)))
                         {
                             DateTime dtBeginBlok = ReadHead(type, lastBlokMixedList.GetRange(lenMarker, lenHead));
                             jbi.StartDateTime = dtBeginBlok;
@@ -1797,13 +1803,13 @@ namespace image
                         //последняя запись в блоке журнала
                         String lastEndPartOfMixed = bloks[((BlockXML)m).Position].Substring(beginNewEndPosition * 4, len * 4);
                         List<UInt16> lastEndBlokMixedList = ImageTools.str2ushorts(lastEndPartOfMixed);
-                        if (TestCRC(((type == 3) ? 3 : 0), lastEndBlokMixedList.GetRange(0, lenHead)))
+                        if (TestCRC(((type == 3) ? 3 : 0), lastEndBlokMixedList.GetRange(0, len)))
                         {
                             DateTime dtEndBlok = ReadHead(type, lastEndBlokMixedList.GetRange(lenMarker, lenHead));
                             jbi.EndDateTime = dtEndBlok;
                         }
                         jbi.StartPosition = beginNewBlokPosition;
-                        jbi.EndPosition = beginNewEndPosition;
+                        jbi.EndPosition = beginNewEndPosition + len;
                         jbi.StartRowNumber = beginNewBlokPosition / len;
                         jbi.EndRowNumber = beginNewEndPosition / len;
                         ltotalJournalBlocks.Add(jbi);
@@ -1817,7 +1823,7 @@ namespace image
                         Int32 beginNewBlokPosition = countBlock * maxOpenRowsCount * len;
                         String lastBlokOfMixed = bloks[((BlockXML)m).Position].Substring(beginNewBlokPosition * 4, len * 4);
                         List<UInt16> lastBlokMixedList = ImageTools.str2ushorts(lastBlokOfMixed);
-                        if (TestCRC(((type == 3) ? 3 : 0), lastBlokMixedList.GetRange(0, lenHead)))
+                        if (TestCRC(((type == 3) ? 3 : 0), lastBlokMixedList.GetRange(0, len)))
                         {
                             DateTime dtBeginBlok = ReadHead(type, lastBlokMixedList.GetRange(lenMarker, lenHead));
                             jbi.StartDateTime = dtBeginBlok;
@@ -1827,7 +1833,7 @@ namespace image
                         //последняя запись в блоке журнала
                         String lastEndPartOfMixed = bloks[((BlockXML)m).Position].Substring(beginNewEndPosition * 4, len * 4);
                         List<UInt16> lastEndBlokMixedList = ImageTools.str2ushorts(lastEndPartOfMixed);
-                        if (TestCRC(((type == 3) ? 3 : 0), lastEndBlokMixedList.GetRange(0, lenHead)))
+                        if (TestCRC(((type == 3) ? 3 : 0), lastEndBlokMixedList.GetRange(0, len)))
                         {
                             DateTime dtEndBlok = ReadHead(type, lastEndBlokMixedList.GetRange(lenMarker, lenHead));
                             jbi.EndDateTime = dtEndBlok;
@@ -2128,7 +2134,8 @@ namespace image
                         if (!dataTable.Columns[index].Namespace.Contains("GR"))
                         {
                             dataTable.Columns[index].Namespace += "-GR";
-                            (dataTable.Columns[index] as DataColumnEx).IsGraph = true;
+                            DataColumnEx dce = dataTable.Columns[index] as DataColumnEx;
+                            if (dce != null) dce.IsGraph = true;
                         }
                     }
 
@@ -2186,7 +2193,7 @@ namespace image
                 int numlanchcounter = 0;
                 bool skip_readed_lanch = false;
                 int launchState = 1;
-                if (r == count) return null;
+                if (r == count) continue;
 
                 while (numlanchcounter < 100)
                 {
@@ -2454,7 +2461,7 @@ namespace image
                     }
                     catch (Exception)
                     {
-                        string err = String.Format(FileImageStrings.ConversionErrorOfDateTimeInImageFileBlock_Format, caption, begin_block);
+                        string err = String.Format(FileImageStrings.ConversionErrorOfDateTimeInImageFileBlock_Format, caption, i);
                         el.Add(new ErrorDescription(ErrorDescription.ErrorType.Critical, err));
                     }
                     for (int iSection = 0; iSection < iCountFastTrendsSections; iSection++)///цикл по сехциям в блоке
