@@ -504,7 +504,7 @@ namespace image
             // custom filter
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (i != 0 || i != 3)
+                if (i != 0 && i != 3)
                 {
                     GridColumnDescriptor column = gridGroupingControl.TableDescriptor.Columns[i];
                     column.AllowFilter = true;
@@ -607,7 +607,7 @@ namespace image
             // custom filter
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (!(i == 0 && i == 2) || !(i == 4))
+                if (!(i == 0 || i == 2 || i == 4))
                 {
                     GridColumnDescriptor column = gridGroupingControl.TableDescriptor.Columns[i];
                     column.AllowFilter = true;
