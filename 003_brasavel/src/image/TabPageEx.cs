@@ -352,7 +352,7 @@ namespace image
 
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if( i != 0 || i != 3)
+                if( i != 0 && i != 3)
                 {
                     gridGroupingControl.TableDescriptor.Columns[i].AllowFilter = true;
                 }
@@ -420,7 +420,7 @@ namespace image
             // Only columns bound at this point become filterable.
             for (int i = 0; i < gridGroupingControl.TableDescriptor.Columns.Count; i++)
             {
-                if (i != 0 || i != 2 || i != 4)
+                if (i != 0 && i != 2 && i != 4)
                 {
                     gridGroupingControl.TableDescriptor.Columns[i].AllowFilter = true;
                 }
