@@ -228,8 +228,8 @@ namespace Parser
                 XmlReaderSettings temp = new XmlReaderSettings();
                 temp.IgnoreComments = true;
                 XmlReader xmlFile;
-                xmlFile = XmlReader.Create(FileName, temp);
-                doc.Load(xmlFile);
+                using (xmlFile = XmlReader.Create(FileName, temp))
+                    doc.Load(xmlFile);
             }
             catch (System.Xml.XmlException exc)
             {
@@ -315,8 +315,9 @@ namespace Parser
 
         /// <summary>
         /// Runs the same eleven steps as ParserXML, each as a thread-pool work item, and returns
-        /// only when all of them have finished. The items may run at the same time and finish in
-        /// any order.
+        /// only when all of them have finished. Enumerations finishes before the other items are
+        /// queued, and TestFormatConfig waits until all other items are done; the rest may run at
+        /// the same time and finish in any order.
         /// </summary>
         public void ParserXML1()
         {
@@ -335,6 +336,7 @@ namespace Parser
                     Enumerations(node);
                     if (Interlocked.Decrement(ref toProcess) == 0) resetEvent.Set();
                 }, node);
+                SpinWait.SpinUntil(() => Volatile.Read(ref toProcess) < 11);
                 ThreadPool.QueueUserWorkItem(x =>
                 {
                     SettingsBlock(node);
@@ -382,6 +384,7 @@ namespace Parser
    
                 ThreadPool.QueueUserWorkItem(x =>
                 {
+                    SpinWait.SpinUntil(() => Volatile.Read(ref toProcess) == 1);
                     TestFormatConfig();
                     if (Interlocked.Decrement(ref toProcess) == 0) resetEvent.Set();
                 }, node);
