@@ -30,7 +30,7 @@ namespace Parser
             foreach (var item in Enums)
             {
                 Log.Info(string.Format("В секции {0} - {1} index = {2} name = {3}; прочитано значений(value) = {4}",
-                    i++, _xmltagName["ENUMERATION"], item.Index, item.Name, item?.Values.Count));
+                    _xmltagName["ENUMERATION"], i++, item.Index, item.Name, item?.Values.Count));
             }
         }
         public void SettingsBlockLogs(Action metodAction)
