@@ -297,7 +297,8 @@ namespace Parser
         /// </summary>
         public void Clear()
         {
-            er.Clear();
+            lock (_lock)
+                er.Clear();
         }
 
         /// <summary>
@@ -338,6 +339,7 @@ namespace Parser
         public List<ErrorDescription> GetFilteredErrors(ErrorDescription.ErrorType ter)
         {
             List<ErrorDescription> list = new List<ErrorDescription>();
+            lock (_lock)
             foreach (ErrorDescription e in er)
                 if (ter == e.TError)
                     list.Add(e);
