@@ -595,15 +595,15 @@ namespace brasavel
                                                     printWidth += pbFormat2.Width;
                                                     if (j == previousCellIndex)
                                                     {
-                                                        gr.DrawLine(new Pen(Color.Gray), pbFormat2.X, pbFormat2.Y, pbFormat2.X, pbFormat2.Y + pbFormat2.Height);
+                                                        gr.DrawLine(Pens.Gray, pbFormat2.X, pbFormat2.Y, pbFormat2.X, pbFormat2.Y + pbFormat2.Height);
                                                     }
                                                     if (j == maxCellsPerRowPage - 1)
                                                     {
-                                                        gr.DrawLine(new Pen(Color.Gray), pbFormat2.X + pbFormat2.Width, pbFormat2.Y, pbFormat2.X + pbFormat2.Width, pbFormat2.Y + pbFormat2.Height);
+                                                        gr.DrawLine(Pens.Gray, pbFormat2.X + pbFormat2.Width, pbFormat2.Y, pbFormat2.X + pbFormat2.Width, pbFormat2.Y + pbFormat2.Height);
                                                     }
 
-                                                    gr.DrawLine(new Pen(Color.Gray), pbFormat2.X, pbFormat2.Y, pbFormat2.X + pbFormat2.Width, pbFormat2.Y);
-                                                    gr.DrawString("", fontHeadTable, new SolidBrush(Color.Black), pbFormat2, strFormat);
+                                                    gr.DrawLine(Pens.Gray, pbFormat2.X, pbFormat2.Y, pbFormat2.X + pbFormat2.Width, pbFormat2.Y);
+                                                    gr.DrawString("", fontHeadTable, Brushes.Black, pbFormat2, strFormat);
                                                     continue;
                                                 }
                                             }
@@ -611,19 +611,19 @@ namespace brasavel
                                             // advances so the next cell starts at this one's right
                                             // edge.
                                             printWidth += pbFormat2.Width;
-                                            gr.DrawRectangle(new Pen(Color.Gray), pbFormat2);
-                                            gr.DrawString(val_j.Value.ToString(), fontHeadTable, new SolidBrush(Color.Black), pbFormat2, strFormat);
+                                            gr.DrawRectangle(Pens.Gray, pbFormat2);
+                                            gr.DrawString(val_j.Value.ToString(), fontHeadTable, Brushes.Black, pbFormat2, strFormat);
                                         }
                                         else
                                         {
                                             // For a value of any other type, the width advances
                                             // and the frame is drawn before the text is read.
                                             printWidth += pbFormat2.Width;
-                                            gr.DrawRectangle(new Pen(Color.Gray), pbFormat2);
+                                            gr.DrawRectangle(Pens.Gray, pbFormat2);
                                             // A null value makes ToString throw after the frame is
                                             // drawn; the catch below swallows it, leaving an empty
                                             // framed cell with the layout intact.
-                                            gr.DrawString(obj.ToString(), fontHeadTable, new SolidBrush(Color.Black), pbFormat2, strFormat);
+                                            gr.DrawString(obj.ToString(), fontHeadTable, Brushes.Black, pbFormat2, strFormat);
                                         }
                                     }
                                     catch (Exception ex) { string error = ex.Message; }
@@ -639,7 +639,7 @@ namespace brasavel
                     // If the table was printed only up to a slice edge, the page ends here so the
                     // remaining columns start on a fresh page with the same table, since numTable
                     // stays on this index.
-                    if (printHeight + GetFontHeightTableText() < rectTable.Height && previousCellIndex == 0 && maxCellsPerRowPage - groupingGrid.TableDescriptor.VisibleColumns.Count != 0)
+                    if (previousCellIndex == 0 && maxCellsPerRowPage - groupingGrid.TableDescriptor.VisibleColumns.Count != 0)
                     {
                         numTable = index;
                         return false;
@@ -714,8 +714,9 @@ namespace brasavel
         /// <param name="gr"></param>
         private void PrintPageNum(Graphics gr)
         {
-            Font font2 = new Font("Arial", 8, FontStyle.Bold);
-            StringFormat strFormat2 = new StringFormat();
+            using (Font font2 = new Font("Arial", 8, FontStyle.Bold))
+            using (StringFormat strFormat2 = new StringFormat())
+            {
             strFormat2.Alignment = StringAlignment.Far;
             strFormat2.LineAlignment = StringAlignment.Far;
             strFormat2.Trimming = StringTrimming.Character;
@@ -727,7 +728,8 @@ namespace brasavel
             // Same 5-unit drop as the footer text; far alignment puts the number at the bottom
             // right.
             pbFormat2.Y += 5;
-            gr.DrawString(text2, font2, new SolidBrush(Color.Gray), pbFormat2, strFormat2);
+            gr.DrawString(text2, font2, Brushes.Gray, pbFormat2, strFormat2);
+            }
         }
 
         /// <summary>
