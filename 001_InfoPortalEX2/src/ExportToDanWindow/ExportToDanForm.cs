@@ -137,7 +137,7 @@ namespace InfoPortalEX2.ExportToDanWindow
             cbEndDateTime.Items.AddRange(dateTimes);
             // Start defaults to the first time and end to the last, so leaving both boxes
             // unchecked covers the whole table.
-            cbStartDateTime.SelectedIndex = 0;
+            cbStartDateTime.SelectedIndex = cbStartDateTime.Items.Count > 0 ? 0 : -1;
             cbEndDateTime.SelectedIndex = cbEndDateTime.Items.Count - 1;
             cbStartDateTime.Enabled = false;
             cbEndDateTime.Enabled = false;
@@ -196,7 +196,7 @@ namespace InfoPortalEX2.ExportToDanWindow
                 cbStartDateTime.Enabled = false;
                 // Unchecking restores the full-range default so a stale start time is not
                 // exported.
-                cbStartDateTime.SelectedIndex = 0;
+                cbStartDateTime.SelectedIndex = cbStartDateTime.Items.Count > 0 ? 0 : -1;
             }
         }
 
@@ -217,6 +217,8 @@ namespace InfoPortalEX2.ExportToDanWindow
             _saveFilePath = tbSaveFilePath.Text;
             _startDateTime = (string)cbStartDateTime.SelectedItem;
             _endDateTime = (string)cbEndDateTime.SelectedItem;
+            if (_startDateTime == null || _endDateTime == null)
+                return;
 
             // Only the ProjectBlock mode runs the exporter. Any other combination shows a message
             // or does nothing.
@@ -258,6 +260,7 @@ namespace InfoPortalEX2.ExportToDanWindow
 
             if (saveDialog.ShowDialog() == DialogResult.OK)
                 tbSaveFilePath.Text = saveDialog.FileName;
+            saveDialog.Dispose();
         } 
     }
 } 
