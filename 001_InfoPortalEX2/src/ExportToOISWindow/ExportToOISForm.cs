@@ -270,6 +270,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             {
                 this.tbSaveFilePath.Text = saveFileDialog.FileName;
             }
+            saveFileDialog.Dispose();
         }
 
         private void btnExportToWebStart_Click(object sender, EventArgs e)
