@@ -77,7 +77,7 @@ namespace brasavel
             string path = "";
             if (FilePath != string.Empty)
             {
-                if (System.IO.Directory.Exists(Path.GetDirectoryName(FilePath)))
+                if (System.IO.Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(FilePath))))
                 {
                     workBook.SaveAs(FilePath);
                     workBook.Close();
@@ -258,12 +258,11 @@ namespace brasavel
                 }
             }
 
-            for (int z = 0; z < workBook.Worksheets.Count; z++)
+            for (int z = workBook.Worksheets.Count - 1; z > 0; z--)
             {
-                if (workBook.Worksheets[z].Name.Contains("Sheet"))
+                if (_groupingGridsList[z - 1].Tag == null)
                 {
                     workBook.Worksheets.Remove(z);
-                    z = 0;
                 }
             }
         }
@@ -363,7 +362,7 @@ namespace brasavel
                 name = "Лист";
 
             bool namesIsEquals = true;
-            char[] testSimbols = { '[', ']', '*', '?', '/', '\\' };
+            char[] testSimbols = { '[', ']', '*', '?', '/', '\\', ':' };
             foreach (char i in testSimbols)
             {
                 namesIsEquals = true;
@@ -377,7 +376,23 @@ namespace brasavel
                     }
                 }
             }
+            string baseName = name;
+            for (int suffix = 2; SheetNameExists(name); suffix++)
+            {
+                string tail = " (" + suffix + ")";
+                name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
+            }
             return name;
+        }
+
+        private bool SheetNameExists(string name)
+        {
+            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            {
+                if (string.Equals(workBook.Worksheets[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
         }
     }
 }

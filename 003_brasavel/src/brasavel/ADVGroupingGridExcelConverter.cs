@@ -135,7 +135,7 @@ namespace brasavel
             String fileName = "";
             if (!string.IsNullOrEmpty(FilePath))
             {
-                if (Directory.Exists(Path.GetDirectoryName(FilePath)))
+                if (Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(FilePath))))
                 {
                     workBook.SaveAs(FilePath);
                     workBook.Close();
@@ -518,15 +518,13 @@ namespace brasavel
                     dataRow++;
                 }
             }
-            // Drops every sheet whose name contains "Sheet", which also removes a table sheet
-            // whose cleaned name contains that text; after a removal the scan restarts near the
-            // front because later sheets shift down.
-            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            // Drops the sheets of untagged grids, from the last one back, so a removal does not
+            // shift the sheets still to be checked.
+            for (int i = workBook.Worksheets.Count - 1; i > 0; i--)
             {
-                if (workBook.Worksheets[i].Name.Contains("Sheet"))
+                if (_groupingGridsList[i - 1].Tag == null)
                 {
                     workBook.Worksheets.Remove(i);
-                    i = 0;//обнулить 
                 }
             }
         }
@@ -669,8 +667,9 @@ namespace brasavel
 
         /// <summary>
         /// Cuts the name to Excel's 31-character sheet-name limit, turns an empty name into "Лист"
-        /// and replaces each of [ ] * ? / \ with '-', so "A/B*C" becomes "A-B-C"; Replace swaps
-        /// every occurrence at once, so each inner loop runs at most twice.
+        /// and replaces each of [ ] * ? / \ : with '-', so "A/B*C" becomes "A-B-C"; Replace swaps
+        /// every occurrence at once, so each inner loop runs at most twice. A name already in the
+        /// workbook gets a " (2)", " (3)", ... suffix.
         /// </summary>
         private String TestNameWS(String name)
         {
@@ -683,7 +682,7 @@ namespace brasavel
                 name = "Лист";
             }
             bool needTest = true;
-            foreach (char racInvalid in "[]*?/\\".ToCharArray())
+            foreach (char racInvalid in "[]*?/\\:".ToCharArray())
             {
                 needTest = true;
                 while (needTest)
@@ -697,7 +696,25 @@ namespace brasavel
                 }
             }
 
+            String baseName = name;
+            for (int suffix = 2; SheetNameExists(name); suffix++)
+            {
+                String tail = " (" + suffix + ")";
+                name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
+            }
             return name;
+        }
+
+        private bool SheetNameExists(String name)
+        {
+            for (int i = 0; i < workBook.Worksheets.Count; i++)
+            {
+                if (String.Equals(workBook.Worksheets[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }
