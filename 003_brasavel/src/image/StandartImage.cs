@@ -3733,7 +3733,7 @@ namespace image
                     // EndPosition is the position just after the part's last record.
                     job.EndPosition = (endRow + 1) * rowLength;
 
-                    // Dates are optional; a record out of range or failing the header checksum
+                    // Dates are optional; a record out of range or failing the record checksum
                     // leaves the part's date unset.
                     if (TryParseBlockDateTime(blocks, meas.Position, job.StartPosition, rowLength, blockType, hlen, mlen, out var startDateTime))
                         job.StartDateTime = startDateTime;
@@ -3751,7 +3751,7 @@ namespace image
         /// <summary>
         /// Cuts one record of len words out of the block text at ushortPosition, four characters
         /// per word, and reads its header date. It returns false for a bad block index, a range
-        /// past the end of the text, too few words or a failed checksum over the first hlen words.
+        /// past the end of the text, too few words or a failed checksum over the record.
         /// An exception from ReadHeadRecordDateTime itself is not caught here.
         /// </summary>
         private bool TryParseBlockDateTime(List<string> blocks, int blockIndex, int ushortPosition, int len, int type, int hlen, int mlen,
@@ -3778,7 +3778,7 @@ namespace image
 
             int crcVersion = (type != 3) ? 0 : 3;
 
-            if (!TestCRC(crcVersion, ushortBlock.GetRange(0, hlen)))
+            if (!TestCRC(crcVersion, ushortBlock))
                 return false;
 
             if (ushortBlock.Count < (mlen + hlen))
@@ -4253,7 +4253,7 @@ namespace image
                 int _in = 1;
                 if (pos_data == ccount_blok)
                 {
-                    return null;
+                    continue;
                 }
                 DataTable dt2 = null;
                 while (tmp < 100)
@@ -4533,7 +4533,7 @@ namespace image
                     }
                     catch (Exception)
                     {
-                        string msg = string.Format(FileImageStrings.ConversionErrorOfDateTimeInImageFileBlock_Format, caption, num);
+                        string msg = string.Format(FileImageStrings.ConversionErrorOfDateTimeInImageFileBlock_Format, caption, i);
                         ErrorDescription e = new ErrorDescription(ErrorDescription.ErrorType.Warning, msg);
                         el.Add(e);
                     }
