@@ -427,14 +427,17 @@ namespace InfoPortalEX2.FormDataLoader
                 {
                     isSuccessful = true;
                     selectedJournalBlockInfo = selectJournalBlockForm.SelectedJournalBlockInfo;
+                    selectJournalBlockForm.Dispose();
                     return true;
                 }
                 if (selectJournalBlockForm.DialogResult == DialogResult.Cancel)
                 {
                     isSuccessful = false;
                     selectedJournalBlockInfo = null;
+                    selectJournalBlockForm.Dispose();
                     return false;
                 }
+                selectJournalBlockForm.Dispose();
             }
             // A null list counts as not chosen, and IsSuccessful stays false.
             return false;
@@ -1007,8 +1010,7 @@ namespace InfoPortalEX2.FormDataLoader
                         // meter tables are imported into it.
                         DataTable journalChangesDataViewsDataTable =
                             _settingsDataViews.SettingsDataViewList[0].Table.Clone();
-                        // Take(Count - 1) leaves the last settings table out of the search.
-                        foreach (DataView dataView in _settingsDataViews.SettingsDataViewList.Take(_settingsDataViews.SettingsDataViewList.Count - 1))
+                        foreach (DataView dataView in _settingsDataViews.SettingsDataViewList)
                         {
                             DataTable dataTable = dataView.Table;
                             // Case-insensitive match on the table name selects the meter tables
