@@ -526,6 +526,8 @@ namespace InfoPortalEX2
 			if (tabControlAdvEx == null)
 				return;
 			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
+			if (ibloks_btempo == null)
+				return;
 
 			if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
 			{
@@ -590,6 +592,8 @@ namespace InfoPortalEX2
 			if (tabControlAdvEx == null)
 				return;
 			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
+			if (ibloks_btempo == null)
+				return;
 			if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
 			{
 				Properties.Settings.Default.FolderSavedSetting = Path.Combine(Application.StartupPath, "");
@@ -668,6 +672,9 @@ namespace InfoPortalEX2
 				// settings as block 1, giving "H:S.:B2.:B3.:B4.:." for five blocks.
 				StringBuilder content = new StringBuilder();
 				string settings = GetSettingsString();
+				// Without a settings page there is nothing to write back; the file keeps its block.
+				if (settings == null)
+					return;
 				content.Append(bloks[0]);
 				content.Append(":");
 				content.Append(settings).Append(".:");
@@ -685,6 +692,8 @@ namespace InfoPortalEX2
 				// A .UST file is rewritten with the same layout as the .UST save.
 				StringBuilder content = new StringBuilder();
 				string settings = GetSettingsString();
+				if (settings == null)
+					return;
 				content.Append(bloks[0]);
 				content.Append(":");
 				content.Append(settings);
