@@ -444,12 +444,12 @@ namespace InfoPortalEX2
                     Clipboard.Clear();
                     // SetDataObject with copy set to true keeps the text on the clipboard after
                     // the program exits and retries 5 times, 50 ms apart. A failure after that is
-                    // swallowed by the empty catch, which leaves the clipboard cleared.
+                    // reported to the user.
                     Clipboard.SetDataObject(new DataObject(x.ToString()), true, 5, 50);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -473,6 +473,7 @@ namespace InfoPortalEX2
 
                 GridGroupingControlActivatedArhive.Table.SelectedRecords.Clear();
                 GridCurrentCell cl = GridGroupingControlActivatedArhive.TableControl.CurrentCell;
+                if (cl.RowIndex < 4) return;
 
                 Record record = GridGroupingControlActivatedArhive.Table.FilteredRecords[cl.RowIndex - 4];
                 GridGroupingControlActivatedArhive.Table.SelectedRecords.Add(record);
@@ -497,9 +498,9 @@ namespace InfoPortalEX2
                     Clipboard.Clear();
                     Clipboard.SetDataObject(new DataObject(x.ToString()), true, 5, 50);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -556,9 +557,9 @@ namespace InfoPortalEX2
                     Clipboard.Clear();
                     Clipboard.SetDataObject(new DataObject(x.ToString()), true, 5, 50);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(this, ex.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -624,7 +625,7 @@ namespace InfoPortalEX2
 
         /// <summary>
         /// Updates the journal context menu before it opens, and only when the current row index is
-        /// above 2. The freeze caption shows the current column. The fast-trend and launch items
+        /// above 3. The freeze caption shows the current column. The fast-trend and launch items
         /// are enabled only when the current row's date can be found on a page of that kind.
         /// </summary>
         private void JournalGridContextMenuStrip_Opening(object sender, CancelEventArgs e)
@@ -642,7 +643,7 @@ namespace InfoPortalEX2
 
                 GridCurrentCell currentCell = journalGrouping.TableControl.CurrentCell;
 
-                if (currentCell.RowIndex > 2)
+                if (currentCell.RowIndex > 3)
                 {
                     if (FreezeColumnToolStripMenuItem.Checked == false)
                     {
