@@ -44,6 +44,11 @@ namespace InfoPortalEX2
         private ProjectBlock _projectBlock;
         private string _printOnlyThisTabPageName;
         /// <summary>
+        /// Journal grid that the chart branch filtered to the chart's date range; that filter, the
+        /// last one added, is removed when the wizard closes, and the user's own filters stay.
+        /// </summary>
+        private GridGroupingControl _filteredGrid;
+        /// <summary>
         /// A single document is reused for preview and print, and its three handlers are attached
         /// once in the constructor.
         /// </summary>
@@ -75,8 +80,8 @@ namespace InfoPortalEX2
         public string PrintOnlyThisTabPageName
         {
             get => _printOnlyThisTabPageName;
-            // Assigning a value opens the preview modally at once, built from whatever is checked
-            // in the tree, so the assignment blocks until the dialog closes.
+            // Assigning a value opens the preview modally at once, built from the checked items of
+            // the page of that name only, so the assignment blocks until the dialog closes.
             set
             {
                 _printOnlyThisTabPageName = value;
@@ -174,12 +179,11 @@ namespace InfoPortalEX2
             GridGroupingControl grid;
 
             // A page whose first control is a nested tab control is entered one level down, and
-            // the grid on the inner selected page is taken.
-            if (tabControlAdvEx.SelectedTab.Controls[0] is TabControl)
+            // the grid on the inner selected page (or its counter's day grid) is taken.
+            if (tabControlAdvEx.SelectedTab.Controls[0] is TabControlAdvEx)
             {
                 tabControlAdvEx = tabControlAdvEx.SelectedTab.Controls[0] as TabControlAdvEx;
-                selectedTabPageAdvEx = tabControlAdvEx.SelectedTab as TabPageAdvEx;
-                grid = selectedTabPageAdvEx.Controls[0] as GridGroupingControl;
+                grid = tabControlAdvEx.SelectedTab.Controls[0] as GridGroupingControl ?? (tabControlAdvEx.SelectedTab.Controls[0] as CounterControl)?.GroupingGridDayCounters;
                 _printObjectList.Add(grid);
                 _printReportAdv.Init(_printObjectList, _pageSettings);
                 PrintPreviewDialog printPreview = new PrintPreviewDialog
@@ -188,6 +192,7 @@ namespace InfoPortalEX2
                 };
                 printPreview.ShowDialog(this);
                 printPreview.Activate();
+                printPreview.Dispose();
                 return;
             }
 
@@ -207,6 +212,7 @@ namespace InfoPortalEX2
                     };
                     printPreview.ShowDialog(this);
                     printPreview.Activate();
+                    printPreview.Dispose();
                     return;
                 }
                 // A settings page shows its own inner tab control, and the grid on that control's
@@ -225,6 +231,7 @@ namespace InfoPortalEX2
                     };
                     printPreview.ShowDialog(this);
                     printPreview.Activate();
+                    printPreview.Dispose();
                     return;
                 }
                 // This is the last branch, so no return is needed; a page matching none of the
@@ -240,6 +247,7 @@ namespace InfoPortalEX2
                     };
                     printPreview.ShowDialog(this);
                     printPreview.Activate();
+                    printPreview.Dispose();
                 }
             }
         }
@@ -274,9 +282,12 @@ namespace InfoPortalEX2
         private void PrintDocument_BeginPrint(object sender, PrintEventArgs e)
         {
             // Report pages are zero-based and index 0 is the title page. Choosing pages 3–5 starts
-            // the report at index 2. For other ranges, CurrentPage stays as Init left it.
+            // the report at index 2. Any other range starts again from the title page, so a
+            // second run of the document (e.g. from the preview) prints every page.
             if (_printDocument.PrinterSettings.PrintRange == PrintRange.SomePages)
                 _printReportAdv.CurrentPage = _printDocument.PrinterSettings.FromPage - 1;
+            else
+                _printReportAdv.ResetPrintCounters();
         }
 
         /// <summary>
@@ -556,6 +567,7 @@ namespace InfoPortalEX2
                         rf2.Conditions.Add(FilterCompareOperator.GreaterThanOrEqualTo, ldt[0].ToString());
                         rf2.Conditions.Add(FilterCompareOperator.LessThanOrEqualTo, ldt[1].ToString());
                         grid.TableDescriptor.RecordFilters.Add(rf2);
+                        _filteredGrid = grid;
                         TabPrintSelectTreeViewAdv.Nodes[0].Tag = grid;
                     }
                     // The graph becomes a leaf holding its bitmap, with the line-chart icon.
@@ -645,6 +657,7 @@ namespace InfoPortalEX2
             for (int i = 0; i < TabPrintSelectTreeViewAdv.Nodes.Count; i++)
             {
                 TreeNodeAdv tnp = TabPrintSelectTreeViewAdv.Nodes[i];
+                if (_printOnlyThisTabPageName != null && tnp.Text != _printOnlyThisTabPageName) continue;
                 if (tnp.Nodes.Count == 0)
                 {
                     if (tnp.CheckState == CheckState.Checked)
@@ -711,6 +724,7 @@ namespace InfoPortalEX2
             PrintController printController = _printDocument.PrintController;
             dlg.ShowDialog(this);
             _printDocument.PrintController = printController;
+            dlg.Dispose();
         }
 
         private void PrintSettingsButtonAdv_Click(object sender, EventArgs e)
@@ -762,8 +776,8 @@ namespace InfoPortalEX2
 
         /// <summary>
         /// All references are dropped and the tree is emptied, so no member of this form can be
-        /// used after it closes. The host grids keep the Tag strings, filters and columns set by
-        /// this wizard, except for what ResetVisibleColumns restored.
+        /// used after it closes. The host grids keep the Tag strings and columns set by this wizard,
+        /// except for what ResetVisibleColumns restored; the chart's date filter is removed.
         /// </summary>
         private void PrintWizardForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -771,6 +785,11 @@ namespace InfoPortalEX2
             _printObjectList = null;
             _printReportAdv = null;
             _printDocument = null;
+            if (_filteredGrid != null && !_filteredGrid.IsDisposed)
+            {
+                _filteredGrid.TableDescriptor.RecordFilters.RemoveAt(_filteredGrid.TableDescriptor.RecordFilters.Count - 1);
+                _filteredGrid = null;
+            }
             TabPrintSelectTreeViewAdv.Nodes.Clear();
             // Forces an immediate collection so the chart bitmaps and report objects released
             // above are freed now.
