@@ -181,7 +181,7 @@ namespace InfoPortalEX2
         /// Searches the journal for the date typed in maskedTextBox1, using the parsed date as the
         /// Find key on the view sorted by its second column. On a match the record is
         /// selected and scrolled to, as in the chart-to-journal path. On a miss the box is filled
-        /// with the first row's date.
+        /// with the first row's date. A text that is no date stops the search.
         /// </summary>
         private void toolStripButton12_Click(object sender, EventArgs e)
         {
@@ -195,7 +195,12 @@ namespace InfoPortalEX2
                 GridGroupingControl journalGrouping = (tabPagesCollection.TabPages[1].Controls[0] as JournalControl).GroupingGrid;
                 if (journalGrouping == null) return;
                 this.UseWaitCursor = true;
-                DateTime searchDate = DateTime.Parse(t);
+                DateTime searchDate;
+                if (!DateTime.TryParse(t, out searchDate))
+                {
+                    this.UseWaitCursor = false;
+                    return;
+                }
                 DataView viewOld = (DataView)(journalGrouping.DataSource);
                 string columnForSort = viewOld.Table.Columns[1].ColumnName;
                 viewOld.Sort = columnForSort;

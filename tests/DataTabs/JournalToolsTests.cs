@@ -15,8 +15,8 @@ namespace Tests.DataTabs
     public class JournalToolsTests
     {
         /// <summary>
-        /// An unparsable date in the search box stops the search with a format error and leaves the
-        /// journal as it was.
+        /// An unparsable date in the search box stops the search and leaves the journal as it was,
+        /// with the wait cursor off.
         /// </summary>
         [Fact]
         public void FindByUnparsableDateIsRefused()
@@ -29,7 +29,9 @@ namespace Tests.DataTabs
                 Assert.True(box.Visible);
                 box.Text = "31.02.2024 10:00:00";
 
-                Assert.Throws<FormatException>(() => a.Get<ToolStripButton>("tsbFindDateTime").PerformClick());
+                a.Get<ToolStripButton>("tsbFindDateTime").PerformClick();
+
+                Assert.False(a.Form.UseWaitCursor);
 
                 Assert.Empty(journal.Table.SelectedRecords);
                 Assert.Equal(3, journal.RecordNavigationBar.CurrentRecord);
