@@ -1078,10 +1078,6 @@ namespace InfoPortalEX2
 				cCount = imerrors.ContainCountErrors(ErrorDescription.ErrorType.Critical);
 				label5.Text = string.Format(LoadImageFormStrings.Warnings + "{0:d}", wCount);
 				label6.Text = string.Format(LoadImageFormStrings.Errors + "{0:d}", cCount);
-				ErrorList errs = new ErrorList();
-				errs.Errors.AddRange(imerrors.Errors);
-				imerrors.Clear();
-				imerrors.Errors.AddRange(errs.Errors);
 				timer1.Stop();
 				UpdateTime();
 			}

@@ -697,7 +697,7 @@ namespace brasavel
             }
 
             String baseName = name;
-            for (int suffix = 2; SheetNameExists(name); suffix++)
+            for (int suffix = 2; SheetNameExists(workBook, name); suffix++)
             {
                 String tail = " (" + suffix + ")";
                 name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
@@ -705,7 +705,7 @@ namespace brasavel
             return name;
         }
 
-        private bool SheetNameExists(String name)
+        internal static bool SheetNameExists(IWorkbook workBook, String name)
         {
             for (int i = 0; i < workBook.Worksheets.Count; i++)
             {

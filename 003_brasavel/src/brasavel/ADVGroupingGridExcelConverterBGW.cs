@@ -812,22 +812,12 @@ namespace brasavel
             }
 
             string baseName = name;
-            for (int suffix = 2; SheetNameExists(name); suffix++)
+            for (int suffix = 2; ADVGroupingGridExcelConverter.SheetNameExists(workBook, name); suffix++)
             {
                 string tail = " (" + suffix + ")";
                 name = (baseName.Length + tail.Length > 31 ? baseName.Substring(0, 31 - tail.Length) : baseName) + tail;
             }
             return name;
-        }
-
-        private bool SheetNameExists(string name)
-        {
-            for (int i = 0; i < workBook.Worksheets.Count; i++)
-            {
-                if (string.Equals(workBook.Worksheets[i].Name, name, StringComparison.OrdinalIgnoreCase))
-                    return true;
-            }
-            return false;
         }
     }
 }

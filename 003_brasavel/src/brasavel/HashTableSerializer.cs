@@ -18,7 +18,6 @@ namespace brasavel
                 {
                     binaryFormatter.Serialize(fileStream, hashTable);
                 }
-                catch (Exception) { throw; }
                 finally { fileStream.Close(); }
             }
         }

@@ -291,7 +291,6 @@ namespace brasavel.FastTrendGraphControl
             //
             // Стохраняем выбронные графики для трендов
             //
-            int menuItemCounts = 2;
             // Re-checks each saved name against the new list items; matching is by substring, so a
             // saved name such as "P10" also matches an item "P1" if that item comes first, and the
             // inner loop stops at the first match.
@@ -303,7 +302,7 @@ namespace brasavel.FastTrendGraphControl
                 {
                     string chb2 = (string)CurveVisibleCheckedListBox.Items[j];
                     // Series menu items start at 2 in the same order as the list items, so list
-                    // item j maps to drop-down item j + 2; menuItemCounts counts restored names.
+                    // item j maps to drop-down item j + 2.
                     ToolStripMenuItem mi2 = (ToolStripMenuItem)toolStripDropDownButton1.DropDownItems[j + 2];
                     if (chb.Contains(chb2))
                     {
@@ -314,7 +313,6 @@ namespace brasavel.FastTrendGraphControl
                         // sets that same menu item.
                         CurveVisibleCheckedListBox.SetItemChecked(indx, true);
                         mi2.Checked = true;
-                        menuItemCounts++;
                         break;
                     }
                 }        
