@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 using System.Drawing;
+using System.Globalization;
 
 namespace Parser
 {
@@ -88,19 +89,19 @@ namespace Parser
                 sortL.Add((SettingsChanges != null) ? SettingsChanges.Position : 0);
                 sortL.Add((SystemMessages != null) ? SystemMessages.Position : 0);
                 sortL.Add((States != null) ? States.Position : 0);
-                foreach (Measure m in Measures)
+                foreach (Measure m in Measures ?? new List<Measure>())
                 {
                     sortL.Add((m != null) ? m.Position : 0);
                 }
-                foreach (Transient tr in Transient)
+                foreach (Transient tr in Transient ?? new List<Transient>())
                 {
                     sortL.Add((tr != null) ? tr.Position : 0);
                 }
-                foreach (Mixed mix in MixedBlocks)
+                foreach (Mixed mix in MixedBlocks ?? new List<Mixed>())
                 {
                     sortL.Add((mix != null) ? mix.Position : 0);
                 }
-                foreach (Launches l in LaunchesBlocks)
+                foreach (Launches l in LaunchesBlocks ?? new List<Launches>())
                 {
                     sortL.Add((l != null) ? l.Position : 0);
                 }
@@ -165,9 +166,10 @@ namespace Parser
             {
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.IgnoreComments = true;
-                XmlReader reader = XmlReader.Create(FileName ,settings);
-
-                doc.Load(reader);
+                using (XmlReader reader = XmlReader.Create(FileName ,settings))
+                {
+                    doc.Load(reader);
+                }
                
             }
             catch (XmlException exp)
@@ -970,7 +972,7 @@ namespace Parser
                 double i = 0;
                 try
                 {
-                    i = Convert.ToDouble(data);
+                    i = Convert.ToDouble(data.Replace(',', '.'), CultureInfo.InvariantCulture);
                 }
                 catch (Exception ex) 
                 { 
