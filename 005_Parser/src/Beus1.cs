@@ -13,6 +13,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Xml;
@@ -85,9 +86,8 @@ namespace Parser
         /// <summary>
         /// Returns the largest position among the settings, setting-changes, system-message and
         /// states blocks and every measure, transient, mixed and launch block; a missing single
-        /// block counts as 0 and fast trends are not counted. It enumerates the four lists
-        /// directly, so it relies on the parse methods having created them; they do so even when no
-        /// block is found.
+        /// block counts as 0 and fast trends are not counted. A list that no parse method has
+        /// created yet counts as empty.
         /// </summary>
         public int LastBlokPosition
         {
@@ -99,19 +99,19 @@ namespace Parser
                 listp.Add((SettingsChanges != null) ? SettingsChanges.Position : 0);
                 listp.Add((SystemMessages != null) ? SystemMessages.Position : 0);
                 listp.Add((States != null) ? States.Position : 0);
-                foreach (Measure m in Measures)
+                foreach (Measure m in Measures ?? new List<Measure>())
                 {
                     listp.Add((m != null) ? m.Position : 0);
                 }
-                foreach (Transient m in Transient)
+                foreach (Transient m in Transient ?? new List<Transient>())
                 {
                     listp.Add((m != null) ? m.Position : 0);
                 }
-                foreach (Mixed m in MixedBlocks)
+                foreach (Mixed m in MixedBlocks ?? new List<Mixed>())
                 {
                     listp.Add((m != null) ? m.Position : 0);
                 }
-                foreach (Launches m in LaunchesBlocks)
+                foreach (Launches m in LaunchesBlocks ?? new List<Launches>())
                 {
                     listp.Add((m != null) ? m.Position : 0);
                 }
@@ -1081,7 +1081,7 @@ namespace Parser
                 double i = 0;
                 try
                 {
-                    i = Convert.ToDouble(s);
+                    i = Convert.ToDouble(s.Replace(',', '.'), CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {

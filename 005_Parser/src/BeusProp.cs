@@ -18,9 +18,8 @@ namespace Parser
         private Settings _settings;
         private SettingsChange _setttings_changes;
         /// <summary>
-        /// Measures, Transient, MixedBlocks and LaunchesBlocks start out null, and LastBlokPosition
-        /// enumerates them without a null check. Each must therefore be assigned before that
-        /// property is read; an empty list is enough.
+        /// Measures, Transient, MixedBlocks and LaunchesBlocks start out null until the parse
+        /// assigns them; LastBlokPosition counts a null list as empty.
         /// </summary>
         private List<Measure> _measures;
         private SystemMessages _sysmess;
@@ -269,14 +268,14 @@ namespace Parser
                 pos_list.Add(SettingsChanges != null       ? SettingsChanges.Position:0);
                 pos_list.Add(SystemMessages != null ? SystemMessages.Position : 0);
                 pos_list.Add(States != null ? States.Position:0);
-                // Null entries inside a list add 0, but a null list throws here.
-                foreach (var m in Measures)
+                // Null entries inside a list add 0, and a list not yet read adds nothing.
+                foreach (var m in Measures ?? new List<Measure>())
                     pos_list.Add(m != null ? m.Position : 0);
-                foreach (var m in Transient)
+                foreach (var m in Transient ?? new List<Transient>())
                     pos_list.Add(m!=null? m.Position : 0);
-                foreach (var m in MixedBlocks)
+                foreach (var m in MixedBlocks ?? new List<Mixed>())
                     pos_list.Add(m != null ? m.Position : 0);
-                foreach (var m in LaunchesBlocks)
+                foreach (var m in LaunchesBlocks ?? new List<Launches>())
                     pos_list.Add(m != null ? m.Position : 0);
 
                 // An ascending sort puts the largest position last. For example, with Settings at
