@@ -68,7 +68,7 @@ namespace Microsoft.QualityTools.Testing.Fakes
 
 namespace Microsoft.QualityTools.Testing.Fakes.Instances
 {
-    // Five of the 006 files import this namespace and use nothing from it; a namespace exists in an
+    // Five of the Parser.Fakes files import this namespace and use nothing from it; a namespace exists in an
     // assembly only through a type, so this one holds an empty internal marker.
     internal static class NamespaceMarker
     {

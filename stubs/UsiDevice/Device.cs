@@ -1,6 +1,6 @@
 /*
  * Part of the stand-in for the USI device (see Program.cs): the device itself, a Modbus RTU slave that
- * keeps archives and answers the three functions 004_devusi uses, each answer computed from the request
+ * keeps archives and answers the three functions devusi uses, each answer computed from the request
  * and the archives:
  *   0x03 read registers  0x0000-0x0001 device type (4, 4); 0xFFFA archive status (0xA002 when one is
  *                        selected); 0xFFFB ISA of the selected archive; 0xFFFE number of archives

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the USI device that 004_devusi reads archives from (hardware, not to be had here): a
+ * Stand-in for the USI device that devusi reads archives from (hardware, not to be had here): a
  * Modbus RTU slave on a pseudo-terminal, serving archives built from .arh-style files (see Device.cs).
  *
  *   mono UsiDevice.exe --link <port path> [--addr 1] [--trace] archive.arh [more.arh ...]

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
 
-// The program (its strings and resources are read by 001) and the tests see the internal classes.
+// The program (its strings and resources are read by InfoPortalEX2) and the tests see the internal classes.
 [assembly: InternalsVisibleTo("Ixnomex_AV")]
 [assembly: InternalsVisibleTo("Tests")]
