@@ -606,7 +606,6 @@ namespace ConsoleApp5
                 return;
             }
             stops = new List<string[]>();
-            List<KeyValuePair<string, DateTime>> openStops = new List<KeyValuePair<string, DateTime>>();
             DateTime? runFrom = null;
             DateTime? idleFrom = null;
             string cause = null;

@@ -44,8 +44,8 @@ namespace brasavel.IxnomexEHFParserWrapper
 
         private static readonly object sync = new object();
         private static readonly List<IntPtr> journalNodes = new List<IntPtr>();
-        private static IntPtr code = IntPtr.Zero;
-        private static IntPtr text = IntPtr.Zero;
+        private static IntPtr codeBuffer = IntPtr.Zero;
+        private static IntPtr textBuffer = IntPtr.Zero;
 
         /// <summary>
         /// Journal tab (1 = main journal, 2.. = the further [journal: Title] sections) as a linked
@@ -196,12 +196,12 @@ namespace brasavel.IxnomexEHFParserWrapper
                 throw new ArgumentException("\"" + value + "\" is not a coded value of setting " + descriptor);
             lock (sync)
             {
-                if (code == IntPtr.Zero)
+                if (codeBuffer == IntPtr.Zero)
                 {
-                    code = Marshal.AllocHGlobal(4);
+                    codeBuffer = Marshal.AllocHGlobal(4);
                 }
-                Marshal.WriteInt32(code, bits);
-                return code;
+                Marshal.WriteInt32(codeBuffer, bits);
+                return codeBuffer;
             }
         }
 
@@ -277,12 +277,12 @@ namespace brasavel.IxnomexEHFParserWrapper
                 {
                     Archive.OrLast(null).Edits[descriptor] = result;
                 }
-                if (text != IntPtr.Zero)
+                if (textBuffer != IntPtr.Zero)
                 {
-                    Marshal.FreeHGlobal(text);
+                    Marshal.FreeHGlobal(textBuffer);
                 }
-                text = Marshal.StringToHGlobalAnsi(result);
-                return text;
+                textBuffer = Marshal.StringToHGlobalAnsi(result);
+                return textBuffer;
             }
         }
 

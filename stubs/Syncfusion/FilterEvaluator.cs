@@ -96,7 +96,7 @@ namespace Syncfusion.Grouping
         {
             // An empty expression filters nothing.
             if (string.IsNullOrWhiteSpace(expression)) return new RecordFilterDescriptor(expression, r => true, null);
-            var p = new Parser(expression ?? "");
+            var p = new Parser(expression);
             Func<Record, bool> f = p.ParseOr();
             p.SkipSpace();
             if (p.Pos < p.Text.Length) throw new FormatException("Unexpected text in filter expression at " + p.Pos + ": " + expression);

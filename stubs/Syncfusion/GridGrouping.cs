@@ -683,8 +683,8 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             List<Record> records = Table.Filtered;
             Record record = rowIndex >= first && rowIndex - first < records.Count ? records[rowIndex - first] : null;
             GridTableCellType type = rowIndex <= 1 ? GridTableCellType.Caption
-                : rowIndex == 2 ? GridTableCellType.ColumnHeaderCell
-                : rowIndex == 3 ? GridTableCellType.FilterBarCell
+                : rowIndex == first - 2 ? GridTableCellType.ColumnHeaderCell
+                : rowIndex == first - 1 ? GridTableCellType.FilterBarCell
                 : (rowIndex - first) % 2 == 0 ? GridTableCellType.RecordFieldCell : GridTableCellType.AlternateRecordFieldCell;
             var style = new GridTableCellStyleInfo();
             style.TableCellIdentity = new GridTableCellStyleInfoIdentity
@@ -736,7 +736,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             {
                 string text = value as string;
                 if (text != null && column.DataType != typeof(string) && column.DataType != typeof(object))
-                    value = text.Length == 0 ? (object)DBNull.Value : Convert.ChangeType(text, column.DataType, CultureInfo.CurrentCulture);
+                    value = text.Length == 0 ? DBNull.Value : Convert.ChangeType(text, column.DataType, CultureInfo.CurrentCulture);
                 row[column.ColumnName] = value ?? DBNull.Value;
                 row.EndEdit();
             }
@@ -765,10 +765,10 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
             var renderer = model.CreateRenderer(TableControl) as GridTableFilterBarCellRenderer;
             if (renderer == null) return;
             renderer.StyleInfo = style;
-            var texts = model as GridTableFilterBarCellModel;
+            var filterBarModel = model as GridTableFilterBarCellModel;
             ListBox list = renderer.ListBoxPart;
-            list.Items.Add(FilterBarText("FilterBarAll", "All", texts?.SelectAllText));
-            list.Items.Add(FilterBarText("FilterBarCustom", "Custom", texts?.SelectCustomText));
+            list.Items.Add(FilterBarText("FilterBarAll", "All", filterBarModel?.SelectAllText));
+            list.Items.Add(FilterBarText("FilterBarCustom", "Custom", filterBarModel?.SelectCustomText));
             var values = new SortedDictionary<string, object>(StringComparer.CurrentCultureIgnoreCase);
             foreach (Record r in Table.AllRecords)
             {
@@ -777,7 +777,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 if (s.Length == 0) renderer.HasEmptyItem = true;
                 else if (!values.ContainsKey(s)) values[s] = v;
             }
-            if (renderer.HasEmptyItem) list.Items.Add(FilterBarText("FilterBarEmpty", "Empty", texts?.SelectEmptyText));
+            if (renderer.HasEmptyItem) list.Items.Add(FilterBarText("FilterBarEmpty", "Empty", filterBarModel?.SelectEmptyText));
             foreach (KeyValuePair<string, object> kv in values)
             {
                 list.Items.Add(kv.Key);

@@ -29,11 +29,6 @@ namespace Tests.Brasavel
             return beus;
         }
 
-        static object[][] Rows(DataTable table)
-        {
-            return table.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(c => (object)c.ToString()).ToArray()).ToArray();
-        }
-
         [Fact]
         public void SampleArchiveGivesJournalSettingsLaunchesFastTrendsAndCounters()
         {

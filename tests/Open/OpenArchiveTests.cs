@@ -76,12 +76,12 @@ namespace Tests.Open
             return Tabs(form).TabPages.Cast<TabPageAdv>().Select(t => t.Text).ToArray();
         }
 
-        static string Label(MainForm form, int n)
+        static string StatusLabelText(MainForm form, int n)
         {
             return Ui.Field<ToolStripStatusLabel>(form, "toolStripStatusLabel" + n).Text;
         }
 
-        static string Normal(string folder)
+        static string NormalizedPath(string folder)
         {
             return Path.GetFullPath(folder.Replace('\\', '/')).TrimEnd('/');
         }
@@ -134,13 +134,13 @@ namespace Tests.Open
                 var settings = tabs.TabPages.Cast<TabPageAdv>().Select(t => t.Controls[0]).OfType<SettingsControl>().Single();
                 Assert.Equal("Изменения уставок", settings.TabControlAdvEx.TabPages[0].Text);
 
-                Assert.EndsWith(" 00001", Label(form, 1));
-                Assert.EndsWith(" 00002", Label(form, 2));
-                Assert.EndsWith(" 00003", Label(form, 3));
-                Assert.EndsWith(" 12345", Label(form, 4));
-                Assert.Contains("14.05.2024", Label(form, 5));
-                Assert.Contains("Sample", Label(form, 5));
-                Assert.EndsWith("sample_isa1234.xml", Label(form, 5));
+                Assert.EndsWith(" 00001", StatusLabelText(form, 1));
+                Assert.EndsWith(" 00002", StatusLabelText(form, 2));
+                Assert.EndsWith(" 00003", StatusLabelText(form, 3));
+                Assert.EndsWith(" 12345", StatusLabelText(form, 4));
+                Assert.Contains("14.05.2024", StatusLabelText(form, 5));
+                Assert.Contains("Sample", StatusLabelText(form, 5));
+                Assert.EndsWith("sample_isa1234.xml", StatusLabelText(form, 5));
                 Assert.Equal(archive, form.FileName);
                 Assert.True(Ui.Field<ToolStripButton>(form, "tsbCloseImageFile").Enabled);
             });
@@ -168,9 +168,9 @@ namespace Tests.Open
                 Assert.Equal(9, ((DataView)journal.GroupingGrid.DataSource).Count);
                 Assert.Subset(TabTexts(form).ToHashSet(), new[] { "Каталог", "Журнал", "Уставки", "Параметры", "Пусковые характеристики",
                     "Динамограммы", "Графики" }.ToHashSet());
-                Assert.EndsWith("12", Label(form, 1));
-                Assert.EndsWith("567", Label(form, 3));
-                Assert.EndsWith("sample.ehf", Label(form, 5));
+                Assert.EndsWith("12", StatusLabelText(form, 1));
+                Assert.EndsWith("567", StatusLabelText(form, 3));
+                Assert.EndsWith("sample.ehf", StatusLabelText(form, 5));
                 Assert.Equal(archive, form.FileName);
                 Assert.NotNull(form.ArhiveInfo);
 
@@ -300,7 +300,7 @@ namespace Tests.Open
                 Assert.Null(tabs.Tag);
                 Assert.False(Ui.Field<ToolStripButton>(form, "tsbCloseImageFile").Enabled);
                 Assert.False(Ui.Field<ToolStripButton>(form, "tsbPrint").Enabled);
-                Assert.Equal("Нет", Label(form, 1));
+                Assert.Equal("Нет", StatusLabelText(form, 1));
                 Assert.Contains("sample_isa1234.xml", HashTableSerializer.BinaryFormatterDeserialize(VisibleColumnsFile).Keys.Cast<object>());
             }));
         }
@@ -385,8 +385,8 @@ namespace Tests.Open
                     Ui.WaitLoaded(form);
 
                     Assert.Equal("Журнал", Tabs(form).SelectedTab.Text);
-                    Assert.Equal(Normal(folder), Normal(Path.GetDirectoryName(form.FileName)));
-                    Assert.Equal(Normal(folder), Normal((string)Ui.UserSettings["RecentFileFolder"]));
+                    Assert.Equal(NormalizedPath(folder), NormalizedPath(Path.GetDirectoryName(form.FileName)));
+                    Assert.Equal(NormalizedPath(folder), NormalizedPath((string)Ui.UserSettings["RecentFileFolder"]));
                 });
             }
             finally
@@ -414,11 +414,11 @@ namespace Tests.Open
                     {
                         SelectFolder(viewer, folder);
                         Ui.Click(viewer, "Save" + name + "PathButton");
-                        Assert.Equal(Normal(folder), Normal((string)Ui.UserSettings["FolderSaved" + name]));
+                        Assert.Equal(NormalizedPath(folder), NormalizedPath((string)Ui.UserSettings["FolderSaved" + name]));
 
                         SelectFolder(viewer, null);
                         Ui.Click(viewer, "Load" + name + "PathButton");
-                        Assert.Equal(Normal(folder), Normal(Ui.Field<TextBox>(viewer, "PathTextBox").Text));
+                        Assert.Equal(NormalizedPath(folder), NormalizedPath(Ui.Field<TextBox>(viewer, "PathTextBox").Text));
                         Assert.Equal(new[] { "sample.arh" }, Listed(viewer));
                     }
                 });

@@ -182,15 +182,15 @@ namespace Tests.Service
         public void LanguageChosenInTheMenuIsStoredAndAppliedAtTheNextStart()
         {
             var settings = Ui.UserSettings;
-            string StartAndChoose(string language)
+            string StartAndChoose(string languageMenuItem)
             {
                 // Settings.Reload reads the stored settings as a new start of the program does.
                 settings.Reload();
                 string about = null;
                 Ui.WithMainWindow(form =>
                 {
-                    if (language != null)
-                        Ui.Click(form, language);
+                    if (languageMenuItem != null)
+                        Ui.Click(form, languageMenuItem);
                     about = Ui.Field<ToolStripItem>(form, "tsmiAbout").Text;
                 });
                 return about;
