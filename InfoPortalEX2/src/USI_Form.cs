@@ -293,12 +293,12 @@ namespace InfoPortalEX2
 		/// <summary>Each answer frame fills the bar as it arrives; the status line counts the bytes.</summary>
 		private void usi_BytesReciveEvent(object sender, ModbusRTUEventArgs ea)
 		{
-			receivedBytes += ea.CBytes >= ea.FBytes ? ea.FBytes : 0;
+			receivedBytes += ea.CurrentBytes >= ea.FullBytes ? ea.FullBytes : 0;
 			long total = receivedBytes;
 			BeginInvoke((MethodInvoker)delegate
 			{
-				ProgressBar.Maximum = Math.Max(1, ea.FBytes);
-				ProgressBar.Value = Math.Min(ea.CBytes, ProgressBar.Maximum);
+				ProgressBar.Maximum = Math.Max(1, ea.FullBytes);
+				ProgressBar.Value = Math.Min(ea.CurrentBytes, ProgressBar.Maximum);
 				ProgressBar.ToolTipText = string.Format(UsiFormStrings.BytesReceived_Format, total);
 			});
 		}

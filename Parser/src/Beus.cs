@@ -48,7 +48,7 @@ namespace Parser
             {
                 // Descendants searches the whole document at any depth and only the first idd
                 // element is used; any further idd elements are ignored.
-                var idd = XmlDocConf.Descendants("idd").FirstOrDefault();
+                var idd = XmlDocConf.Descendants(_xmltags.IDD).FirstOrDefault();
                 if(idd != null)
                 {
                     // Convert.ToUInt16 on a missing element (null) gives 0, but non-numeric text
@@ -224,12 +224,12 @@ namespace Parser
             FastTrendBlockLogs(() =>
             {
                 correctingIncorrectValues = XmlDocConf.Root.Elements(_xmltagName["CORRECTING_INCORRECT_VALUES"]).Elements()
-                                             .Select(ftb =>
+                                             .Select(entry =>
                                              {
-                                                 var ifCpchType = ConvertAttrString(ftb.Attribute(xmlAttributName["IF_CPCH_Type"])?.Value, ftb.Name.LocalName);
-                                                 var ifCpch = ConvertAttrString(ftb.Attribute(xmlAttributName["IF_CPCH"])?.Value, ftb.Name.LocalName);
-                                                 var thenCpchText = ConvertAttrString(ftb.Attribute(xmlAttributName["THEN_CPCH"])?.Value, ftb.Name.LocalName);
-                                                 var divideKtText = ConvertAttrString(ftb.Attribute(xmlAttributName["DIVIDE_KT"])?.Value, ftb.Name.LocalName);
+                                                 var ifCpchType = ConvertAttrString(entry.Attribute(xmlAttributName["IF_CPCH_Type"])?.Value, entry.Name.LocalName);
+                                                 var ifCpch = ConvertAttrString(entry.Attribute(xmlAttributName["IF_CPCH"])?.Value, entry.Name.LocalName);
+                                                 var thenCpchText = ConvertAttrString(entry.Attribute(xmlAttributName["THEN_CPCH"])?.Value, entry.Name.LocalName);
+                                                 var divideKtText = ConvertAttrString(entry.Attribute(xmlAttributName["DIVIDE_KT"])?.Value, entry.Name.LocalName);
 
                                                  // THEN_CPCH is read as hexadecimal: "1A" becomes 26.
                                                  // HexNumber accepts no "0x" prefix, and any text
@@ -291,8 +291,8 @@ namespace Parser
             #region TEST Of Dublicate Index for Group
             // Shared result list that every worker thread appends its duplicate groups to.
             var DublicateEnumValue = new List<IGrouping<int, ValueEnum>>();
-            Action<List<IGrouping<int, ValueEnum>>> resFunc = new Action<List<IGrouping<int, ValueEnum>>>(duList => { DublicateEnumValue.AddRange(duList); });
-            var tasks = new List<Thread>();
+            Action<List<IGrouping<int, ValueEnum>>> appendDuplicates = new Action<List<IGrouping<int, ValueEnum>>>(duList => { DublicateEnumValue.AddRange(duList); });
+            var threads = new List<Thread>();
             // Created in the signalled state, the AutoResetEvent acts as a lock: WaitOne lets one
             // thread through and resets, Set lets the next one in, so List.AddRange never runs on
             // two threads at once.
@@ -310,19 +310,19 @@ namespace Parser
                                select g).ToList();
 
                     iautoEvents.WaitOne();
-                    resFunc(res);
+                    appendDuplicates(res);
                     iautoEvents.Set();
                 }))
                 { Name = "ThEnumXlm", IsBackground = true };
 
                 t.Start(e);
-                tasks.Add(t);
+                threads.Add(t);
                 t = null;
             }
 
             // Waits for every worker before the list is read; without the joins the check below
             // could see only part of the results.
-            foreach (var th in tasks)
+            foreach (var th in threads)
             {
                 th.Join();
             }
@@ -406,19 +406,19 @@ namespace Parser
         /// </summary>
         private void TestMatchValueSettingEnumByIndexFormatID()
         {
-            var tmevid = (from vs in Settings.ValueSettings
+            var enumSettings = (from vs in Settings.ValueSettings
                           where vs.FormatID == 11
                           select vs).ToList();
 
-            foreach (var tmevidsv in tmevid)
+            foreach (var setting in enumSettings)
             {
-                var GrenumIndex = (from e in Enums
-                                   where e.Index == tmevidsv.EnumID
+                var enumExists = (from e in Enums
+                                   where e.Index == setting.EnumID
                                    select e).Any();
 
-                if (!GrenumIndex)
+                if (!enumExists)
                 {
-                    string ErrorMessage = String.Format(ParserStrings.GroupNotFound_Format_1, tmevidsv.EnumID.ToString(), Settings.Position.ToString(), tmevidsv.Position.ToString());
+                    string ErrorMessage = String.Format(ParserStrings.GroupNotFound_Format_1, setting.EnumID.ToString(), Settings.Position.ToString(), setting.Position.ToString());
                     this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
                 }
             }
@@ -429,20 +429,20 @@ namespace Parser
         /// </summary>
         private void TestDuplicateSettingsPosition()
         {
-            var tmevidsv = (from vs in Settings.ValueSettings
+            var duplicateGroups = (from vs in Settings.ValueSettings
                             group vs by vs.Position into g
                             where g.Count() > 1
                             select g).ToList();
 
-            if (tmevidsv != null)
+            if (duplicateGroups != null)
             {
-                if (tmevidsv.Count > 0)
+                if (duplicateGroups.Count > 0)
                 {
-                    foreach (var ee in tmevidsv)
+                    foreach (var group in duplicateGroups)
                     {
-                        foreach (var grms in ee)
+                        foreach (var setting in group)
                         {
-                            var ErrorMessage = String.Format(ParserStrings.PositionDuplicateInSettings_Format, grms.Position.ToString());
+                            var ErrorMessage = String.Format(ParserStrings.PositionDuplicateInSettings_Format, setting.Position.ToString());
                             this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
                         }
                     }
@@ -454,20 +454,20 @@ namespace Parser
         /// </summary>
         private void TestDuplicateSetingIndex()
         {
-            var tmevidsv = (from vs in Settings.ValueSettings
+            var duplicateGroups = (from vs in Settings.ValueSettings
                             group vs by vs.Index into g
                             where g.Count() > 1
                             select g).ToList();
 
-            if (tmevidsv != null)
+            if (duplicateGroups != null)
             {
-                if (tmevidsv.Count > 0)
+                if (duplicateGroups.Count > 0)
                 {
-                    foreach (var ee in tmevidsv)
+                    foreach (var group in duplicateGroups)
                     {
-                        foreach (var grms in ee)
+                        foreach (var setting in group)
                         {
-                            var ErrorMessage = String.Format(ParserStrings.IndexDuplicateInSettings_Format, grms.Index.ToString());
+                            var ErrorMessage = String.Format(ParserStrings.IndexDuplicateInSettings_Format, setting.Index.ToString());
                             this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
                         }
                     }
@@ -481,16 +481,16 @@ namespace Parser
         /// </summary>
         private void TestBetweenFormatID()
         {
-            var tmevid = (from w in Settings.ValueSettings
+            var unsupportedFormats = (from w in Settings.ValueSettings
                           where w.FormatID < 0 || w.FormatID > 24
-                          select w).Select(s => s)
+                          select w)
                               .ToList();
 
-            if (tmevid != null)
+            if (unsupportedFormats != null)
             {
-                if (tmevid.Count > 0)
+                if (unsupportedFormats.Count > 0)
                 {
-                    tmevid.ForEach((row) =>
+                    unsupportedFormats.ForEach((row) =>
                     {
                         this.ErrorList.Add(ErrorType.Warning, String.Format(ParserStrings.FormatNotSupported_Format, row.FormatID, Settings.Position, row.Position));
                     });
@@ -552,19 +552,19 @@ namespace Parser
             // An ArrayList holds single blocks and whole lists together; AddRange flattens the
             // lists so that every measure, transient and mixed block becomes its own entry. Each
             // entry is later cast to BlockXML.
-            var listBll = new ArrayList();
-            if (Settings != null) listBll.Add(Settings);
-            if (SettingsChanges != null) listBll.Add(SettingsChanges);
-            if (States != null) listBll.Add(States);
-            if (SystemMessages != null) listBll.Add(SystemMessages);
-            if (Measures != null) listBll.AddRange(Measures);
-            if (Transient != null) listBll.AddRange(Transient);
-            if (MixedBlocks != null) listBll.AddRange(MixedBlocks);
+            var blocks = new ArrayList();
+            if (Settings != null) blocks.Add(Settings);
+            if (SettingsChanges != null) blocks.Add(SettingsChanges);
+            if (States != null) blocks.Add(States);
+            if (SystemMessages != null) blocks.Add(SystemMessages);
+            if (Measures != null) blocks.AddRange(Measures);
+            if (Transient != null) blocks.AddRange(Transient);
+            if (MixedBlocks != null) blocks.AddRange(MixedBlocks);
 
             #endregion
-            for (int i = 0; i < listBll.Count; i++)
+            for (int i = 0; i < blocks.Count; i++)
             {
-                var item = (BlockXML)listBll[i];
+                var item = (BlockXML)blocks[i];
 
                 if (item != null)
                 {
@@ -575,21 +575,21 @@ namespace Parser
                         this.ErrorList.Add(ErrorType.Critical, String.Format(ParserStrings.TypeOfBlockInConfigurationNotFound_Format, item.Type, item.Name));
                     }
                     //проверка блока на дупликаты по позиции
-                    for (int j = i + 1; j < listBll.Count; j++)
+                    for (int j = i + 1; j < blocks.Count; j++)
                     {
                         // The inner loop starts after i, so each pair is compared once. With three
                         // blocks A, B, C at position 2 the pairs are A-B, A-C and B-C: B is
                         // reported once, C twice, and A never appears in a message.
-                        var item1 = (BlockXML)listBll[j];
-                        if (item1 != null)
+                        var otherBlock = (BlockXML)blocks[j];
+                        if (otherBlock != null)
                         {
-                            if (item1.Position == item.Position)
+                            if (otherBlock.Position == item.Position)
                             {
                                 // Compares references, so the same block object added twice is not
                                 // reported against itself.
-                                if (item1 != item)
+                                if (otherBlock != item)
                                 {
-                                    this.ErrorList.Add(ErrorType.Critical, String.Format(ParserStrings.PositionDuplicateOfBlockInImageFile_Format, item1.Position, item1.Name));
+                                    this.ErrorList.Add(ErrorType.Critical, String.Format(ParserStrings.PositionDuplicateOfBlockInImageFile_Format, otherBlock.Position, otherBlock.Name));
                                 }
                             }
                         }
@@ -683,11 +683,11 @@ namespace Parser
             {
                 Measures.ForEach(mes =>
                 {
-                    var tmevid = from x in mes.Parametrs
+                    var unsupportedFormats = from x in mes.Parametrs
                                  where x.Format < 0 || x.Format > 11
                                  select x;
 
-                    foreach (var item in tmevid)
+                    foreach (var item in unsupportedFormats)
                     {
                         ErrorList.Add(ErrorType.Warning, String.Format(ParserStrings.FormatNotSupported_Format, item.Format, mes.Position, item.Position));
                     }
@@ -726,8 +726,8 @@ namespace Parser
             {
                 // The referenced enumeration must exist; FindEnum with one argument returns null
                 // when no enumeration has that index, which turns into a warning.
-                var GrenumIndex = FindEnum(this.SystemMessages.EnumID);
-                if (GrenumIndex == null)
+                var messageEnum = FindEnum(this.SystemMessages.EnumID);
+                if (messageEnum == null)
                 {
                     String ErrorMessage = String.Format(ParserStrings.GroupNotFound_Format_2, this.SystemMessages.EnumID, this.SystemMessages.Position);
                     this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
@@ -763,15 +763,15 @@ namespace Parser
             {
                 // The on and off enumerations are checked separately, so when both are missing two
                 // warnings are added.
-                var ErrEnon = FindEnum(this.States.EnumON);
-                if (ErrEnon == null)
+                var onEnum = FindEnum(this.States.EnumON);
+                if (onEnum == null)
                 {
                     String ErrorMessage = String.Format(ParserStrings.GroupNotFound_Format_2, this.States.EnumON, this.States.Position);
                     this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
                 }
 
-                var ErrEnoff = FindEnum(this.States.EnumOFF);
-                if (ErrEnoff == null)
+                var offEnum = FindEnum(this.States.EnumOFF);
+                if (offEnum == null)
                 {
                     String ErrorMessage = String.Format(ParserStrings.GroupNotFound_Format_2, this.States.EnumOFF, this.States.Position);
                     this.ErrorList.Add(ErrorType.Warning, ErrorMessage);
@@ -841,11 +841,11 @@ namespace Parser
             {
                 this.Transient.ForEach(trn =>
                 {
-                    var tmevid = from x in trn.Parametrs
+                    var unsupportedFormats = from x in trn.Parametrs
                                  where x.Format < 0 || x.Format > 11
                                  select x;
 
-                    foreach (var item in tmevid)
+                    foreach (var item in unsupportedFormats)
                     {
                         ErrorList.Add(ErrorType.Warning, String.Format(ParserStrings.FormatNotSupported_Format, item.Format, trn.Position, item.Position));
                     }
@@ -1018,11 +1018,11 @@ namespace Parser
             {
                 LaunchesBlocks.ForEach(lb =>
                 {
-                    var tmevid = from x in lb.Parametrs
+                    var unsupportedFormats = from x in lb.Parametrs
                                  where x.Format < 0 || x.Format > 11
                                  select x;
 
-                    foreach (var item in tmevid)
+                    foreach (var item in unsupportedFormats)
                     {
                         ErrorList.Add(ErrorType.Warning, String.Format(ParserStrings.FormatNotSupported_Format, item.Format, lb.Position, item.Position));
                     }

@@ -49,7 +49,7 @@ namespace Parser
         /// method here reads it.
         /// </summary>
         XDocument XmlDocConf;
-        List<FastTrend> _ft;
+        List<FastTrend> _fastTrends;
         List<Launches> _launches;
 
 
@@ -71,7 +71,7 @@ namespace Parser
         public State States { get => _states; set => _states = value; }
         public List<Transient> Transient { get => _transient; set => _transient = value; }
         public List<Mixed> MixedBlocks { get => _mixed; set => _mixed = value; }
-        public List<FastTrend> FastTrends { get => _ft; set => _ft = value; }
+        public List<FastTrend> FastTrends { get => _fastTrends; set => _fastTrends = value; }
 
         /// <summary>
         /// One list shared by every read, parse and check method. Entries are only appended here
@@ -148,16 +148,16 @@ namespace Parser
             // the exception still finds the reason in ErrorList.
             if (!File.Exists(FileName))
             {
-                string stack = string.Format(ParserStrings.FileNotExists_Format, FileName);
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                throw new ParserExeption(stack);
+                string errorMessage = string.Format(ParserStrings.FileNotExists_Format, FileName);
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                throw new ParserExeption(errorMessage);
             }
             try
             {
                 XmlDocConf = XDocument.Load(FileName);
                 // Descendants searches the whole tree, so the idd element is found at any depth,
                 // not only directly under the root.
-                XElement idd = XmlDocConf.Descendants("idd").FirstOrDefault();
+                XElement idd = XmlDocConf.Descendants(_xmltags.IDD).FirstOrDefault();
                 if (idd != null)
                 {
                     IDD= new Idd
@@ -179,10 +179,10 @@ namespace Parser
             {
                 // The XmlException message is appended to the fixed prefix, and the original
                 // exception is kept as the inner exception.
-                string stack = ParserStrings.ErrorOfXMLFileStack  + exc.Message;
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                string errorMessage = ParserStrings.ErrorOfXMLFileStack  + exc.Message;
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
 
-                throw new ParserExeption(stack, exc);
+                throw new ParserExeption(errorMessage, exc);
             }
 
 
@@ -190,16 +190,16 @@ namespace Parser
           // means the header tag is missing.
           if (IDD == null)
             {
-                string stack = string.Format(ParserStrings.HeaderTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.IDD);
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                throw new ParserExeption(stack);
+                string errorMessage = string.Format(ParserStrings.HeaderTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.IDD);
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                throw new ParserExeption(errorMessage);
             }
 
             // A zero ISA is logged only as a warning; reading continues and IDD stays set.
             if (IDD.ISA == 0)
             {
-                string stack = ParserStrings.ISAValueIsZero;
-                ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                string errorMessage = ParserStrings.ISAValueIsZero;
+                ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
             }
 
         }
@@ -215,9 +215,9 @@ namespace Parser
         {
             if (!File.Exists(FileName))
             {
-                string stack = string.Format(ParserStrings.FileNotExists_Format, FileName);
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                throw new ParserExeption(stack);
+                string errorMessage = string.Format(ParserStrings.FileNotExists_Format, FileName);
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                throw new ParserExeption(errorMessage);
             }
             doc = new XmlDocument();
             try
@@ -225,18 +225,18 @@ namespace Parser
                 // IgnoreComments keeps comment nodes out of the tree. The block readers treat
                 // every child node of a block as an item, so a comment would otherwise become an
                 // extra parameter or enum value built from default fields.
-                XmlReaderSettings temp = new XmlReaderSettings();
-                temp.IgnoreComments = true;
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                readerSettings.IgnoreComments = true;
                 XmlReader xmlFile;
-                using (xmlFile = XmlReader.Create(FileName, temp))
+                using (xmlFile = XmlReader.Create(FileName, readerSettings))
                     doc.Load(xmlFile);
             }
             catch (System.Xml.XmlException exc)
             {
-                string stack = ParserStrings.ErrorOfXMLFileStack + exc.Message;
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                string errorMessage = ParserStrings.ErrorOfXMLFileStack + exc.Message;
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
 
-                throw new ParserExeption(stack, exc);
+                throw new ParserExeption(errorMessage, exc);
             }
 
             // Selected from the document node, so the BEUS path must match the root element for
@@ -249,23 +249,23 @@ namespace Parser
                Idd(Nmainnode);
                 if (IDD == null)
                 {
-                    string stack = string.Format(ParserStrings.HeaderTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.IDD);
-                    ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                    throw new ParserExeption(stack);
+                    string errorMessage = string.Format(ParserStrings.HeaderTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.IDD);
+                    ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                    throw new ParserExeption(errorMessage);
                 }
             }
             else
             {
-                string stack = string.Format(ParserStrings.MainTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.BEUS);
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                throw new ParserExeption(stack);
+                string errorMessage = string.Format(ParserStrings.MainTagNotFound_Format, ParserStrings.ErrorOfImageFileDiscription, _xmltags.BEUS);
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                throw new ParserExeption(errorMessage);
             }
 
             // As in ReadHead, a zero ISA is only a warning and does not stop reading.
             if (IDD.ISA == 0)
             {
-                string stack = ParserStrings.ISAValueIsZero;
-                ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                string errorMessage = ParserStrings.ISAValueIsZero;
+                ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
             }
 
         }
@@ -283,9 +283,9 @@ namespace Parser
             }
             catch (ParserExeption exc)
             {
-                string stack = string.Format(ParserStrings.ErrorCriticalOfConfigurationFileParsing, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
-                throw new ParserExeption(stack, exc);
+                string errorMessage = string.Format(ParserStrings.ErrorCriticalOfConfigurationFileParsing, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
+                throw new ParserExeption(errorMessage, exc);
             }
         }
         
@@ -299,18 +299,18 @@ namespace Parser
         public void ParserXML()
         {
             // Requires doc to have been loaded by ReadHead1.
-            XmlNode Nmainnode = doc.SelectSingleNode(_xmltags.BEUS);
-            Enumerations(Nmainnode);
-            SettingsBlock(Nmainnode);
-            SettingChangesBlock(Nmainnode);
-            MeasureBlock(Nmainnode);
-            SystemMessageBlock(Nmainnode);
-            StatesBlock(Nmainnode);
-            TransientBlock(Nmainnode);
-            MixedBlock(Nmainnode);
-            FastTrendBlock(Nmainnode); ;
+            XmlNode beusNode = doc.SelectSingleNode(_xmltags.BEUS);
+            Enumerations(beusNode);
+            SettingsBlock(beusNode);
+            SettingChangesBlock(beusNode);
+            MeasureBlock(beusNode);
+            SystemMessageBlock(beusNode);
+            StatesBlock(beusNode);
+            TransientBlock(beusNode);
+            MixedBlock(beusNode);
+            FastTrendBlock(beusNode); ;
             TestFormatConfig();
-            LaunchesBlock(Nmainnode);
+            LaunchesBlock(beusNode);
         }
 
         /// <summary>
@@ -428,13 +428,13 @@ namespace Parser
                 // The StripStatusLabel child is optional. Each of its three numbers is read from
                 // the value attribute of its own element and stays null if that element or
                 // attribute is absent.
-                XmlNode fieldNo = idd.SelectSingleNode("StripStatusLabel");
-                if(fieldNo!=null)
+                XmlNode statusLabelNode = idd.SelectSingleNode("StripStatusLabel");
+                if(statusLabelNode!=null)
                 {
 
-                    IDD.FieldNumber = fieldNo?.SelectSingleNode("FieldNumber")?.Attributes?.GetNamedItem("value")?.Value;
-                    IDD.NodeNumber = fieldNo?.SelectSingleNode("NodeNumber")?.Attributes?.GetNamedItem("value")?.Value;
-                    IDD.HoleNumber = fieldNo?.SelectSingleNode("HoleNumber")?.Attributes?.GetNamedItem("value")?.Value;
+                    IDD.FieldNumber = statusLabelNode?.SelectSingleNode("FieldNumber")?.Attributes?.GetNamedItem("value")?.Value;
+                    IDD.NodeNumber = statusLabelNode?.SelectSingleNode("NodeNumber")?.Attributes?.GetNamedItem("value")?.Value;
+                    IDD.HoleNumber = statusLabelNode?.SelectSingleNode("HoleNumber")?.Attributes?.GetNamedItem("value")?.Value;
                 }
             
 
@@ -482,8 +482,8 @@ namespace Parser
                     for (int j = i + 1; j < Enums.Count; j++)
                         if ((Enums[i].Index == Enums[j].Index) && (Enums[i] != Enums[j]))
                         {
-                            string stack = string.Format(ParserStrings.DuplicateOfIndexEnumerationsIsDetected_Format, Enums[i].Index, Enums[i].Name, Enums[j].Name);
-                            ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                            string errorMessage = string.Format(ParserStrings.DuplicateOfIndexEnumerationsIsDetected_Format, Enums[i].Index, Enums[i].Name, Enums[j].Name);
+                            ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                         }
 
                 // Applies the same pairwise rule to the values inside each enumeration. Each
@@ -494,8 +494,8 @@ namespace Parser
                         for (int j = i + 1; j < t.Values.Count; j++)
                             if ((t.Values[i].Index == t.Values[j].Index) && (t.Values[i] != t.Values[j]))
                             {
-                                string stack = string.Format(ParserStrings.DuplicateOfIndexEnumerationValueIsDetected_Format, t.Name, t.Values[i].Name, t.Values[j].Name);
-                                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                                string errorMessage = string.Format(ParserStrings.DuplicateOfIndexEnumerationValueIsDetected_Format, t.Name, t.Values[i].Name, t.Values[j].Name);
+                                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                             }
                  
             }
@@ -505,8 +505,8 @@ namespace Parser
                 // lookup. Every later enum reference then produces its own warning, while this
                 // absence is logged only at Message level.
                 Enums = null;
-                string stack = string.Format(ParserStrings.EnumerationsBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.EnumerationsBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -545,14 +545,14 @@ namespace Parser
                         {
                             if (Settings.ValueSettings[u].Position == vs.Position)
                             {
-                                string stack = string.Format(ParserStrings.PositionDuplicateInSettings_Format, vs.Position);
-                                ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                                string errorMessage = string.Format(ParserStrings.PositionDuplicateInSettings_Format, vs.Position);
+                                ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
 
                             }
                             if (Settings.ValueSettings[u].Index == vs.Index)
                             {
-                                string stack = string.Format(ParserStrings.IndexDuplicateInSettings_Format, vs.Index  );
-                                ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                                string errorMessage = string.Format(ParserStrings.IndexDuplicateInSettings_Format, vs.Index  );
+                                ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
 
                             }
                         }
@@ -560,28 +560,28 @@ namespace Parser
                         // accept only 0 through 11.
                         if ((vs.FormatID < 0) || (vs.FormatID > 28))
                         {
-                            string stack = string.Format(ParserStrings.FormatNotSupported_Format, vs.FormatID, Settings.Position, vs.Position);
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.FormatNotSupported_Format, vs.FormatID, Settings.Position, vs.Position);
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
 
                         // Enumeration 0 must resolve the setting's Index through FindEnum(0,
                         // Index). The check also warns whenever Enums is null.
                         if (FindEnum(0, vs.Index) == null) {
-                            string stack = string.Format(ParserStrings.In0GroupSettingNotFound_Format, vs.Index, Settings.Position, vs.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.In0GroupSettingNotFound_Format, vs.Index, Settings.Position, vs.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         // проверка значений   
                         if (vs.FormatID == 11) {
                             if (FindEnum(vs.EnumID) == null) {
-                                string stack = string.Format(ParserStrings.GroupNotFound_Format_1, vs.EnumID, Settings.Position, vs.Position );
-                                ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                                string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_1, vs.EnumID, Settings.Position, vs.Position );
+                                ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                             }
                         } 
                         // The setting's GroupID must resolve within enumeration 1, in the same way
                         // that Index resolves within enumeration 0.
                         if (FindEnum(1, vs.GroupID) == null) {
-                            string stack = string.Format(ParserStrings.In1GroupValueNotFound_Format, vs.GroupID, Settings.Position, vs.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.In1GroupValueNotFound_Format, vs.GroupID, Settings.Position, vs.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
 
                         Settings.ValueSettings.Add(vs);
@@ -592,8 +592,8 @@ namespace Parser
             {
                 // A missing block is logged only as a Message. Settings becomes null, so
                 // LastBlokPosition counts it as 0 and TestFormatConfig leaves it out.
-                string stack = string.Format(ParserStrings.SettingsBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.SettingsBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
                 Settings = null;
             }
         }
@@ -613,8 +613,8 @@ namespace Parser
             }
             else
             {
-                string stack = string.Format(ParserStrings.SettingsChangesBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.SettingsChangesBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
                 SettingsChanges = null;
             }
         }  
@@ -650,8 +650,8 @@ namespace Parser
                         {
                             if (prm.Position == m.Parametrs[u].Position)
                             {
-                                string stack = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
-                                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                                string errorMessage = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
+                                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
 
                             }
                         }
@@ -659,15 +659,15 @@ namespace Parser
                         // warning.
                         if ((prm.Format < 0) || (prm.Format > 11))
                         {
-                            string stack = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position);
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position);
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         // Runs for every parameter. A missing enum tag reads as 0, so such a
                         // parameter still needs an enumeration with Index 0 to avoid a warning.
                         if (FindEnum(prm.EnumID) == null)
                         {
-                            string stack = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position);
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position);
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         m.Parametrs.Add(prm);
                     }
@@ -680,8 +680,8 @@ namespace Parser
             // TestFormatConfig can enumerate it safely after this message.
             if (Measures.Count == 0)
             {
-                string stack = string.Format(ParserStrings.MeasuresBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.MeasuresBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -717,14 +717,14 @@ namespace Parser
                 SystemMessages.Type = FindAttrInt(_systemMessageBlock, _xmltags._TYPE);
                 if (FindEnum(SystemMessages.EnumID) == null)
                 {
-                    string stack = string.Format(ParserStrings.GroupNotFound_Format_2, SystemMessages.EnumID, SystemMessages.Position);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_2, SystemMessages.EnumID, SystemMessages.Position);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
             }
             else
             {
-                string stack = string.Format(ParserStrings.SystemMessagesBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.SystemMessagesBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
                 SystemMessages = null;
             }
         }
@@ -747,20 +747,20 @@ namespace Parser
                 // Test Config
                 if (FindEnum(States.EnumON ) == null)
                 {
-                    string stack = string.Format(ParserStrings.GroupNotFound_Format_2, States.EnumON , States.Position);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_2, States.EnumON , States.Position);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
                 if (FindEnum(States.EnumOFF) == null)
                 {
-                    string stack = string.Format(ParserStrings.GroupNotFound_Format_2, States.EnumOFF, States.Position);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_2, States.EnumOFF, States.Position);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
 
             }
             else
             {
-                string stack = string.Format(ParserStrings.StatesBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.StatesBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
                 States = null;
             }
         }
@@ -788,20 +788,20 @@ namespace Parser
                         {
                             if (prm.Position == tr.Parametrs[u].Position)
                             {
-                                string stack = string.Format(ParserStrings.PositionDuplicateInTransientProcess_Format, prm.Position, tr.Name);
-                                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                                string errorMessage = string.Format(ParserStrings.PositionDuplicateInTransientProcess_Format, prm.Position, tr.Name);
+                                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
 
                             }
                         }
                         if ((prm.Format < 0) || (prm.Format > 11))
                         {
-                            string stack = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, tr.Position , prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, tr.Position , prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         if (FindEnum(prm.EnumID) == null)
                         {
-                            string stack = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, tr.Position, prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, tr.Position, prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         tr.Parametrs.Add(prm);
                     }
@@ -809,8 +809,8 @@ namespace Parser
             }
             if (Transient.Count == 0)
             {
-                string stack = string.Format(ParserStrings.TransientProcessMessagesBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.TransientProcessMessagesBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -844,19 +844,19 @@ namespace Parser
                         {
                             if (prm.Position == m.Parametrs[u].Position)
                             {
-                                string stack = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
-                                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                                string errorMessage = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
+                                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                             }
                         }
                         if ((prm.Format < 0) || (prm.Format > 11))
                         {
-                            string stack = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         if (FindEnum(prm.EnumID) == null)
                         {
-                            string stack = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         m.Parametrs.Add(prm);
                     }
@@ -864,8 +864,8 @@ namespace Parser
             }
             if (MixedBlocks.Count == 0)
             {
-                string stack = string.Format(ParserStrings.MixedBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.MixedBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -875,21 +875,21 @@ namespace Parser
         private void LaunchesBlock(XmlNode n)
         {
             LaunchesBlocks = new List<Launches>();
-            foreach (XmlNode nMixedBlock in n.ChildNodes)
+            foreach (XmlNode nLaunchesBlock in n.ChildNodes)
             {
-                if (nMixedBlock.Name == "launches_block")
+                if (nLaunchesBlock.Name == "launches_block")
                 {
                     Launches m = new Launches();
-                    m.Position = FindAttrInt(nMixedBlock, _xmltags._BLOCK_POSITION);
-                    m.Name = FindAttrString(nMixedBlock, _xmltags._NAME);
-                    m.Type = FindAttrInt(nMixedBlock, _xmltags._TYPE);
-                    m.MessageEnumID = FindAttrInt(nMixedBlock, _xmltags._MESSAGE_ENUM_ID);
-                    m.OffEnumID = FindAttrInt(nMixedBlock, _xmltags._OFF_ENUM_ID);
-                    m.OnEnumID = FindAttrInt(nMixedBlock, _xmltags._ON_ENUM_ID);
+                    m.Position = FindAttrInt(nLaunchesBlock, _xmltags._BLOCK_POSITION);
+                    m.Name = FindAttrString(nLaunchesBlock, _xmltags._NAME);
+                    m.Type = FindAttrInt(nLaunchesBlock, _xmltags._TYPE);
+                    m.MessageEnumID = FindAttrInt(nLaunchesBlock, _xmltags._MESSAGE_ENUM_ID);
+                    m.OffEnumID = FindAttrInt(nLaunchesBlock, _xmltags._OFF_ENUM_ID);
+                    m.OnEnumID = FindAttrInt(nLaunchesBlock, _xmltags._ON_ENUM_ID);
                     m.Parametrs = new List<Parameter>();
                     LaunchesBlocks.Add(m);
 
-                    foreach (XmlNode nprametr in nMixedBlock.ChildNodes)
+                    foreach (XmlNode nprametr in nLaunchesBlock.ChildNodes)
                     {
                         Parameter prm = new Parameter();
                         parsPrametr(nprametr, ref prm);
@@ -898,19 +898,19 @@ namespace Parser
                         {
                             if (prm.Position == m.Parametrs[u].Position)
                             {
-                                string stack = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
-                                ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                                string errorMessage = string.Format(ParserStrings.PositionDuplicateInMeasure_Format, prm.Position, m.Name);
+                                ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                             }
                         }
                         if ((prm.Format < 0) || (prm.Format > 11))
                         {
-                            string stack = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.FormatNotSupported_Format, prm.Format, m.Position, prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         if (FindEnum(prm.EnumID) == null)
                         {
-                            string stack = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position );
-                            ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                            string errorMessage = string.Format(ParserStrings.GroupNotFound_Format_1, prm.EnumID, m.Position, prm.Position );
+                            ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                         }
                         m.Parametrs.Add(prm);
                     }
@@ -918,8 +918,8 @@ namespace Parser
             }
             if (LaunchesBlocks.Count == 0)
             {
-                string stack = string.Format(ParserStrings.StartingCharacteristicsBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.StartingCharacteristicsBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -951,16 +951,16 @@ namespace Parser
                         }
                         catch (Exception)
                         {
-                            string stack = string.Format(ParserStrings.ErrorOfReadingInFastTrendsSection_Format, Array.Empty<object>());
-                            ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                            string errorMessage = string.Format(ParserStrings.ErrorOfReadingInFastTrendsSection_Format, Array.Empty<object>());
+                            ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
                         }
                     }
                 }
             }
             if (FastTrends.Count == 0)
             {
-                string stack = string.Format(ParserStrings.FastTrendsBlockNotFound, Array.Empty<object>());
-                ErrorList.Add(ErrorDescription.ErrorType.Message, stack);
+                string errorMessage = string.Format(ParserStrings.FastTrendsBlockNotFound, Array.Empty<object>());
+                ErrorList.Add(ErrorDescription.ErrorType.Message, errorMessage);
             }
         }
         /// <summary>
@@ -982,8 +982,8 @@ namespace Parser
                 catch (Exception)
                 {
                     col = System.Drawing.Color.Black.ToArgb();
-                    string stack = string.Format(ParserStrings.ErrorOfDataValueAndAttribute_Format, xa.InnerText, root.Name, xa.Name);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.ErrorOfDataValueAndAttribute_Format, xa.InnerText, root.Name, xa.Name);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
                 return Color.FromArgb(col);
             }
@@ -1009,8 +1009,8 @@ namespace Parser
                 catch (Exception )
                 {
                     i = 0;
-                    string stack = string.Format(ParserStrings.ErrorOfDataValueAndAttribute_Format, s, root.Name, xa.Name);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.ErrorOfDataValueAndAttribute_Format, s, root.Name, xa.Name);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
                 return i;
             }
@@ -1064,8 +1064,8 @@ namespace Parser
                 catch (Exception)
                 {
                     i = 0;
-                    string stack = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
                 return i;
             }
@@ -1086,8 +1086,8 @@ namespace Parser
                 catch (Exception)
                 {
                     i = 0;
-                    string stack = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
-                    ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                    string errorMessage = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
+                    ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                 }
                 return i;
             }
@@ -1145,8 +1145,8 @@ namespace Parser
                     catch (Exception)
                     {
                         b = 0;
-                        string stack = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
-                        ErrorList.Add(ErrorDescription.ErrorType.Warning, stack);
+                        string errorMessage = string.Format(ParserStrings.ErrorOfDataValue_Format, s, root.Name, xn.Name);
+                        ErrorList.Add(ErrorDescription.ErrorType.Warning, errorMessage);
                     }
                 }
                 return inlist;
@@ -1171,7 +1171,7 @@ namespace Parser
         public EnumItem FindEnum(int ienum)
         {
             if (Enums == null) return null;
-            return Enums.Where(x => x.Index == ienum).Select(e => e).FirstOrDefault();
+            return Enums.Where(x => x.Index == ienum).FirstOrDefault();
         }
 
         /// <summary>
@@ -1182,35 +1182,35 @@ namespace Parser
         /// </summary>
         private void TestFormatConfig()
         {
-            ArrayList bil = new ArrayList();
-            if (Settings != null) bil.Add(Settings);
-            if (SettingsChanges != null) bil.Add(SettingsChanges);
-            if (States != null) bil.Add(States);
-            if (SystemMessages != null) bil.Add(SystemMessages);
-            if (Measures != null) bil.AddRange(Measures);
-            if (Transient != null) bil.AddRange(Transient);
-            if (MixedBlocks != null) bil.AddRange(MixedBlocks);
-            for (int i = 0; i < bil.Count; i++)
+            ArrayList blocks = new ArrayList();
+            if (Settings != null) blocks.Add(Settings);
+            if (SettingsChanges != null) blocks.Add(SettingsChanges);
+            if (States != null) blocks.Add(States);
+            if (SystemMessages != null) blocks.Add(SystemMessages);
+            if (Measures != null) blocks.AddRange(Measures);
+            if (Transient != null) blocks.AddRange(Transient);
+            if (MixedBlocks != null) blocks.AddRange(MixedBlocks);
+            for (int i = 0; i < blocks.Count; i++)
             {
-                BlockXML blo = (BlockXML)bil[i];
-                if (blo != null)
+                BlockXML block = (BlockXML)blocks[i];
+                if (block != null)
                 {
                     // A block type outside 0 through 5 is Critical and reported with the block's
                     // name.
-                    if ((blo.Type < 0) || (blo.Type > 5))
+                    if ((block.Type < 0) || (block.Type > 5))
                     {
-                        string stack = string.Format(ParserStrings.TypeOfBlockInConfigurationNotFound_Format, blo.Type, blo.Name );
-                        ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                        string errorMessage = string.Format(ParserStrings.TypeOfBlockInConfigurationNotFound_Format, block.Type, block.Name );
+                        ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                     }
                     // Only later entries are compared, so each pair of blocks is reported at most
                     // once, using the later block's position and name.
-                    for (int j = i + 1; j < bil.Count; j++)
+                    for (int j = i + 1; j < blocks.Count; j++)
                     {
-                        BlockXML bloj = (BlockXML)bil[j];
-                        if ((bloj != null) && (bloj.Position == blo.Position) && (bloj != blo))
+                        BlockXML otherBlock = (BlockXML)blocks[j];
+                        if ((otherBlock != null) && (otherBlock.Position == block.Position) && (otherBlock != block))
                         {
-                            string stack = string.Format(ParserStrings.PositionDuplicateOfBlockInImageFile_Format, bloj.Position, bloj.Name );
-                            ErrorList.Add(ErrorDescription.ErrorType.Critical, stack);
+                            string errorMessage = string.Format(ParserStrings.PositionDuplicateOfBlockInImageFile_Format, otherBlock.Position, otherBlock.Name );
+                            ErrorList.Add(ErrorDescription.ErrorType.Critical, errorMessage);
                         }
                     }
                 }

@@ -198,9 +198,9 @@ namespace Parser
         /// <summary>
         /// Настройки FastTrend
         /// </summary>
-        private List<FastTrend> _ft;
+        private List<FastTrend> _fastTrends;
 
-        private List<CorrectingIncorrectValues> _civ;
+        private List<CorrectingIncorrectValues> _correctingIncorrectValues;
         private List<Launches> _launches;
         /// <summary>
         /// XML Document для настроек панели
@@ -213,12 +213,12 @@ namespace Parser
         {
             get
             {
-                return _ft;
+                return _fastTrends;
             }
 
             set
             {
-                _ft = value;
+                _fastTrends = value;
             }
         }
 
@@ -226,12 +226,12 @@ namespace Parser
         {
             get
             {
-                return _civ;
+                return _correctingIncorrectValues;
             }
 
             set
             {
-                _civ = value;
+                _correctingIncorrectValues = value;
             }
         }
 

@@ -6,7 +6,7 @@ namespace Parser
     public class EnumItem
     {
         private string name = "";
-        private int position = 0;
+        private int index = 0;
         private List<ValueEnum> _values = null;
 
         public EnumItem()
@@ -21,8 +21,8 @@ namespace Parser
         }
         public int Index
         {
-            get { return position; }
-            set { position = value; }
+            get { return index; }
+            set { index = value; }
         }
         public List<ValueEnum> Values
         {

@@ -21,9 +21,9 @@ namespace Parser
 
         static public string ISAtoSTR(ushort uisa)
         {
-            Int64 one, two;
-            two = Math.DivRem((Int64)uisa, 100, out one);
-            return String.Format("{0:D}.{1:D3}", one, two);
+            Int64 remainder, quotient;
+            quotient = Math.DivRem((Int64)uisa, 100, out remainder);
+            return String.Format("{0:D}.{1:D3}", remainder, quotient);
         }
 
         static public ushort STRtoISA(string isa)

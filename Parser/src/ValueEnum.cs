@@ -8,7 +8,7 @@ namespace Parser
 
         private string name = "";
         private Color color = Color.FromArgb(255,0,0,0);
-        private int position = 0;
+        private int index = 0;
 
 
 
@@ -30,8 +30,8 @@ namespace Parser
 
         public int Index
         {
-            get { return position; }
-            set { position = value; }
+            get { return index; }
+            set { index = value; }
         }
     }
 }

@@ -33,9 +33,9 @@ namespace devusi
         {
             get
             {
-                long tmp;
-                long a = Math.DivRem(isa, 100L, out tmp);
-                return string.Format("{0:D}.{1:D3}", tmp, a);
+                long remainder;
+                long quotient = Math.DivRem(isa, 100L, out remainder);
+                return string.Format("{0:D}.{1:D3}", remainder, quotient);
             }
         }
         /// <summary>

@@ -108,8 +108,7 @@ namespace devusi
         private ushort ByteToUSort(byte[] data)
         {
             if (data.Length < 2) return 0;
-            ushort val = (ushort)(data[0] << 8 | data[1]);
-            return val;
+            return (ushort)(data[0] << 8 | data[1]);
         }
         /// <summary>
         /// Проверяет совпадение CRC16, вычисленного для полученного сообщения, и CRC16, содержащегося в конце полученныого сообщения.
@@ -120,9 +119,9 @@ namespace devusi
         {
             if (resp_mess.Count < 3) return false;
             int len = resp_mess.Count;
-            List<byte> prm = resp_mess.GetRange(0, len - 2);
-            byte[] isCRC = CALCRC16(prm.ToArray());
-            if (isCRC[0] == resp_mess[len - 2] && isCRC[1] == resp_mess[len - 1]) return true;
+            List<byte> payload = resp_mess.GetRange(0, len - 2);
+            byte[] calculatedCrc = CALCRC16(payload.ToArray());
+            if (calculatedCrc[0] == resp_mess[len - 2] && calculatedCrc[1] == resp_mess[len - 1]) return true;
             return false;
         }
         /// <summary>
@@ -229,7 +228,7 @@ namespace devusi
             response = new List<ushort>();
             if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
             List<byte> send = new List<byte>();
-            List<byte> recive = new List<byte>();
+            List<byte> recive;
 
             send.Add(dev_add);
             send.Add(3);
@@ -259,7 +258,7 @@ namespace devusi
             status_write = false;
             if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
             List<byte> send = new List<byte>();
-            List<byte> recive = new List<byte>();
+            List<byte> recive;
 
             send.Add(dev_add);
             send.Add(6);
@@ -297,7 +296,7 @@ namespace devusi
             response = new List<List<ushort>>();
             if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
             List<byte> send = new List<byte>();
-            List<byte> recive = new List<byte>();
+            List<byte> recive;
 
             send.Add(dev_add);
             send.Add(20);
@@ -353,28 +352,28 @@ namespace devusi
 
             response = new List<ushort>();
             if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
-            int rn_temp = rec_num;
-            int rl_temp = 0;
+            int recordNumber = rec_num;
+            int recordLength = 0;
             for (int i = 0; i < num_request; i++)
             {
-                rl_temp = (i < num_request - 1 || min_size == 0) ? max_size_for_response / 2 : min_size / 2;
+                recordLength = (i < num_request - 1 || min_size == 0) ? max_size_for_response / 2 : min_size / 2;
 
                 List<byte> send = new List<byte>();
-                List<byte> recive = new List<byte>();
-                byte li = (byte)7;
+                List<byte> recive;
+                byte byteCount = (byte)7;
 
                 send.Add(dev_add);
                 send.Add(20);
-                send.Add(li);
+                send.Add(byteCount);
                 send.Add((byte)6);
                 send.AddRange(USortToByte(file_num));
-                send.AddRange(USortToByte((ushort)rn_temp));
-                send.AddRange(USortToByte((ushort)rl_temp));
+                send.AddRange(USortToByte((ushort)recordNumber));
+                send.AddRange(USortToByte((ushort)recordLength));
                 send.AddRange(CALCRC16(send.ToArray()));
 
-                rn_temp += rl_temp;
+                recordNumber += recordLength;
 
-                int num_recive_bytes = 3 + rl_temp * 2 + 2 + 2;
+                int num_recive_bytes = 3 + recordLength * 2 + 2 + 2;
 
                 ushort er = this.SendRecive(send, num_recive_bytes, out recive);
 
@@ -406,19 +405,19 @@ namespace devusi
             if (!port.IsOpen) throw new ModbusRTUException("Порт закрыт.");
             for (int at = 0; at < data.Count; at += max_size_for_request)
             {
-                int rl_temp = Math.Min(max_size_for_request, data.Count - at);
+                int recordLength = Math.Min(max_size_for_request, data.Count - at);
 
                 List<byte> send = new List<byte>();
-                List<byte> recive = new List<byte>();
+                List<byte> recive;
 
                 send.Add(dev_add);
                 send.Add(21);
-                send.Add((byte)(7 + rl_temp * 2));
+                send.Add((byte)(7 + recordLength * 2));
                 send.Add((byte)6);
                 send.AddRange(USortToByte(file_num));
                 send.AddRange(USortToByte((ushort)(rec_num + at)));
-                send.AddRange(USortToByte((ushort)rl_temp));
-                for (int i = 0; i < rl_temp; i++) send.AddRange(USortToByte(data[at + i]));
+                send.AddRange(USortToByte((ushort)recordLength));
+                for (int i = 0; i < recordLength; i++) send.AddRange(USortToByte(data[at + i]));
                 send.AddRange(CALCRC16(send.ToArray()));
 
                 ushort er = this.SendRecive(send, send.Count, out recive);

@@ -10,11 +10,11 @@ namespace devusi
         /// <summary>
         /// Всего байт
         /// </summary>
-        public int FBytes { get { return f_bytes; } }
+        public int FullBytes { get { return f_bytes; } }
         /// <summary>
         /// Принято или передано байт
         /// </summary>
-        public int CBytes { get { return c_bytes; } }
+        public int CurrentBytes { get { return c_bytes; } }
 
         private int f_bytes = 0;
         private int c_bytes = 0;

@@ -98,7 +98,7 @@ namespace devusi {
 		/// <param name="address">Адрес устройства</param>
 		public void ConnectDev(byte address) {
 			dev_address = address;
-			List<ushort> response = new List<ushort>();
+			List<ushort> response;
 			modbus.Start();
 			modbus.Function_0x03(dev_address, 0, 2, out response);
 			if (response[0] != 4 || response[1] != 4) {
@@ -119,7 +119,7 @@ namespace devusi {
 		/// <returns>Число прочитанных блоков</returns>
 		public int GetCountArch() {
 			if (!modbus.IsOpen) throw new ModbusRTUException(UsiStrings.SerialPortClosed);
-			List<ushort> response = new List<ushort>();
+			List<ushort> response;
 			modbus.Function_0x03(dev_address, 0xfffe, 1, out response);
 			return response[0];
 		}
@@ -146,9 +146,9 @@ namespace devusi {
 		public ArchInfo GetInfoArch(ushort index) {
 			ArchInfo result = new ArchInfo();
 			if (!SelectArchive(index)) throw new ModbusRTUException(UsiStrings.CurrentArchiveNotSelected);
-			int id0 = GetArchiveID0();
-			result.ISA = (ushort)id0;
-			Parser.Beus beus = FindConfigFile(id0);
+			int isa = GetArchiveIsa();
+			result.ISA = (ushort)isa;
+			Parser.Beus beus = FindConfigFile(isa);
 			if (beus == null) throw new ModbusRTUException(String.Format(UsiStrings.ConfigurationFileNotFound_Format, result.ISA2STR));
 			result.DeviceName = beus.IDD.DeviceName;
 			List<ushort> block_0 = ReadDataBlock(0);
@@ -159,13 +159,13 @@ namespace devusi {
 			ushort date = this.GetBlock0Data(beus.IDD.ReadDate, block_0);
 			ushort time = this.GetBlock0Data(beus.IDD.ReadTime, block_0);
 			if (date == 0) date = 101;
-			string smonday = date.ToString("d4");
+			string monthDay = date.ToString("d4");
 			string stimehm = time.ToString("d4");
-			int monday = Convert.ToInt32(smonday.Substring(0, 2), 10);
-			int day = Convert.ToInt32(smonday.Substring(2, 2), 10);
+			int month = Convert.ToInt32(monthDay.Substring(0, 2), 10);
+			int day = Convert.ToInt32(monthDay.Substring(2, 2), 10);
 			int minute = Convert.ToInt32(stimehm.Substring(2, 2), 10);
 			int hour = Convert.ToInt32(stimehm.Substring(0, 2), 10);
-			try { result.DTRead = new DateTime(DateTime.Now.Year, monday, day, hour, minute, 0); }
+			try { result.DTRead = new DateTime(DateTime.Now.Year, month, day, hour, minute, 0); }
 			catch (Exception) { result.DTRead = new DateTime(); }
 			result.SoftVersion = this.GetBlock0Data(beus.IDD.SoftVersion, block_0);
 			result.CU_H = this.GetBlock0Data(beus.IDD.HiReg, block_0);
@@ -176,7 +176,7 @@ namespace devusi {
 			result.NumArh = index;
 			bool r = true;
 			while (r) {
-				if (GetBlockUseReg((ushort)(result.NumBlocks)) == -1) r = false;
+				if (GetBlockWordCount((ushort)(result.NumBlocks)) == -1) r = false;
 				else result.NumBlocks++;
 			}
 			return result;
@@ -186,7 +186,6 @@ namespace devusi {
 		/// </summary>
 		/// <param name="ai">Ссылка на архив, в котором заполнен только 0 блок</param>
 		public void GetDataBlocks(ArchInfo ai) {
-			List<List<ushort>> result = new List<List<ushort>>();
 			if (!this.IsArchiveSelect()) throw new ModbusRTUException("Текущий архив не выбран.");
 			if (ai.Blocks.Count == 0) throw new ModbusRTUException("Структура архива не заполнена.");
 			bool flag = true;
@@ -204,9 +203,7 @@ namespace devusi {
 		/// <param name="index">Номер блока</param>
 		/// <returns>Информация блока</returns>
 		public List<ushort> GetDataBlock(ushort index) {
-			List<ushort> data = this.ReadDataBlock(index);
-			if (data == null) return null;
-			return data;
+			return this.ReadDataBlock(index);
 		}
 
 		/// <summary>
@@ -232,30 +229,29 @@ namespace devusi {
 			return response;
 		}
 
-		private int GetBlockUseReg(ushort num_block) {
-			List<ushort> result = new List<ushort>();
+		private int GetBlockWordCount(ushort num_block) {
+			List<ushort> result;
 			modbus.Function_0x14(dev_address, num_block, 65534, 2, out result);
 			if (result[0] != 40962) return -1;
 			return result[1];
 		}
 
 		private ushort GetSoftVersion() {
-			List<ushort> result = new List<ushort>();
+			List<ushort> result;
 			modbus.Function_0x14(dev_address, 0, 1, 1, out result);
 			return result[0];
 
 		}
 
 		private List<ushort> ReadDataBlock(ushort num_block) {
-			List<ushort> data = new List<ushort>();
-			int count = GetBlockUseReg(num_block);
+			int count = GetBlockWordCount(num_block);
 			if (count == -1) return null;
-			List<ushort> result = new List<ushort>();
+			List<ushort> result;
 			modbus.Function_0x14(dev_address, num_block, 0, (ushort)count, out result);
 			return result;
 		}
 
-		private Parser.Beus FindConfigFile(int id0) {
+		private Parser.Beus FindConfigFile(int isa) {
 			List<string> list_files = new List<string>();
 			List<Parser.Beus> list = new List<Parser.Beus>();
 			foreach (string path in settings.FoldersXML)
@@ -266,7 +262,7 @@ namespace devusi {
 			foreach (string file in list_files) {
 				Parser.Beus buf = new Parser.Beus(file);
 				buf.ReadConfigHeader();
-				if (buf.IDD.ISA == id0) { buf.ParserXML(); return buf; }
+				if (buf.IDD.ISA == isa) { buf.ParserXML(); return buf; }
 			}
 			return null;
 		}
@@ -288,7 +284,7 @@ namespace devusi {
 		/// </summary>
 		/// <returns>Статус активации</returns>
 		public bool IsArchiveSelect() {
-			List<ushort> response = new List<ushort>();
+			List<ushort> response;
 			modbus.Function_0x03(dev_address, 0xfffa, 1, out response);
 			if (response[0] != 40962 && response[0] != 3) return false;
 			return true;
@@ -298,9 +294,9 @@ namespace devusi {
 		/// Возвращает ID прибора выбранного архива
 		/// </summary>
 		/// <returns>ISA прибора. В случае неудачи возвращает -1.</returns>
-		private int GetArchiveID0() {
+		private int GetArchiveIsa() {
 			if (!IsArchiveSelect()) return -1;
-			List<ushort> response = new List<ushort>();
+			List<ushort> response;
 			modbus.Function_0x03(dev_address, 65531, 1, out response);
 			return response[0];
 		}
@@ -338,8 +334,7 @@ namespace devusi {
 			string a3 = string.Format("-0000-{0:X4}-{1:X4}", ai.CU_H, ai.CU_L);
 			string a4 = string.Format("-{0:X4}-{1:X4}", ai.DTRead.Month * 100 + ai.DTRead.Day, ai.DTRead.Hour * 100 + ai.DTRead.Minute);
 			string a5 = string.Format("-{0:X4}-0000-0000-0000-{1:X4}", ai.SoftVersion, ai.NumBlocks);
-			string a6 = string.Format("{0:s}{1:s}{2:s}{3:s}{4:s}", a1, a2, a3, a4, a5);
-			return a6;
+			return string.Format("{0:s}{1:s}{2:s}{3:s}{4:s}", a1, a2, a3, a4, a5);
 		}
 		/// <summary>
 		/// Возвращает статус COM-порта

@@ -136,7 +136,7 @@ namespace InfoPortalEX2.CommunicationWindow
 			usi = new USI(config);
 			usi.BytesReciveEvent += delegate (object sender, ModbusRTUEventArgs ea)
 			{
-				if (commandRunning && ea.CBytes >= ea.FBytes && UpdateProgressBarEvent != null)
+				if (commandRunning && ea.CurrentBytes >= ea.FullBytes && UpdateProgressBarEvent != null)
 					UpdateProgressBarEvent(this);
 			};
 		}
