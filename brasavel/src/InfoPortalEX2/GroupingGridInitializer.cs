@@ -558,10 +558,9 @@ namespace InfoPortalEX2
             // Колонка 2
             if (columns.Count > 1)
             {
-                // The name col2 refers to the second column, at index 1.
-                var col2 = columns[1];
-                col2.Appearance.AnyCell.HorizontalAlignment = GridHorizontalAlignment.Left;
-                col2.Appearance.AnyRecordFieldCell.CellType = "System.String";
+                var secondColumn = columns[1];
+                secondColumn.Appearance.AnyCell.HorizontalAlignment = GridHorizontalAlignment.Left;
+                secondColumn.Appearance.AnyRecordFieldCell.CellType = "System.String";
             }
 
             // Остальные колонки – выравнивание влево и AllowFilter = true

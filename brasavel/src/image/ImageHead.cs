@@ -259,26 +259,26 @@ namespace image
             // Field 6 is the year itself, field 7 packs month*100+day and field 8 packs
             // hour*100+minute, so 1215 means month 12, day 15 and 930 means 09:30.
             ushort year = list[6];
-            long min=0, sec = Math.DivRem(list[7], 100, out min);
+            long readDay=0, readMonth = Math.DivRem(list[7], 100, out readDay);
             long readMinute=0, readHour = Math.DivRem(list[8], 100, out readMinute);
 
             try
             {
                 // Month 2, day 29 is tried as given, so it only succeeds in a leap year; when
                 // month or day is zero, both fall back to 1 while the time of day is kept.
-                if (sec == 2 && min == 29)
+                if (readMonth == 2 && readDay == 29)
                 {
-                    this.ReadDateKSU = new DateTime(year, (int)sec, (int)min, (int)readHour, (int)readMinute, 0);
+                    this.ReadDateKSU = new DateTime(year, (int)readMonth, (int)readDay, (int)readHour, (int)readMinute, 0);
                 }
-                else if ((sec != 0) && (min != 0))
+                else if ((readMonth != 0) && (readDay != 0))
                 {
-                    this.ReadDateKSU = new DateTime(year, (int)sec, (int)min, (int)readHour, (int)readMinute, 0);
+                    this.ReadDateKSU = new DateTime(year, (int)readMonth, (int)readDay, (int)readHour, (int)readMinute, 0);
                 }
                 else
                 {
-                    sec = 1;
-                    min = 1;
-                    this.ReadDateKSU = new DateTime(year, (int)sec, (int)min, (int)readHour, (int)readMinute, 0);
+                    readMonth = 1;
+                    readDay = 1;
+                    this.ReadDateKSU = new DateTime(year, (int)readMonth, (int)readDay, (int)readHour, (int)readMinute, 0);
                 }
             }
             catch (Exception e)
@@ -515,27 +515,27 @@ namespace image
 
             // Quotient and remainder by 100 give month and day from list[7] and hour and minute
             // from list[8], so 1215 with 930 is 15 December, 09:30.
-            long min, sec = Math.DivRem(list[7], 100, out min);
+            long day, month = Math.DivRem(list[7], 100, out day);
             long minute, hour = Math.DivRem(list[8], 100, out minute);
 
             try
             {
                 // The header carries no year. Year 4 is used for 29 February because year 1 is not
                 // a leap year, and year 1 otherwise.
-                if (sec == 2 && min == 29)
+                if (month == 2 && day == 29)
                 {
-                    this.ReadDateKSU = new DateTime(4, (int)sec, (int)min, (int)hour, (int)minute, 0);
+                    this.ReadDateKSU = new DateTime(4, (int)month, (int)day, (int)hour, (int)minute, 0);
                 }
-                else if ((sec != 0) && (min != 0))
+                else if ((month != 0) && (day != 0))
                 {
-                    this.ReadDateKSU = new DateTime(1, (int)sec, (int)min, (int)hour, (int)minute, 0);
+                    this.ReadDateKSU = new DateTime(1, (int)month, (int)day, (int)hour, (int)minute, 0);
                 }
                 else
                 {
                     // When month or day is zero, both become 1 and the time is kept.
-                    sec = 1;
-                    min = 1;
-                    this.ReadDateKSU = new DateTime(1, (int)sec, (int)min, (int)hour, (int)minute, 0);
+                    month = 1;
+                    day = 1;
+                    this.ReadDateKSU = new DateTime(1, (int)month, (int)day, (int)hour, (int)minute, 0);
                 }
             }
             catch (Exception e)

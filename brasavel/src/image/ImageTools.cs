@@ -584,7 +584,7 @@ namespace image
             //db 1b в конце файла - если вдруг не найдем последний блок
             long infinity = stream.Length;
             long position = stream.Position - 1; // на 1 символ - двоеточие к слову Схема
-            long k_my_little_test = 100000;
+            long readChunkSize = 100000;
 
             bool flag = false;
             List<byte> bytetmp1 = new List<byte>();
@@ -592,7 +592,7 @@ namespace image
             for(long i=0; i<stream.Length; i++)
             {
                 Byte[] bytesTmp;
-                if (k_my_little_test > stream.Length) // если закончился файл, а блок не закончился
+                if (readChunkSize > stream.Length) // если закончился файл, а блок не закончился
                 {
                     bytesTmp = new byte[stream.Length];
                     stream.Read(bytesTmp, 0, (int)stream.Length);
@@ -601,10 +601,10 @@ namespace image
                 }
                 else
                 {
-                    bytesTmp = new byte[k_my_little_test];
-                    stream.Read(bytesTmp, 0, (int)k_my_little_test);
+                    bytesTmp = new byte[readChunkSize];
+                    stream.Read(bytesTmp, 0, (int)readChunkSize);
 
-                    i += k_my_little_test;
+                    i += readChunkSize;
                 }
 
                 for (int j = 0; j < bytesTmp.Length; j++)
@@ -705,23 +705,23 @@ namespace image
                     res = new VValue(s, typeof(string));
                     break;
                 case 8:
-                    int dYear1 = 0;
-                    int mMonth1 = System.Math.DivRem((int)v, 100, out dYear1);
+                    int dDay = 0;
+                    int dMonth = System.Math.DivRem((int)v, 100, out dDay);
 
-                    if (mMonth1 > 12 || mMonth1 < 0 || dYear1 > 31 || dYear1 < 0)
+                    if (dMonth > 12 || dMonth < 0 || dDay > 31 || dDay < 0)
                         throw new ImageExeption(brasavel.LocalizationStringsResources.ToolsStrings.IncorrectDateTimeFormat);
 
-                    s = string.Format("{0:D2}.{1:D2}", dYear1, mMonth1);
+                    s = string.Format("{0:D2}.{1:D2}", dDay, dMonth);
                     res = new VValue(s, typeof(string));
                     break;
                 case 9:
-                    int note1 = 0;
-                    int dHour = System.Math.DivRem((int)v, 100, out note1);
+                    int dMinute = 0;
+                    int dHour = System.Math.DivRem((int)v, 100, out dMinute);
 
-                    if (dHour > 23 || dHour < 0 || note1 > 59 || note1 < 0)
+                    if (dHour > 23 || dHour < 0 || dMinute > 59 || dMinute < 0)
                         throw new ImageExeption(brasavel.LocalizationStringsResources.ToolsStrings.IncorrectDateTimeFormat);
 
-                    s = string.Format("{0:D2}:{1:D2}", dHour, note1);
+                    s = string.Format("{0:D2}:{1:D2}", dHour, dMinute);
                     res = new VValue(s, typeof(string));
                     break;
                 case 10:
@@ -1027,26 +1027,26 @@ namespace image
 
                 case 6:
                     string[] pvHourAndMinute = inputValueString.Replace("мин", "").Split('ч');
-                    double dbHour = Convert.ToDouble(pvHourAndMinute[0]) * 60 + Convert.ToDouble(pvHourAndMinute[1]);
-                    res.Add(Convert.ToUInt16(dbHour));
+                    double totalMinutes = Convert.ToDouble(pvHourAndMinute[0]) * 60 + Convert.ToDouble(pvHourAndMinute[1]);
+                    res.Add(Convert.ToUInt16(totalMinutes));
                     return res;
 
                 case 7:
                     string[] pvMinuteAndSecond = inputValueString.Replace("с", "").Replace("мин", ".").Split('.');
-                    int dbMinute = Convert.ToInt16(pvMinuteAndSecond[0]) * 60 + Convert.ToInt16(pvMinuteAndSecond[1]);
-                    res.Add(Convert.ToUInt16(dbMinute));
+                    int totalSeconds = Convert.ToInt16(pvMinuteAndSecond[0]) * 60 + Convert.ToInt16(pvMinuteAndSecond[1]);
+                    res.Add(Convert.ToUInt16(totalSeconds));
                     return res;
 
                 case 8:
-                    string[] preGrant1 = inputValueString.Split('.');
-                    int Grant1 = (Convert.ToInt16(preGrant1[1]) * 100) + Convert.ToInt16(preGrant1[0]);
-                    res.Add(Convert.ToUInt16(Grant1));
+                    string[] dateParts = inputValueString.Split('.');
+                    int packedDate = (Convert.ToInt16(dateParts[1]) * 100) + Convert.ToInt16(dateParts[0]);
+                    res.Add(Convert.ToUInt16(packedDate));
                     return res;
 
                 case 9:
-                    string[] preGrant2 = inputValueString.Split(':');
-                    int Grant2 = (Convert.ToInt16(preGrant2[0]) * 100) + Convert.ToInt16(preGrant2[1]);
-                    res.Add(Convert.ToUInt16(Grant2));
+                    string[] timeParts = inputValueString.Split(':');
+                    int packedTime = (Convert.ToInt16(timeParts[0]) * 100) + Convert.ToInt16(timeParts[1]);
+                    res.Add(Convert.ToUInt16(packedTime));
                     return res;
 
                 case 10:
@@ -1212,7 +1212,7 @@ namespace image
 
                     ushort dw = UInt16.Parse(dwRes, System.Globalization.NumberStyles.HexNumber);
 
-                    res.Add(Convert.ToUInt16(dw));
+                    res.Add(dw);
                     return res;
 
                 case 24:
@@ -1309,7 +1309,7 @@ namespace image
 
                 case 30:
                     uint uArchive5 = Convert.ToUInt32(Convert.ToDouble(inputValueString) * 10);
-                    byte[] uArchive10 = BitConverter.GetBytes(Convert.ToUInt32(uArchive5));
+                    byte[] uArchive10 = BitConverter.GetBytes(uArchive5);
                     byte[] uArchive11 = new byte[] { uArchive10[0], uArchive10[1] };
                     ushort uArchive12 = BitConverter.ToUInt16(uArchive11, 0);
                     byte[] uArchive13 = new byte[] { uArchive10[2], uArchive10[3] };
@@ -1320,7 +1320,7 @@ namespace image
 
                 case 31:
                     uint uArchive6 = Convert.ToUInt32(Convert.ToDouble(inputValueString) * 100);
-                    byte[] uArchive7 = BitConverter.GetBytes(Convert.ToUInt32(uArchive6));
+                    byte[] uArchive7 = BitConverter.GetBytes(uArchive6);
                     byte[] uArchive8 = new byte[] { uArchive7[0], uArchive7[1] };
                     ushort uArchive15 = BitConverter.ToUInt16(uArchive8, 0);
                     byte[] uArchive16 = new byte[] { uArchive7[2], uArchive7[3] };
@@ -1331,7 +1331,7 @@ namespace image
 
                 case 32:
                     uint uArchive9 = Convert.ToUInt32(Convert.ToDouble(inputValueString) * 1000);
-                    byte[] uArchive18 = BitConverter.GetBytes(Convert.ToUInt32(uArchive9));
+                    byte[] uArchive18 = BitConverter.GetBytes(uArchive9);
                     byte[] uArchive19 = new byte[] { uArchive18[0], uArchive18[1] };
                     ushort uArchive20 = BitConverter.ToUInt16(uArchive19, 0);
                     byte[] uArchive21 = new byte[] { uArchive18[2], uArchive18[3] };
@@ -1356,9 +1356,8 @@ namespace image
                     string month123 = Convert.ToUInt16(date123[1]).ToString("X2") + Convert.ToUInt16(date123[2]).ToString("X2");
                     UInt16 year_16_123 = Convert.ToUInt16(year123, 16);
                     UInt16 month_16 = Convert.ToUInt16(month123, 16);
-                    List<UInt16> result123 = res;
-                    result123.Add(year_16_123);
-                    result123.Add(month_16);
+                    res.Add(year_16_123);
+                    res.Add(month_16);
 
                     return res;
 
@@ -1368,9 +1367,8 @@ namespace image
                     string minute_second = Convert.ToUInt16(date122[1]).ToString("X2") + Convert.ToUInt16(date122[2]).ToString("X2");
                     UInt16 hour_16 = Convert.ToUInt16(hour, 16);
                     UInt16 minute_second_16 = Convert.ToUInt16(minute_second, 16);
-                    List<UInt16> result122 = res;
-                    result122.Add(hour_16);
-                    result122.Add(minute_second_16);
+                    res.Add(hour_16);
+                    res.Add(minute_second_16);
 
                     return res;
 

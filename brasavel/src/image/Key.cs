@@ -56,8 +56,8 @@ namespace image
             // Bit 15 sets the flag, bits 11–14 give IDR (0 to 15), and bits 0–9 give Code; bit 10
             // is ignored. Example: 0x8C05 gives StatusSU true, IDR (0x0800 >> 11) = 1 and Code 5.
             statusSU = (data & 0x8000) != 0 ? true : false;
-            idr = (int)((data & 0x7800) >> 11);
-            code = (int)(data & 0x3FF);         
+            idr = (data & 0x7800) >> 11;
+            code = data & 0x3FF;         
         }
 
         #endregion

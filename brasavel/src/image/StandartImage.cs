@@ -121,7 +121,7 @@ namespace image
 
         /// <summary>
         /// One sample string per grid column, starting with 30 empty slots: slot 0 is the row
-        /// number, slot 1 the date text and slot 2 onward the journal cells. GetColumnWidth keeps
+        /// number, slot 1 the date text and slot 2 onward the journal cells. UpdateColumnWidths keeps
         /// the longest text seen per slot, and CreateMixedDataViewsShemeAV replaces the list with a
         /// larger empty one when a journal has more columns.
         /// </summary>
@@ -428,10 +428,10 @@ namespace image
             {
                 try
                 {
-                    int value6 = Math.DivRem(data[0], 100, out var result5);
-                    int value7 = Math.DivRem(data[1], 100, out var result6);
-                    int value8 = Math.DivRem(data[2], 100, out var result7);
-                    return new DateTime(2000 + value8, value6, result5, value7, result6, result7);
+                    int month = Math.DivRem(data[0], 100, out var day);
+                    int hour = Math.DivRem(data[1], 100, out var minute);
+                    int yearOffset = Math.DivRem(data[2], 100, out var second);
+                    return new DateTime(2000 + yearOffset, month, day, hour, minute, second);
                 }
                 catch (Exception innerException2)
                 {
@@ -449,9 +449,9 @@ namespace image
                     {
                         try
                         {
-                            int value = Math.DivRem(data[0], 100, out var result);
-                            int value2 = Math.DivRem(data[1], 100, out var result2);
-                            return tool.GetFullDataTime(1, value, result, value2, result2, 0);
+                            int month = Math.DivRem(data[0], 100, out var day);
+                            int hour = Math.DivRem(data[1], 100, out var minute);
+                            return tool.GetFullDataTime(1, month, day, hour, minute, 0);
                         }
                         catch (Exception innerException)
                         {
@@ -470,12 +470,12 @@ namespace image
                         try
                         {
                             int year = 2000 + data[0];
-                            int num = data[1] >> 8;
-                            int num2 = data[1] & 0xFF;
-                            int second = data[2] & 0xFF;
-                            int num3 = data[3] >> 8;
-                            int num4 = data[3] & 0xFF;
-                            return tool.GetFullDataTime(year, num, num2, second, num3, num4, IsShowDateTimeErrorsJournalRows);
+                            int month = data[1] >> 8;
+                            int day = data[1] & 0xFF;
+                            int hour = data[2] & 0xFF;
+                            int minute = data[3] >> 8;
+                            int second = data[3] & 0xFF;
+                            return tool.GetFullDataTime(year, month, day, hour, minute, second, IsShowDateTimeErrorsJournalRows);
                         }
                         catch (Exception innerException3)
                         {
@@ -503,10 +503,10 @@ namespace image
             {
                 try
                 {
-                    int value3 = Math.DivRem(data[offset], 100, out var result);
-                    int value4 = Math.DivRem(data[offset + 1], 100, out var result2);
-                    int value5 = Math.DivRem(data[offset + 2], 100, out var result3);
-                    return new DateTime(2000 + value5, value3, result, value4, result2, result3);
+                    int month = Math.DivRem(data[offset], 100, out var day);
+                    int hour = Math.DivRem(data[offset + 1], 100, out var minute);
+                    int yearOffset = Math.DivRem(data[offset + 2], 100, out var second);
+                    return new DateTime(2000 + yearOffset, month, day, hour, minute, second);
                 }
                 catch (Exception innerException)
                 {
@@ -523,9 +523,9 @@ namespace image
                     {
                         try
                         {
-                            int value = Math.DivRem(data[offset], 100, out var result);
-                            int value2 = Math.DivRem(data[offset + 1], 100, out var result2);
-                            return tool.GetFullDataTime(1, value, result, value2, result2, 0);
+                            int month = Math.DivRem(data[offset], 100, out var day);
+                            int hour = Math.DivRem(data[offset + 1], 100, out var minute);
+                            return tool.GetFullDataTime(1, month, day, hour, minute, 0);
                         }
                         catch (Exception innerException)
                         {
@@ -542,12 +542,12 @@ namespace image
                         try
                         {
                             int year = 2000 + data[offset];
-                            int num = data[offset + 1] >> 8;
-                            int num2 = data[offset + 1] & 0xFF;
-                            int second = data[offset + 2] & 0xFF;
-                            int num3 = data[offset + 3] >> 8;
-                            int num4 = data[offset + 3] & 0xFF;
-                            return tool.GetFullDataTime(year, num, num2, second, num3, num4, IsShowDateTimeErrorsJournalRows);
+                            int month = data[offset + 1] >> 8;
+                            int day = data[offset + 1] & 0xFF;
+                            int hour = data[offset + 2] & 0xFF;
+                            int minute = data[offset + 3] >> 8;
+                            int second = data[offset + 3] & 0xFF;
+                            return tool.GetFullDataTime(year, month, day, hour, minute, second, IsShowDateTimeErrorsJournalRows);
                         }
                         catch (Exception innerException)
                         {
@@ -1284,10 +1284,10 @@ namespace image
 
             ValueSetting vs = null;
             ValueEnum valueEnum = null;
-            List<VValueJ> valueEnums = null;
+            List<VValueJ> settingValues = null;
 
             // Локальная функция для добавления ошибок
-            ErrorDescription AddError1(Func<string>[] funcList)
+            ErrorDescription CreateWarning(Func<string>[] funcList)
             {
                 List<string> error = new List<string>();
                 foreach (Func<string> func in funcList)
@@ -1323,11 +1323,11 @@ namespace image
                     {
                         try
                         {
-                            valueEnums = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
+                            settingValues = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1339,7 +1339,7 @@ namespace image
                         if (valueEnum != null)
                         {
                             string message = string.Format(FileImageStrings.SettingChangeRemote_Format,
-                                                           valueEnums[0], valueEnums[1], valueEnums[2], valueEnums[3]);
+                                                           settingValues[0], settingValues[1], settingValues[2], settingValues[3]);
                             string debugInfo = ReadIxnomexDebugInfo(lst);
                             VValueJ item = new VValueJ(message + debugInfo, typeof(string))
                             {
@@ -1357,7 +1357,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, Convert.ToUInt16(vs.Index))
                             }));
@@ -1369,11 +1369,11 @@ namespace image
                     {
                         try
                         {
-                            valueEnums = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
+                            settingValues = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1383,7 +1383,7 @@ namespace image
                         if (valueEnum != null)
                         {
                             string message = string.Format(FileImageStrings.SettingChangeUser_Format,
-                                                           valueEnums[0], valueEnums[1], valueEnums[2], valueEnums[3]);
+                                                           settingValues[0], settingValues[1], settingValues[2], settingValues[3]);
                             string debugInfo = ReadIxnomexDebugInfo(lst);
                             VValueJ item = new VValueJ(message + debugInfo, typeof(string))
                             {
@@ -1399,7 +1399,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, Convert.ToUInt16(vs.Index))
                             }));
@@ -1462,7 +1462,7 @@ namespace image
                         {
                             // Two messages are joined into one warning: one with OnEnumID and the
                             // whole key word, the other with MessageEnumID and the code.
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OnEnumID, data[0]),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.MessageEnumID, Convert.ToUInt16(key.Code))
@@ -1492,7 +1492,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code)),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code))
@@ -1526,7 +1526,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code)),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code))
@@ -1549,7 +1549,7 @@ namespace image
                     }
                     else
                     {
-                        el.Add(AddError1(new Func<string>[]
+                        el.Add(CreateWarning(new Func<string>[]
                         {
                             () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code)),
                             () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code))
@@ -1581,11 +1581,11 @@ namespace image
                     {
                         try
                         {
-                            valueEnums = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
+                            settingValues = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1593,7 +1593,7 @@ namespace image
                         if (valueEnum != null)
                         {
                             string message = string.Format(FileImageStrings.SettingChangeUser_Format,
-                                                           valueEnums[0], valueEnums[1], valueEnums[2], valueEnums[3]);
+                                                           settingValues[0], settingValues[1], settingValues[2], settingValues[3]);
                             VValueJ item = new VValueJ(message, typeof(string))
                             {
                                 ColorArgb = valueEnum.Color.ToArgb(),
@@ -1607,7 +1607,7 @@ namespace image
                         {
                             // vs?.Index gives null when no setting was found, and Convert.ToUInt16
                             // turns a null object into 0, so the message still formats.
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, Convert.ToUInt16(vs?.Index))
                             }));
@@ -1619,11 +1619,11 @@ namespace image
                     {
                         try
                         {
-                            valueEnums = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
+                            settingValues = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1632,7 +1632,7 @@ namespace image
                         if (valueEnum != null)
                         {
                             string message = string.Format(FileImageStrings.SettingChangeRemote_Format,
-                                                           valueEnums[0], valueEnums[1], valueEnums[2], valueEnums[3]);
+                                                           settingValues[0], settingValues[1], settingValues[2], settingValues[3]);
                             VValueJ item = new VValueJ(message, typeof(string))
                             {
                                 ColorArgb = valueEnum.Color.ToArgb(),
@@ -1644,7 +1644,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, Convert.ToUInt16(vs.Index))
                             }));
@@ -1655,11 +1655,11 @@ namespace image
                 case 12:
                     try
                     {
-                        valueEnums = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
+                        settingValues = ReadBodyChSettingsAV(b, lst, out vs, out valueEnum);
                     }
                     catch (ImageExeption)
                     {
-                        el.Add(AddError1(new Func<string>[]
+                        el.Add(CreateWarning(new Func<string>[]
                         {
                             () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                         }));
@@ -1668,7 +1668,7 @@ namespace image
                     if (valueEnum != null)
                     {
                         manyData.Add(new VValueJ(string.Format(FileImageStrings.SettingChangeControllerSU_Format,
-                                                valueEnums[0], valueEnums[1], valueEnums[2], valueEnums[3]),
+                                                settingValues[0], settingValues[1], settingValues[2], settingValues[3]),
                                                 typeof(string))
                         {
                             ColorArgb = valueEnum.Color.ToArgb(),
@@ -1679,7 +1679,7 @@ namespace image
                     }
                     else
                     {
-                        el.Add(AddError1(new Func<string>[]
+                        el.Add(CreateWarning(new Func<string>[]
                         {
                             () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, Convert.ToUInt16(vs.Index))
                         }));
@@ -1696,8 +1696,7 @@ namespace image
                     break;
             }
 
-            Result result = new Result(key, manyData);
-            return result;
+            return new Result(key, manyData);
         }
 
         /// <summary>
@@ -1714,7 +1713,7 @@ namespace image
         {
             // Same deferred-message helper as in ReadBodyMixedAV: a failing delegate contributes a
             // fallback text and the record still gets one warning.
-            ErrorDescription AddError1(Func<string>[] generators)
+            ErrorDescription CreateWarning(Func<string>[] generators)
             {
                 List<string> messages = new List<string>();
                 foreach (Func<string> generator in generators)
@@ -1783,7 +1782,7 @@ namespace image
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1811,7 +1810,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, vs != null ? Convert.ToUInt16(vs.Index) : (ushort)0)
                             }));
@@ -1827,7 +1826,7 @@ namespace image
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -1853,7 +1852,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, vs != null ? Convert.ToUInt16(vs.Index) : (ushort)0)
                             }));
@@ -1910,7 +1909,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.MessageEnumID, Convert.ToUInt16(key.Code)),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.MessageEnumID, Convert.ToUInt16(key.Code))
@@ -1940,7 +1939,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code)),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OnEnumID, Convert.ToUInt16(key.Code))
@@ -1971,7 +1970,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code)),
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code))
@@ -1994,7 +1993,7 @@ namespace image
                     }
                     else
                     {
-                        el.Add(AddError1(new Func<string>[]
+                        el.Add(CreateWarning(new Func<string>[]
                         {
                             () => string.Format(FileImageStrings.EnumOrPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code)),
                             () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, m.OffEnumID, Convert.ToUInt16(key.Code))
@@ -2034,7 +2033,7 @@ namespace image
                         }
                         catch (ImageExeption)
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
@@ -2070,7 +2069,7 @@ namespace image
                         }
                         else
                         {
-                            el.Add(AddError1(new Func<string>[]
+                            el.Add(CreateWarning(new Func<string>[]
                             {
                                 () => string.Format(FileImageStrings.RequiredSettingsInPositionNotFound_Format, caption, 0, vs != null ? Convert.ToUInt16(vs.Index) : (ushort)0)
                             }));
@@ -2092,18 +2091,18 @@ namespace image
         /// <summary>
         /// Повторяет VValueJ внутри Result.
         /// </summary>
-        /// <param name="rpeatVvalueJ">строка</param>
-        public void RepeatVValueJ(ref Result rpeatVvalueJ)
+        /// <param name="row">строка</param>
+        public void RepeatVValueJ(ref Result row)
         {
             // Widens a record to a full row by appending copies of its last cell. For IDR 1 to 5
             // and 8 to 12 the list grows to LastSpan + 1 cells, and for IDR 6 to 2 × LastSpan; IDR
             // 7 and unknown IDR values are left as they are. Example: an event cell with LastSpan
             // 7 alone in the list gets 7 copies, giving 8 cells.
-            if (rpeatVvalueJ == null)
+            if (row == null)
                 return;
 
-            var valueJList = rpeatVvalueJ.Value;
-            var keyData = rpeatVvalueJ.KeyData;
+            var valueJList = row.Value;
+            var keyData = row.KeyData;
 
             // An empty list has no last cell to copy from.
             if (!valueJList.Any())
@@ -2132,17 +2131,17 @@ namespace image
         /// <summary>
         /// Рассчет ширины столбца
         /// </summary>
-        /// <param name="rpeatVvalueJ"></param>
-        public void GetColumnWidth(List<VValueJ> rpeatVvalueJ, int rowCount, DateTime dt)
+        /// <param name="rowCells"></param>
+        public void UpdateColumnWidths(List<VValueJ> rowCells, int rowCount, DateTime dt)
         {
             // Records sample text for column sizing before the row is padded, so only decoded
             // cells count. Column 0 gets the six-digit row number, column 1 the date as the grid
             // shows it, and cell i goes to column i + 2.
             UpdateColumnWidth(0, string.Format("{0:D6}", rowCount + 1));
             UpdateColumnWidth(1, dt.ToString("dd.MM.yyyy HH:mm:ss"));
-            for (int columnIndex = 0; columnIndex < rpeatVvalueJ.Count; columnIndex++)
+            for (int columnIndex = 0; columnIndex < rowCells.Count; columnIndex++)
             {
-                UpdateColumnWidth(columnIndex + 2, rpeatVvalueJ[columnIndex].Value?.ToString());
+                UpdateColumnWidth(columnIndex + 2, rowCells[columnIndex].Value?.ToString());
             }
 
             // A slot takes the new text when it is empty or when the trimmed text is longer than
@@ -2340,11 +2339,11 @@ namespace image
                         if (valueSetting.Position + 4 < data.Count)
                         {
                             List<ushort> additionalData = new List<ushort>();
-                            additionalData.Add(Convert.ToUInt16(data[valueSetting.Position]));
-                            additionalData.Add(Convert.ToUInt16(data[valueSetting.Position + 1]));
-                            additionalData.Add(Convert.ToUInt16(data[valueSetting.Position + 2]));
-                            additionalData.Add(Convert.ToUInt16(data[valueSetting.Position + 3]));
-                            additionalData.Add(Convert.ToUInt16(data[valueSetting.Position + 4]));
+                            additionalData.Add(data[valueSetting.Position]);
+                            additionalData.Add(data[valueSetting.Position + 1]);
+                            additionalData.Add(data[valueSetting.Position + 2]);
+                            additionalData.Add(data[valueSetting.Position + 3]);
+                            additionalData.Add(data[valueSetting.Position + 4]);
                             ushort dataUshort = 0;
                             vValue = tool.ConvertFormat(in b, valueSetting.EnumID, valueSetting.FormatID, num, dataUshort, additionalData);
                         }
@@ -2595,11 +2594,11 @@ namespace image
                             // enum, such as [Off,On]; other settings show [MinValue;MaxValue],
                             // such as [0;100]. The same range text comes before the unit in column
                             // 3.
-                            EnumItem valueEnumgg = b.FindEnum(currentVS.EnumID);
+                            EnumItem enumItem = b.FindEnum(currentVS.EnumID);
 
                             StringBuilder sb = new StringBuilder();
                             sb.Append("[");
-                            foreach (ValueEnum value in valueEnumgg.Values)
+                            foreach (ValueEnum value in enumItem.Values)
                             {
                                 sb.Append(value.Name).Append(",");
                             }
@@ -2788,24 +2787,24 @@ namespace image
         /// <summary>
         /// Вставляет настройки в заполняемый DataTable.
         /// </summary>
-        /// <param name="ldvTEST">Список DataView для выбора требуемого DataTable.</param>
+        /// <param name="settingsViews">Список DataView для выбора требуемого DataTable.</param>
         /// <param name="tableName">Имя таблицы.</param>
         /// <param name="dimension">Единица измерения.</param>
         /// <param name="position">Позиция ячейки.</param>
         /// <param name="vv">Вывод на дисплей.</param>
         /// <param name="value">Значение.</param>
         /// <param name="dic">Словарь рекомендованных значений.</param>
-        private void InsertSettingsToTable(ref List<DataView> ldvTEST, string tableName, string dimension, int position, VValue vv, VValue value, ref Dictionary<int, string> dic)
+        private void InsertSettingsToTable(ref List<DataView> settingsViews, string tableName, string dimension, int position, VValue vv, VValue value, ref Dictionary<int, string> dic)
         {
             // Adds the row to every view whose table is named tableName. A null value is written
             // as an empty string, and column 4 is filled only when recommendations are on and one
             // exists for the position.
-            foreach (int num3 in from x in ldvTEST.Select((DataView tn, int index) => new { Tn = tn, Index = index })
+            foreach (int tableIndex in from x in settingsViews.Select((DataView tn, int index) => new { Tn = tn, Index = index })
                                  where x.Tn.Table.TableName == tableName
                                  select x.Index into x
                                  select x)
             {
-                DataTable table = ldvTEST[num3].Table;
+                DataTable table = settingsViews[tableIndex].Table;
                 DataRow dataRow = table.NewRow();
                 dataRow[0] = string.Format("{0:d5}", position);
                 dataRow[1] = vv;
@@ -2823,16 +2822,16 @@ namespace image
         /// <summary>
         /// Удаляет пустые таблицы из списка таблиц dataView.
         /// </summary>
-        /// <param name="ldvTEST">Список таблиц dataView.</param>
-        private void DeleteVoidSettingsTables(ref List<DataView> ldvTEST)
+        /// <param name="settingsViews">Список таблиц dataView.</param>
+        private void DeleteVoidSettingsTables(ref List<DataView> settingsViews)
         {
             // The index steps back after each removal so the view that moved into the freed slot
             // is checked too.
-            for (int i = 0; i < ldvTEST.Count; i++)
+            for (int i = 0; i < settingsViews.Count; i++)
             {
-                if (ldvTEST[i].Table.Rows.Count == 0)
+                if (settingsViews[i].Table.Rows.Count == 0)
                 {
-                    ldvTEST.Remove(ldvTEST[i]);
+                    settingsViews.Remove(settingsViews[i]);
                     i--;
                 }
             }
@@ -3057,8 +3056,8 @@ namespace image
                     int _count = data.Count - _skip;
                     data = data.GetRange(_skip, _count);
                     dataCount = data.Count / lenMess;
-                    string ex = FileImageStrings.ExecutedPartialWithdrawalOfJournalFromRow + start.ToString();
-                    el.Add(new ErrorDescription(ErrorDescription.ErrorType.Warning, ex));
+                    string message = FileImageStrings.ExecutedPartialWithdrawalOfJournalFromRow + start.ToString();
+                    el.Add(new ErrorDescription(ErrorDescription.ErrorType.Warning, message));
                 }
 
                 if (data != null)
@@ -3118,7 +3117,7 @@ namespace image
                             }
 
                             /* --- ширина столбца --- */
-                            GetColumnWidth(vJ_Data.Value, navi, dts);
+                            UpdateColumnWidths(vJ_Data.Value, navi, dts);
 
                             /* --- предварительная обработка data_VJ --- */
                             RepeatVValueJ(ref vJ_Data);
@@ -3387,7 +3386,7 @@ namespace image
                     }
 
                     /*―― ширина колонок + подготовка VJ ――*/
-                    GetColumnWidth(vJ_Data.Value, r, dt);
+                    UpdateColumnWidths(vJ_Data.Value, r, dt);
                     // Samples are taken before padding; the record is then widened to its full
                     // span.
                     RepeatVValueJ(ref vJ_Data);
@@ -3797,10 +3796,10 @@ namespace image
         {
             mlen = tool.LengthType(type, ImageTools.LenType.MARKER);
             hlen = tool.LengthType(type, ImageTools.LenType.HEAD);
-            int num = ((type == 3) ? 1 : 0);
-            int num2 = ((meas.Parametrs.Count <= 3) ? 3 : meas.Parametrs.Count);
-            num2++;
-            len = mlen + hlen + num + num2;
+            int checksumWords = ((type == 3) ? 1 : 0);
+            int bodyLength = ((meas.Parametrs.Count <= 3) ? 3 : meas.Parametrs.Count);
+            bodyLength++;
+            len = mlen + hlen + checksumWords + bodyLength;
             count = bloks[meas.Position].Length / (4 * len);
         }
         /// <summary>
@@ -3812,10 +3811,10 @@ namespace image
         {
             mlen = tool.LengthType(type, ImageTools.LenType.MARKER);
             hlen = tool.LengthType(type, ImageTools.LenType.HEAD);
-            int num = ((type == 3) ? 1 : 0);
-            int num2 = ((meas.Parametrs.Count <= 3) ? 3 : meas.Parametrs.Count);
-            num2++;
-            len = (mlen + hlen + num + num2) * 4;
+            int checksumWords = ((type == 3) ? 1 : 0);
+            int bodyLength = ((meas.Parametrs.Count <= 3) ? 3 : meas.Parametrs.Count);
+            bodyLength++;
+            len = (mlen + hlen + checksumWords + bodyLength) * 4;
             count = bloks[meas.Position].Count / len;
         }
 
@@ -3880,8 +3879,8 @@ namespace image
                     int _lpos = data.Count - _startc;
                     data = data.GetRange(_startc, _lpos);
                     count = data.Count / blen;
-                    string ex = FileImageStrings.ExecutedPartialWithdrawalOfJournalFromRow + start.ToString();
-                    ErrorDescription e = new ErrorDescription(ErrorDescription.ErrorType.Warning, ex);
+                    string message = FileImageStrings.ExecutedPartialWithdrawalOfJournalFromRow + start.ToString();
+                    ErrorDescription e = new ErrorDescription(ErrorDescription.ErrorType.Warning, message);
                     el.Add(e);
                 }
 
@@ -4465,12 +4464,12 @@ namespace image
         private DateTime DateTimeFastTrends(List<ushort> data)
         {
             int year = 2000 + data[1];
-            int num = data[2] >> 8;
-            int num2 = data[2] & 0xFF;
-            int second = data[3];
-            int num3 = data[4] >> 8;
-            int num4 = data[4] & 0xFF;
-            return tool.GetFullDataTime(year, num, num2, second, num3, num4);
+            int month = data[2] >> 8;
+            int day = data[2] & 0xFF;
+            int hour = data[3];
+            int minute = data[4] >> 8;
+            int second = data[4] & 0xFF;
+            return tool.GetFullDataTime(year, month, day, hour, minute, second);
         }
 
         /// <summary>
@@ -4480,12 +4479,11 @@ namespace image
         private List<double> CreateTrends(List<ushort> dataTrend, double zoom)
         {
             List<double> list = new List<double>();
-            double num = zoom;
             for (int i = 0; i < dataTrend.Count; i++)
             {
-                if (num != 0.0)
+                if (zoom != 0.0)
                 {
-                    list.Add((double)(dataTrend[i] - 32768) * num);
+                    list.Add((double)(dataTrend[i] - 32768) * zoom);
                 }
                 else
                 {
@@ -4506,30 +4504,30 @@ namespace image
         {
             string caption = FileImageStrings.FastTrends;
             List<DataForFastTrends> list = new List<DataForFastTrends>();
-            int num = b.LastBlokPosition + 1;
-            if (bloks.Count <= num)
+            int firstTrendBlock = b.LastBlokPosition + 1;
+            if (bloks.Count <= firstTrendBlock)
             {
                 return list;
             }
 
-            for (int i = num; i < bloks.Count; i++)
+            for (int i = firstTrendBlock; i < bloks.Count; i++)
             {
-                List<ushort> list2 = ConvertData(caption + ". ", i, bloks, ref el);
+                List<ushort> blockWords = ConvertData(caption + ". ", i, bloks, ref el);
                 // Layout of a qualifying block: word 0 holds the section and sample counts, words
                 // 1 to 4 the date, then one scale word per section, then the samples of each
                 // section back to back. Example: 2 sections of 8 samples put the scales at words 5
                 // and 6, section 0 at words 7 to 14 and section 1 at words 15 to 22.
-                if (list2.Count != 0 && list2[0] >> 8 == 85 && list2.Count > 5)
+                if (blockWords.Count != 0 && blockWords[0] >> 8 == 85 && blockWords.Count > 5)
                 {
                     DataSet ds = new DataSet(caption);
-                    int num2 = CountFastTrendsSections(list2[0]);
-                    int num3 = CountFastTrendsRegisters(list2[0]);
+                    int sectionCount = CountFastTrendsSections(blockWords[0]);
+                    int registerCount = CountFastTrendsRegisters(blockWords[0]);
                     // When the date cannot be read, the block keeps the current time and a warning
                     // is added.
                     DateTime dtFastTrends = DateTime.Now;
                     try
                     {
-                        dtFastTrends = DateTimeFastTrends(list2);
+                        dtFastTrends = DateTimeFastTrends(blockWords);
                     }
                     catch (Exception)
                     {
@@ -4538,22 +4536,22 @@ namespace image
                         el.Add(e);
                     }
 
-                    for (int j = 0; j < num2; j++)
+                    for (int j = 0; j < sectionCount; j++)
                     {
                         try
                         {
                             // The scale is word 5 + j divided by 1000 and, when FastTrends[j] has
                             // Kf_Reg above 0, multiplied by the ZoomKf that settings parsing
                             // stored: a word of 250 with ZoomKf 2 gives 0.5.
-                            double num4 = list2[5 + j];
-                            num4 /= 1000.0;
-                            List<ushort> list3 = list2.GetRange(5 + num2 + j * num3, num3);
+                            double scale = blockWords[5 + j];
+                            scale /= 1000.0;
+                            List<ushort> sectionWords = blockWords.GetRange(5 + sectionCount + j * registerCount, registerCount);
                             if (b.FastTrends[j].Kf_Reg > 0)
                             {
-                                num4 *= b.FastTrends[j].ZoomKf;
+                                scale *= b.FastTrends[j].ZoomKf;
                             }
 
-                            List<double> list4 = CreateTrends(list3, num4);
+                            List<double> trendValues = CreateTrends(sectionWords, scale);
                             DataTable dataTable = new DataTable();
                             try
                             {
@@ -4578,14 +4576,14 @@ namespace image
                             dataTable.Columns.Add(FileImageStrings.ColumnName_Section, typeof(int));
                             dataTable.Columns.Add(FileImageStrings.ColumnName_PositionOfReference, typeof(int));
                             dataTable.Columns.Add(FileImageStrings.ColumnName_Value, typeof(double));
-                            for (int k = 0; k < list4.Count; k++)
+                            for (int k = 0; k < trendValues.Count; k++)
                             {
                                 DataRow dataRow = dataTable.NewRow();
                                 dataRow[0] = i;
                                 dataRow[1] = dtFastTrends;
                                 dataRow[2] = j;
                                 dataRow[3] = k;
-                                dataRow[4] = list4[k];
+                                dataRow[4] = trendValues[k];
                                 dataTable.Rows.Add(dataRow);
                             }
 
@@ -4593,7 +4591,7 @@ namespace image
                         }
                         catch (Exception)
                         {
-                            string msg = string.Format(FileImageStrings.ConversionErrorOfDataInImageFileBlock_Format, caption, num);
+                            string msg = string.Format(FileImageStrings.ConversionErrorOfDataInImageFileBlock_Format, caption, firstTrendBlock);
                             ErrorDescription e = new ErrorDescription(ErrorDescription.ErrorType.Error, msg);
                             el.Add(e);
                         }
@@ -4605,12 +4603,12 @@ namespace image
                 }
 
                 // A block that failed the test is reported as the wrong type when the high byte is
-                // not 85, and as missed otherwise; an empty word list throws on list2[0], and the
+                // not 85, and as missed otherwise; an empty word list throws on blockWords[0], and the
                 // catch ignores it.
                 try
                 {
                     string err = "";
-                    if (list2[0] >> 8 != 85)
+                    if (blockWords[0] >> 8 != 85)
                     {
                         err = string.Format(FileImageStrings.BlockIsNotRequiredOfType, caption, i);
                         ErrorDescription e = new ErrorDescription(ErrorDescription.ErrorType.Error, err);

@@ -31,54 +31,54 @@ namespace brasavel.ColoringRows
 
         public ColorRows()
         {
-            InitNormalRecordParametersList();
-            InitSpeedyRecordParametersList();
-            InitShutdownsList();
-            InitLaunchesList();
-            InitHandChangeParametersList();
-            InitAutoChangeParametersList();
-            InitChangeTelemechanicsParametersList();
-            InitSystemMessageList();
-            InitTextList();
+            InitWriteMeasuresColor();
+            InitChangeRemoteSettingColor();
+            InitChangOperatorSettingColor();
+            InitSystemMessagesColor();
+            InitLaunchesColor();
+            InitShutdownsColor();
+            InitNoStartSUMessagesColor();
+            InitPowerOnOffColors();
+            InitTextColor();
         }
-        void InitNormalRecordParametersList()
+        void InitWriteMeasuresColor()
         {
             WriteMeasuresColor = Color.White;
         }
-        void InitSpeedyRecordParametersList()
+        void InitChangeRemoteSettingColor()
         {
             ChangeRemoteSettingColor = Color.White;
         }
 
-        void InitShutdownsList()
+        void InitChangOperatorSettingColor()
         {
             ChangOperatorSettingColor = ColorTranslator.FromHtml("#FFC0CB");
         }
-        void InitLaunchesList()
+        void InitSystemMessagesColor()
         {
             SystemMessagesColor = ColorTranslator.FromHtml("#CCFFCC");
         }
-        void InitHandChangeParametersList()
+        void InitLaunchesColor()
         {
             LaunchesColor = ColorTranslator.FromHtml("#00FFFF");
         }
 
-        void InitAutoChangeParametersList()
+        void InitShutdownsColor()
         {
             ShutdownsColor = ColorTranslator.FromHtml("#00FFFF");
         }
 
-        void InitChangeTelemechanicsParametersList()
+        void InitNoStartSUMessagesColor()
         {
             NoStartSUMessagesColor = ColorTranslator.FromHtml("#00FFFF");
         }
 
-        void InitSystemMessageList()
+        void InitPowerOnOffColors()
         {
             PowerOnColor = ColorTranslator.FromHtml("#00FFFF");
             PowerOffColor = ColorTranslator.FromHtml("#00FFFF");
         }
-        void InitTextList()
+        void InitTextColor()
         {
             TextColor = Color.Black;
         }

@@ -196,10 +196,10 @@ namespace brasavel.ConsoleWinForms
                 ih = new ImageHead(fs);
 
             }
-            catch (ImageExeption kek)
+            catch (ImageExeption ex)
             {
                 // A header read failure is reported and no sheets are built.
-                Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.CriticalError_ReadingHeaderError + kek.Message);
+                Console.WriteLine(LocalizationStringsResources.ConsoleWinFormsStrings.CriticalError_ReadingHeaderError + ex.Message);
                 fs.Close();
                 return null;
             }
@@ -219,7 +219,7 @@ namespace brasavel.ConsoleWinForms
                 // Prints each candidate with its index so the user can see which configuration
                 // files matched.
                 for (int i = 0; i < confFilesList.Count; i++)
-                    Console.WriteLine(i + ": " + ((BeusProp)confFilesList[i]).FileName);
+                    Console.WriteLine(i + ": " + confFilesList[i].FileName);
                 ObjBeus = confFilesList[0];
             }
             else

@@ -218,8 +218,7 @@ namespace brasavel.ExporterToDAN
             // The whole header is built in memory and written once, before the data block.
             sw.Write(sb.ToString());
             // Opens the data block with the first record's time value.
-            var stringToTableB = $"FLUID0 ({first_point_time});__Блок Данных //, Смешанный журнал________";
-            sw.WriteLine(stringToTableB);
+            sw.WriteLine($"FLUID0 ({first_point_time});__Блок Данных //, Смешанный журнал________");
 
 
 
@@ -237,7 +236,6 @@ namespace brasavel.ExporterToDAN
                 if (double.TryParse(gridRecord.GetValue(dataView.Table.Columns[4].ColumnName).ToString().Replace('.', ','), out vJValueD))
                 {
                     TimeSpan totalTime = (DateTime)gridRecord.GetValue(dataView.Table.Columns[1].ColumnName) - firstRecordDate;
-                    double tTT = totalTime.TotalSeconds;
                     // Time offset from the first record in tenths of a second, built from the
                     // Days, Hours, Minutes and Seconds components, so fractions of a
                     // second add nothing. For example, 01:02:03 to 01:03:05 is 62 s, written as
@@ -309,8 +307,7 @@ namespace brasavel.ExporterToDAN
             DateTime lastRecordDate = (DateTime)_gridGroupingControl.Table.FilteredRecords[_gridGroupingControl.Table.FilteredRecords.Count - 1].GetValue(dataView.Table.Columns[1].ColumnName);
             int last_depth = firstRecord_depth + (int)(lastRecordDate - firstRecordDate).TotalSeconds;
             int final_point_time = last_depth * 10;
-            var last_lineB = $"PROCE9 ({final_point_time});___Процесс завершен по команде________";
-            sw.WriteLine(last_lineB);
+            sw.WriteLine($"PROCE9 ({final_point_time});___Процесс завершен по команде________");
             }
             finally
             {
@@ -388,7 +385,6 @@ namespace brasavel.ExporterToDAN
                 // The cast requires every column from index 2 on to be a DataColumnEx; columns
                 // with an empty DanTag are not collected.
                 string danTag = ((DataColumnEx)dataView.Table.Columns[i]).DanTag;
-                string columnName = dataView.Table.Columns[i].ColumnName;
                 if (danTag != "")
                     _foundDANTagsList.Add(danTag); // получение списка найденных тегов для последующих действий
             }

@@ -100,7 +100,7 @@ namespace brasavel.FastTrendGraphControl
         /// </summary>
         private void SetSelectForm()
         {
-            ToolStripMenuItem mi = new ToolStripMenuItem(ZGraphStrings.ChangeTrendsColor, null, OnMenuClick2);
+            ToolStripMenuItem mi = new ToolStripMenuItem(ZGraphStrings.ChangeTrendsColor, null, ChangeTrendsColorMenuItem_Click);
             mi.Image = Properties.Resources.activity_monitor;
             mi.ImageScaling = ToolStripItemImageScaling.SizeToFit;
             mi.ImageTransparentColor = Color.Magenta;
@@ -614,7 +614,7 @@ namespace brasavel.FastTrendGraphControl
         /// Opens a modal SelTrends dialog listing the menu items, then applies the colours and
         /// checks it returns.
         /// </summary>
-        private void OnMenuClick2(object sender, EventArgs e)
+        private void ChangeTrendsColorMenuItem_Click(object sender, EventArgs e)
         {
             Form form = new Form();
             SelTrends st = new SelTrends();
@@ -923,15 +923,15 @@ namespace brasavel.FastTrendGraphControl
 
                                             // The readout shows the date text and the Y value,
                                             // placed at the shifted X and 0.5 above the point.
-                                            ZedGraph.TextObj textObjectMaxPoint = new ZedGraph.TextObj(dateValue + "\n" + pp.Y.ToString(), pointX, pp.Y + 0.5,
+                                            ZedGraph.TextObj readoutText = new ZedGraph.TextObj(dateValue + "\n" + pp.Y.ToString(), pointX, pp.Y + 0.5,
                                                                         ZedGraph.CoordType.AxisXYScale, ZedGraph.AlignH.Left, ZedGraph.AlignV.Center);
-                            textObjectMaxPoint.ZOrder = ZedGraph.ZOrder.A_InFront;
-                            textObjectMaxPoint.Location.AlignH = ZedGraph.AlignH.Center;
-                            textObjectMaxPoint.Location.AlignV = ZedGraph.AlignV.Bottom;
-                            textObjectMaxPoint.FontSpec = new ZedGraph.FontSpec("TimesNewRoman", 10, Color.Black, false, false, false);
-                            textObjectMaxPoint.FontSpec.Fill = new ZedGraph.Fill(Color.White, Color.PowderBlue, 45);
-                            textObjectMaxPoint.FontSpec.Border.IsVisible = false;
-                            myPane.GraphObjList.Add(textObjectMaxPoint);
+                            readoutText.ZOrder = ZedGraph.ZOrder.A_InFront;
+                            readoutText.Location.AlignH = ZedGraph.AlignH.Center;
+                            readoutText.Location.AlignV = ZedGraph.AlignV.Bottom;
+                            readoutText.FontSpec = new ZedGraph.FontSpec("TimesNewRoman", 10, Color.Black, false, false, false);
+                            readoutText.FontSpec.Fill = new ZedGraph.Fill(Color.White, Color.PowderBlue, 45);
+                            readoutText.FontSpec.Border.IsVisible = false;
+                            myPane.GraphObjList.Add(readoutText);
                         }
                     }
                 }

@@ -100,18 +100,18 @@ namespace brasavel.FilterButtonsControl
                 {
                     if (FBToolStrip.Items[i] is ToolStripButton)
                     {
-                        ToolStripButton ttt = (ToolStripButton)FBToolStrip.Items[i];
+                        ToolStripButton filterButton = (ToolStripButton)FBToolStrip.Items[i];
 
-                        if (ttt.Text == filterInfo.FilterName)
+                        if (filterButton.Text == filterInfo.FilterName)
                         {
                             if (gridGroupingControl.TopLevelGroupOptions.CaptionText.Contains(filterInfo.FilterName + ": "))
                             {
                                 int indexOfFilterAsCaption = gridGroupingControl.TopLevelGroupOptions.CaptionText.IndexOf(filterInfo.FilterName + ": ");
-                                int lengthOfFilterAsCaption = ttt.Text.Length + 2 + ((List<String>)ttt.Tag).Sum(fs => fs.Length + 2);
+                                int lengthOfFilterAsCaption = filterButton.Text.Length + 2 + ((List<String>)filterButton.Tag).Sum(fs => fs.Length + 2);
                                 string oldFilter = gridGroupingControl.TopLevelGroupOptions.CaptionText.Substring(indexOfFilterAsCaption, lengthOfFilterAsCaption);
                                 gridGroupingControl.TopLevelGroupOptions.CaptionText = gridGroupingControl.TopLevelGroupOptions.CaptionText.Remove(indexOfFilterAsCaption, lengthOfFilterAsCaption);
 
-                                List<String> filtersStringsList = (List<String>)ttt.Tag;
+                                List<String> filtersStringsList = (List<String>)filterButton.Tag;
 
                                 for (int j = 0; j < filtersStringsList.Count; j++)
                                 {
@@ -146,9 +146,9 @@ namespace brasavel.FilterButtonsControl
                 {
                     if (FBToolStrip.Items[i] is ToolStripButton)
                     {
-                        ToolStripButton ttt = (ToolStripButton)FBToolStrip.Items[i];
+                        ToolStripButton filterButton = (ToolStripButton)FBToolStrip.Items[i];
 
-                        if (ttt.Text == filterInfo.OldFilterName)
+                        if (filterButton.Text == filterInfo.OldFilterName)
                         {
                             //уст новое имя фильра на кнопку
                             FBToolStrip.Items[i].Tag = filterInfo.FiltersStringsList;
@@ -342,12 +342,12 @@ namespace brasavel.FilterButtonsControl
             {
                 if (FBToolStrip.Items[i] is ToolStripButton)
                 {
-                    ToolStripButton ttt = (ToolStripButton)FBToolStrip.Items[i];
+                    ToolStripButton filterButton = (ToolStripButton)FBToolStrip.Items[i];
 
                     FilterInfo fInfo = new FilterInfo();
-                    fInfo.FilterName = ttt.Text;
-                    fInfo.FiltersStringsList = (List<string>)ttt.Tag;
-                    fInfo.FilterToolTipText = ttt.ToolTipText;
+                    fInfo.FilterName = filterButton.Text;
+                    fInfo.FiltersStringsList = (List<string>)filterButton.Tag;
+                    fInfo.FilterToolTipText = filterButton.ToolTipText;
 
                     filterInfoList.Add(fInfo);
                 }

@@ -288,8 +288,7 @@ namespace brasavel.IxnomexEHFParserWrapper
                     // row is only a staging buffer and is never added itself. LoadDataRow appends
                     // its values as a new row when the table has no primary key, and Upsert sets
                     // them as the current version.
-                    object[] rowContent = row.ItemArray;
-                    journal.LoadDataRow(rowContent, LoadOption.Upsert);
+                    journal.LoadDataRow(row.ItemArray, LoadOption.Upsert);
                 }
             }
             journal.EndLoadData();
@@ -1072,14 +1071,14 @@ namespace brasavel.IxnomexEHFParserWrapper
                 {
                     IntPtr tempPtrRange = tempPtr;
                     VVALUE_ORION newV = (VVALUE_ORION)Marshal.PtrToStructure(tempPtr, typeof(VVALUE_ORION));
-                    string zeroOrder_DIGITAL = newV.Value;
+                    string nodeValue = newV.Value;
                     tempPtr = newV.pNextItem;
 
 
                     valueList.Add(newV);
                     // A non-integer Value counts as a header; the first integer marks where the
                     // data rows begin.
-                    if (!int.TryParse(zeroOrder_DIGITAL, out int intResult))
+                    if (!int.TryParse(nodeValue, out int intResult))
                     {
                         startJournalRangeIndex++;
                     }

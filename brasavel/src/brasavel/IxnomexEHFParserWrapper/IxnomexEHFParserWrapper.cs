@@ -37,9 +37,9 @@ namespace brasavel.IxnomexEHFParserWrapper
 
         public int CompareTo(object obj)
         {
-            DataForGraphNotes ejuj1 = obj as DataForGraphNotes;
+            DataForGraphNotes other = obj as DataForGraphNotes;
 
-            return this.DateTimeGraphNotes.CompareTo(ejuj1.DateTimeGraphNotes);
+            return this.DateTimeGraphNotes.CompareTo(other.DateTimeGraphNotes);
         }
 
         public override string ToString()

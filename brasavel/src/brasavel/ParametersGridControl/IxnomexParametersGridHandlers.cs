@@ -138,14 +138,14 @@ namespace brasavel.ParametersGridControl
                     string val = VVparam.Range;
                     string type = VVparam.TypeValue?.ToString();
                     //производим проверку  
-                    string sault = ValidateSettingValue(grid.CurrentCell.Renderer.ControlText.Trim(), EtSetting.FormatID, EtSetting.MinValue, EtSetting.MaxValue);
+                    string validationError = ValidateSettingValue(grid.CurrentCell.Renderer.ControlText.Trim(), EtSetting.FormatID, EtSetting.MinValue, EtSetting.MaxValue);
                     // An empty result means the value is accepted. A non-empty message is shown on
                     // the cell through SetError, and e.Cancel is left unchanged.
-                    if (sault != string.Empty)
+                    if (validationError != string.Empty)
                     {
                         // The error goes to GroupingGrid's current cell, which is the same cell as
                         // the sender's when GroupingGrid is the grid that raised the event.
-                        GroupingGrid.TableControl.CurrentCell.SetError(sault);
+                        GroupingGrid.TableControl.CurrentCell.SetError(validationError);
                     }
                 }
         }
@@ -394,10 +394,10 @@ namespace brasavel.ParametersGridControl
                             string[] dat = settingValue.Split('.');
                             if (dat.Length < 4)
                                 return "Введите корректные значения даты!";
-                            StringBuilder ass = new StringBuilder();
-                            ass.Append(dat[0] + dat[1]).Append(".").Append(dat[2]).Append(".").Append(dat[3]);
+                            StringBuilder dateText = new StringBuilder();
+                            dateText.Append(dat[0] + dat[1]).Append(".").Append(dat[2]).Append(".").Append(dat[3]);
                             DateTime dt;
-                            if (!DateTime.TryParse(ass.ToString(), out dt))
+                            if (!DateTime.TryParse(dateText.ToString(), out dt))
                                 return "Введите корректные значения даты!";
                             break;
                         }

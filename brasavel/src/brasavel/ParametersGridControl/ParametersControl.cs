@@ -216,17 +216,14 @@ namespace brasavel.ParametersGridControl
                     int index = Convert.ToInt32(dRow[0]);
                     values[index] = dRow[2].ToString();
                 }
-                // pBlock.Beus must be a BeusProp, or the cast throws InvalidCastException. Each
-                // setting's text is converted back into words by DeconvertFormat using the
+                // Each setting's text is converted back into words by DeconvertFormat using the
                 // setting's enum, format and position. The result is written into consecutive
                 // words starting at Position; a result of zero words or more than five leaves the
                 // block unchanged. Example: Position 10 with result [0x1234, 0x0001] sets words 10
                 // and 11.
-                for (int i = 0; i < ((BeusProp)pBlock.Beus).Settings.ValueSettings.Count; i++)
+                for (int i = 0; i < pBlock.Beus.Settings.ValueSettings.Count; i++)
                 {
-                    ValueSetting el = ((BeusProp)pBlock.Beus).Settings.ValueSettings[i];
-                    int start = el.FormatID;
-                    int index = el.Position;
+                    ValueSetting el = pBlock.Beus.Settings.ValueSettings[i];
 
 
                     string value = values[el.Position];
@@ -304,13 +301,11 @@ namespace brasavel.ParametersGridControl
 
                     }
                 }
-                string oldBlock = "";
                 StringBuilder newBlock = new StringBuilder();
                 // Both lists have the same length, so the output is always originalWords.Count × 4
                 // characters. For example, word 0x00AB is written as "00ab".
                 for (int i = 0; i < originalWords.Count; i++)
                 {
-                    oldBlock += originalWords[i].ToString("x4");
                     newBlock.Append(imageBlockWords[i].ToString("x4"));
                 }
 
