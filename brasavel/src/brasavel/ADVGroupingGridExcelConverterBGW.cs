@@ -48,11 +48,11 @@ namespace brasavel
         public event ExportProgressChangedEventHandler ExportProgressChanged;
 
         /// <summary>
-        /// _totalPercentage holds a count of records, not a percent: InitExcelExporter sums the
+        /// _totalRecordCount holds the number of records to export: InitExcelExporter sums the
         /// filtered records of the selected tables into it, and _currentProgress grows against it
         /// in steps of 100. The completion handler resets both to zero.
         /// </summary>
-        private int _totalPercentage;
+        private int _totalRecordCount;
         private int _currentProgress;
         /// <summary>
         /// _startTime is set when DoWork begins. _exportTime is derived from it in the completion
@@ -113,8 +113,8 @@ namespace brasavel
 
         public int TotalPercentage
         {
-            get { return _totalPercentage; }
-            set { _totalPercentage = value; }
+            get { return _totalRecordCount; }
+            set { _totalRecordCount = value; }
         }
 
         string _progressMessage = string.Empty;
@@ -182,7 +182,7 @@ namespace brasavel
             // The counters are cleared before subscribers run, so a handler reading
             // TotalPercentage sees zero. A new export needs InitExcelExporter again to recompute
             // the total.
-            _totalPercentage = 0;
+            _totalRecordCount = 0;
             _currentProgress = 0;
             if ((ExportCompleted != null))
             {
@@ -224,7 +224,7 @@ namespace brasavel
         }
 
         /// <summary>
-        /// Must run before Start. It stores the options and sets _totalPercentage to the sum of the
+        /// Must run before Start. It stores the options and sets _totalRecordCount to the sum of the
         /// FilteredRecords counts of the grids the flags select; grids without a Tag add nothing.
         /// The flags enter only this total, because the export loop walks every grid in the list.
         /// </summary>
@@ -271,7 +271,7 @@ namespace brasavel
                         max += grid.TableModel.Table.FilteredRecords.Count;
                 }
             }
-            _totalPercentage = max;
+            _totalRecordCount = max;
         }
 
         public void Start()
@@ -280,7 +280,7 @@ namespace brasavel
             // while DoWork takes its inputs from the fields set by InitExcelExporter.
             if (!_bgwExportToExcel.IsBusy)
             {
-                _bgwExportToExcel.RunWorkerAsync(_totalPercentage);
+                _bgwExportToExcel.RunWorkerAsync(_totalRecordCount);
             }
         }
 
@@ -377,25 +377,25 @@ namespace brasavel
                 int headerRowIndex = worksheet.Rows.Length + 2;
                 for (int colIndex = 0, destColIndex = 1; colIndex < grid.TableDescriptor.VisibleColumns.Count; colIndex++, destColIndex++)
                 {
-                    string hd = grid.TableDescriptor.VisibleColumns[colIndex].Name;
-                    worksheet[headerRowIndex, destColIndex].Text = hd;
+                    string columnName = grid.TableDescriptor.VisibleColumns[colIndex].Name;
+                    worksheet[headerRowIndex, destColIndex].Text = columnName;
                     worksheet[headerRowIndex, destColIndex].CellStyle.Interior.ColorIndex = ExcelKnownColors.Light_green;
                     worksheet[headerRowIndex, destColIndex].FreezePanes();
                 }
                 worksheet[worksheet.Rows.Length + 1, 1].FreezePanes();
-                // These values are taken once per grid. ln is the number of visible columns
-                // written per row, and ln1 is the number of descriptor columns beyond them, which
+                // These values are taken once per grid. visibleColumnCount columns are written
+                // per row, and hiddenColumnCount, the number of descriptor columns beyond them,
                 // shifts the span positions in the merge below.
                 var count = grid.TableModel.Table.FilteredRecords.Count;
-                int ln = grid.TableDescriptor.VisibleColumns.Count;
-                int ln1 = grid.TableDescriptor.Columns.Count - ln;
+                int visibleColumnCount = grid.TableDescriptor.VisibleColumns.Count;
+                int hiddenColumnCount = grid.TableDescriptor.Columns.Count - visibleColumnCount;
 
                 // Data starts on the row right after the headers, and destRowIndex advances with
                 // rowIndex, so record n lands n rows below that first row.
                 for (int rowIndex = 0, destRowIndex = worksheet.Rows.Length + 1; rowIndex < count; rowIndex++, destRowIndex++)
                 {
                     Record record = grid.TableModel.Table.FilteredRecords[rowIndex];
-                    for (int colIndex = 0, destColIndex = 1; colIndex < ln; colIndex++, destColIndex++)
+                    for (int colIndex = 0, destColIndex = 1; colIndex < visibleColumnCount; colIndex++, destColIndex++)
                     {
                         var item = grid.TableDescriptor.VisibleColumns[colIndex].Name;
                         // A VValueJ cell is written from its Value and carries span bounds. Other
@@ -403,17 +403,17 @@ namespace brasavel
                         // cases, so the cell stays blank.
                         if (record.GetValue(item) is VValueJ)
                         {
-                            VValueJ itemString = (VValueJ)record.GetValue(grid.TableDescriptor.VisibleColumns[colIndex].Name);
-                            if (itemString.Value.ToString() != string.Empty)
+                            VValueJ cellValue = (VValueJ)record.GetValue(grid.TableDescriptor.VisibleColumns[colIndex].Name);
+                            if (cellValue.Value.ToString() != string.Empty)
                             {
-                                worksheet.SetValue(destRowIndex, destColIndex, itemString.Value.ToString());
+                                worksheet.SetValue(destRowIndex, destColIndex, cellValue.Value.ToString());
                                 // A span is merged only when at least one bound is nonzero, the
                                 // bounds differ, and the current column has reached FirstSpan +
-                                // LastSpan - ln1. Example: FirstSpan 3, LastSpan 5 and two hidden
+                                // LastSpan - hiddenColumnCount. Example: FirstSpan 3, LastSpan 5 and two hidden
                                 // columns give 6, so from column 6 on, the row's columns 3 to 8
                                 // are merged.
-                                if ((itemString.FirstSpan != 0 | itemString.LastSpan != 0) && (itemString.FirstSpan != itemString.LastSpan) && destColIndex >= itemString.FirstSpan + itemString.LastSpan - ln1)
-                                    worksheet.Range[destRowIndex, (int)itemString.FirstSpan, destRowIndex, itemString.FirstSpan + itemString.LastSpan - ln1 + 2].Merge();
+                                if ((cellValue.FirstSpan != 0 | cellValue.LastSpan != 0) && (cellValue.FirstSpan != cellValue.LastSpan) && destColIndex >= cellValue.FirstSpan + cellValue.LastSpan - hiddenColumnCount)
+                                    worksheet.Range[destRowIndex, (int)cellValue.FirstSpan, destRowIndex, cellValue.FirstSpan + cellValue.LastSpan - hiddenColumnCount + 2].Merge();
                             }
                         }
                         else if (record.GetValue(grid.TableDescriptor.VisibleColumns[colIndex].Name).ToString() != string.Empty)

@@ -77,7 +77,7 @@ namespace brasavel
             for (int i = 0; i < coutersTable.Rows.Count; i++)
             {
                 DateTime time = (DateTime)coutersTable.Rows[i][1];
-                double x = (double)ZedGraph.XDate.CalendarDateToXLDate( time.Year , time.Month,time.Day,time.Hour,time.Minute,time.Second,time.Millisecond);
+                double x = ZedGraph.XDate.CalendarDateToXLDate( time.Year , time.Month,time.Day,time.Hour,time.Minute,time.Second,time.Millisecond);
                 list.Add(x, (double)coutersTable.Rows[i][2]);
                 list2.Add(x, (double)coutersTable.Rows[i][3]);
                 list3.Add(x, (double)coutersTable.Rows[i][4]);
@@ -90,7 +90,7 @@ namespace brasavel
                 {
                     DateTime timenext = new DateTime(time.Ticks);
                     timenext = timenext.AddDays(1);
-                    double x_next = (double)ZedGraph.XDate.CalendarDateToXLDate(timenext.Year, timenext.Month, timenext.Day, timenext.Hour, timenext.Minute, timenext.Second, timenext.Millisecond);
+                    double x_next = ZedGraph.XDate.CalendarDateToXLDate(timenext.Year, timenext.Month, timenext.Day, timenext.Hour, timenext.Minute, timenext.Second, timenext.Millisecond);
                     list.Add(x_next, 0);
                     list2.Add(x_next, 0);
                     list3.Add(x_next, 0);
@@ -138,7 +138,7 @@ namespace brasavel
 
         /// <summary>
         /// Copies the pane and applies the oldest zoom-stack entry, the view before the first zoom,
-        /// to the copy, so start is the original X width and end is the new one. A ratio above 50
+        /// to the copy, giving the original X width and the zoomed one. A ratio above 50
         /// (e.g. 30 days narrowed to half a day gives 60) or below 0.2 (more than five times wider)
         /// pops a zoom state. Degenerate scale steps do the same. Each test calls ZoomOut on its
         /// own, so one event can pop several states. With an empty stack the ratio is 1.
@@ -147,17 +147,17 @@ namespace brasavel
         {
 
             ZedGraph.GraphPane pane = sender.GraphPane;
-            ZedGraph.GraphPane CurrentPane = pane.Clone();
+            ZedGraph.GraphPane unzoomedPane = pane.Clone();
 
             if (pane.ZoomStack.Count > 0)
-                pane.ZoomStack[0].ApplyState(CurrentPane);
+                pane.ZoomStack[0].ApplyState(unzoomedPane);
 
-            double start = CurrentPane.XAxis.Scale.Max - CurrentPane.XAxis.Scale.Min;
-            double end = pane.XAxis.Scale.Max - pane.XAxis.Scale.Min;
+            double originalWidth = unzoomedPane.XAxis.Scale.Max - unzoomedPane.XAxis.Scale.Min;
+            double zoomedWidth = pane.XAxis.Scale.Max - pane.XAxis.Scale.Min;
 
-            Debug.WriteLine("Start/End " + (start / end).ToString());
-            Debug.WriteLine("StepMinor " + CurrentPane.XAxis.Scale.MinorStep.ToString());
-            Debug.WriteLine("StepMajor " + CurrentPane.XAxis.Scale.MajorStep.ToString());
+            Debug.WriteLine("Start/End " + (originalWidth / zoomedWidth).ToString());
+            Debug.WriteLine("StepMinor " + unzoomedPane.XAxis.Scale.MinorStep.ToString());
+            Debug.WriteLine("StepMajor " + unzoomedPane.XAxis.Scale.MajorStep.ToString());
             Debug.WriteLine("StepMinor2 " + pane.XAxis.Scale.MinorStep.ToString());
             Debug.WriteLine("StepMajor2 " + pane.XAxis.Scale.MajorStep.ToString());
 
@@ -169,12 +169,12 @@ namespace brasavel
 
             }
 
-            if (start / end > 50)
+            if (originalWidth / zoomedWidth > 50)
             {
                 sender.ZoomOut(pane);
             }
 
-            if (start / end < 0.2)
+            if (originalWidth / zoomedWidth < 0.2)
             {
                 sender.ZoomOut(pane);
             }

@@ -39,23 +39,23 @@ namespace brasavel {
     void Diagram_Paint( object sender, PaintEventArgs e ) {
       Size sz = ClientSize;
 
-      float mMax = 1000f;
-      float mC = mMax / sz.Height; //1000/300=3.33
-      float mC1 = mMax / sz.Width; //1000/400=2.5
-      // mMax becomes the larger of 1000/height and 1000/width, so mD = 700/mMax is 70% of the
-      // smaller side; at 500x500 this gives mMax 2 and a 350 px pie at (75, 75).
-      if( mC > mC1 ) mMax = mC; else mMax = mC1;
+      float scale = 1000f;
+      float scaleByHeight = scale / sz.Height; //1000/300=3.33
+      float scaleByWidth = scale / sz.Width; //1000/400=2.5
+      // scale becomes the larger of 1000/height and 1000/width, so mD = 700/scale is 70% of the
+      // smaller side; at 500x500 this gives scale 2 and a 350 px pie at (75, 75).
+      if( scaleByHeight > scaleByWidth ) scale = scaleByHeight; else scale = scaleByWidth;
 
       TimeSpan totalwork = dowork + nowork;
       double totalsec = totalwork.TotalSeconds;
-      double rabsec = dowork.TotalSeconds;
+      double workSeconds = dowork.TotalSeconds;
 
       // 6h of 24h gives 25% and a 90 degree sweep, leaving 270 degrees for stop.
-      double mWorkPrc = totalsec > 0 ? 100.00 * rabsec / totalsec : 0;      
-      double mWorkAngle = totalsec > 0 ? 360.0 * rabsec / totalsec : 0; //градусы
-      double mWorkAngle1 = 360 - mWorkAngle; //градусы
+      double mWorkPrc = totalsec > 0 ? 100.00 * workSeconds / totalsec : 0;      
+      double mWorkAngle = totalsec > 0 ? 360.0 * workSeconds / totalsec : 0; //градусы
+      double stopAngle = 360 - mWorkAngle; //градусы
 
-      float mD = 700f / mMax;
+      float mD = 700f / scale;
       float mX = sz.Width / 2f - mD / 2f;
       float mY = sz.Height / 2f - mD / 2f;
 
@@ -69,56 +69,56 @@ namespace brasavel {
       e.Graphics.FillPie( brush1, rPie, mStartAngle, (float)mWorkAngle );
       brush1.Dispose();
       brush1 = new SolidBrush( Color.Red );
-      e.Graphics.FillPie( brush1, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+      e.Graphics.FillPie( brush1, rPie, (float)(mWorkAngle + mStartAngle), (float)stopAngle );
       brush1.Dispose();
 
       Pen pen2 = new Pen( Color.Black, 3 ); //толщина ручки
       e.Graphics.DrawPie( pen2, rPie, mStartAngle, (float)mWorkAngle );
-      e.Graphics.DrawPie( pen2, rPie, (float)(mWorkAngle + mStartAngle), (float)mWorkAngle1 );
+      e.Graphics.DrawPie( pen2, rPie, (float)(mWorkAngle + mStartAngle), (float)stopAngle );
       pen2.Dispose();
 
       //=======================================================
       //Заголовок
-      Font font1 = new Font( "Arial", 25f / mMax );
+      Font font1 = new Font( "Arial", 25f / scale );
       string str = string.Format("Данные о включениях с  {0:s}  по  {1:s}",wstart.ToString(),wstop.ToString());
 
-      SizeF rvg = e.Graphics.MeasureString( str, font1 );
-      Rectangle rx = new Rectangle( new Point( 0, 0 ),
-                                    new Size( ClientSize.Width, (int)rvg.Height*2 +1 ) );
-      StringFormat snrg = new StringFormat();
-      snrg.Alignment = StringAlignment.Center;
-      snrg.LineAlignment = StringAlignment.Center;
+      SizeF textSize = e.Graphics.MeasureString( str, font1 );
+      Rectangle textRect = new Rectangle( new Point( 0, 0 ),
+                                    new Size( ClientSize.Width, (int)textSize.Height*2 +1 ) );
+      StringFormat centerFormat = new StringFormat();
+      centerFormat.Alignment = StringAlignment.Center;
+      centerFormat.LineAlignment = StringAlignment.Center;
 
-      e.Graphics.DrawString(str, font1, Brushes.Black, rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Black, textRect, centerFormat );
 
       //Время наработки
-      float fs = 18f / mMax;
+      float fs = 18f / scale;
       font1.Dispose();
       font1 = new Font("Arial",fs);
       int dh = (int)font1.GetHeight();
       // (int)TotalHours rolls whole days into hours: 1 day 2h 5min shows as 26ч 05мин 00c.
       str = string.Format("Суммарный период {0:d}ч {1:d2}мин {2:d2}c", (int)totalwork.TotalHours,totalwork.Minutes,totalwork.Seconds );
-      rvg = e.Graphics.MeasureString( str, font1 );
-      snrg.Alignment = StringAlignment.Center;
-      snrg.LineAlignment = StringAlignment.Center;
+      textSize = e.Graphics.MeasureString( str, font1 );
+      centerFormat.Alignment = StringAlignment.Center;
+      centerFormat.LineAlignment = StringAlignment.Center;
 
-      Point Xt = new Point( 0 , rPie.Bottom + (int)(10f / mMax) );
-      Size sizt = new Size(sz.Width, (int)rvg.Height +1 );
-      rx = new Rectangle( Xt, sizt );
-      e.Graphics.DrawString(str, font1, Brushes.Black, rx, snrg );
-      // The second line moves down by the first line's measured height plus 5/mMax, and the third
+      Point lineOrigin = new Point( 0 , rPie.Bottom + (int)(10f / scale) );
+      Size lineSize = new Size(sz.Width, (int)textSize.Height +1 );
+      textRect = new Rectangle( lineOrigin, lineSize );
+      e.Graphics.DrawString(str, font1, Brushes.Black, textRect, centerFormat );
+      // The second line moves down by the first line's measured height plus 5/scale, and the third
       // by the font's line height.
-      int dy = (int)rvg.Height +1 +(int)(5f / mMax);
-      rx.Offset( new Point( 0, dy ) );
+      int dy = (int)textSize.Height +1 +(int)(5f / scale);
+      textRect.Offset( new Point( 0, dy ) );
       //время работы
       str = string.Format("   В режиме работы {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)dowork.TotalHours,dowork.Minutes,dowork.Seconds,mWorkPrc);
-      e.Graphics.DrawString(str, font1, Brushes.Green, rx, snrg );
-      rx.Offset( new Point( 0, dh ) );
+      e.Graphics.DrawString(str, font1, Brushes.Green, textRect, centerFormat );
+      textRect.Offset( new Point( 0, dh ) );
       // Stop share is the remainder of 100, so both printed shares sum to 100.
       str = string.Format("   В режиме стопа {0:d}ч {1:d2}мин {2:d2}c ({3:f}%)", (int)nowork.TotalHours,nowork.Minutes,nowork.Seconds,100.0-mWorkPrc);
-      e.Graphics.DrawString(str, font1, Brushes.Red, rx, snrg );
+      e.Graphics.DrawString(str, font1, Brushes.Red, textRect, centerFormat );
       font1.Dispose();
-      snrg.Dispose();
+      centerFormat.Dispose();
       }
     private void Diagram_Resize( object sender, EventArgs e ) {
       }

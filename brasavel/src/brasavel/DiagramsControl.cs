@@ -454,9 +454,8 @@ namespace brasavel
             StartStopChart.Height = 860;
             StartStopChart.SaveImage(stream, ChartImageFormat.Bmp);
             StartStopChart.Dock = DockStyle.Fill;
-            Bitmap bmp = new Bitmap(stream);
 
-            return bmp;
+            return new Bitmap(stream);
         }
         /// <summary>
         /// Получить картинку с диаграммой причин останова
@@ -474,9 +473,8 @@ namespace brasavel
             CausesShutdownsChart.Height = 860;
             CausesShutdownsChart.SaveImage(stream, ChartImageFormat.Bmp);
             CausesShutdownsChart.Dock = DockStyle.Fill;
-            Bitmap bmp = new Bitmap(stream);
 
-            return bmp;
+            return new Bitmap(stream);
         }
         #endregion
     }

@@ -142,15 +142,11 @@ namespace brasavel
 
         private string GetChartCaption()
         {
-            string captionString = "";
-
-            captionString = LocalizationStringsResources.ImageInfoStrings.Field + ":№ " + _orionArhiveInfo.Field + " " +
+            return LocalizationStringsResources.ImageInfoStrings.Field + ":№ " + _orionArhiveInfo.Field + " " +
                             LocalizationStringsResources.ImageInfoStrings.Node + ":№ " + _orionArhiveInfo.Cluster + " " +
                             LocalizationStringsResources.ImageInfoStrings.Hole + ":№ " + _orionArhiveInfo.Well + " " +
                             LocalizationStringsResources.ImageInfoStrings.KSU_SerialNumber + ":№ " + _orionArhiveInfo.SerialNumberKSU + "   " +
                             _orionArhiveInfo.NameKSU + "   ver." + _orionArhiveInfo.SoftVersionKSU;
-
-            return captionString;
         }
 
         private void InitGroupingGrid()

@@ -153,7 +153,7 @@ namespace brasavel
 
             // Drive names come back with a trailing backslash, such as "C:\", and are used as node
             // text unchanged; OpenTreeViewFromPath depends on that form.
-            var retval = Directory.GetLogicalDrives();
+            var drives = Directory.GetLogicalDrives();
             DirectoryTreeView.BeginUpdate();
             DirectoryTreeView.Nodes.Clear();
 
@@ -169,9 +169,9 @@ namespace brasavel
             DirectoryTreeView.Nodes.Add(MyDocuments);
             GetDirectoriesTreeView(MyDocuments);
 
-            for (var i = 0; i < retval.Length; i++)
+            for (var i = 0; i < drives.Length; i++)
             {
-                TreeNode node = new TreeNode(retval[i], 0, 0);
+                TreeNode node = new TreeNode(drives[i], 0, 0);
                 DirectoryTreeView.Nodes.Add(node);
                 GetDirectoriesTreeView(node);
             }
@@ -544,12 +544,12 @@ namespace brasavel
             // localized text.
             FilePathArray[0] += "\\"; //добовляем обратный слеш для диска
             foreach (TreeNode node in DirectoryTreeView.Nodes)
-                OpenTreeViewCustomNode_TEST(node, FilePathArray, 0);
+                SelectTreeNodeAlongPath(node, FilePathArray, 0);
         }
 
         //--выполняет проверку входит ли текущий путь в дерево, если не входит идем дальше, если входит то выделяем и
         //--проваливаемся  выделяем его и рекурсивно переходим в его подэлементы
-        private void OpenTreeViewCustomNode_TEST(TreeNode treeNode, string[] PathArray, int DeptCount)
+        private void SelectTreeNodeAlongPath(TreeNode treeNode, string[] PathArray, int DeptCount)
         {
             if (DeptCount < PathArray.Length && treeNode.Text == PathArray[DeptCount])
             {
@@ -557,7 +557,7 @@ namespace brasavel
                 DirectoryTreeView.SelectedNode.Expand();
                 DeptCount++;
                 DirectoryTreeView.BeginUpdate();
-                foreach (TreeNode node in treeNode.Nodes) OpenTreeViewCustomNode_TEST(node, PathArray, DeptCount);
+                foreach (TreeNode node in treeNode.Nodes) SelectTreeNodeAlongPath(node, PathArray, DeptCount);
                 DirectoryTreeView.EndUpdate();
             }
         }

@@ -7,9 +7,9 @@ namespace brasavel
         bool office2007Filter;
         bool fieldChooserDialog;
          
-        public void getstring(bool s, bool recordNavig, bool office2007, bool fieldChooser)
+        public void SetOptions(bool comparer, bool recordNavig, bool office2007, bool fieldChooser)
         {
-            comparerList = s;
+            comparerList = comparer;
             recordNavigBar = recordNavig;
             office2007Filter = office2007;
             fieldChooserDialog = fieldChooser;

@@ -47,7 +47,7 @@ namespace brasavel
             LocalizationProvider.Provider = new GridLocalizer();
             InitializeComponent();
             GridLocalizer gl = new GridLocalizer();
-            gl.getstring(true, true, true, true);
+            gl.SetOptions(true, true, true, true);
             LocalizationProvider.Provider = gl;
             IsEHF = false;
         }

@@ -76,10 +76,10 @@ namespace brasavel
             // grid.
             LocalizationProvider.Provider = (ILocalizationProvider)new GridLocalizer();
             InitializeComponent();
-            // A second localizer gets all four prefix options switched on through getstring. It
+            // A second localizer gets all four prefix options switched on through SetOptions. It
             // then replaces the first as the process-wide provider.
             GridLocalizer localazer = new GridLocalizer();
-            localazer.getstring(true, true, true, true);
+            localazer.SetOptions(true, true, true, true);
             LocalizationProvider.Provider = (ILocalizationProvider)localazer;
 
             // With the default false, the non-Orion colour dialog is used until the host sets the
@@ -418,36 +418,36 @@ namespace brasavel
             {
                 if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordFieldCell || e.TableCellIdentity.TableCellType == GridTableCellType.AlternateRecordFieldCell)
                 {
-                    Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4] as Record;
+                    Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4];
                     // The colour key is always read from TableDescriptor.Columns[2], not from the
                     // column being painted.
                     string columnName = gridGroupingControl.TableDescriptor.Columns[2].Name;
-                    VValueJ objSummary = record.GetValue(columnName) as VValueJ;
-                    if (objSummary != null)
+                    VValueJ statusValue = record.GetValue(columnName) as VValueJ;
+                    if (statusValue != null)
                     {
                         // Type 3 keeps the grid's default text colour. Every other type, including
                         // values outside 1 to 9, gets colorRows.TextColor.
-                        if (!objSummary.IDR_Record.Equals(3))
+                        if (!statusValue.IDR_Record.Equals(3))
                             e.Style.TextColor = colorRows.TextColor;
                         // Type codes 1 to 9 each select one background from colorRows. Any other
                         // value leaves the background as the grid drew it.
-                        if (objSummary.IDR_Record.Equals(1))
+                        if (statusValue.IDR_Record.Equals(1))
                             e.Style.BackColor = colorRows.WriteMeasuresColor;
-                        if (objSummary.IDR_Record.Equals(2))
+                        if (statusValue.IDR_Record.Equals(2))
                             e.Style.BackColor = colorRows.ChangeRemoteSettingColor;
-                        if (objSummary.IDR_Record.Equals(3))
+                        if (statusValue.IDR_Record.Equals(3))
                             e.Style.BackColor = colorRows.ChangOperatorSettingColor;
-                        if (objSummary.IDR_Record.Equals(4))
+                        if (statusValue.IDR_Record.Equals(4))
                             e.Style.BackColor = colorRows.SystemMessagesColor;
-                        if (objSummary.IDR_Record.Equals(5))
+                        if (statusValue.IDR_Record.Equals(5))
                             e.Style.BackColor = colorRows.LaunchesColor;
-                        if (objSummary.IDR_Record.Equals(6))
+                        if (statusValue.IDR_Record.Equals(6))
                             e.Style.BackColor = colorRows.ShutdownsColor;
-                        if (objSummary.IDR_Record.Equals(7))
+                        if (statusValue.IDR_Record.Equals(7))
                             e.Style.BackColor = colorRows.NoStartSUMessagesColor;
-                        if (objSummary.IDR_Record.Equals(8))
+                        if (statusValue.IDR_Record.Equals(8))
                             e.Style.BackColor = colorRows.PowerOnColor;
-                        if (objSummary.IDR_Record.Equals(9))
+                        if (statusValue.IDR_Record.Equals(9))
                             e.Style.BackColor = colorRows.PowerOffColor;
                     }
                 }
@@ -471,17 +471,17 @@ namespace brasavel
                     Record record = ((RuntimeElementsInTableCollection)e.Table.DisplayElements)[e.RowIndex].GetRecord();
                     string columnName = e.Table.TableDescriptor.Columns[e.ColIndex - 1].Name;
                     object ob = record.GetValue(columnName);
-                    VValueJ objSummary = ob as VValueJ;
-                    if (objSummary != null)
+                    VValueJ cellValue = ob as VValueJ;
+                    if (cellValue != null)
                     {
-                        if(objSummary.FirstSpan == 3)
+                        if(cellValue.FirstSpan == 3)
                         {
-                            if (e.ColIndex >= objSummary.FirstSpan && e.RowIndex > 3 && e.ColIndex <= e.Table.TableDescriptor.VisibleColumns.Count)
+                            if (e.ColIndex >= cellValue.FirstSpan && e.RowIndex > 3 && e.ColIndex <= e.Table.TableDescriptor.VisibleColumns.Count)
                             {                           
                                 // Example: with 8 visible columns and FirstSpan 3, the covered
                                 // range is columns 3 to 8 of this row. Handled makes the grid use
                                 // this range instead of a single cell.
-                                e.Range = GridRangeInfo.Cells(e.RowIndex, (int)objSummary.FirstSpan, e.RowIndex, e.Table.TableDescriptor.VisibleColumns.Count);
+                                e.Range = GridRangeInfo.Cells(e.RowIndex, (int)cellValue.FirstSpan, e.RowIndex, e.Table.TableDescriptor.VisibleColumns.Count);
                                 e.Handled = true;
                             }
                         }     
@@ -502,30 +502,30 @@ namespace brasavel
             {
                 if (e.TableCellIdentity.TableCellType == GridTableCellType.RecordFieldCell || e.TableCellIdentity.TableCellType == GridTableCellType.AlternateRecordFieldCell)
                 {
-                    Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4] as Record;
+                    Record record = this.gridGroupingControl.Table.FilteredRecords[e.TableCellIdentity.RowIndex - 4];
                     string columnName = gridGroupingControl.TableDescriptor.Columns[2].Name;
-                    VValueJ objSummary = record.GetValue(columnName) as VValueJ;
-                    if (objSummary != null)
+                    VValueJ statusValue = record.GetValue(columnName) as VValueJ;
+                    if (statusValue != null)
                     {
                         e.Style.TextColor = colorRows.TextColor;
-                        if (objSummary.IDR_Record.Equals(1))
+                        if (statusValue.IDR_Record.Equals(1))
                         {
                             // ColorTranslator.FromHtml turns the hex string into a Color and
                             // ToArgb packs it into an int. The test is an exact match against the
                             // packed value stored in ColorArgb.
-                            if (objSummary.ColorArgb == ColorTranslator.FromHtml(@"#800000").ToArgb()) e.Style.BackColor = colorRows.WriteMeasuresColor;
+                            if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#800000").ToArgb()) e.Style.BackColor = colorRows.WriteMeasuresColor;
                         }
-                        if (objSummary.IDR_Record.Equals(2))
+                        if (statusValue.IDR_Record.Equals(2))
                         {
-                            if (objSummary.ColorArgb == ColorTranslator.FromHtml(@"#ffff00").ToArgb()) e.Style.BackColor = colorRows.ChangeRemoteSettingColor;
+                            if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#ffff00").ToArgb()) e.Style.BackColor = colorRows.ChangeRemoteSettingColor;
                         }
-                        if (objSummary.IDR_Record.Equals(4))
+                        if (statusValue.IDR_Record.Equals(4))
                         {
-                            if (objSummary.ColorArgb == ColorTranslator.FromHtml(@"#000080").ToArgb()) e.Style.BackColor = colorRows.ChangOperatorSettingColor;
+                            if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#000080").ToArgb()) e.Style.BackColor = colorRows.ChangOperatorSettingColor;
                         }
-                        if (objSummary.IDR_Record.Equals(4))
+                        if (statusValue.IDR_Record.Equals(4))
                         {
-                            if (objSummary.ColorArgb == ColorTranslator.FromHtml(@"#800080").ToArgb()) e.Style.BackColor = colorRows.SystemMessagesColor;
+                            if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#800080").ToArgb()) e.Style.BackColor = colorRows.SystemMessagesColor;
                         }
                     }
                 }
@@ -544,17 +544,17 @@ namespace brasavel
                 Record record = ((RuntimeElementsInTableCollection)e.Table.DisplayElements)[e.RowIndex].GetRecord();
                 string columnName = e.Table.TableDescriptor.Columns[e.ColIndex - 1].Name;
                 object ob = record.GetValue(columnName);
-                VValueJ objSummary = ob as VValueJ;
-                if (objSummary != null)
+                VValueJ cellValue = ob as VValueJ;
+                if (cellValue != null)
                 {
                     // LastSpan only decides whether to merge; the range always ends at the last
                     // visible column. With 9 visible columns, FirstSpan 3 and LastSpan 6 cover
                     // columns 3 to 9, while FirstSpan 3 and LastSpan 3 leave single cells.
-                    if (objSummary.FirstSpan == 3 && objSummary.LastSpan != 3)
+                    if (cellValue.FirstSpan == 3 && cellValue.LastSpan != 3)
                     {
-                        if (e.ColIndex >= objSummary.FirstSpan && e.RowIndex > 3 && e.ColIndex <= e.Table.TableDescriptor.VisibleColumns.Count)
+                        if (e.ColIndex >= cellValue.FirstSpan && e.RowIndex > 3 && e.ColIndex <= e.Table.TableDescriptor.VisibleColumns.Count)
                         {                            
-                            e.Range = GridRangeInfo.Cells(e.RowIndex, (int)objSummary.FirstSpan, e.RowIndex, e.Table.TableDescriptor.VisibleColumns.Count);
+                            e.Range = GridRangeInfo.Cells(e.RowIndex, (int)cellValue.FirstSpan, e.RowIndex, e.Table.TableDescriptor.VisibleColumns.Count);
                             e.Handled = true;
                         }
                     }

@@ -240,10 +240,10 @@ namespace brasavel
             headerBlock.SOFT_VERSION = (Convert.ToDouble(rawDataInUshorts[9]) / 100).ToString().Replace(",",".");
             headerBlock.BLOCK_COUNT = rawDataInUshorts[13];
 
-            ushort ui = rawDataInUshorts[5];
-            ushort li = rawDataInUshorts[6];
+            ushort serialHigh = rawDataInUshorts[5];
+            ushort serialLow = rawDataInUshorts[6];
             // Value 5 is the high word and value 6 the low word: 0001 and 0002 give 65538.
-            headerBlock.SERIAL_NUMBER = (ui<< 16 | li);
+            headerBlock.SERIAL_NUMBER = (serialHigh<< 16 | serialLow);
 
             Int64 day = 0;
             // Values 7 and 8 hold month*100+day and hour*100+minute as numbers: hex 04C9 is 1225,
@@ -371,13 +371,13 @@ namespace brasavel
                     {
                         try
                         {
-                            Int32 sec = 0;
-                            // The remainder held in sec becomes the day: 1225 and 1430 give 25
+                            Int32 day = 0;
+                            // The remainder becomes the day: 1225 and 1430 give 25
                             // December 14:30 of year 1, so a 29 February value throws.
-                            Int32 month = Math.DivRem(data[0], 100, out sec);
+                            Int32 month = Math.DivRem(data[0], 100, out day);
                             Int32 min = 0;
                             Int32 hour = Math.DivRem(data[1], 100, out min);
-                            DateTime date = new DateTime(01, month, sec, hour, min, 0);
+                            DateTime date = new DateTime(01, month, day, hour, min, 0);
                             return date;
                         }
                         catch (Exception e)

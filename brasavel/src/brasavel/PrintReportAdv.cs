@@ -99,7 +99,7 @@ namespace brasavel
         /// <summary>
         /// Список ширины колонок с учетом содержимого в них
         /// </summary>
-        private List<int> wcols;
+        private List<int> columnWidths;
         /// <summary>По индексу строки, на котором закончился вывод на предыдущей странице в таблицу по индексу числу 1 номеру таблицы</summary>
         private int previousRowCount;
 
@@ -252,8 +252,8 @@ namespace brasavel
             // printing.
             if (gr != null)
             {
-                PrintHeadTop(gr); // печать Верхнего колонтитула
-                PrintHeadBottom(gr); // печать Нижнего колонтитула
+                PrintPageHeader(gr); // печать Верхнего колонтитула
+                PrintPageFooter(gr); // печать Нижнего колонтитула
             }
             //выравнивание текста
             StringFormat strFormat = new StringFormat();
@@ -403,7 +403,7 @@ namespace brasavel
                     previousTitleName = titleName;
 
                     // The title and the column widths are produced only when the table starts from
-                    // its first row; a continuation page reuses the wcols measured where the table
+                    // its first row; a continuation page reuses the columnWidths measured where the table
                     // began.
                     if (titleName.Length != 0 && numRow == 0)
                     {
@@ -411,7 +411,7 @@ namespace brasavel
                         pbFormat = new Rectangle(rectTable.X, rectTable.Y + printHeight, rectTable.Width, GetFontHeightTitleName()); // формируем область вывода
                         // Widths are measured on the grid's own display surface, so this also
                         // works when gr is null.
-                        wcols = CalcWidthColumn(gr, groupingGrid); // рассчитываем ширину каждой колонки по содержимому
+                        columnWidths = CalcWidthColumn(gr, groupingGrid); // рассчитываем ширину каждой колонки по содержимому
                         if (gr != null)
                             gr.DrawString(titleName, fontTableTitle, new SolidBrush(Color.Black), pbFormat, strFormat);
                       
@@ -440,7 +440,7 @@ namespace brasavel
                             // 600.
                             if (printWidth <= pbFormat.Width)
                             {
-                                Rectangle pbFormat2 = new Rectangle(pbFormat.X + printWidth, pbFormat.Y, wcols[i], pbFormat.Height);
+                                Rectangle pbFormat2 = new Rectangle(pbFormat.X + printWidth, pbFormat.Y, columnWidths[i], pbFormat.Height);
                                 printWidth += pbFormat2.Width;
                                 if (printWidth >= pbFormat.Width)
                                 {
@@ -487,9 +487,9 @@ namespace brasavel
                         // totals of 100 and 300 below the limit and 600 above it, so
                         // maxCellsPerRowPage becomes 2. Every width is at least 2, so the totals
                         // only grow and the last fitting count is the one kept.
-                        for (int i = 0; i < wcols.Count; i++)
+                        for (int i = 0; i < columnWidths.Count; i++)
                         {
-                            printWidthTotal += wcols[i];
+                            printWidthTotal += columnWidths[i];
                             if (printWidthTotal < pbFormat.Width)
                             {
                                 maxCellsPerRowPage = i + 1;
@@ -527,7 +527,7 @@ namespace brasavel
                                     // выводим строки
                                     try
                                     {
-                                        Rectangle pbFormat2 = new Rectangle(pbFormat.X + printWidth, pbFormat.Y, wcols[j], pbFormat.Height);
+                                        Rectangle pbFormat2 = new Rectangle(pbFormat.X + printWidth, pbFormat.Y, columnWidths[j], pbFormat.Height);
                                         if (obj is VValueJ)
                                         {
                                             VValueJ val_j = (VValueJ)obj;
@@ -548,12 +548,12 @@ namespace brasavel
                                                         // вывод одной и той же объенинённой ячейки на всю ширину страницы
                                                         // As in the grid, the cell covers every column from j to
                                                         // the last visible one, and the row ends with it.
-                                                        for (int p = j; p < wcols.Count; p++)
+                                                        for (int p = j; p < columnWidths.Count; p++)
                                                         {
-                                                            w += wcols[p];
+                                                            w += columnWidths[p];
                                                         }
                                                         pbFormat2.Size = new Size(w, pbFormat2.Size.Height);
-                                                        j = wcols.Count;
+                                                        j = columnWidths.Count;
                                                     }
                                                     else
                                                     {
@@ -570,7 +570,7 @@ namespace brasavel
                                                         {
                                                             for (int p = j; p < val_j.FirstSpan + val_j.LastSpan-visibleCellsDifference; p++)
                                                             {
-                                                                w += wcols[p];
+                                                                w += columnWidths[p];
                                                             }
                                                             j = val_j.FirstSpan + val_j.LastSpan - visibleCellsDifference-1;
                                                         }
@@ -578,7 +578,7 @@ namespace brasavel
                                                         {
                                                             for (int p = j; p < maxCellsPerRowPage; p++)
                                                             {
-                                                                w += wcols[p];
+                                                                w += columnWidths[p];
                                                             }
                                                             j = maxCellsPerRowPage;
                                                         }
@@ -591,7 +591,7 @@ namespace brasavel
                                                     // separately with only a top edge. The slice's first
                                                     // column adds a left edge and its last a right edge,
                                                     // so the pieces read as one open cell with no text.
-                                                    w = wcols[j];
+                                                    w = columnWidths[j];
                                                     printWidth += pbFormat2.Width;
                                                     if (j == previousCellIndex)
                                                     {
@@ -626,7 +626,7 @@ namespace brasavel
                                             gr.DrawString(obj.ToString(), fontHeadTable, Brushes.Black, pbFormat2, strFormat);
                                         }
                                     }
-                                    catch (Exception ex) { string error = ex.Message; }
+                                    catch (Exception) { }
                                 }
                             }
                         }
@@ -655,7 +655,7 @@ namespace brasavel
         /// Печать Верхнего колонтитула
         /// </summary>
         /// <param name="gr"></param>
-        private void PrintHeadTop(Graphics gr)
+        private void PrintPageHeader(Graphics gr)
         {
             // 1-я строка
             Font font2 = fontInfoTitle;
@@ -666,7 +666,7 @@ namespace brasavel
             strFormat2.LineAlignment = StringAlignment.Center;
             strFormat2.Trimming = StringTrimming.Character;
 
-            Rectangle pbFormat2 = GetRectChTop();
+            Rectangle pbFormat2 = GetHeaderRect();
             // A 2-unit light grey rule runs along the band's bottom edge.
             gr.DrawLine(new Pen(new SolidBrush(Color.LightGray), 2), pbFormat2.Location.X, pbFormat2.Bottom, pbFormat2.Right, pbFormat2.Bottom);
             string text2 = String.Format(LocalizationStringsResources.PrintReportAdvStrings.HeadTopString_Format, plase, node, hole, serialNumberSU, deviceName);
@@ -677,14 +677,14 @@ namespace brasavel
         /// Печать Нижнего колонтитула
         /// </summary>
         /// <param name="gr"></param>
-        private void PrintHeadBottom(Graphics gr)
+        private void PrintPageFooter(Graphics gr)
         {
             // логотип    
             Bitmap ixnomexLogo = Resources.ixnomexLogo2;
             // The logo is drawn at one seventh of its pixel size at the footer's left edge, raised
             // 5 units so it sits over the rule.
             SizeF sLogo = new SizeF(ixnomexLogo.Width / 7f, ixnomexLogo.Height / 7f);
-            PointF ixnomexLogoPosition = new PointF(GetRectChBottom().X, GetRectChBottom().Y-5);
+            PointF ixnomexLogoPosition = new PointF(GetFooterRect().X, GetFooterRect().Y-5);
             RectangleF pbLogo = new RectangleF(ixnomexLogoPosition, sLogo);
             gr.DrawImage(ixnomexLogo, pbLogo);
             // 2-я строка
@@ -694,7 +694,7 @@ namespace brasavel
             strFormat2.LineAlignment = StringAlignment.Center;
             strFormat2.Trimming = StringTrimming.Character;
 
-            Rectangle pbFormat2 = GetRectChBottom();
+            Rectangle pbFormat2 = GetFooterRect();
             // Rule along the footer's top; the text is shifted down 5 units to clear it.
             gr.DrawLine(new Pen(new SolidBrush(Color.LightGray), 2), pbFormat2.Location.X, pbFormat2.Y+1, pbFormat2.Right, pbFormat2.Y+1);
             pbFormat2.Y += 5;
@@ -724,7 +724,7 @@ namespace brasavel
             // currentPage is zero-based, so with currentPage 2 and countPages 7 the format is
             // filled with 3 and 7.
             string text2 = string.Format(LocalizationStringsResources.PrintReportAdvStrings.PageFrom_Format, currentPage + 1, countPages);
-            Rectangle pbFormat2 = GetRectChBottom();
+            Rectangle pbFormat2 = GetFooterRect();
             // Same 5-unit drop as the footer text; far alignment puts the number at the bottom
             // right.
             pbFormat2.Y += 5;
@@ -831,7 +831,7 @@ namespace brasavel
                         // column, or its header name.
                         text = obj.ToString();
                     }
-                    catch (Exception ex) { string error = ex.Message; }
+                    catch (Exception) { }
                     SizeF size = gr.MeasureString(text, fontTableText);
                     if (charWith.Width < size.Width)
                         charWith = size;
@@ -853,14 +853,13 @@ namespace brasavel
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-		private string[] GetTextCode(string s)
+		private string[] SplitTag(string s)
         {
             // Tags hold a group caption and a title separated by this marker; index 0 is the group
             // and index 1 the title. A tag without the marker yields one element, and reading
             // index 1 then throws.
             string[] delimiter = {"#$%@#"}; // спец символы
-            string[] res = s.Split(delimiter, StringSplitOptions.None);
-            return res;
+            return s.Split(delimiter, StringSplitOptions.None);
         }
 
         /// <summary>
@@ -872,7 +871,7 @@ namespace brasavel
         {
             // Grids and charts share this tag layout; the Tag must be non-null, since ToString is
             // called on it.
-            return GetTextCode(grid.Tag.ToString())[0];
+            return SplitTag(grid.Tag.ToString())[0];
         }
 
         /// <summary>
@@ -882,7 +881,7 @@ namespace brasavel
         /// <returns></returns>
         private string GetTableTitleName(GridGroupingControl grid)
         {
-            return GetTextCode(grid.Tag.ToString())[1];
+            return SplitTag(grid.Tag.ToString())[1];
         }
 
         /// <summary>
@@ -892,7 +891,7 @@ namespace brasavel
         /// <returns></returns>
         private string GetChartGroupName(Bitmap bmp)
         {
-            return GetTextCode(bmp.Tag.ToString())[0];
+            return SplitTag(bmp.Tag.ToString())[0];
         }
 
         /// <summary>
@@ -902,7 +901,7 @@ namespace brasavel
         /// <returns></returns>
         private string GetChartTitleName(Bitmap bmp)
         {
-            return GetTextCode(bmp.Tag.ToString())[1];
+            return SplitTag(bmp.Tag.ToString())[1];
         }
 
         /// <summary>
@@ -932,7 +931,7 @@ namespace brasavel
         /// Получить область вывода Верхнего колонтитула
         /// </summary>
         /// <returns></returns>
-        private Rectangle GetRectChTop()
+        private Rectangle GetHeaderRect()
         {
             // One line of the info font across the top of the print area.
             int x = rectPrintArea.X; // исходная точка x    
@@ -946,7 +945,7 @@ namespace brasavel
         /// Получить область вывода Нижнего колонтитула
         /// </summary>
         /// <returns></returns>
-        private Rectangle GetRectChBottom()
+        private Rectangle GetFooterRect()
         {
             // The last line of the print area.
             int x = rectPrintArea.X; // исходная точка x
@@ -965,8 +964,8 @@ namespace brasavel
             // Content area between the bands, with a 1-unit gap below the header; with the print
             // area at y 100, height 900 and a 15-unit font, it starts at 116 and is 869 tall.
             int x = rectPrintArea.X; // исходная точка x
-            int y = GetRectChTop().Bottom+1; // исходная точка y
-            int height = rectPrintArea.Height - GetRectChTop().Height-GetRectChBottom().Height-1; // высоты
+            int y = GetHeaderRect().Bottom+1; // исходная точка y
+            int height = rectPrintArea.Height - GetHeaderRect().Height-GetFooterRect().Height-1; // высоты
             int width = rectPrintArea.Width;  // ширина
             return new Rectangle(x, y, width, height);
         }

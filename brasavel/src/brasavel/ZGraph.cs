@@ -191,11 +191,11 @@ namespace brasavel
         private void SetSelectForm()
         {
             {
-                // Tag stays null because this entry opens the colour dialog through OnMenuClick2
+                // Tag stays null because this entry opens the colour dialog through ChangeTrendsColorMenuItem_Click
                 // rather than standing for a curve. Builders save this item and the separator
                 // below, clear the drop-down, and put both back at indexes 0 and 1.
                 ToolStripMenuItem tsmen1 =
-                    new ToolStripMenuItem(LocalizationStringsResources.ZGraphStrings.ChangeTrendsColor, null, OnMenuClick2);
+                    new ToolStripMenuItem(LocalizationStringsResources.ZGraphStrings.ChangeTrendsColor, null, ChangeTrendsColorMenuItem_Click);
                 tsmen1.Image = Properties.Resources.activity_monitor;
                 tsmen1.ImageScaling = ToolStripItemImageScaling.SizeToFit;
                 tsmen1.ImageTransparentColor = Color.Magenta;
@@ -517,8 +517,8 @@ namespace brasavel
 
                 // With no curves, both stored values are the current time, which gives a
                 // zero-width default range.
-                double x = (double)XDate.DateTimeToXLDate(DateTime.Now);
-                double y = (double)XDate.DateTimeToXLDate(DateTime.Now); //0.0;
+                double x = XDate.DateTimeToXLDate(DateTime.Now);
+                double y = XDate.DateTimeToXLDate(DateTime.Now); //0.0;
                 XAxisMaxMinValue.Add(y);
                 XAxisMaxMinValue.Add(x);
             }
@@ -714,18 +714,17 @@ namespace brasavel
             }
             if (lists.Count != 0)
             {
-                double max = 0; double Min = 0;
+                double minX = 0; double maxX = 0;
                 // This walks the sorted first list from the end to find the last non-missing X,
-                // which is stored first and read later as the maximum even though the local is
-                // named Min. It then walks from the start to find the first non-missing X, stored
-                // second. The backward loop stops before index 0, and a list without a qualifying
-                // point appends nothing.
+                // which is stored first, as the maximum. It then walks from the start to find the
+                // first non-missing X, stored second. The backward loop stops before index 0, and
+                // a list without a qualifying point appends nothing.
                 for (int i = lists[0].Count - 1; i > 0; i--)
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        Min = lists[0][i].X;
-                        XAxisMaxMinValue.Add(Min);
+                        maxX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(maxX);
                         break;
                     }
                 }
@@ -733,8 +732,8 @@ namespace brasavel
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        max = lists[0][i].X;
-                        XAxisMaxMinValue.Add(max);
+                        minX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(minX);
                         break;
                     }
                 }
@@ -742,8 +741,8 @@ namespace brasavel
             else
             {
                 // With no curve columns, the current time is stored twice.
-                double x = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
-                double y = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
+                double x = XDate.DateTimeToXLDate(System.DateTime.Now);
+                double y = XDate.DateTimeToXLDate(System.DateTime.Now);
                 XAxisMaxMinValue.Add(y);
                 XAxisMaxMinValue.Add(x);
             }
@@ -961,7 +960,7 @@ namespace brasavel
                 // The shifted time from the step above is read here, so rows that shared a time
                 // get distinct X values.
                 DateTime rowTime = (DateTime)dataTable.Rows[i][1];
-                double time = (double)XDate.CalendarDateToXLDate(rowTime.Year, rowTime.Month, rowTime.Day, rowTime.Hour, rowTime.Minute, rowTime.Second, rowTime.Millisecond);
+                double time = XDate.CalendarDateToXLDate(rowTime.Year, rowTime.Month, rowTime.Day, rowTime.Hour, rowTime.Minute, rowTime.Second, rowTime.Millisecond);
 
                 // перебор всех кривых данных для отображения
                 for (int d = 0; d < colIsGraph.Count; d++)
@@ -996,7 +995,7 @@ namespace brasavel
             }
             if (lists.Count != 0)
             {
-                double max = 0; double Min = 0;
+                double minX = 0; double maxX = 0;
                 // This uses the same extent rule as CreateGraphMixedMesures: the last and then the
                 // first non-missing X of the first list, giving the maximum at index 0 and the
                 // minimum at index 1.
@@ -1004,8 +1003,8 @@ namespace brasavel
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        Min = lists[0][i].X;
-                        XAxisMaxMinValue.Add(Min);
+                        maxX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(maxX);
                         break;
                     }
                 }
@@ -1013,16 +1012,16 @@ namespace brasavel
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        max = lists[0][i].X;
-                        XAxisMaxMinValue.Add(max);
+                        minX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(minX);
                         break;
                     }
                 }
             }
             else
             {
-                double x = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
-                double y = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
+                double x = XDate.DateTimeToXLDate(System.DateTime.Now);
+                double y = XDate.DateTimeToXLDate(System.DateTime.Now);
                 XAxisMaxMinValue.Add(y);
                 XAxisMaxMinValue.Add(x);
             }
@@ -1279,8 +1278,8 @@ namespace brasavel
             }
             else
             {
-                double x = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
-                double y = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
+                double x = XDate.DateTimeToXLDate(System.DateTime.Now);
+                double y = XDate.DateTimeToXLDate(System.DateTime.Now);
                 XAxisMaxMinValue.Add(y);
                 XAxisMaxMinValue.Add(x);
             }
@@ -1473,7 +1472,7 @@ namespace brasavel
                     if (vValue.FirstSpan != vValue.LastSpan) continue; // Если первый и последний записанные сегменты не равны , то не отображать данные на графике
                 }
                 DateTime rowTime = (DateTime)dataTable.Rows[i][1];
-                double time = (double)XDate.CalendarDateToXLDate(rowTime.Year, rowTime.Month, rowTime.Day, rowTime.Hour, rowTime.Minute, rowTime.Second, rowTime.Millisecond);
+                double time = XDate.CalendarDateToXLDate(rowTime.Year, rowTime.Month, rowTime.Day, rowTime.Hour, rowTime.Minute, rowTime.Second, rowTime.Millisecond);
 
                 // перебор всех кривых данных для отображения
                 for (int d = 0; d < colIsGraph.Count; d++)
@@ -1511,15 +1510,15 @@ namespace brasavel
             }
             if (lists.Count != 0)
             {
-                double max = 0; double Min = 0;
+                double minX = 0; double maxX = 0;
                 // The extent is read from the first list only: the last non-missing X first, then
                 // the first one.
                 for (int i = lists[0].Count - 1; i > 0; i--)
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        Min = lists[0][i].X;
-                        XAxisMaxMinValue.Add(Min);
+                        maxX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(maxX);
                         break;
                     }
                 }
@@ -1527,16 +1526,16 @@ namespace brasavel
                 {
                     if (!lists[0][i].IsMissing)
                     {
-                        max = lists[0][i].X;
-                        XAxisMaxMinValue.Add(max);
+                        minX = lists[0][i].X;
+                        XAxisMaxMinValue.Add(minX);
                         break;
                     }
                 }
             }
             else
             {
-                double x = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
-                double y = (double)XDate.DateTimeToXLDate(System.DateTime.Now);
+                double x = XDate.DateTimeToXLDate(System.DateTime.Now);
+                double y = XDate.DateTimeToXLDate(System.DateTime.Now);
                 XAxisMaxMinValue.Add(y);
                 XAxisMaxMinValue.Add(x);
             }
@@ -1957,10 +1956,8 @@ namespace brasavel
             ZedGraph.MasterPane masterPane = zg1.MasterPane;
             ZedGraph.GraphPane graphPane = zg1.GraphPane;
 
-            // All three locals refer to the same first pane of the MasterPane.
-            ZedGraph.GraphPane graphPaneTemp = this.zg1.GraphPane;
-            ZedGraph.GraphPane graphPaneTemp2 = this.zg1.GraphPane;
-            ZedGraph.GraphPane graphPaneTemp3 = this.zg1.GraphPane;
+            // mainPane is the first pane of the MasterPane.
+            ZedGraph.GraphPane mainPane = this.zg1.GraphPane;
 
             // Checked is flipped before anything else, so the branches below act on the new state.
             // Callers that want a particular result therefore set the opposite state first.
@@ -1970,16 +1967,16 @@ namespace brasavel
                 if (tsmi.Checked)
                 {
                     CheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
-                    graphPaneTemp.XAxis.Scale.Format = LocalizationStringsResources.ZGraphStrings.DateTimeFormat;
-                    graphPaneTemp.XAxis.Scale.Format = "";
-                    graphPaneTemp.XAxis.Scale.LabelGap = 0.1f;
+                    mainPane.XAxis.Scale.Format = LocalizationStringsResources.ZGraphStrings.DateTimeFormat;
+                    mainPane.XAxis.Scale.Format = "";
+                    mainPane.XAxis.Scale.LabelGap = 0.1f;
                     // Date axis labels use the Scale.Format that was just set to an empty string.
-                    graphPaneTemp.XAxis.Type = AxisType.Date;
+                    mainPane.XAxis.Type = AxisType.Date;
 
                     // AddCurve builds a new LineItem from the old one's label, points, colour and
                     // symbol. Tag is then pointed at the new item so that a later removal finds
                     // the instance actually in the pane.
-                    currentLine = graphPaneTemp.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
+                    currentLine = mainPane.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
                     currentLine.Line.Width = _lineWidth;
                     currentLine.Symbol.Size = _symbolSize;
                     currentLine.Line.IsAntiAlias = true;
@@ -1989,17 +1986,17 @@ namespace brasavel
                 {
                     // When this is the pane's last curve, the axis goes back to the Ordinal type
                     // that the builders set.
-                    if (graphPaneTemp.CurveList.Count == 1)
+                    if (mainPane.CurveList.Count == 1)
                     {
-                        graphPaneTemp.XAxis.Scale.Format = "";
-                        graphPaneTemp.XAxis.Scale.LabelGap = 0.1f;
-                        graphPaneTemp.XAxis.Type = AxisType.Ordinal;
+                        mainPane.XAxis.Scale.Format = "";
+                        mainPane.XAxis.Scale.LabelGap = 0.1f;
+                        mainPane.XAxis.Type = AxisType.Ordinal;
                     }
 
                     UnCheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
                     // Removal uses the LineItem instance held in Tag, which is the one added when
                     // the curve was shown.
-                    graphPaneTemp.CurveList.Remove(currentLine);
+                    mainPane.CurveList.Remove(currentLine);
                 }
             }
             if (currentLine.Label.Text.Contains(_dataForGraphNotes.GraphNotesName))
@@ -2007,32 +2004,31 @@ namespace brasavel
                 if (tsmi.Checked)
                 {
                     CheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
-                    graphPaneTemp2.XAxis.Scale.Format = "";
-                    graphPaneTemp2.XAxis.Scale.LabelGap = 0.1f;
-                    graphPaneTemp2.XAxis.Type = AxisType.Linear;
+                    mainPane.XAxis.Scale.Format = "";
+                    mainPane.XAxis.Scale.LabelGap = 0.1f;
+                    mainPane.XAxis.Type = AxisType.Linear;
                     // The notes table's column names become the axis titles, and X is Linear
                     // because the notes curve's X values are plain numbers.
-                    graphPaneTemp2.XAxis.Title.Text = _dataForGraphNotes.DataTableGraphNotes.Columns[1].ColumnName;
-                    graphPaneTemp2.YAxis.Title.Text = _dataForGraphNotes.DataTableGraphNotes.Columns[2].ColumnName;
+                    mainPane.XAxis.Title.Text = _dataForGraphNotes.DataTableGraphNotes.Columns[1].ColumnName;
+                    mainPane.YAxis.Title.Text = _dataForGraphNotes.DataTableGraphNotes.Columns[2].ColumnName;
 
-                    currentLine = graphPaneTemp2.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
+                    currentLine = mainPane.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
                     currentLine.Line.Width = _lineWidth;
                     currentLine.Symbol.Size = _symbolSize;
                     currentLine.Line.IsAntiAlias = true;
                     tsmi.Tag = currentLine;
-                    PointPairList points = (PointPairList)currentLine.Points;
                 }
                 if (!tsmi.Checked)
                 {
-                    if (graphPaneTemp2.CurveList.Count == 1)
+                    if (mainPane.CurveList.Count == 1)
                     {
-                        graphPaneTemp2.XAxis.Scale.Format = "";
-                        graphPaneTemp2.XAxis.Scale.LabelGap = 0.1f;
-                        graphPaneTemp2.XAxis.Type = AxisType.Ordinal;
+                        mainPane.XAxis.Scale.Format = "";
+                        mainPane.XAxis.Scale.LabelGap = 0.1f;
+                        mainPane.XAxis.Type = AxisType.Ordinal;
                     }
 
                     UnCheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
-                    graphPaneTemp2.CurveList.Remove(currentLine);
+                    mainPane.CurveList.Remove(currentLine);
                 }
             }
             // The third test also catches labels that contain a lower-case form of the Measures
@@ -2048,65 +2044,65 @@ namespace brasavel
                     if (!OneYAxesCheckBox.Checked)
                     {
                         CheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
-                        GraphPane graphPaneTemp4 = new GraphPane();
-                        graphPaneTemp4.Tag = currentLine.Label.Text;
-                        graphPaneTemp4.Legend.Gap = 0.2f;
-                        graphPaneTemp4.Margin.All = 0.4f;
-                        graphPaneTemp4.Margin.Bottom = 1;
-                        graphPaneTemp4.IsFontsScaled = false;
+                        GraphPane curvePane = new GraphPane();
+                        curvePane.Tag = currentLine.Label.Text;
+                        curvePane.Legend.Gap = 0.2f;
+                        curvePane.Margin.All = 0.4f;
+                        curvePane.Margin.Bottom = 1;
+                        curvePane.IsFontsScaled = false;
 
                         // The curve is added to the new pane before the styling below; the styling
                         // matches InitGraphPane.
-                        currentLine = graphPaneTemp4.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
+                        currentLine = curvePane.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
                         currentLine.Line.Width = _lineWidth;
                         currentLine.Symbol.Size = _symbolSize;
                         currentLine.Line.IsAntiAlias = true;
 
                         tsmi.Tag = currentLine;
                         // Настройки редактирования текущего графика
-                        graphPaneTemp4.Title.Text = "";
-                        graphPaneTemp4.Title.FontSpec = new FontSpec("TimesNewRoman", 10, Color.Red, true, false,
+                        curvePane.Title.Text = "";
+                        curvePane.Title.FontSpec = new FontSpec("TimesNewRoman", 10, Color.Red, true, false,
                             false);
-                        graphPaneTemp4.Border = new Border(false, Color.Black, 1);
+                        curvePane.Border = new Border(false, Color.Black, 1);
 
                         // настройка оси Х
-                        graphPaneTemp4.XAxis.Title.Text = "";
-                        graphPaneTemp4.XAxis.Scale.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false,
+                        curvePane.XAxis.Title.Text = "";
+                        curvePane.XAxis.Scale.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false,
                             false, false)
                         { Border = { IsVisible = false, Color = Color.Black, Width = 1 }, IsDropShadow = false };
                         // Measure panes use a Date X axis with the localised date format.
-                        graphPaneTemp4.XAxis.Scale.Format = LocalizationStringsResources.ZGraphStrings.DateTimeFormat;
+                        curvePane.XAxis.Scale.Format = LocalizationStringsResources.ZGraphStrings.DateTimeFormat;
 
-                        graphPaneTemp4.XAxis.Scale.LabelGap = 0.1f;
-                        graphPaneTemp4.XAxis.Type = AxisType.Date;
+                        curvePane.XAxis.Scale.LabelGap = 0.1f;
+                        curvePane.XAxis.Type = AxisType.Date;
 
                         // настройка оси Y
-                        graphPaneTemp4.YAxis.Title.Text = "";
-                        graphPaneTemp4.YAxis.Scale.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false,
+                        curvePane.YAxis.Title.Text = "";
+                        curvePane.YAxis.Scale.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false,
                             false, false)
                         { Angle = 90, IsDropShadow = false, Border = { IsVisible = false, Color = Color.Black, Width = 1 } };
-                        graphPaneTemp4.YAxis.Scale.LabelGap = 0.0f;
-                        graphPaneTemp4.YAxis.Scale.MaxAuto = true;
-                        graphPaneTemp4.YAxis.Scale.MinAuto = true;
+                        curvePane.YAxis.Scale.LabelGap = 0.0f;
+                        curvePane.YAxis.Scale.MaxAuto = true;
+                        curvePane.YAxis.Scale.MinAuto = true;
 
-                        graphPaneTemp4.Legend.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false, false,
+                        curvePane.Legend.FontSpec = new FontSpec("TimesNewRoman", 11.5f, Color.Black, false, false,
                             false)
                         { Border = { IsVisible = false, Color = Color.Black, Width = 1 } };
 
 
                         // Включаем вертикальную сетку
-                        graphPaneTemp4.XAxis.MajorGrid.IsVisible = true;
-                        graphPaneTemp4.XAxis.MajorGrid.Color = Color.Black;
-                        graphPaneTemp4.XAxis.MajorGrid.DashOn = 3;
-                        graphPaneTemp4.XAxis.MajorGrid.DashOff = 1;
-                        graphPaneTemp4.XAxis.MajorGrid.PenWidth = 0.5f;
+                        curvePane.XAxis.MajorGrid.IsVisible = true;
+                        curvePane.XAxis.MajorGrid.Color = Color.Black;
+                        curvePane.XAxis.MajorGrid.DashOn = 3;
+                        curvePane.XAxis.MajorGrid.DashOff = 1;
+                        curvePane.XAxis.MajorGrid.PenWidth = 0.5f;
 
-                        graphPaneTemp4.YAxis.MajorGrid.IsVisible = true;
-                        graphPaneTemp4.YAxis.MajorGrid.Color = Color.Black;
-                        graphPaneTemp4.YAxis.MajorGrid.DashOn = 3;
-                        graphPaneTemp4.YAxis.MajorGrid.DashOff = 1;
-                        graphPaneTemp4.YAxis.MajorGrid.PenWidth = 0.5f;
-                        graphPaneTemp4.YAxis.MajorGrid.IsZeroLine = false;
+                        curvePane.YAxis.MajorGrid.IsVisible = true;
+                        curvePane.YAxis.MajorGrid.Color = Color.Black;
+                        curvePane.YAxis.MajorGrid.DashOn = 3;
+                        curvePane.YAxis.MajorGrid.DashOff = 1;
+                        curvePane.YAxis.MajorGrid.PenWidth = 0.5f;
+                        curvePane.YAxis.MajorGrid.IsZeroLine = false;
 
                         // A new pane copies the X range of the first pane, so all panes start
                         // aligned. SetDefaultVisibleRange then sets every pane to the stored data
@@ -2114,12 +2110,12 @@ namespace brasavel
                         if (masterPane.PaneList.Count > 0)
                         {
                             GraphPane gp = masterPane.PaneList[0];
-                            graphPaneTemp4.XAxis.Scale.Max = gp.XAxis.Scale.Max;
-                            graphPaneTemp4.XAxis.Scale.Min = gp.XAxis.Scale.Min;
+                            curvePane.XAxis.Scale.Max = gp.XAxis.Scale.Max;
+                            curvePane.XAxis.Scale.Min = gp.XAxis.Scale.Min;
                         }
                         // MasterPane.Add appends the pane at the end, so panes appear in the order
                         // their curves were turned on.
-                        masterPane.Add(graphPaneTemp4);
+                        masterPane.Add(curvePane);
 
                         SetDefaultVisibleRange();
                         zg1.AxisChange();
@@ -2135,7 +2131,7 @@ namespace brasavel
                     }
                     else
                     {
-                        currentLine = graphPaneTemp3.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
+                        currentLine = mainPane.AddCurve(currentLine.Label.Text, currentLine.Points, currentLine.Color, currentLine.Symbol.Type);
                         currentLine.Line.Width = _lineWidth;
                         currentLine.Symbol.Size = _symbolSize;
                         currentLine.Line.IsAntiAlias = true;
@@ -2170,10 +2166,10 @@ namespace brasavel
                         UnCheckCurveVisibleCheckedListBoxItem(currentLine.Label.Text);
                         // CurveList.IndexOf with a string looks the curve up by its label, so the
                         // first curve with this label is removed.
-                        if (graphPaneTemp3.CurveList.IndexOf(currentLine.Label.Text) != -1)
+                        if (mainPane.CurveList.IndexOf(currentLine.Label.Text) != -1)
                         {
-                            int index = graphPaneTemp3.CurveList.IndexOf(currentLine.Label.Text);
-                            graphPaneTemp3.CurveList.RemoveAt(index);
+                            int index = mainPane.CurveList.IndexOf(currentLine.Label.Text);
+                            mainPane.CurveList.RemoveAt(index);
                         }
                     }
                 }
@@ -2201,11 +2197,11 @@ namespace brasavel
 
                     PointPairList xVals = new PointPairList();
                     // XL dates count days, so the curve runs from now to one day later at Y 0.
-                    double x = (double)ZedGraph.XDate.DateTimeToXLDate(System.DateTime.Now);
+                    double x = ZedGraph.XDate.DateTimeToXLDate(System.DateTime.Now);
                     xVals.Add(x, 0);
                     xVals.Add(x + 1, 0);
                     // The label is empty, so the loops that remove unnamed cursor curves also
-                    // remove this one, and get_select_point can find it.
+                    // remove this one, and GetSelectPoint can find it.
                     defaultCurve = new LineItem("", xVals, System.Drawing.Color.White, SymbolType.Triangle, 2.0f);
                 }
                 return defaultCurve;
@@ -2248,7 +2244,7 @@ namespace brasavel
         /// <summary>
         /// отобразить форму выбора текущих трендов
         /// </summary>
-        private void OnMenuClick2(object sender, EventArgs e)
+        private void ChangeTrendsColorMenuItem_Click(object sender, EventArgs e)
         {
             // This shows a modal SelTrends dialog listing every drop-down menu item, then applies
             // the chosen colours and visibility back to the menu items and their curves.
@@ -2362,22 +2358,22 @@ namespace brasavel
         private void toolStripButton4_Click(object sender, EventArgs e)
         {
             // Отображение выбранных измерений в левом верхнем углу при сохранении картинки
-            string s1 = string.Empty;
-            // s1 becomes the suggested file name and s2 a temporary title for the first pane. s2
-            // stays empty in the fallback case, so the pane title is then left unchanged.
-            string s2 = string.Empty;
+            string suggestedFileName = string.Empty;
+            // imageTitle, the temporary title of the first pane, stays empty in the fallback
+            // case, so the pane title is then left unchanged.
+            string imageTitle = string.Empty;
             string savedTitle = null;
             FontSpec savedTitleFont = null;
-            // s1 packs place, node, hole and serial number into a short file name; s2 holds the
-            // same fields with localised captions.
+            // suggestedFileName packs place, node, hole and serial number into a short name;
+            // imageTitle holds the same fields with localised captions.
             if (_projectBlock != null && _orionInfo == null)
             {
-                s1 = "М-е" + _projectBlock.ImHead.Place + " Куст" + _projectBlock.ImHead.Node + " Скв" +
+                suggestedFileName = "М-е" + _projectBlock.ImHead.Place + " Куст" + _projectBlock.ImHead.Node + " Скв" +
                               _projectBlock.ImHead.Hole + " СУ№" + _projectBlock.ImHead.SerialNum;
 
                 // The :d format items affect integer arguments only; string arguments are inserted
                 // as they are.
-                s2 = string.Format(LocalizationStringsResources.ImageInfoStrings.Field + ": {0:d}; " +
+                imageTitle = string.Format(LocalizationStringsResources.ImageInfoStrings.Field + ": {0:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.Node + ": {1:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.Hole + ": {2:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.SU_SerialNumber + ": {3:d}; " +
@@ -2392,10 +2388,10 @@ namespace brasavel
             {
                 // This is the same pair of texts, built from the ARHIVE_INFO fields instead of the
                 // project header.
-                s1 = "М-е" + _orionInfo.Field + " Куст" + _orionInfo.Cluster + " Скв" +
+                suggestedFileName = "М-е" + _orionInfo.Field + " Куст" + _orionInfo.Cluster + " Скв" +
                                _orionInfo.Well + " СУ№" + _orionInfo.SerialNumberSU;
 
-                s2 = string.Format(LocalizationStringsResources.ImageInfoStrings.Field + ": {0:d}; " +
+                imageTitle = string.Format(LocalizationStringsResources.ImageInfoStrings.Field + ": {0:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.Node + ": {1:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.Hole + ": {2:d}; " +
                                           LocalizationStringsResources.ImageInfoStrings.SU_SerialNumber + ": {3:d}; " +
@@ -2409,7 +2405,7 @@ namespace brasavel
             else
             {
                 // This branch runs when both sources or neither are set.
-                s1 = "chart ";
+                suggestedFileName = "chart ";
             }
             // Отображение выбранных измерений в левом верхнем углу при сохранении картинки
 
@@ -2418,11 +2414,11 @@ namespace brasavel
                 // The title is placed only on the first pane, so it appears at the top of the
                 // combined image.
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
-                if (s2 != string.Empty)
+                if (imageTitle != string.Empty)
                 {
                     savedTitle = graphPane.Title.Text;
                     savedTitleFont = graphPane.Title.FontSpec;
-                    graphPane.Title.Text = ((string)s2);
+                    graphPane.Title.Text = imageTitle;
                     graphPane.Title.FontSpec = new FontSpec("Arial", 16, Color.Black, true, false, false);
                 }
                 if (graphPane.CurveList.Count > 0)
@@ -2430,7 +2426,7 @@ namespace brasavel
                     CurveItem curveItem = graphPane.CurveList[0];
                     // Slashes in the first curve's label would act as path separators in the file
                     // name, so they become dashes.
-                    s1 += " " + curveItem.Label.Text.Replace('/', '-');
+                    suggestedFileName += " " + curveItem.Label.Text.Replace('/', '-');
                 }
             }
 
@@ -2439,7 +2435,7 @@ namespace brasavel
             var dialog = new SaveFileDialog
             {
                 Filter = "(*.jpeg)|*.jpeg",
-                FileName = s1,
+                FileName = suggestedFileName,
                 Title = LocalizationStringsResources.ZGraphStrings.SaveChartAs
             };
             // The image is written only when the dialog is confirmed.
@@ -2459,7 +2455,7 @@ namespace brasavel
             if (zg1.MasterPane.PaneList.Count > 0)
             {
                 GraphPane graphPane = zg1.MasterPane.PaneList[0];
-                if (s2 != string.Empty)
+                if (imageTitle != string.Empty)
                 {
                     graphPane.Title.Text = savedTitle;
                     graphPane.Title.FontSpec = savedTitleFont;
@@ -2522,23 +2518,23 @@ namespace brasavel
             // the Y range before the first zoom. If the new Y span is more than 1000 times larger
             // or less than a thousandth of it, the zoom is undone.
             GraphPane pane = sender.GraphPane;
-            GraphPane pane1 = pane.Clone();
+            GraphPane unzoomedPane = pane.Clone();
             if (pane.ZoomStack.Count > 0)
             {
                 // With an empty zoom stack the clone keeps the current scale, so both spans are
                 // equal and nothing is undone.
-                pane.ZoomStack[0].ApplyState(pane1);
+                pane.ZoomStack[0].ApplyState(unzoomedPane);
             }
-            double val = pane1.YAxis.Scale.Max - pane1.YAxis.Scale.Min;
-            double val2 = pane.YAxis.Scale.Max - pane.YAxis.Scale.Min;
+            double originalHeight = unzoomedPane.YAxis.Scale.Max - unzoomedPane.YAxis.Scale.Min;
+            double zoomedHeight = pane.YAxis.Scale.Max - pane.YAxis.Scale.Min;
 
             // For example, an original span of 50 zoomed in to 0.04 falls below 0.05, so ZoomOut
             // runs; zooming out to 60000 exceeds 50000 and is undone as well.
-            if (val2 > val * 1000)
+            if (zoomedHeight > originalHeight * 1000)
             {
                 sender.ZoomOut(pane);
             }
-            if (val2 < val / 1000)
+            if (zoomedHeight < originalHeight / 1000)
             {
                 sender.ZoomOut(pane);
             }
@@ -2556,7 +2552,7 @@ namespace brasavel
         private void zg1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Погрешность показательной точки н-р График(0,157894)дол(0,079539)  Погрешность = 0,078355
-            GraphPane.Default.NearestTol = 10; // Изначальное значение было 10
+            GraphPane.Default.NearestTol = 10;
             int ind; // Переменная ind - Это порядковый номер точки в массиве
             // In the first pass, old cursors and labels are removed from every pane. In the second
             // pass, the nearest data point is found and a vertical cursor with a date and value
@@ -2664,7 +2660,7 @@ namespace brasavel
                                 textJunction.Location.AlignH = AlignH.Center;
                                 textJunction.Location.AlignV = AlignV.Bottom;
                                 // The gradient fill and missing border set double-click labels
-                                // apart from the PowderBlue labels set_select_point draws.
+                                // apart from the PowderBlue labels SetSelectPoint draws.
                                 textJunction.FontSpec = new FontSpec("TimesNewRoman", 10, Color.Black, false, false, false) { Fill = new Fill(Color.White, Color.LightGreen, 45.0F), Border = { IsVisible = false } };
                                 gp.GraphObjList.Add(textJunction);
                             }
@@ -2691,7 +2687,7 @@ namespace brasavel
         private double GetSelectPoint()
         {
             // This returns the X of the first curve with an empty label, which is normally the
-            // cursor line from a double-click or set_select_point. -1.010101E7 is returned when
+            // cursor line from a double-click or SetSelectPoint. -1.010101E7 is returned when
             // there are no panes or no such curve, so callers test for that exact value.
             var masterPaneZ = zg1.MasterPane; // Получаем список графиков
             if (masterPaneZ == null)
@@ -2832,8 +2828,8 @@ namespace brasavel
             menuStrip.Items.Add(tspSyncAxisZoom);
             ToolStripSeparator toolStripSep3 = new ToolStripSeparator();
             menuStrip.Items.Add(toolStripSep3);
-            // Добавлено исправление ошибки после реализации контрольного курсора при отображении значений
-            // в точках пересечения линии и курсора
+            // Пока двойным щелчком не выбрана точка (индекс -1), пункты меню со значениями
+            // в точках пересечения линии и курсора не добавляются
             if (Intersection_Point_Index == -1)
                 return;
 
@@ -2969,7 +2965,7 @@ namespace brasavel
 
                 // The dialog is modal; the chosen range is read from SelectedMinDate and
                 // SelectedMaxDate after it closes.
-                DialogResult selectVisibleRangeDialogResult = frmSetVisibleRange.ShowDialog();
+                frmSetVisibleRange.ShowDialog();
                 if (frmSetVisibleRange.OkButton.DialogResult == DialogResult.OK)
                 {
                     SetVisibleRange(frmSetVisibleRange.SelectedMinDate, frmSetVisibleRange.SelectedMaxDate);
@@ -3001,7 +2997,7 @@ namespace brasavel
                 frmSetVisibleRange.MaxDate = XDate.XLDateToDateTime(XAxisMaxMinValue[0]);
                 frmSetVisibleRange.MinDate = XDate.XLDateToDateTime(XAxisMaxMinValue[1]);
 
-                DialogResult selectVisibleRangeDialogResult = frmSetVisibleRange.ShowDialog();
+                frmSetVisibleRange.ShowDialog();
                 if (frmSetVisibleRange.OkButton.DialogResult == DialogResult.OK)
                 {
                     SetVisibleRange(frmSetVisibleRange.SelectedMinDate, frmSetVisibleRange.SelectedMaxDate);
@@ -3266,8 +3262,7 @@ namespace brasavel
         {
             // Every pane is rendered together into one image at 1400 by 860 pixels and 300 dpi.
             MasterPane mp = zg1.MasterPane;
-            Bitmap bmp = mp.GetImage(1400, 860, 300);
-            return bmp;
+            return mp.GetImage(1400, 860, 300);
         }
 
         public List<System.Drawing.Bitmap> GetChildPaneImages()

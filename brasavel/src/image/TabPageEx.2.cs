@@ -84,8 +84,8 @@ namespace image
             // выбор кодовой страницы локализации
             GridLocalizer localizer = new GridLocalizer();
             // The last assignment wins: the provider left in place is this second localizer, after
-            // getstring has run on it.
-            localizer.getstring(true, true, true, true);
+            // SetOptions has run on it.
+            localizer.SetOptions(true, true, true, true);
             LocalizationProvider.Provider = localizer;
 		}
 

@@ -95,10 +95,10 @@ namespace image
             // the page.
             this.Controls.Add(gridGroupingControl);
 
-            // A second localizer is prepared with getstring and then replaces the first one, so
+            // A second localizer is prepared with SetOptions and then replaces the first one, so
             // after construction the provider in effect is gridLocalizer, not gl.
             gridLocalizer = new GridLocalizer();
-            gridLocalizer.getstring(true, true, true, true);
+            gridLocalizer.SetOptions(true, true, true, true);
             LocalizationProvider.Provider = gridLocalizer;
         }
 

@@ -64,11 +64,11 @@ namespace brasavel.CustomGUIComponent
                 // Для поддержки интернационализации
                 LocalizationProvider.Provider = new GridLocalizer();
                 // The provider assigned on the line above is replaced at once by this instance
-                // after its getstring call, so only Loc stays installed. Provider is a static
+                // after its SetOptions call, so only Loc stays installed. Provider is a static
                 // property, so each new page replaces the provider set by the one before.
                 GridLocalizer Loc = new GridLocalizer();
 
-                Loc.getstring(true, true, true, true);
+                Loc.SetOptions(true, true, true, true);
                 LocalizationProvider.Provider = Loc; 
             }
         }

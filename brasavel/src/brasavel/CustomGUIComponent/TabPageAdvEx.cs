@@ -78,7 +78,7 @@ namespace brasavel.CustomGUIComponent
       // second assignment, with the configured instance, is the one that remains in effect.
       Syncfusion.Windows.Forms.LocalizationProvider.Provider = new GridLocalizer();
       GridLocalizer gridLocalizer = new GridLocalizer();
-      gridLocalizer.getstring(true, true, true, true);
+      gridLocalizer.SetOptions(true, true, true, true);
       Syncfusion.Windows.Forms.LocalizationProvider.Provider = gridLocalizer;
     }
     protected override void Dispose(bool disposing)
