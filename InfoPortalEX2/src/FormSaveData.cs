@@ -53,7 +53,7 @@ namespace InfoPortalEX2
             {
               try
               {
-                ProjectBlock PB = new ProjectBlock();
+                ProjectBlock projectBlock;
 
 
                 if (tc == null)
@@ -62,9 +62,8 @@ namespace InfoPortalEX2
                     return;
                 }
 
-                // Replaces the new ProjectBlock above; a Tag of another type throws here and is
-                // logged.
-                PB = (ProjectBlock)tc.Tag;
+                // A Tag of another type throws here and is logged.
+                projectBlock = (ProjectBlock)tc.Tag;
 
                 if (!System.IO.Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
                 {
@@ -78,7 +77,7 @@ namespace InfoPortalEX2
                     // saves.
                     if (item.Controls[0] is SettingsControl control)
                     {
-                        control?.SaveSettingsToFile(Properties.Settings.Default.FolderSavedSetting, PB, arhiveInfo);
+                        control?.SaveSettingsToFile(Properties.Settings.Default.FolderSavedSetting, projectBlock, arhiveInfo);
                         break;
                     }
                 }

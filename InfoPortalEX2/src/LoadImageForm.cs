@@ -449,18 +449,18 @@ namespace InfoPortalEX2
 			if (journalDataSet.Tables.Count == 0) return;
 			DataTable loadTable = journalDataSet.Tables[0];      // Замеры
 			// The fourth enumeration of the configuration lists the stop causes charted below.
-			EnumItem Ixnomex_AV = projectBlock.Beus.Enums[3];
-			Dictionary<string, List<double>> ghMilestones = new Dictionary<string, List<double>>();
-			for (int i = 0; i < Ixnomex_AV.Values.Count; i++)    //для корректного отображения столбчатой диаграмы. Добавляем элементы c нулливыми значениями.
+			EnumItem stopCausesEnum = projectBlock.Beus.Enums[3];
+			Dictionary<string, List<double>> stopCauseValues = new Dictionary<string, List<double>>();
+			for (int i = 0; i < stopCausesEnum.Values.Count; i++)    //для корректного отображения столбчатой диаграмы. Добавляем элементы c нулливыми значениями.
 			{
 				// Keys are built from LoadImageFormStrings.Stop, a colon and the trimmed cause
 				// name, the same form that journal texts are matched against below.
-				ValueEnum v = Ixnomex_AV.Values[i];
-				if (!ghMilestones.ContainsKey(LoadImageFormStrings.Stop + ":" + v.Name.Trim()))  //добавляем только если таких нет
+				ValueEnum v = stopCausesEnum.Values[i];
+				if (!stopCauseValues.ContainsKey(LoadImageFormStrings.Stop + ":" + v.Name.Trim()))  //добавляем только если таких нет
 				{
 					var list = new List<double>();
 					list.Add(0);
-					ghMilestones.Add(LoadImageFormStrings.Stop + ":" + v.Name.Trim(), list);
+					stopCauseValues.Add(LoadImageFormStrings.Stop + ":" + v.Name.Trim(), list);
 				}
 			}
 			for (int r = 0; r < loadTable.Rows.Count; r++)
@@ -487,15 +487,15 @@ namespace InfoPortalEX2
 						check = row[2].ToString().Trim();
 					}
 				}
-				if (ghMilestones.ContainsKey(check))
+				if (stopCauseValues.ContainsKey(check))
 				{
 					// Each match adds one to the single element of the cause's list, so three
 					// journal rows naming the same cause give a bar of 3.
-					ghMilestones[check][0]++;
+					stopCauseValues[check][0]++;
 				}
 			}
 			// Counts for every cause, zeros included, go to the shutdown causes chart.
-			dc.CrateCausesShutdownsChart(projectBlock, null, ghMilestones);
+			dc.CrateCausesShutdownsChart(projectBlock, null, stopCauseValues);
 			TabPage tpGraph = new TabPage(LoadImageFormStrings.TabPageName_Diagrams);
 			tpGraph.Name = LoadImageFormStrings.TabPageName_Diagrams;
 			dc.Dock = DockStyle.Fill;
@@ -824,7 +824,7 @@ namespace InfoPortalEX2
 			{
 				// Each reason array holds the cause text at index 0 and its time, which must parse
 				// as a double, at index 1.
-				Dictionary<string, List<double>> ghMilestones = new Dictionary<string, List<double>>();
+				Dictionary<string, List<double>> stopCauseValues = new Dictionary<string, List<double>>();
 				for (int i = 0; i < stopReasonList.Count; i++)
 				{
 					var reason = stopReasonList[i];
@@ -834,17 +834,17 @@ namespace InfoPortalEX2
 					list.Add(x);
 					// A repeated cause name gets trailing spaces so every entry becomes a separate
 					// key.
-					if (ghMilestones.ContainsKey(str))
+					if (stopCauseValues.ContainsKey(str))
 					{
-						while (ghMilestones.ContainsKey(str)) str = str + " ";
-						ghMilestones.Add(str, list);
+						while (stopCauseValues.ContainsKey(str)) str = str + " ";
+						stopCauseValues.Add(str, list);
 					}
 					else
 					{
-						ghMilestones.Add(str, list);
+						stopCauseValues.Add(str, list);
 					}
 				}
-				dc.CrateCausesShutdownsChart(null, ArhiveInfo, ghMilestones);
+				dc.CrateCausesShutdownsChart(null, ArhiveInfo, stopCauseValues);
 			}
 			TabPageAdv tpGraph = new TabPageAdv(LoadImageFormStrings.TabPageName_Diagrams);
 			tpGraph.Name = LoadImageFormStrings.TabPageName_Diagrams;
@@ -940,15 +940,15 @@ namespace InfoPortalEX2
 					}
 				}
 			}
-			DynamogramControl launchesControl = new DynamogramControl();
-			launchesControl.OrionArhiveInfo = ArhiveInfo;
-			launchesControl.AddLaunches(graphNotesList);
+			DynamogramControl dynamogramControl = new DynamogramControl();
+			dynamogramControl.OrionArhiveInfo = ArhiveInfo;
+			dynamogramControl.AddLaunches(graphNotesList);
 			// The tab title is a fixed string rather than one from LoadImageFormStrings.
-			TabPageAdv tpStarts = new TabPageAdv("Динамограммы");
-			tpStarts.Name = "Динамограммы";
-			launchesControl.Dock = DockStyle.Fill;
-			tpStarts.Controls.Add(launchesControl);
-			tab.TabPages.Add(tpStarts);
+			TabPageAdv tpDynamograms = new TabPageAdv("Динамограммы");
+			tpDynamograms.Name = "Динамограммы";
+			dynamogramControl.Dock = DockStyle.Fill;
+			tpDynamograms.Controls.Add(dynamogramControl);
+			tab.TabPages.Add(tpDynamograms);
 			tab.Invalidate(true);
 		}
 

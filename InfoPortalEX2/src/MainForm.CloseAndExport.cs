@@ -568,23 +568,23 @@ namespace InfoPortalEX2
         {
             // Collects the grid controls themselves, in tab order, walking the pages the same way
             // as the CSV export; the wizard receives the grids, not their tables.
-            List<Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl> l1 = new List<Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl>();
+            List<Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl> grids = new List<Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl>();
             brasavel.CustomGUIComponent.TabControlAdvEx tab = this.MainTabControlExt;
             List<DataTable> tableList = new List<DataTable>();
-            // pb_val is the loaded ProjectBlock, or null when none is set, and is passed to the
+            // projectBlock is the loaded ProjectBlock, or null when none is set, and is passed to the
             // wizard unchanged.
-            image.ProjectBlock pb_val = (image.ProjectBlock)tab.Tag;
+            image.ProjectBlock projectBlock = (image.ProjectBlock)tab.Tag;
             foreach (TabPageAdv tp in tab.TabPages)
             {
                 if (tp.Controls[0] is brasavel.JournalControl)
                 {
                     Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl GroupingGrid = (tp.Controls[0] as brasavel.JournalControl).GroupingGrid;
-                    l1.Add(GroupingGrid);
+                    grids.Add(GroupingGrid);
                 }
                 if (tp.Controls[0] is brasavel.ParametersGridControl.ParametersControl)
                 {
                     Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl GroupingGrid = (tp.Controls[0] as brasavel.ParametersGridControl.ParametersControl).GroupingGrid;
-                    l1.Add(GroupingGrid);
+                    grids.Add(GroupingGrid);
                 }
                 if (tp.Controls[0] is Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)
                 {
@@ -592,7 +592,7 @@ namespace InfoPortalEX2
                     // Top-level grids whose Tag text contains the fragment "апуски" are left out
                     // of the Excel list; the CSV export has no such exclusion.
                     if (!GroupingGrid.Tag.ToString().Contains("апуски"))
-                        l1.Add(GroupingGrid);
+                        grids.Add(GroupingGrid);
                 }
                 if (tp.Controls[0] is SettingsControl)
                 {
@@ -601,7 +601,7 @@ namespace InfoPortalEX2
                         if (tpa.Controls.Count > 0 && tpa.Controls[0] is Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)
                         {
                             Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl GroupingGrid = (tpa.Controls[0] as Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl);
-                            l1.Add(GroupingGrid);
+                            grids.Add(GroupingGrid);
                         }
                     }
                 }
@@ -612,7 +612,7 @@ namespace InfoPortalEX2
                         if (tpa.Controls.Count > 0 && tpa.Controls[0] is Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)
                         {
                             Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl GroupingGrid = (tpa.Controls[0] as Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl);
-                            l1.Add(GroupingGrid);
+                            grids.Add(GroupingGrid);
                         }
                         // Any CounterControl on an inner page adds its daily counter grid to the
                         // list.
@@ -621,7 +621,7 @@ namespace InfoPortalEX2
                             if (v is brasavel.CounterControl)
                             {
                                 brasavel.CounterControl CountCont = (brasavel.CounterControl)v;
-                                l1.Add(CountCont.GroupingGridDayCounters);
+                                grids.Add(CountCont.GroupingGridDayCounters);
                             }
                         }
                     }
@@ -630,13 +630,13 @@ namespace InfoPortalEX2
 
             // The default folder comes from the FolderSavedExcel user setting and is passed to the
             // wizard.
-            string SaveExcelPath = Properties.Settings.Default.FolderSavedExcel;
+            string excelFolder = Properties.Settings.Default.FolderSavedExcel;
 
-            ExcelWizardForm excelWizardForm = new ExcelWizardForm(l1, pb_val, ArhiveInfo, SaveExcelPath);
+            ExcelWizardForm excelWizardForm = new ExcelWizardForm(grids, projectBlock, ArhiveInfo, excelFolder);
             // The wizard is shown modally without an owner. The list is cleared only after the
             // wizard closes, so it stays filled while the wizard is open.
             excelWizardForm.ShowDialog();
-            l1.Clear();
+            grids.Clear();
         }
         #endregion
 

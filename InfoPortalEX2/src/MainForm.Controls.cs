@@ -111,7 +111,7 @@ namespace InfoPortalEX2
                         journalGrouping.RecordNavigationBar.CurrentRecord = index + 1;
 
                         journalGrouping.Table.SelectedRecords.Add(rec);
-                        ((System.Windows.Forms.Control)journalGrouping.RecordNavigationControl).Refresh();
+                        journalGrouping.RecordNavigationControl.Refresh();
                         this.UseWaitCursor = false;
                         return;
                     }
@@ -154,19 +154,18 @@ namespace InfoPortalEX2
             
                 // The charts page is matched by its Text, using an ordinal comparison with the
                 // localized Charts string, and its first ZGraph child receives the point.
-                ZGraph zGraphCategorizingRight2 = tabPagesCollection.TabPages.Cast<TabPageAdv>()
+                ZGraph chartsGraph = tabPagesCollection.TabPages.Cast<TabPageAdv>()
                      .FirstOrDefault(tab => string.Equals(tab.Text, LocalizationStringsResources.MainFormStrings.Charts, StringComparison.Ordinal))
                      ?.Controls.OfType<ZGraph>().FirstOrDefault();
 
-                if (zGraphCategorizingRight2 != null)
+                if (chartsGraph != null)
                 {
                     var dt = Convert.ToDateTime(dateTimeAsString);
                     // CalendarDateToXLDate turns the DateTime back into the chart's double date,
                     // the same form that select_point is read in by the first branch.
                     var dDateToFind = ZedGraph.XDate.CalendarDateToXLDate(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second, dt.Millisecond);
-                    double strToFind = (dDateToFind);
-                    if (zGraphCategorizingRight2 != null)
-                        zGraphCategorizingRight2.select_point = strToFind;
+                    if (chartsGraph != null)
+                        chartsGraph.select_point = dDateToFind;
                     else return;
                     // The Charts tab is selected only after select_point is set, and it is found
                     // again by the same Text comparison.
@@ -213,7 +212,7 @@ namespace InfoPortalEX2
                     journalGrouping.RecordNavigationBar.CurrentRecord = index + 1;
 
                     journalGrouping.Table.SelectedRecords.Add(rec);
-                    ((System.Windows.Forms.Control)journalGrouping.RecordNavigationControl).Refresh();
+                    journalGrouping.RecordNavigationControl.Refresh();
                     this.UseWaitCursor = false;
                     return;
                 }
@@ -876,7 +875,7 @@ namespace InfoPortalEX2
                 gridGroupingControl_settings.RecordNavigationBar.CurrentRecord = index + 14;
                 gridGroupingControl_settings.RecordNavigationBar.CurrentRecord = index + 1;
 
-                ((System.Windows.Forms.Control)gridGroupingControl_settings.RecordNavigationControl).Refresh();
+                gridGroupingControl_settings.RecordNavigationControl.Refresh();
 
             }
 

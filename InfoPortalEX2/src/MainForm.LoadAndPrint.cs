@@ -84,10 +84,10 @@ namespace InfoPortalEX2
 
 
             string cfgFileName;
-            string Delta;
-            string Tc;
-            string SU;
-            string SNofSU;
+            string field;
+            string node;
+            string hole;
+            string serialNumber;
             string titleMessageLoadCfgFile;
             // The project block carries both the parsed configuration (Beus) and the archive
             // header (ImHead).
@@ -104,10 +104,10 @@ namespace InfoPortalEX2
             // default is used instead. For example, an entry with an empty FieldNumber gives
             // MainFormStrings.FieldNumber, a space, then ImHead.Place.
             ShowOnTheDisplayEnum showOnTheDisplayEnum = pb.Beus.ShowOnTheDisplay.FirstOrDefault(i => i.Index == pb.Beus.IDD.field_ShowOnTheDisplay);
-            Delta = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.FieldNumber) ? MainFormStrings.FieldNumber : showOnTheDisplayEnum.FieldNumber)} {pb.ImHead.Place}"; ;
-            Tc = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.NodeNumber) ? MainFormStrings.NodeNumber : showOnTheDisplayEnum.NodeNumber)} {pb.ImHead.Node}";
-            SU = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.HoleNumber) ? MainFormStrings.HoleNumber : showOnTheDisplayEnum.HoleNumber)} {pb.ImHead.Hole}";
-            SNofSU = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.SUSerialNumber) ? MainFormStrings.SU_SerialNumber : showOnTheDisplayEnum.SUSerialNumber)} {pb.ImHead.SerialNum}";
+            field = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.FieldNumber) ? MainFormStrings.FieldNumber : showOnTheDisplayEnum.FieldNumber)} {pb.ImHead.Place}"; ;
+            node = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.NodeNumber) ? MainFormStrings.NodeNumber : showOnTheDisplayEnum.NodeNumber)} {pb.ImHead.Node}";
+            hole = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.HoleNumber) ? MainFormStrings.HoleNumber : showOnTheDisplayEnum.HoleNumber)} {pb.ImHead.Hole}";
+            serialNumber = $"{(String.IsNullOrEmpty(showOnTheDisplayEnum?.SUSerialNumber) ? MainFormStrings.SU_SerialNumber : showOnTheDisplayEnum.SUSerialNumber)} {pb.ImHead.SerialNum}";
 
             // The read date is formatted as day.month.year hours:minutes:seconds and followed by
             // the device name.
@@ -125,10 +125,10 @@ namespace InfoPortalEX2
                 configPartPath = pb.Beus.FileName.Substring(index + pathSeparator.Length);
             }
 
-            toolStripStatusLabel1.Text = Delta;
-            toolStripStatusLabel2.Text = Tc;
-            toolStripStatusLabel3.Text = SU;
-            toolStripStatusLabel4.Text = SNofSU;
+            toolStripStatusLabel1.Text = field;
+            toolStripStatusLabel2.Text = node;
+            toolStripStatusLabel3.Text = hole;
+            toolStripStatusLabel4.Text = serialNumber;
             toolStripStatusLabel5.Text = $"{titleMessageLoadCfgFile} {MainFormStrings.Configuration_Format}{configPartPath}";
             toolStripStatusLabel6.Text = $"ver: {pb.ImHead.SoftVersion}";
 

@@ -437,13 +437,12 @@ namespace InfoPortalEX2
 		/// <param name="e"></param>
 		private void SaveJournalToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// The new ProjectBlock is replaced by the tab control's Tag at once. Only the Tag's
-			// header fields and file name are used.
-			ProjectBlock ibloks_btempo = new ProjectBlock();
+			// Only the header fields and file name of the tab control's Tag are used.
+			ProjectBlock projectBlock;
 			TabControlAdv tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return;
-			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
+			projectBlock = (ProjectBlock)tabControlAdvEx.Tag;
 			// If the saved folder no longer exists, the startup folder is used instead; combining
 			// it with an empty string leaves the path unchanged.
 			if (!Directory.Exists(Properties.Settings.Default.FolderSavedJournal))
@@ -453,14 +452,14 @@ namespace InfoPortalEX2
 
 			// Saving is refused when ArhiveInfo is set. The error message covers that case as well
 			// as a missing folder.
-			if (Directory.Exists(Properties.Settings.Default.FolderSavedJournal) && ibloks_btempo != null && ArhiveInfo == null)
+			if (Directory.Exists(Properties.Settings.Default.FolderSavedJournal) && projectBlock != null && ArhiveInfo == null)
 			{
 				// The suggested name joins the header's place, node, hole and serial number as
 				// stored, with no padding.
-				string name_prefix = "Журнал М-е" + ibloks_btempo.ImHead.Place + 
-									" Куст" + ibloks_btempo.ImHead.Node + " Скв" + 
-									ibloks_btempo.ImHead.Hole + " СУ№" + ibloks_btempo.ImHead.SerialNum;
-				string fifil = ibloks_btempo.FileName;
+				string name_prefix = "Журнал М-е" + projectBlock.ImHead.Place + 
+									" Куст" + projectBlock.ImHead.Node + " Скв" + 
+									projectBlock.ImHead.Hole + " СУ№" + projectBlock.ImHead.SerialNum;
+				string projectFileName = projectBlock.FileName;
 
 				SaveFileDialog save = new SaveFileDialog();
 				save.Filter = "(*.ARH)|*.ARH";
@@ -473,7 +472,7 @@ namespace InfoPortalEX2
 				{
 					// The loaded source file is read again from disk, so it must still exist at
 					// its path. Blocks 0 and 2 are copied unchanged.
-					Stream stream = File.OpenRead(fifil);
+					Stream stream = File.OpenRead(projectFileName);
 					List<string> bloks = tools.ReadBloks(stream);
 					stream.Close();
 
@@ -521,12 +520,12 @@ namespace InfoPortalEX2
 		private void SaveSettingToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			// Works like the journal save, but copies blocks 0 and 1 and has no ArhiveInfo check.
-			ProjectBlock ibloks_btempo = new ProjectBlock();
+			ProjectBlock projectBlock;
 			TabControlAdv tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return;
-			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
-			if (ibloks_btempo == null)
+			projectBlock = (ProjectBlock)tabControlAdvEx.Tag;
+			if (projectBlock == null)
 				return;
 
 			if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
@@ -538,10 +537,10 @@ namespace InfoPortalEX2
 			{
 				// Place, node and hole are zero-padded to five digits, so place 12, node 3 and
 				// hole 456 appear as 00012, 00003 and 00456.
-				string name_prefix = "М-е" + string.Format("{0:d5}", ibloks_btempo.ImHead.Place) + " Куст" +
-					string.Format("{0:d5}", ibloks_btempo.ImHead.Node) +
-					" скв " + string.Format("{0:d5}", ibloks_btempo.ImHead.Hole) + "(№)";
-				string fifil = ibloks_btempo.FileName;
+				string name_prefix = "М-е" + string.Format("{0:d5}", projectBlock.ImHead.Place) + " Куст" +
+					string.Format("{0:d5}", projectBlock.ImHead.Node) +
+					" скв " + string.Format("{0:d5}", projectBlock.ImHead.Hole) + "(№)";
+				string projectFileName = projectBlock.FileName;
 
 				SaveFileDialog save = new SaveFileDialog();
 				save.Filter = "(*.ARH)|*.ARH";
@@ -551,7 +550,7 @@ namespace InfoPortalEX2
 
 				if (save.ShowDialog() == DialogResult.OK)
 				{
-					Stream stream = File.OpenRead(fifil);
+					Stream stream = File.OpenRead(projectFileName);
 					List<string> bloks = tools.ReadBloks(stream);
 					stream.Close();
 
@@ -587,12 +586,12 @@ namespace InfoPortalEX2
 		{
 			// Unlike the .ARH settings save, this writes the settings rebuilt by
 			// GetSettingsString, so edits made in the settings tabs are included.
-			ProjectBlock ibloks_btempo = new ProjectBlock();
+			ProjectBlock projectBlock;
 			TabControlAdv tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return;
-			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
-			if (ibloks_btempo == null)
+			projectBlock = (ProjectBlock)tabControlAdvEx.Tag;
+			if (projectBlock == null)
 				return;
 			if (!Directory.Exists(Properties.Settings.Default.FolderSavedSetting))
 			{
@@ -603,9 +602,9 @@ namespace InfoPortalEX2
 			{
 				// Uses the same padded name as the .ARH settings save, but with no space between
 				// the last label and the hole number.
-				string name_prefix = "М-е" + string.Format("{0:d5}", ibloks_btempo.ImHead.Place) + " Куст" +
-					string.Format("{0:d5}", ibloks_btempo.ImHead.Node) +
-					" скв" + string.Format("{0:d5}", ibloks_btempo.ImHead.Hole) + "(№)";
+				string name_prefix = "М-е" + string.Format("{0:d5}", projectBlock.ImHead.Place) + " Куст" +
+					string.Format("{0:d5}", projectBlock.ImHead.Node) +
+					" скв" + string.Format("{0:d5}", projectBlock.ImHead.Hole) + "(№)";
 
 				SaveFileDialog save = new SaveFileDialog();
 				save.Filter = "(*.UST)|*.UST";
@@ -614,8 +613,8 @@ namespace InfoPortalEX2
 
 				// The source file is read and the text built before the dialog opens, so this work
 				// is done even when the user cancels.
-				string fifil = ibloks_btempo.FileName;
-				Stream stream = File.OpenRead(fifil);
+				string projectFileName = projectBlock.FileName;
+				Stream stream = File.OpenRead(projectFileName);
 				List<string> bloks = tools.ReadBloks(stream);
 				stream.Close();
 				StringBuilder content = new StringBuilder();
@@ -654,15 +653,13 @@ namespace InfoPortalEX2
 		/// </summary>
 		private void SaveArhiveOrSettingsFileAtClosing()
 		{
-			ProjectBlock ibloks_btempo = new ProjectBlock();
-
 			TabControlAdvEx tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return;
 
-			string fifil = ((ProjectBlock)tabControlAdvEx.Tag).FileName;
-			string extension = Path.GetExtension(fifil);
-			Stream stream = File.OpenRead(fifil);
+			string projectFileName = ((ProjectBlock)tabControlAdvEx.Tag).FileName;
+			string extension = Path.GetExtension(projectFileName);
+			Stream stream = File.OpenRead(projectFileName);
 			List<string> bloks = tools.ReadBloks(stream);
 			stream.Close();
 		
@@ -682,7 +679,7 @@ namespace InfoPortalEX2
 					content.Append(bloks[i]).Append(".:");
 				content.Append(".");
 
-				TextWriter writer = new StreamWriter(fifil);
+				TextWriter writer = new StreamWriter(projectFileName);
 				writer.Write(content);
 				writer.Close();
 			}
@@ -701,7 +698,7 @@ namespace InfoPortalEX2
 				content.Append(".:");
 				content.Append(".:.");
 
-				TextWriter writer = new StreamWriter(fifil);
+				TextWriter writer = new StreamWriter(projectFileName);
 				writer.Write(content);
 				writer.Close();
 			}
@@ -712,15 +709,13 @@ namespace InfoPortalEX2
 		/// </summary>
 		private string GetHeaderString()
 		{
-			ProjectBlock ibloks_btempo = new ProjectBlock();
-
 			TabControlAdvEx tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return null;
 
-			string fifil = ((ProjectBlock)tabControlAdvEx.Tag).FileName;
+			string projectFileName = ((ProjectBlock)tabControlAdvEx.Tag).FileName;
 
-			Stream stream = File.OpenRead(fifil);
+			Stream stream = File.OpenRead(projectFileName);
 			List<string> bloks = tools.ReadBloks(stream);
 			stream.Close();
 
@@ -736,20 +731,20 @@ namespace InfoPortalEX2
 		/// </summary>
 		private string GetSettingsString()
 		{
-			ProjectBlock ibloks_btempo = new ProjectBlock();
+			ProjectBlock projectBlock;
 
 			TabControlAdvEx tabControlAdvEx = MainTabControlExt;
 			if (tabControlAdvEx == null)
 				return null;
-			ibloks_btempo = (ProjectBlock)tabControlAdvEx.Tag;
+			projectBlock = (ProjectBlock)tabControlAdvEx.Tag;
 
-			if (ibloks_btempo == null)
+			if (projectBlock == null)
 				return null;
 
 			foreach (TabPageAdv tabPage in tabControlAdvEx.TabPages)
 			{
 				if (tabPage.Text.Contains("ставки") && tabPage.Controls[0] is SettingsControl settingsControl)
-					return settingsControl.GetChangedSettingsBlock(ibloks_btempo);
+					return settingsControl.GetChangedSettingsBlock(projectBlock);
 			}
 
 			return null;

@@ -187,14 +187,14 @@ namespace InfoPortalEX2
             }
             TabPageAdv tabPage1 = cc.TabPages[1];//индекс 1 пока неважно что там - журнал или параметры (важно чтобы на этой вкладке в элементе управления был грид)
             var pb = (image.ProjectBlock)cc.Tag;
-            var GridGroupingControl = tabPage1.Controls[0] as JournalControl;
-            if (GridGroupingControl == null)
+            var journalControl = tabPage1.Controls[0] as JournalControl;
+            if (journalControl == null)
             {
                 return;
             }
             // The journal is assigned before SetCheckedItems and the modal ShowDialog, so both
             // work with the control from this tab.
-            ufmForm.JournalControl = GridGroupingControl;
+            ufmForm.JournalControl = journalControl;
             ufmForm.SetCheckedItems();
             ufmForm.ShowDialog();
         }

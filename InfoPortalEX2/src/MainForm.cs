@@ -286,18 +286,18 @@ namespace InfoPortalEX2
             // constructor; its width and height are then set explicitly below.
             pageSettings.PaperSize.RawKind = (int)System.Drawing.Printing.PaperKind.A4; ;
             // Sizes are in hundredths of an inch and are rounded to whole units. Example:
-            // HardMarginY 16 and PrintableArea.Right 811 give newHeight 827, which becomes
+            // HardMarginY 16 and PrintableArea.Right 811 give paperWidth 827, which becomes
             // PaperSize.Width; the X margin plus PrintableArea.Bottom becomes PaperSize.Height.
-            int newHeight = (int)Math.Round(pageSettings.HardMarginY + pageSettings.PrintableArea.Right);
-            int newWidth = (int)Math.Round(pageSettings.HardMarginX + pageSettings.PrintableArea.Bottom);          
+            int paperWidth = (int)Math.Round(pageSettings.HardMarginY + pageSettings.PrintableArea.Right);
+            int paperHeight = (int)Math.Round(pageSettings.HardMarginX + pageSettings.PrintableArea.Bottom);          
             // Mono reports no printable area (all zero): the sheet then keeps the printer's paper size.
             if (pageSettings.PrintableArea.IsEmpty)
             {
-                newHeight = printerPaperSize.Width;
-                newWidth = printerPaperSize.Height;
+                paperWidth = printerPaperSize.Width;
+                paperHeight = printerPaperSize.Height;
             }
-            pageSettings.PaperSize.Height = newWidth;
-            pageSettings.PaperSize.Width = newHeight;
+            pageSettings.PaperSize.Height = paperHeight;
+            pageSettings.PaperSize.Width = paperWidth;
             // Margins are also in hundredths of an inch: 25–28 is about a quarter inch at the
             // sides, and 40 is 0.4 inch at top and bottom.
             pageSettings.Margins.Right = 28;
@@ -337,14 +337,13 @@ namespace InfoPortalEX2
             // Path.Combine places the folder under the executable's directory, e.g.
             // "<startup>\Configs". The Contains checks compare this exact string, so a path with
             // different case or a trailing slash counts as absent.
-            string startupPath = Path.Combine(Application.StartupPath, "Configs"); // Это путь к конфигурациям в папке со сборкой.
-            string pathDefault = startupPath;
+            string configsFolder = Path.Combine(Application.StartupPath, "Configs"); // Это путь к конфигурациям в папке со сборкой.
 
             // Если настройки имеют папку со сборкой с конфигурациями по умолчанию, то устанавливаем ее для поиска в xml.
-            if (!config.FoldersXML.Contains(pathDefault))
+            if (!config.FoldersXML.Contains(configsFolder))
             {
                 // иначе надо вставить и сохранить
-                config.FoldersXML.Insert(0, pathDefault);
+                config.FoldersXML.Insert(0, configsFolder);
                 //Добавили в настройки для чтения заново ее
                 Properties.Settings.Default.FolderConfigs = Path.Combine(Application.StartupPath, "Configs");
                 // Only the branch where the folder was missing also updates the FolderConfigs user

@@ -148,10 +148,10 @@ namespace InfoPortalEX2
             // The width is HardMarginY plus PrintableArea.Right, rounded to the nearest whole
             // unit; for example, 12.5 + 1145 = 1157.5 rounds to 1158. The height is built the same
             // way from HardMarginX and PrintableArea.Bottom.
-            int rightMargin = (int)Math.Round((double)(_pageSettings.HardMarginY + _pageSettings.PrintableArea.Right));
-            int bottomMargin = (int)Math.Round((double)(_pageSettings.HardMarginX + _pageSettings.PrintableArea.Bottom));
-            _pageSettings.PaperSize.Height = bottomMargin;
-            _pageSettings.PaperSize.Width = rightMargin;
+            int paperWidth = (int)Math.Round((double)(_pageSettings.HardMarginY + _pageSettings.PrintableArea.Right));
+            int paperHeight = (int)Math.Round((double)(_pageSettings.HardMarginX + _pageSettings.PrintableArea.Bottom));
+            _pageSettings.PaperSize.Height = paperHeight;
+            _pageSettings.PaperSize.Width = paperWidth;
             // Margins are in hundredths of an inch: 0.28 right, 0.25 left, and 0.40 top and
             // bottom.
             _pageSettings.Margins.Right = 28;
@@ -662,8 +662,7 @@ namespace InfoPortalEX2
                 {
                     if (tnp.CheckState == CheckState.Checked)
                     {
-                        var obj = tnp.Tag;
-                        printObjectList.Add(obj);
+                        printObjectList.Add(tnp.Tag);
                     }
                 }
                 else
@@ -699,8 +698,7 @@ namespace InfoPortalEX2
                         TreeNodeAdv tnpSub = tnp.Nodes[j];
                         if (tnpSub.CheckState == CheckState.Checked)
                         {
-                            var obj = tnpSub.Tag;
-                            printObjectList.Add(obj);
+                            printObjectList.Add(tnpSub.Tag);
                         }
                     }
                 }
@@ -731,13 +729,13 @@ namespace InfoPortalEX2
         {
             // The dialog edits _pageSettings in place. Its result is not checked, and the next
             // Init passes whatever _pageSettings holds by then.
-            PageSetupDialog s = new PageSetupDialog
+            PageSetupDialog pageSetupDialog = new PageSetupDialog
             {
                 Document = _printDocument,
                 PageSettings = _pageSettings,
                 EnableMetric = true
             };
-            s.ShowDialog();
+            pageSetupDialog.ShowDialog();
             
             
         }
@@ -745,7 +743,7 @@ namespace InfoPortalEX2
         public void PrintButtonAdv_Click(object sender, EventArgs e)
         {
             // allow the user to choose the page range he or she would like to print
-            PrintDialog result = new PrintDialog
+            PrintDialog printDialog = new PrintDialog
             {
                 AllowSomePages = true,
                 ShowHelp = true,
@@ -758,7 +756,7 @@ namespace InfoPortalEX2
             PrintController printController = _printDocument.PrintController;
             // Init and Print run only after OK. Any exception from either one is reported in a
             // localized error box instead of being thrown on.
-            if (result.ShowDialog(this) == DialogResult.OK)
+            if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
                 try
                 {

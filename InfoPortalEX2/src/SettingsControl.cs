@@ -203,9 +203,9 @@ namespace InfoPortalEX2
         {
             // The first tab is taken before Clear and re-added first, so it keeps index 0 ahead of
             // the rebuilt tabs.
-            TabPageAdvEx tabPageAdvSlavery = (TabPageAdvEx)_tabControlAdvEx.TabPages[0];
+            TabPageAdvEx firstTabPage = (TabPageAdvEx)_tabControlAdvEx.TabPages[0];
             _tabControlAdvEx.TabPages.Clear();
-            _tabControlAdvEx.TabPages.Add(tabPageAdvSlavery);
+            _tabControlAdvEx.TabPages.Add(firstTabPage);
 
             // Unlike the initial build, no table here is treated as the changes table, so every
             // table with rows gets the settings layout whatever its name.
@@ -316,19 +316,19 @@ namespace InfoPortalEX2
             Stream str = File.OpenRead(fileName);
             List<string> bloks = imageTools.ReadBloks(str);
             str.Close();
-            // beuSlave stays the untouched original; parsing the same block again gives an
+            // originalWords stays the untouched original; parsing the same block again gives an
             // independent list that receives the edits, so words no setting covers are copied as
             // they were.
-            List<Ushort> beuSlave = imageTools.str2ushorts(bloks[1]);
-            if (beuSlave != null && beuSlave.Count > 1)
+            List<Ushort> originalWords = imageTools.str2ushorts(bloks[1]);
+            if (originalWords != null && originalWords.Count > 1)
             {
-                List<Ushort> beuSlaveNew = imageTools.str2ushorts(bloks[1]);
+                List<Ushort> editedWords = imageTools.str2ushorts(bloks[1]);
                 List<Ushort> settingValuesUshorts = new List<Ushort>();
                 List<string> settingValuesStr = new List<string>();
 
                 // One slot per word of the block, indexed by word position; '-' marks a position
                 // for which no grid row supplied a value.
-                for (int i = 0; i < beuSlave.Count; i++)
+                for (int i = 0; i < originalWords.Count; i++)
                 {
                     settingValuesStr.Add("-");
                     settingValuesUshorts.Add(0);
@@ -413,7 +413,7 @@ namespace InfoPortalEX2
                         #region ***Вставляем числовое значение по месту***
 
                         // Result words go to consecutive positions from the setting's Position in
-                        // beuSlaveNew, e.g. a two-word result at Position 20 fills 20 and 21; an
+                        // editedWords, e.g. a two-word result at Position 20 fills 20 and 21; an
                         // empty result or one longer than five words leaves the original words in
                         // place, and a result running past the end of the list throws
                         // ArgumentOutOfRangeException.
@@ -424,15 +424,15 @@ namespace InfoPortalEX2
                                 settingValuesUshorts[index] = settingReult[0];
                                 System.Diagnostics.Debug.WriteLine("1 WORD" + "   " + "OLD" + ":" + "\t\t " + "Index: " + index.ToString());
 
-                                beuSlaveNew[index] = settingReult[0];
+                                editedWords[index] = settingReult[0];
                             }
                             else if (settingReult.Count == 2)
                             {
                                 settingValuesUshorts[index] = settingReult[0];
                                 settingValuesUshorts[index + 1] = settingReult[1];
                                 System.Diagnostics.Debug.WriteLine("2 WORD" + "   " + "OLD" + ":" + "\t\t " + "Index: " + index.ToString());
-                                beuSlaveNew[index] = settingReult[0];
-                                beuSlaveNew[index + 1] = settingReult[1];
+                                editedWords[index] = settingReult[0];
+                                editedWords[index + 1] = settingReult[1];
                             }
                             else if (settingReult.Count == 3)
                             {
@@ -440,9 +440,9 @@ namespace InfoPortalEX2
                                 settingValuesUshorts[index + 1] = settingReult[1];
                                 settingValuesUshorts[index + 2] = settingReult[2];
                                 System.Diagnostics.Debug.WriteLine("3 WORD" + "   " + "OLD" + ":" + "\t\t " + "Index: " + index.ToString());
-                                beuSlaveNew[index] = settingReult[0];
-                                beuSlaveNew[index + 1] = settingReult[1];
-                                beuSlaveNew[index + 2] = settingReult[2];
+                                editedWords[index] = settingReult[0];
+                                editedWords[index + 1] = settingReult[1];
+                                editedWords[index + 2] = settingReult[2];
                             }
                             else if (settingReult.Count == 4)
                             {
@@ -451,10 +451,10 @@ namespace InfoPortalEX2
                                 settingValuesUshorts[index + 1] = settingReult[2];
                                 settingValuesUshorts[index + 1] = settingReult[3];
                                 System.Diagnostics.Debug.WriteLine("4 WORD" + "   " + "OLD" + ":" + "\t\t " + "Index: " + index.ToString());
-                                beuSlaveNew[index] = settingReult[0];
-                                beuSlaveNew[index + 1] = settingReult[1];
-                                beuSlaveNew[index + 2] = settingReult[2];
-                                beuSlaveNew[index + 3] = settingReult[3];
+                                editedWords[index] = settingReult[0];
+                                editedWords[index + 1] = settingReult[1];
+                                editedWords[index + 2] = settingReult[2];
+                                editedWords[index + 3] = settingReult[3];
                             }
                             else if (settingReult.Count == 5)
                             {
@@ -464,11 +464,11 @@ namespace InfoPortalEX2
                                 settingValuesUshorts[index + 3] = settingReult[3];
                                 settingValuesUshorts[index + 4] = settingReult[4];
                                 System.Diagnostics.Debug.WriteLine("5 WORD" + "   " + "OLD" + ":" + "\t\t " + "Index: " + index.ToString());
-                                beuSlaveNew[index] = settingReult[0];
-                                beuSlaveNew[index + 1] = settingReult[1];
-                                beuSlaveNew[index + 2] = settingReult[2];
-                                beuSlaveNew[index + 3] = settingReult[3];
-                                beuSlaveNew[index + 4] = settingReult[4];
+                                editedWords[index] = settingReult[0];
+                                editedWords[index + 1] = settingReult[1];
+                                editedWords[index + 2] = settingReult[2];
+                                editedWords[index + 3] = settingReult[3];
+                                editedWords[index + 4] = settingReult[4];
                             }
                         }
 
@@ -489,20 +489,20 @@ namespace InfoPortalEX2
                 // Each word is formatted with 'x4', e.g. 10 becomes '000a' and 65535 becomes
                 // 'ffff', so the result has exactly four characters per word of the original
                 // block.
-                for (int i = 0; i < beuSlave.Count; i++)
+                for (int i = 0; i < originalWords.Count; i++)
                 {
-                    updateSettingsString += beuSlave[i].ToString("x4");
+                    updateSettingsString += originalWords[i].ToString("x4");
 
-                    updateSettingsStringBuilder.Append(beuSlaveNew[i].ToString("x4"));
+                    updateSettingsStringBuilder.Append(editedWords[i].ToString("x4"));
                 }
 
                 #endregion
 
                 bloks.Clear();
-                beuSlave.Clear();
-                beuSlaveNew.Clear();
+                originalWords.Clear();
+                editedWords.Clear();
 
-                // The returned string is built from beuSlaveNew, so it carries the re-encoded
+                // The returned string is built from editedWords, so it carries the re-encoded
                 // values.
                 return updateSettingsStringBuilder.ToString();
 
@@ -1312,7 +1312,7 @@ namespace InfoPortalEX2
 
                     Brush blackBrush = Brushes.Black;
                     // The quoted run is drawn with this blue brush; the other runs use black.
-                    Brush greenBrush = Brushes.Blue;
+                    Brush blueBrush = Brushes.Blue;
 
                     graphics.DrawString(part1, font, blackBrush, e.Inner.ClipBounds, format);
 
@@ -1322,7 +1322,7 @@ namespace InfoPortalEX2
                     SizeF sizePart1 = graphics.MeasureString(part1, font, e.Inner.ClipBounds.Location, StringFormat.GenericTypographic);
                     RectangleF clipRect2 = new RectangleF(e.Inner.ClipBounds.X + sizePart1.Width, e.Inner.ClipBounds.Y, e.Inner.ClipBounds.Width - sizePart1.Width, e.Inner.ClipBounds.Height);
 
-                    graphics.DrawString(part2, font, greenBrush, clipRect2, format);
+                    graphics.DrawString(part2, font, blueBrush, clipRect2, format);
 
                     SizeF sizePart2 = graphics.MeasureString(part1 + part2, font, e.Inner.ClipBounds.Location, StringFormat.GenericTypographic);
                     RectangleF clipRect3 = new RectangleF(e.Inner.ClipBounds.X + sizePart2.Width, e.Inner.ClipBounds.Y, e.Inner.ClipBounds.Width - sizePart2.Width, e.Inner.ClipBounds.Height);

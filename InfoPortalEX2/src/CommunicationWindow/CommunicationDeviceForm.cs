@@ -218,7 +218,7 @@ namespace InfoPortalEX2.CommunicationWindow
 				string text = (string)MainFormLink.Invoke(GetHeaderString) + ":";
 				text += (string)MainFormLink.Invoke(GetSettingsString);
 				text += ":.:.:.";
-				device.WriteSettings(text.ToString());
+				device.WriteSettings(text);
 			}
 		}
 
@@ -429,12 +429,12 @@ namespace InfoPortalEX2.CommunicationWindow
 			});
 			Device device = (Device)sender;
 			 // An empty folder setting falls back to the application's startup folder.
-			 string text = ((!(Properties.Settings.Default.FolderSavedSetting != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedSetting);
+			 string folder = ((!(Properties.Settings.Default.FolderSavedSetting != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedSetting);
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			// ShowDialog is wrapped in a delegate so Invoke can run it on the form's UI thread.
-			ShowSaveFileDialogInvoker method = saveFileDialog.ShowDialog;
+			ShowSaveFileDialogInvoker showDialog = saveFileDialog.ShowDialog;
 			saveFileDialog.Filter = "(*.UST)|*.UST";
-			saveFileDialog.InitialDirectory = text;
+			saveFileDialog.InitialDirectory = folder;
 			saveFileDialog.Title = CommunicationDeviceFormStrings.SaveFileDialogTitle_Setting;
 			if (device.Header == null)
 			{
@@ -448,7 +448,7 @@ namespace InfoPortalEX2.CommunicationWindow
 			}
 			if (ShowSaveFileDialogCheckBox.Checked)
 			{
-				if ((DialogResult)Invoke(method) != DialogResult.OK)
+				if ((DialogResult)Invoke(showDialog) != DialogResult.OK)
 				{
 					return;
 				}
@@ -478,18 +478,18 @@ namespace InfoPortalEX2.CommunicationWindow
 				// Without a dialog the default file name, with the .UST extension the dialog would
 				// add, is combined with the folder, and the save is abandoned when the result falls
 				// outside that folder.
-				string text2 = Path.Combine(text,  saveFileDialog.FileName + ".UST");
-				if (!IsInsideFolder(text, text2))
+				string filePath = Path.Combine(folder,  saveFileDialog.FileName + ".UST");
+				if (!IsInsideFolder(folder, filePath))
 				{
 					return;
 				}
 				device.SettingsStringBuilder.Append(":.:.:.");
-				StreamWriter streamWriter2 = new StreamWriter(text2);
+				StreamWriter streamWriter2 = new StreamWriter(filePath);
 				streamWriter2.Write(device.SettingsStringBuilder);
 				streamWriter2.Close();
 				if (LoadImageFile != null)
 				{
-					MainFormLink.Invoke(LoadImageFile, text2);
+					MainFormLink.Invoke(LoadImageFile, filePath);
 				}
 				if (ExecuteEvent_MouseMove != null)
 				{
@@ -514,16 +514,16 @@ namespace InfoPortalEX2.CommunicationWindow
 				ToolStripProgressBar.Value = ToolStripProgressBar.Maximum - 1;
 			});
 			Device device = (Device)sender;
-			 string text = ((!(Properties.Settings.Default.FolderSavedJournal != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedJournal);
+			 string folder = ((!(Properties.Settings.Default.FolderSavedJournal != "")) ? Application.StartupPath : Properties.Settings.Default.FolderSavedJournal);
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
-			ShowSaveFileDialogInvoker method = saveFileDialog.ShowDialog;
+			ShowSaveFileDialogInvoker showDialog = saveFileDialog.ShowDialog;
 			saveFileDialog.Filter = "(*.ARH)|*.ARH";
 			saveFileDialog.FileName = device.ArhiveFileNameFromDevice;
-			saveFileDialog.InitialDirectory = text;
+			saveFileDialog.InitialDirectory = folder;
 			saveFileDialog.Title = CommunicationDeviceFormStrings.SaveFileDialogTitle_Journal;
 			if (ShowSaveFileDialogCheckBox.Checked)
 			{
-				if ((DialogResult)Invoke(method) != DialogResult.OK)
+				if ((DialogResult)Invoke(showDialog) != DialogResult.OK)
 				{
 					return;
 				}
@@ -547,17 +547,17 @@ namespace InfoPortalEX2.CommunicationWindow
 			{
 				// The name comes from the device, so the combined path is checked against the
 				// folder before anything is written.
-				string text2 = Path.Combine(text, device.ArhiveFileNameFromDevice);
-				if (!IsInsideFolder(text, text2))
+				string filePath = Path.Combine(folder, device.ArhiveFileNameFromDevice);
+				if (!IsInsideFolder(folder, filePath))
 				{
 					return;
 				}
-				StreamWriter streamWriter2 = new StreamWriter(text2);
+				StreamWriter streamWriter2 = new StreamWriter(filePath);
 				streamWriter2.Write(device.ArhiveStringBuilder);
 				streamWriter2.Close();
 				if (LoadImageFile != null)
 				{
-					MainFormLink.Invoke(LoadImageFile, text2);
+					MainFormLink.Invoke(LoadImageFile, filePath);
 				}
 				if (ExecuteEvent_MouseMove != null)
 				{

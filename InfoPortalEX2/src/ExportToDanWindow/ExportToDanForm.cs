@@ -113,8 +113,8 @@ namespace InfoPortalEX2.ExportToDanWindow
         private void InitDanExporter()
         {
             danExporter = new DanExporter(_gridGroupingControl, _projectBlock);
-            danExporter.ExportCompleted += _bgwExportToDan_RunWorkerCompleted;
-            danExporter.ExportProgressChanged += _bgwExportToDan_ProgressChanged;
+            danExporter.ExportCompleted += danExporter_ExportCompleted;
+            danExporter.ExportProgressChanged += danExporter_ExportProgressChanged;
         }
 
         private void InitDateTimeComboBox()
@@ -143,12 +143,10 @@ namespace InfoPortalEX2.ExportToDanWindow
             cbEndDateTime.Enabled = false;
         }
 
-        private void _bgwExportToDan_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void danExporter_ExportCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                DanExporter exporter = (DanExporter)sender;
-
                 MessageBox.Show(e.Error.Message, ExportToOISWindowStrings.ExportError);
             }
             else if (e.Cancelled)
@@ -175,7 +173,7 @@ namespace InfoPortalEX2.ExportToDanWindow
             btnExportCancel.Enabled = false; 
         }
 
-        private void _bgwExportToDan_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void danExporter_ExportProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             if (progressBarAdv1.Maximum == 0)
             {

@@ -102,10 +102,8 @@ namespace InfoPortalEX2.ExportToOISWindow
         private void InitOisExporter()
         {
             this.oisExporter = new OisExporter(this._gridGroupingControl, this._projectBlock);
-            // The handlers carry bgw names but are subscribed to the exporter's own events, which
-            // give them their completion and progress arguments.
-            this.oisExporter.ExportCompleted += this._bgwExportToOIS_RunWorkerCompleted;
-            this.oisExporter.ExportProgressChanged += this._bgwExportToOIS_ProgressChanged;
+            this.oisExporter.ExportCompleted += this.oisExporter_ExportCompleted;
+            this.oisExporter.ExportProgressChanged += this.oisExporter_ExportProgressChanged;
         }
 
         private void InitDateTimeComboBox()
@@ -139,7 +137,7 @@ namespace InfoPortalEX2.ExportToOISWindow
         /// Handles three outcomes: error, cancel or success. In every case it re-enables the file
         /// start button and disables cancel.
         /// </summary>
-        private void _bgwExportToOIS_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void oisExporter_ExportCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
             {
@@ -164,7 +162,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             this.btnExportCancel.Enabled = false;
         }
 
-        private void _bgwExportToOIS_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void oisExporter_ExportProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Start clicks set Maximum to 0 as a marker. The first progress event then takes the
             // exporter's TotalPercentage, e.g. 250, and later events show text like "… 120 / 250".
@@ -280,7 +278,7 @@ namespace InfoPortalEX2.ExportToOISWindow
             this._endDateTime = (string)this.cbEndDateTime.SelectedItem;
             this.progressBarAdv1.Value = 0;
 
-            string connectionString = this.tbWebServiceUrl.Text.Trim();
+            string webServiceUrl = this.tbWebServiceUrl.Text.Trim();
 
             if (this._projectBlock != null && this._orionInfo == null)
             {
@@ -296,7 +294,7 @@ namespace InfoPortalEX2.ExportToOISWindow
                 this.btnExportCancel.Enabled = true;
                 this.progressBarAdv1.Maximum = 0;
                 this.oisExporter.IsExportToWebService = true;
-                this.oisExporter.WebServiceUrl = connectionString;
+                this.oisExporter.WebServiceUrl = webServiceUrl;
 
                 this.oisExporter.Start();
             }

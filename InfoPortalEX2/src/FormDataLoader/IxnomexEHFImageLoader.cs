@@ -91,7 +91,7 @@ namespace InfoPortalEX2.FormDataLoader
         /// Stays 0 until the settings page has been switched to its first inner tab, so that switch
         /// happens at most once per loader.
         /// </summary>
-        private int flg;
+        private int settingsTabSelected;
         public ARHIVE_INFO ArchiveInfo
         {
             get { return _arhiveInfo; }
@@ -129,14 +129,14 @@ namespace InfoPortalEX2.FormDataLoader
             FileName = fileName;
             _tabControlAdvEx = tabControlAdvEx;
             _tmrLoadCompleted.Interval = 1000;
-            _tmrLoadCompleted.Elapsed += _tmrAllCompleted_Elapsed;
+            _tmrLoadCompleted.Elapsed += _tmrLoadCompleted_Elapsed;
         }
 
         /// <summary>
         /// Each tick does nothing until the four completion flags are set; then it stops the timer,
         /// finishes the cross-page links on the UI thread and notifies the form.
         /// </summary>
-        private void _tmrAllCompleted_Elapsed(object source, ElapsedEventArgs e)
+        private void _tmrLoadCompleted_Elapsed(object source, ElapsedEventArgs e)
         {
             // Pool threads do not carry the UI culture, so the configured language is applied
             // before any localized work on this tick.
@@ -152,11 +152,11 @@ namespace InfoPortalEX2.FormDataLoader
                 foreach (TabPageAdv tp in _tabControlAdvEx.TabPages)
                 {
                     // Selects the first inner tab of the settings page only when the
-                    // settings-change view has rows; flg limits this to the first tick that finds
+                    // settings-change view has rows; settingsTabSelected limits this to the first tick that finds
                     // it.
-                    if (tp.Controls[0] is SettingsControl && _mixedDataViewsOR != null && _mixedDataViewsOR.SettingsChangesDataView.Table.Rows.Count > 0 && flg == 0)
+                    if (tp.Controls[0] is SettingsControl && _mixedDataViewsOR != null && _mixedDataViewsOR.SettingsChangesDataView.Table.Rows.Count > 0 && settingsTabSelected == 0)
                     {
-                        flg = 1;
+                        settingsTabSelected = 1;
                         _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
                             (tp.Controls[0] as SettingsControl).TabControlAdvEx.SelectedIndex = 0;
@@ -294,8 +294,7 @@ namespace InfoPortalEX2.FormDataLoader
             }
             catch (Exception ex)
             {
-                string str_error = ex.Message;
-                LoggerIP.Log.Error(str_error);
+                LoggerIP.Log.Error(ex.Message);
             }
             finally
             {
@@ -695,10 +694,10 @@ namespace InfoPortalEX2.FormDataLoader
                 zGraph.GroupingGrid = journalGroupingGrid;
                 zGraph.Dock = DockStyle.Fill;
 
-                TabPageAdv tabPageDiags = new TabPageAdv(InfoPortalEX2.LocalizationStringsResources.LoadImageFormStrings.TabPageName_Charts);
-                tabPageDiags.ImageIndex = 8;
-                tabPageDiags.Controls.Add(zGraph);
-                _tabControlAdvEx.TabPages.Add(tabPageDiags);
+                TabPageAdv tabPageCharts = new TabPageAdv(InfoPortalEX2.LocalizationStringsResources.LoadImageFormStrings.TabPageName_Charts);
+                tabPageCharts.ImageIndex = 8;
+                tabPageCharts.Controls.Add(zGraph);
+                _tabControlAdvEx.TabPages.Add(tabPageCharts);
             }));
         }
     }

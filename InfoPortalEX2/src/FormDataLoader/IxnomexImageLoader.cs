@@ -87,7 +87,7 @@ namespace InfoPortalEX2.FormDataLoader
     /// Turns 1 after the settings-changes tab has been inserted, so that a later tick never inserts
     /// it a second time.
     /// </summary>
-    private int flg;
+    private int settingsChangesTabAdded;
     public List<Thread> ListAllThread = new List<Thread>();
 
     /// <summary>
@@ -123,14 +123,14 @@ namespace InfoPortalEX2.FormDataLoader
         // A System.Timers.Timer has no synchronizing object here, so Elapsed runs off the UI
         // thread and every control access below goes through Invoke.
         _tmrLoadCompleted = new Timer { Interval = 2000 };
-        _tmrLoadCompleted.Elapsed += _tmrAllCompleted_Elapsed;
+        _tmrLoadCompleted.Elapsed += _tmrLoadCompleted_Elapsed;
     }
 
     /// <summary>
     /// Timer tick that finishes a load: once all loaders report done, it adds the settings-changes
     /// tab, links launches to the journal, raises LoadCompleted and frees the string blocks.
     /// </summary>
-    private void _tmrAllCompleted_Elapsed(object? source, System.Timers.ElapsedEventArgs e)
+    private void _tmrLoadCompleted_Elapsed(object? source, System.Timers.ElapsedEventArgs e)
     {
         // Timer ticks run on pool threads that do not inherit the UI culture, so the configured
         // language is applied before any localized string is read; an invalid culture name in
@@ -151,9 +151,9 @@ namespace InfoPortalEX2.FormDataLoader
             // Every tab page must hold at least one control, because Controls[0] is read without a
             // count check. The settings-changes tab is built only when that table has rows and
             // only once per loader.
-            if (page.Controls[0] is SettingsControl settingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && flg == 0)
+            if (page.Controls[0] is SettingsControl settingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && settingsChangesTabAdded == 0)
             {
-                flg = 1;
+                settingsChangesTabAdded = 1;
                 _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                 {
                     // Add settings changes tab
@@ -239,9 +239,9 @@ namespace InfoPortalEX2.FormDataLoader
             {
                 if (page.Controls[0] is SettingsControl settingsControl)
                 {
-                    if (_mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && flg == 0)
+                    if (_mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && settingsChangesTabAdded == 0)
                     {
-                        flg = 1;
+                        settingsChangesTabAdded = 1;
                         // Add settings changes tab
                         var tabPageAdvSettingsChanging = new TabPageAdvEx()
                         {
@@ -340,14 +340,13 @@ namespace InfoPortalEX2.FormDataLoader
         _lImageBlocks = new List<string>();
         StandartImage standartImage = new StandartImage();
         ImageTools imageTools = new ImageTools();
-        foreach (var btf in _beus.MixedBlocks)
+        foreach (Mixed mixed in _beus.MixedBlocks)
         {
-            Mixed mTemp = btf;
-            int type = mTemp.Type;
+            int type = mixed.Type;
             if (imageTools.LengthType(type, ImageTools.LenType.CRC) != -1)
             {
                 // Расчитываем сколько строк будет в журнале
-                standartImage.GetCountRows(_lImageBlocksBytes, type, mTemp, out _, out _, out int len, out int rows);
+                standartImage.GetCountRows(_lImageBlocksBytes, type, mixed, out _, out _, out int len, out int rows);
 
                 // When the journal fits in MaxOpenJournalRows, each byte block is cut into records
                 // of len bytes and every record that contains a zero byte is dropped. Larger
@@ -1008,7 +1007,7 @@ namespace InfoPortalEX2.FormDataLoader
                     {
                         // Clone copies only the schema of the first settings table; rows from the
                         // meter tables are imported into it.
-                        DataTable journalChangesDataViewsDataTable =
+                        DataTable metersDataTable =
                             _settingsDataViews.SettingsDataViewList[0].Table.Clone();
                         foreach (DataView dataView in _settingsDataViews.SettingsDataViewList)
                         {
@@ -1020,14 +1019,14 @@ namespace InfoPortalEX2.FormDataLoader
                             {
                                 foreach (DataRow dr in dataTable.Rows)
                                 {
-                                    journalChangesDataViewsDataTable.ImportRow(dr);
+                                    metersDataTable.ImportRow(dr);
                                 }
                             }
                         }
 
                         // The merged table has the counter name in column 1, the value in column 2
                         // and the units in column 3, which the local function reads.
-                        CreateDiagram_StartStop(journalChangesDataViewsDataTable);
+                        CreateDiagram_StartStop(metersDataTable);
                     }
                     else
                     {
@@ -1141,80 +1140,80 @@ namespace InfoPortalEX2.FormDataLoader
     // Scans the merged meter rows for the total work and total stop counters and passes the four
     // collected strings to the chart. Rows are checked in order, so a later matching row, or a
     // later rule in the same row, replaces an earlier value.
-    void CreateDiagram_StartStop(DataTable js)
+    void CreateDiagram_StartStop(DataTable metersTable)
     {
-        string MinutesWorkingInHourSite = "0";//Время работы-минут
-        string HourWorkingInHourSite = "0";//Время работы-часов
-        string MinutesStoppedInHourSite = "0";//Время простоя-минут
-        string HourStoppedInHourSite = "0";//Время простоя-часов
+        string workHours = "0";//Время работы-часов
+        string workMinutes = "0";//Время работы-минут
+        string stopHours = "0";//Время простоя-часов
+        string stopMinutes = "0";//Время простоя-минут
         // Column 1 is the counter name, column 2 its value and column 3 its units.
-        foreach (DataRow row in js.Rows)//поиск часов и минут для робота и простоя вычислителя.
+        foreach (DataRow row in metersTable.Rows)//поиск часов и минут для робота и простоя вычислителя.
         {
-            string a = row[1].ToString();
-            string a2 = row[2].ToString();
+            string counterName = row[1].ToString();
+            string counterValue = row[2].ToString();
             string units = row[3].ToString();
             // Name containing the work-time caption with hour units. A value with an hour marker
-            // becomes "h:m" through GetHoursMinutes; otherwise the raw value is kept and the hours
+            // becomes "h:m" through GetHoursMinutes; otherwise the raw value is kept and the minutes
             // string becomes "00".
-            if (a.Contains(LoadImageFormStrings.TotalWorkTimeCounters) && units.Contains(LoadImageFormStrings.HourShort))
+            if (counterName.Contains(LoadImageFormStrings.TotalWorkTimeCounters) && units.Contains(LoadImageFormStrings.HourShort))
             {
-                if (a2.Contains(LoadImageFormStrings.HourShort))
+                if (counterValue.Contains(LoadImageFormStrings.HourShort))
                 {
-                    MinutesWorkingInHourSite = IxnomexImageLoader.GetHoursMinutes(a2, LoadImageFormStrings.HourShort, LoadImageFormStrings.MinuteShort);
+                    workHours = IxnomexImageLoader.GetHoursMinutes(counterValue, LoadImageFormStrings.HourShort, LoadImageFormStrings.MinuteShort);
                 }
                 else
                 {
-                    // The value goes into the minutes string because it has no hour marker to
+                    // The value goes into the hours string whole because it has no hour marker to
                     // split on.
-                    MinutesWorkingInHourSite = a2;
-                    HourWorkingInHourSite = "00";
+                    workHours = counterValue;
+                    workMinutes = "00";
                 }
             }
-            if (a.Contains(LoadImageFormStrings.TotalStopTimeCounters) && units.Contains(LoadImageFormStrings.HourShort))
+            if (counterName.Contains(LoadImageFormStrings.TotalStopTimeCounters) && units.Contains(LoadImageFormStrings.HourShort))
             {
-                if (a2.Contains(LoadImageFormStrings.HourShort))
+                if (counterValue.Contains(LoadImageFormStrings.HourShort))
                 {
-                    MinutesStoppedInHourSite = IxnomexImageLoader.GetHoursMinutes(a2, LoadImageFormStrings.HourShort, LoadImageFormStrings.MinuteShort);
+                    stopHours = IxnomexImageLoader.GetHoursMinutes(counterValue, LoadImageFormStrings.HourShort, LoadImageFormStrings.MinuteShort);
                 }
                 else
                 {
-                    MinutesStoppedInHourSite = a2;
-                    HourStoppedInHourSite = "00";
+                    stopHours = counterValue;
+                    stopMinutes = "00";
                 }
             }
             // The remaining rules need an exact name match and route the raw value by the markers
             // in it and in the units.
-            if (a == LoadImageFormStrings.TotalWorkTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && a2.Contains(LoadImageFormStrings.HourFull))
+            if (counterName == LoadImageFormStrings.TotalWorkTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && counterValue.Contains(LoadImageFormStrings.HourFull))
             {
-                MinutesWorkingInHourSite = a2;
+                workHours = counterValue;
             }
-            if (a == LoadImageFormStrings.TotalStopTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && a2.Contains(LoadImageFormStrings.HourFull))
+            if (counterName == LoadImageFormStrings.TotalStopTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && counterValue.Contains(LoadImageFormStrings.HourFull))
             {
-                MinutesStoppedInHourSite = a2;
+                stopHours = counterValue;
             }
             // A value containing the short minute marker, with units that have no hour marker, is
-            // stored as the hours string.
-            if (a == LoadImageFormStrings.TotalWorkTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && a2.Contains(LoadImageFormStrings.MinuteShort))
+            // stored as the minutes string.
+            if (counterName == LoadImageFormStrings.TotalWorkTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && counterValue.Contains(LoadImageFormStrings.MinuteShort))
             {
-                HourWorkingInHourSite = a2;
+                workMinutes = counterValue;
             }
-            if (a == LoadImageFormStrings.TotalStopTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && a2.Contains(LoadImageFormStrings.MinuteShort))
+            if (counterName == LoadImageFormStrings.TotalStopTimeCounters && !units.Contains(LoadImageFormStrings.HourShort) && counterValue.Contains(LoadImageFormStrings.MinuteShort))
             {
-                HourStoppedInHourSite = a2;
+                stopMinutes = counterValue;
             }
             // With hour units and no minute marker in the value, the raw value replaces the
-            // minutes string, even after GetHoursMinutes set it in this row.
-            if (a == LoadImageFormStrings.TotalWorkTimeCounters && units.Contains(LoadImageFormStrings.HourShort) && !a2.Contains(LoadImageFormStrings.MinuteShort))
+            // hours string, even after GetHoursMinutes set it in this row.
+            if (counterName == LoadImageFormStrings.TotalWorkTimeCounters && units.Contains(LoadImageFormStrings.HourShort) && !counterValue.Contains(LoadImageFormStrings.MinuteShort))
             {
-                MinutesWorkingInHourSite = a2;
+                workHours = counterValue;
             }
-            if (a == LoadImageFormStrings.TotalStopTimeCounters && units.Contains(LoadImageFormStrings.HourShort) && !a2.Contains(LoadImageFormStrings.MinuteShort))
+            if (counterName == LoadImageFormStrings.TotalStopTimeCounters && units.Contains(LoadImageFormStrings.HourShort) && !counterValue.Contains(LoadImageFormStrings.MinuteShort))
             {
-                MinutesStoppedInHourSite = a2;
+                stopHours = counterValue;
             }
         }
         // Unmatched counters leave their strings at "0".
-        diagramsControl.CreateStartStopChart(_projectBlock, (ARHIVE_INFO)null, MinutesWorkingInHourSite, HourWorkingInHourSite, MinutesStoppedInHourSite, HourStoppedInHourSite);
+        diagramsControl.CreateStartStopChart(_projectBlock, (ARHIVE_INFO)null, workHours, workMinutes, stopHours, stopMinutes);
     }
     }
 
@@ -1670,8 +1669,7 @@ namespace InfoPortalEX2.FormDataLoader
             byte[] fileBytes = File.ReadAllBytes(_fileName);
             string fileText = Encoding.ASCII.GetString(fileBytes, 0, fileBytes.Length);
             // Consecutive separators yield no empty entries. Example: "AB.:C" gives "AB" and "C".
-            List<string> imageBlocks = fileText.Split(new char[] { '.', ':' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            return imageBlocks;
+            return fileText.Split(new char[] { '.', ':' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
         return null;
 
@@ -1727,9 +1725,7 @@ namespace InfoPortalEX2.FormDataLoader
         if (_fileName != null || _fileName == string.Empty)
         {
             // A settings file (.ust) holds only the header and the settings block.
-            List<List<byte>> allFileBytes = SplitArray(File.ReadAllBytes(this._fileName));
-
-            return allFileBytes;
+            return SplitArray(File.ReadAllBytes(this._fileName));
         }
         return null;
     }
@@ -1980,14 +1976,14 @@ namespace InfoPortalEX2.FormDataLoader
     /// <summary>
     /// Encoding.ASCII turns bytes above 127 into '?'.
     /// </summary>
-    internal static string GetAsciiString(List<byte> str1)
+    internal static string GetAsciiString(List<byte> bytes)
     {
-        return Encoding.ASCII.GetString(str1.ToArray());
+        return Encoding.ASCII.GetString(bytes.ToArray());
     }
 
-    internal static string GetAsciiString(byte[] str2)
+    internal static string GetAsciiString(byte[] bytes)
     {
-        return Encoding.ASCII.GetString(str2);
+        return Encoding.ASCII.GetString(bytes);
     }
 
     // Преобразование строки вида "<часы><маркер часов><минуты><маркер минут>" в "часы:минуты"

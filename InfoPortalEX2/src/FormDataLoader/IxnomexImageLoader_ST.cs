@@ -195,7 +195,7 @@ namespace InfoPortalEX2.FormDataLoader
             _tmrLoadCompleted = new System.Timers.Timer();
             _tmrLoadCompleted.Interval = 2000;
             // Subscribed here but not started; the worker starts it after it sets IsAllCompleted.
-            _tmrLoadCompleted.Elapsed += _tmrAllCompleted_Elapsed;
+            _tmrLoadCompleted.Elapsed += _tmrLoadCompleted_Elapsed;
         }
 
         #region СИГНАЛ О ЗАВЕРШЕНИИ ВСЕХ ПОТОКОВ
@@ -204,7 +204,7 @@ namespace InfoPortalEX2.FormDataLoader
         /// before starting the timer, so normally the first tick, about 2 s later, does the
         /// finishing work.
         /// </summary>
-        private void _tmrAllCompleted_Elapsed(object source, System.Timers.ElapsedEventArgs e)
+        private void _tmrLoadCompleted_Elapsed(object source, System.Timers.ElapsedEventArgs e)
         {
             if (_loadImageStates.IsAllCompleted)
             {
@@ -216,15 +216,15 @@ namespace InfoPortalEX2.FormDataLoader
                 foreach (TabPageAdv tp in _tabControlAdvEx.TabPages) 
                 {
                     // Runs only for the settings page, only when the change log has rows, and only
-                    // while flg is 0. The check runs on the timer thread before the Invoke.
-                    if (((Control)tp).Controls[0] is SettingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && flg == 0)
+                    // while settingsChangesTabAdded is 0. The check runs on the timer thread before the Invoke.
+                    if (tp.Controls[0] is SettingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0 && settingsChangesTabAdded == 0)
                     {
                         // Set before the Invoke so no later pass of the loop can add a second
                         // change-log sub-tab.
-                        flg = 1;
+                        settingsChangesTabAdded = 1;
                         _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
-                            SettingsControl sc_i = ((Control)tp).Controls[0] as SettingsControl;
+                            SettingsControl sc_i = tp.Controls[0] as SettingsControl;
                             // The sub-tab's text, name and grid Tag all use the change-log table
                             // name.
                             TabPageAdvEx tpAdvEx = new TabPageAdvEx();
@@ -247,11 +247,11 @@ namespace InfoPortalEX2.FormDataLoader
                     // Done here rather than in CreateInvokeLaunchesTabPage because the journal
                     // view is complete only after the mixed load, which comes before the launches
                     // stage.
-                    if (((Control)tp).Controls[0] is LaunchesControl) 
+                    if (tp.Controls[0] is LaunchesControl) 
                     {
                         _tabControlAdvEx.Invoke(new MethodInvoker(() =>
                         {
-                            ((((Control)tp).Controls[0] as LaunchesControl)).AssociateDateTimeWithJournal_IXNOMEX(_mixedDataViews.JournalDataView);
+                            ((tp.Controls[0] as LaunchesControl)).AssociateDateTimeWithJournal_IXNOMEX(_mixedDataViews.JournalDataView);
                         }));
                     }
                 }
@@ -448,8 +448,7 @@ namespace InfoPortalEX2.FormDataLoader
                 {
                     // Column 1 of the last journal row, cast to DateTime, becomes ReadDateKSU. For
                     // example, a last row stamped 12:40 gives a read date of 12:40.
-                    DateTime dt = (DateTime)_mixedDataViews.JournalDataView.Table.Rows[_mixedDataViews.JournalDataView.Table.Rows.Count - 1][1];
-                    _projectBlock.ImHead.ReadDateKSU = dt;
+                    _projectBlock.ImHead.ReadDateKSU = (DateTime)_mixedDataViews.JournalDataView.Table.Rows[_mixedDataViews.JournalDataView.Table.Rows.Count - 1][1];
                 }
                 _loadImageStates.IsMixedCompleted = true;
                 LoggerIP.Log.Info("ARH LoadMixedDataViewsAV TIME: " + (DateTime.Now - dtLog).ToString());
@@ -1322,6 +1321,6 @@ namespace InfoPortalEX2.FormDataLoader
         /// 0 until the first settings change log is inserted. It then stays 1, so a loader instance
         /// adds that sub-tab at most once.
         /// </summary>
-        private int flg = 0;
+        private int settingsChangesTabAdded = 0;
     }
 }

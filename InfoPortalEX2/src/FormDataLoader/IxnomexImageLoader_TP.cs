@@ -156,20 +156,20 @@ namespace InfoPortalEX2.FormDataLoader
 			// its handler must use Invoke for UI work.
 			_tmrLoadCompleted = new System.Timers.Timer();
 			_tmrLoadCompleted.Interval = 2000;
-			_tmrLoadCompleted.Elapsed += _tmrAllCompleted_Elapsed;
+			_tmrLoadCompleted.Elapsed += _tmrLoadCompleted_Elapsed;
 		}
 		/// <summary>
 		/// Set to 1 once the settings-changes tab has been inserted and not reset anywhere in this
 		/// class, so that tab is added at most once per loader instance even if the final steps run
 		/// again.
 		/// </summary>
-		int flg;
+		int settingsChangesTabAdded;
 		/// <summary>
 		/// Обработчик таймера завершения загрузки.
 		/// </summary>
 		/// <param name="source">The source of the event.</param>
 		/// <param name="e">The <see cref="System.Timers.ElapsedEventArgs"/> instance containing the event data.</param>
-		private void _tmrAllCompleted_Elapsed(object source, ElapsedEventArgs e)
+		private void _tmrLoadCompleted_Elapsed(object source, ElapsedEventArgs e)
 		{
 			// Timer callbacks run on pool threads, so the culture is set from the Language setting
 			// before any localized text or date formatting is used.
@@ -191,9 +191,9 @@ namespace InfoPortalEX2.FormDataLoader
 				foreach (TabPageAdv tp in pages)
 				{
 					//Добавление вкладки изменения настроек
-					if (tp.Controls[0] is SettingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0&&flg==0)
+					if (tp.Controls[0] is SettingsControl && _mixedDataViews.SettingsChangesDataView.Table.Rows.Count > 0&&settingsChangesTabAdded==0)
 					{
-						flg=1;
+						settingsChangesTabAdded=1;
 						// Invoke runs the delegate on the UI thread and blocks this pool thread
 						// until it returns, so the steps below happen in order.
 						_tabControlAdvEx.Invoke( new MethodInvoker
@@ -291,12 +291,12 @@ namespace InfoPortalEX2.FormDataLoader
 			Process currentProc;
 			currentProc = Process.GetCurrentProcess();
             
-			double memMB;
+			double memKB;
 			// WorkingSet64 is in bytes, and the integer division by 1000 happens before the value
 			// is stored as a double, so the logged figure is a whole number.
-			memMB = currentProc.WorkingSet64 / 1000L;
+			memKB = currentProc.WorkingSet64 / 1000L;
 
-			LoggerIP.Log.Info("ARH GetImageHead() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memMB.ToString());
+			LoggerIP.Log.Info("ARH GetImageHead() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memKB.ToString());
             
 			_dt = DateTime.Now;
             
@@ -310,9 +310,9 @@ namespace InfoPortalEX2.FormDataLoader
 			// is built.
 			_tabControlAdvEx.Tag = _projectBlock;
             
-			memMB = currentProc.WorkingSet64 / 1000L;
+			memKB = currentProc.WorkingSet64 / 1000L;
 
-			LoggerIP.Log.Info("ARH GetProjectBlock() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memMB.ToString());
+			LoggerIP.Log.Info("ARH GetProjectBlock() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memKB.ToString());
             
 			_dt = DateTime.Now;
             
@@ -324,9 +324,9 @@ namespace InfoPortalEX2.FormDataLoader
 				return false;
 			}
             
-			memMB = currentProc.WorkingSet64 / 1000L;
+			memKB = currentProc.WorkingSet64 / 1000L;
 
-			LoggerIP.Log.Info("ARH GetImageBlocks() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memMB.ToString());
+			LoggerIP.Log.Info("ARH GetImageBlocks() TIME: " + (DateTime.Now - _dt).ToString() + " MEM: " + memKB.ToString());
             
 			_dt = DateTime.Now;
             
@@ -336,10 +336,10 @@ namespace InfoPortalEX2.FormDataLoader
 
 			ARH_JournalBlockInfo selectedJournalBlockInfo = null;
             
-			memMB = currentProc.WorkingSet64 / 1000L;
+			memKB = currentProc.WorkingSet64 / 1000L;
 
 			LoggerIP.Log.Info("ARH GetJournalBlockPartsByMaxRowsCount() TIME: " + (DateTime.Now - _dt).ToString() +
-			                  " MEM: " + memMB.ToString());
+			                  " MEM: " + memKB.ToString());
             
 			// When the list is null no dialog is shown, and the journal work item receives a null
 			// selection.
@@ -468,14 +468,13 @@ namespace InfoPortalEX2.FormDataLoader
 				 	else
 				 	{
 				 		// Время последней считанной записи в журнале будет время из заголовка
-				 		DateTime _lastJournalReadTime = (DateTime)_mixedDataViews.JournalDataView.Table.Rows[_mixedDataViews.
+				 		// Column 1 of the last journal row must hold a DateTime for this cast to
+				 		// succeed.
+				 		_projectBlock.ImHead.ReadDateKSU = (DateTime)_mixedDataViews.JournalDataView.Table.Rows[_mixedDataViews.
 				 		                                                                                     JournalDataView
 				 		                                                                                     .Table.Rows.
 				 		                                                                                     Count - 1]
 				 			[1];
-				 		// Column 1 of the last journal row must hold a DateTime for this cast to
-				 		// succeed.
-				 		_projectBlock.ImHead.ReadDateKSU = _lastJournalReadTime;
 				 	}
 				 	// Set after the views are filled but before the tabs below are built. The
 				 	// timer starts only after the last of these tabs, so completion cannot be

@@ -130,7 +130,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         /// groupingGrid must already be set here, because SetupColumnsNames reads its
         /// TableDescriptor.
         /// </summary>
-        private void SetAndAddFilterForm_Load(object sender, EventArgs e)
+        private void EditAndChangeFilterForm_Load(object sender, EventArgs e)
         {
             SetupColumnsNames();
         }
@@ -381,7 +381,7 @@ namespace InfoPortalEX2.UserFilterMasterWindow
         /// Add and Delete also set OK from the list. The form's MouseMove fires only while the
         /// pointer is over the form's own surface, not over its child controls.
         /// </summary>
-        private void SetAndAddFilterForm_MouseMove(object sender, MouseEventArgs e)
+        private void EditAndChangeFilterForm_MouseMove(object sender, MouseEventArgs e)
         {
             if (ConditionsFilterListView.Items.Count == 0)
             {
@@ -564,8 +564,8 @@ namespace InfoPortalEX2.UserFilterMasterWindow
             this.Controls.Add(this.CoumnNameGroupBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "EditAndChangeFilterForm";
-            this.Load += new System.EventHandler(this.SetAndAddFilterForm_Load);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SetAndAddFilterForm_MouseMove);
+            this.Load += new System.EventHandler(this.EditAndChangeFilterForm_Load);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.EditAndChangeFilterForm_MouseMove);
             this.CoumnNameGroupBox.ResumeLayout(false);
             this.CoumnNameGroupBox.PerformLayout();
             this.ResumeLayout(false);
