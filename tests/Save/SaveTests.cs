@@ -246,6 +246,27 @@ namespace Tests.Save
             });
         }
 
+        /// <summary>
+        /// The user filters file is read back when it holds the filter lists alone; a file that holds
+        /// any other type is refused, and nothing of it is built.
+        /// </summary>
+        [Fact]
+        public void FiltersFileWithAnotherTypeIsRefused()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                var filters = new System.Collections.Hashtable { { "sample_isa1234.xml", new List<FilterInfo> { new FilterInfo { FilterName = "Мой фильтр" } } } };
+                HashTableSerializer.BinaryFormatterSerialize(filters, file);
+                Assert.Equal("Мой фильтр", ((List<FilterInfo>)HashTableSerializer.BinaryFormatterDeserialize(file)["sample_isa1234.xml"])[0].FilterName);
+
+                filters["other.xml"] = new System.Collections.ArrayList { new Version(1, 0) };
+                HashTableSerializer.BinaryFormatterSerialize(filters, file);
+                Assert.Null(HashTableSerializer.BinaryFormatterDeserialize(file));
+            }
+            finally { File.Delete(file); }
+        }
+
         /// <summary>A settings file has no journal: saving the journal view there leaves nothing to save and fails on nothing.</summary>
         [Fact]
         public void JournalViewSaveOnASettingsFileDoesNothing()

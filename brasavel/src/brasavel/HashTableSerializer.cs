@@ -30,7 +30,7 @@ namespace brasavel
                 FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 try
                 {
-                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new ConfigsFileBinder() };
                     hashTable = (Hashtable)binaryFormatter.Deserialize(fileStream);
                 }
                 catch (SerializationException)
@@ -44,6 +44,23 @@ namespace brasavel
                 return hashTable;
             }
             return hashTable;
+        }
+
+        /// <summary>
+        /// Lets the reader build only the types that the files written here hold: a table of
+        /// configuration names with filter lists, row colours or visible columns. Any other type
+        /// refuses the file.
+        /// </summary>
+        class ConfigsFileBinder : SerializationBinder
+        {
+            static readonly Type[] allowedTypes = { typeof(Hashtable), typeof(string), typeof(System.Collections.Generic.List<string>), typeof(System.Collections.Generic.List<string[]>), typeof(FilterButtonsControl.FilterInfo), typeof(System.Collections.Generic.List<FilterButtonsControl.FilterInfo>), typeof(ColoringRows.ColorRows), typeof(System.Drawing.Color) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(allowedTypes, type) < 0) throw new SerializationException(typeName);
+                return type;
+            }
         }
     }
 }
