@@ -98,6 +98,32 @@ namespace Tests.DataTabs
         }
 
         /// <summary>
+        /// A ticked trend whose table is marked for RMS is drawn with its RMS line, at the root of
+        /// the sum of its rounded squares over the count less one (Y values 3 and 4: 5).
+        /// </summary>
+        [Fact]
+        public void FastTrendRmsLineIsTheRootOfTheSquaresOverCountLessOne()
+        {
+            var table = new DataTable("Ia") { Namespace = "yes" };
+            foreach (string column in new[] { "a", "b", "c" }) table.Columns.Add(column);
+            table.Columns.Add("x", typeof(int));
+            table.Columns.Add("y", typeof(double));
+            table.Rows.Add(null, null, null, 1, 3.0);
+            table.Rows.Add(null, null, null, 2, 4.0);
+            var trends = new DataSet();
+            trends.Tables.Add(table);
+
+            using (var chart = new brasavel.FastTrendGraphControl.FTZGraphControl())
+            {
+                chart.CreateGraphFastTrends(new image.DataForFastTrends(new DateTime(2024, 5, 14), trends), "Ia");
+                Ui.Field<CheckedListBox>(chart, "CurveVisibleCheckedListBox").SetItemChecked(0, true);
+
+                CurveItem rms = chart.zg1.GraphPane.CurveList["Ia_RMS"];
+                Assert.Equal(new[] { 5.0, 5.0 }, Enumerable.Range(0, rms.Points.Count).Select(i => rms.Points[i].Y));
+            }
+        }
+
+        /// <summary>
         /// The daily page of the electricity meter tab lists the daily counters and draws them as
         /// bars, one cluster per day.
         /// </summary>

@@ -187,7 +187,7 @@ namespace brasavel.FastTrendGraphControl
                 
                 if (dt.Namespace.Contains("yes") && dt.Rows.Count > 0)
                 {
-                    mean = Math.Round(sum/dt.Rows.Count - 1, MidpointRounding.AwayFromZero);
+                    mean = Math.Round(sum/(dt.Rows.Count - 1), MidpointRounding.AwayFromZero);
                     rms = Math.Round(Math.Sqrt(mean), MidpointRounding.AwayFromZero);
                     listpoints[number + 1].Add(listpoints[number][0].X, rms);
                     listpoints[number + 1].Add(listpoints[number][listpoints[number].Count - 1].X, rms);

@@ -262,10 +262,9 @@ namespace brasavel.FastTrendGraphControl
 
                 if (dt.Namespace.Contains("yes") && dt.Rows.Count > 0)
                 {
-                    // Worked example with Y values 3 and 4: dispers is 9 + 16 = 25, then 25 / 2 -
-                    // 1 = 11.5 rounds away from zero to 12, whose square root 3.46 rounds to 3, so
-                    // the RMS line sits at Y = 3. Division binds before the subtraction of 1.
-                    double dsp = Math.Round(Math.Sqrt(Math.Round(dispers / dt.Rows.Count - 1, MidpointRounding.AwayFromZero)), MidpointRounding.AwayFromZero);
+                    // Worked example with Y values 3 and 4: dispers is 9 + 16 = 25, then 25 / (2 -
+                    // 1) = 25, whose square root 5 is where the RMS line sits.
+                    double dsp = Math.Round(Math.Sqrt(Math.Round(dispers / (dt.Rows.Count - 1), MidpointRounding.AwayFromZero)), MidpointRounding.AwayFromZero);
                     // Draws the RMS as a flat two-point line from the first to the last X of the
                     // sorted main list.
                     listPointPair[count + 1].Add(listPointPair[count][0].X, dsp);
