@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +57,24 @@ namespace Tests.DataTabs
 
                 Assert.Equal(Color.Blue, a.Journal.GroupingGrid.TableControl.GetTableViewStyleInfo(4 + 1, 3).TextColor);
             });
+        }
+
+        /// <summary>
+        /// An operator setting change of an Orion journal (record type 3, marked #000080) gets the
+        /// operator setting background.
+        /// </summary>
+        [Fact]
+        public void OrionOperatorSettingChangeGetsItsBackground()
+        {
+            string orion = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "orion");
+            string archive = Path.Combine(orion, "operator.ehf");
+            File.WriteAllText(archive, File.ReadAllText(Path.Combine(orion, "sample.ehf")).Replace("T1 = 30 #0000FF", "T1 = 30 #000080"));
+            try
+            {
+                OpenedArchive.Run("orion/operator.ehf", a =>
+                    Assert.Equal(a.Journal.colorRows.ChangOperatorSettingColor, a.Journal.GroupingGrid.TableControl.GetTableViewStyleInfo(4 + 2, 3).BackColor));
+            }
+            finally { File.Delete(archive); }
         }
 
         /// <summary>

@@ -394,7 +394,7 @@ namespace brasavel
                             {
                                 e.Style.BackColor = colorRows.ChangeRemoteSettingColor;
                             }
-                            if (value.IDR_Record == 4 && value.ColorArgb == ColorTranslator.FromHtml("#000080").ToArgb())
+                            if (value.IDR_Record == 3 && value.ColorArgb == ColorTranslator.FromHtml("#000080").ToArgb())
                             {
                                 e.Style.BackColor = colorRows.ChangOperatorSettingColor;
                             }

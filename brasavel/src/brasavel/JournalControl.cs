@@ -519,7 +519,7 @@ namespace brasavel
                         {
                             if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#ffff00").ToArgb()) e.Style.BackColor = colorRows.ChangeRemoteSettingColor;
                         }
-                        if (statusValue.IDR_Record.Equals(4))
+                        if (statusValue.IDR_Record.Equals(3))
                         {
                             if (statusValue.ColorArgb == ColorTranslator.FromHtml(@"#000080").ToArgb()) e.Style.BackColor = colorRows.ChangOperatorSettingColor;
                         }
