@@ -446,7 +446,7 @@ namespace brasavel.LocalizationStringsResources {
         
         internal static string START {
             get {
-                return ResourceManager.GetString("Run", resourceCulture);
+                return ResourceManager.GetString("Start", resourceCulture);
             }
         }
         
