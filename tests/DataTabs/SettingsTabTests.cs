@@ -46,5 +46,26 @@ namespace Tests.DataTabs
                 view.EndEdit();
             });
         }
+
+        /// <summary>
+        /// The parameters tab of an archive lists its parameters by cell address.
+        /// </summary>
+        [Fact]
+        public void ArchiveParametersAreListedByAddress()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                var parameters = a.Page<brasavel.ParametersGridControl.ParametersControl>().Controls[0];
+                a.Tabs.SelectedTab = a.Page<brasavel.ParametersGridControl.ParametersControl>();
+                a.Pump(100);
+                var grid = Tests.Service.Ui.Field<GridGroupingControl>(parameters, "_gridGroupingControl");
+                const string address = "Адрес ячейки";
+
+                ((DataView)grid.DataSource).Table.Rows[0][address] = "00020";
+                a.Pump(100);
+
+                Assert.Equal(new[] { "00011", "00012", "00020" }, grid.Table.FilteredRecords.Select(r => r.GetValue(address).ToString()));
+            });
+        }
     }
 }

@@ -84,11 +84,10 @@ namespace brasavel.ParametersGridControl
 
 
         /// <summary>
-        /// Both handled modes bind dataView, store its table name in Tag and apply the same grid
-        /// setup; they differ only in which static handler receives column-resize events. For any
-        /// other mode the grid stays unbound. In the two handled modes dataView must not be null,
-        /// because its Table is dereferenced. BeginUpdate and EndUpdate batch all the setup into a
-        /// single repaint.
+        /// Both handled modes bind dataView, store its table name in Tag and apply their own grid
+        /// setup and column-resize handler. For any other mode the grid stays unbound. In the two
+        /// handled modes dataView must not be null, because its Table is dereferenced. BeginUpdate
+        /// and EndUpdate batch all the setup into a single repaint.
         /// </summary>
         public ParametersControl(ControlMode controlMode, DataView dataView, ProjectBlock projectBlock)
         {
@@ -100,7 +99,7 @@ namespace brasavel.ParametersGridControl
                 // Keeps the bound table's name with the grid, so code holding only the grid can
                 // tell which table it shows.
                 _gridGroupingControl.Tag = dataView.Table.TableName;
-                InitGroupingGrid_IxnomexEHF();
+                InitGroupingGrid_IxnomexARH();
                 _gridGroupingControl.TableControlResizingColumns += IxnomexParametersGridHandlers.GridGroupingControl_TableControlResizingColumns;
             }
             if (controlMode == ControlMode.IXNOMEX_EHF)
@@ -384,9 +383,8 @@ namespace brasavel.ParametersGridControl
         }
 
         /// <summary>
-        /// Expects at least four columns, including one named "Index" that is hidden and one named
-        /// "Адрес\n ячейки" used for sorting. These names must match the table's column names
-        /// exactly, including the line break.
+        /// Expects at least four columns, among them the cell address column, used for sorting; a
+        /// column named "Index", where there is one, is hidden.
         /// </summary>
         void InitGroupingGrid_IxnomexARH()
         {
@@ -451,7 +449,7 @@ namespace brasavel.ParametersGridControl
             _gridGroupingControl.TableModel.CellModels.Add("MyFilterCell", filterBarCellModel);
             _gridGroupingControl.Appearance.FilterBarCell.CellType = "MyFilterCell";
             // Rows are ordered by cell address, ascending.
-            _gridGroupingControl.TableDescriptor.SortedColumns.Add("Адрес\n ячейки", ListSortDirection.Ascending);
+            _gridGroupingControl.TableDescriptor.SortedColumns.Add(LocalizationStringsResources.FileImageStrings.ColumnName_CellAddress, ListSortDirection.Ascending);
 
             //Подгоняем высоту строк для отображения всех надписей
             _gridGroupingControl.TableModel.RowHeights.ResizeToFit(GridRangeInfo.Table());
