@@ -42,6 +42,34 @@ namespace Tests.DataTabs
         }
 
         /// <summary>
+        /// "Show all" on the launch chart's menu shows the range of the launch charted last, not of
+        /// the first.
+        /// </summary>
+        [Fact]
+        public void DefaultRangeIsThatOfTheLaunchChartedLast()
+        {
+            OpenedArchive.Run("orion/sample.ehf", a =>
+            {
+                var launches = (LaunchesControl)a.Page<LaunchesControl>().Controls[0];
+                a.Tabs.SelectedTab = a.Page<LaunchesControl>();
+                a.Pump(50);
+                ZGraph chart = a.Find<ZGraph>(launches).Single();
+                Func<int, double[]> defaultRange = row =>
+                {
+                    a.Click(launches.GroupingControl, row, 2);
+                    a.Find<CheckedListBox>(chart).Single().SetItemChecked(0, true);
+                    Ui.Call(chart, "tspDefaultRange_Click", null, EventArgs.Empty);
+                    Scale x = a.Find<ZedGraphControl>(chart).Single().MasterPane.PaneList[0].XAxis.Scale;
+                    return new[] { x.Min, x.Max };
+                };
+
+                double[] first = defaultRange(4), second = defaultRange(5);
+
+                Assert.True(second[0] > first[1], string.Join(" ", first) + " / " + string.Join(" ", second));
+            });
+        }
+
+        /// <summary>
         /// A click on a note of the filtered dynamograms list shows its values and chart.
         /// </summary>
         [Fact]

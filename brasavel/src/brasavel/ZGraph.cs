@@ -5,10 +5,10 @@
  * drop-down menu item, and a matching entry is added to CurveVisibleCheckedListBox. A curve
  * reaches a pane only when OnMenuClick toggles it, either from the menu or from the list's
  * ItemCheck handler. The menu and the list stay index-aligned: two fixed entries come first in
- * each, then one entry per curve in the same order. Builders also append the data's X extent to
- * XAxisMaxMinValue, and the range commands, the double-click cursor, the zoom guard, the smoothing
- * and width controls and image export all act on whatever panes the MasterPane holds at that
- * moment.
+ * each, then one entry per curve in the same order. Builders also store the data's X extent in
+ * XAxisMaxMinValue in place of the last, and the range commands, the double-click cursor, the
+ * zoom guard, the smoothing and width controls and image export all act on whatever panes the
+ * MasterPane holds at that moment.
  */
 using System;
 using System.Collections.Generic;
@@ -46,8 +46,8 @@ namespace brasavel
         /// <summary>
         /// Holds X extents as XL dates, which count days as doubles. SetDefaultVisibleRange and the
         /// range dialogs read element 0 as the maximum and element 1 as the minimum, so every
-        /// builder appends the larger value first. Builders only ever append, so these readers see
-        /// the first pair that was stored.
+        /// builder appends the larger value first. Each builder clears it first, so these readers
+        /// see the pair of the chart built last.
         /// </summary>
         private List<double> XAxisMaxMinValue = new List<double>();
         /// <summary>
@@ -500,6 +500,7 @@ namespace brasavel
                 // Each list is sorted in place by X so that its points run left to right in time.
                 list.Sort(SortType.XValues);
             }
+            XAxisMaxMinValue.Clear();
             if (lists.Count != 0)
             {
                 // The extent comes from the first curve only: its first and last non-missing
@@ -712,6 +713,7 @@ namespace brasavel
                 // and latest points.
                 list.Sort(SortType.XValues);
             }
+            XAxisMaxMinValue.Clear();
             if (lists.Count != 0)
             {
                 double minX = 0; double maxX = 0;
@@ -993,6 +995,7 @@ namespace brasavel
                 // Sorting moves the (MaxValue, MaxValue) placeholders to the end of each list.
                 list.Sort(SortType.XValues);
             }
+            XAxisMaxMinValue.Clear();
             if (lists.Count != 0)
             {
                 double minX = 0; double maxX = 0;
@@ -1241,6 +1244,7 @@ namespace brasavel
             // The extent is taken from every list that holds more than one point with a real X:
             // the smallest first X and the largest last X after sorting. The first qualifying list
             // seeds both values, and if none qualifies both stay 0. max is appended before Min.
+            XAxisMaxMinValue.Clear();
             if (lists.Count != 0)
             {
                 // Находим мин и макс значение графиков и записываем в список max и min value
@@ -1508,6 +1512,7 @@ namespace brasavel
             {
                 list.Sort(SortType.XValues);
             }
+            XAxisMaxMinValue.Clear();
             if (lists.Count != 0)
             {
                 double minX = 0; double maxX = 0;
