@@ -90,6 +90,91 @@ namespace Tests.Brasavel
             Assert.Contains(errors.Errors, e => e.TError == ErrorDescription.ErrorType.Error && e.Error.Contains("Быстрые тренды: блок 4"));
         }
 
+        /// <summary>The data blocks of the sample archive (header block dropped).</summary>
+        static List<string> SampleBlocks()
+        {
+            using (FileStream fs = File.OpenRead(Data("arh", "sample.arh")))
+            {
+                new ImageHead(fs);
+                List<string> blocks = new ImageTools().ReadBloks(fs);
+                blocks.RemoveAt(0);
+                return blocks;
+            }
+        }
+
+        /// <summary>
+        /// Makes the sample journal a type 3 journal: each 8-word record gets its checksum word
+        /// appended; the record numbered bad gets a wrong one.
+        /// </summary>
+        static void AsType3Journal(Beus beus, List<string> blocks, int bad = -1)
+        {
+            var tools = new ImageTools();
+            var text = new StringBuilder();
+            for (int r = 0; r * 32 < blocks[1].Length; r++)
+            {
+                string record = blocks[1].Substring(r * 32, 32);
+                ushort crc = tools.CRC16(tools.str2ushorts(record), 0, 8);
+                text.Append(record).Append((r == bad ? crc ^ 1 : crc).ToString("X4"));
+            }
+            blocks[1] = text.ToString();
+            beus.MixedBlocks[0].Type = 3;
+        }
+
+        /// <summary>
+        /// The older journal loader drops a record that fails its checksum instead of loading the
+        /// record before it a second time, and skips a block whose position is not in the archive.
+        /// </summary>
+        [Fact]
+        public void OlderJournalLoaderSkipsBadRecordsAndMissingBlocks()
+        {
+            Beus beus = SampleConfiguration();
+            List<string> blocks = SampleBlocks();
+            AsType3Journal(beus, blocks, bad: 3);
+            ErrorList errors = new ErrorList();
+            StandartImage image = new StandartImage { MaxCountMixedJournalRow = 1000 };
+            MixedDataViews journal = image.CreateMixedDataViewsShemeAV(beus, blocks, ref errors);
+            image.LoadMixedDataViewsAV1(beus, journal, blocks, ref errors, null);
+
+            DataTable rows = journal.JournalDataView.Table;
+            Assert.Equal(7, rows.Rows.Count);
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 0, 20), rows.Rows[2][1]);
+            Assert.Equal("Door open", rows.Rows[3][2].ToString());
+            Assert.Empty(journal.SettingsChangesDataView.Table.Rows);
+
+            errors = new ErrorList();
+            journal = image.CreateMixedDataViewsShemeAV(beus, blocks, ref errors);
+            beus.MixedBlocks[0].Position = blocks.Count;
+            image.LoadMixedDataViewsAV1(beus, journal, blocks, ref errors, null);
+            Assert.Empty(journal.JournalDataView.Table.Rows);
+            Assert.Contains(errors.Errors, e => e.TError == ErrorDescription.ErrorType.UnSupported);
+        }
+
+        /// <summary>
+        /// The older journal splitter gives the same parts as the current one: the last part ends
+        /// after its last record, so loading it gives all its records, and each part's start date
+        /// is read from its first record.
+        /// </summary>
+        [Fact]
+        public void OlderJournalSplitterGivesWholePartsWithTheirDates()
+        {
+            Beus beus = SampleConfiguration();
+            List<string> blocks = SampleBlocks();
+            AsType3Journal(beus, blocks);
+            ErrorList errors = new ErrorList();
+            StandartImage image = new StandartImage();
+            List<ARH_JournalBlockInfo> parts = image.GetJournalBlockPartsByMaxRowsCount(beus, blocks, 3, ref errors);
+            List<ARH_JournalBlockInfo> olderParts = image.GetJournalBlockPartsByMaxRowsCount1(beus, blocks, 3, ref errors);
+
+            Assert.Equal(3, parts.Count);
+            Assert.Equal(parts.Select(p => (p.StartPosition, p.EndPosition, p.StartDateTime)),
+                olderParts.Select(p => (p.StartPosition, p.EndPosition, p.StartDateTime)));
+            Assert.Equal(new DateTime(2024, 5, 14, 8, 4, 0), olderParts[2].StartDateTime);
+
+            MixedDataViews journal = image.CreateMixedDataViewsShemeAV(beus, blocks, ref errors);
+            image.LoadMixedDataViewsAV(beus, journal, blocks, ref errors, olderParts[2]);
+            Assert.Equal(new[] { "000007", "000008" }, journal.JournalDataView.Table.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+        }
+
         [Fact]
         public void HeaderWithoutFifteenFieldsIsAnImageError()
         {

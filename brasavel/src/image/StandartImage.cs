@@ -3034,6 +3034,9 @@ namespace image
                 /* --- получаем плоский массив ushort --- */
                 var data = ConvertDataRows(caption + ". ",
                                            meas.Position, bloks, lenMess, ref el);
+                // A missing block comes back as null from ConvertDataRows and is skipped.
+                if (data == null)
+                    continue;
 
                 // Only whole records count; the words of an incomplete last record are left out.
                 int dataCount = data.Count / lenMess;
@@ -3095,6 +3098,9 @@ namespace image
                         else
                         {
                             /* ошибка CRC */
+                            // The record is dropped; the previous record's result must not be
+                            // loaded again in its place.
+                            vJ_Data = null;
                             string msg1 = string.Format(FileImageStrings.ErrorOfCrcRecord_Format,
                                                        caption, tmp);
                             AddRecordError(msg1, dataPart, ref el);
@@ -3583,8 +3589,8 @@ namespace image
         /// <summary>
         /// Older splitter of a large journal into parts of maxOpenRowsCount records. As soon as one
         /// block has no more records than the limit, the whole method returns null. Each part
-        /// stores word positions (record × record length), record numbers and, when the header
-        /// range passes the checksum test, the header dates of its first and end records.
+        /// stores word positions (record × record length), record numbers and, when the record
+        /// passes the checksum test, the header dates of its first and end records.
         /// </summary>
         public List<ARH_JournalBlockInfo> GetJournalBlockPartsByMaxRowsCount1(Beus b, List<string> bloks, int maxOpenRowsCount, ref ErrorList el)
         {
@@ -3626,7 +3632,7 @@ namespace image
                             // hence the factor 4 when cutting out one record.
                             var bloks1 = bloks[meas.Position].Substring(startPosition * 4, len * 4);
                             List<ushort> bloksUshort1 = tool.str2ushorts(bloks1);
-                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort1.GetRange(0, hlen)))
+                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort1))
                             {
                                 DateTime dt = ReadHeadRecordDateTime(type, bloksUshort1.GetRange(mlen, hlen));
                                 job.StartDateTime = dt;
@@ -3637,13 +3643,15 @@ namespace image
                             var endPosition = end * len;
                             var bloks2 = bloks[meas.Position].Substring(endPosition * 4, len * 4);
                             List<ushort> bloksUshort2 = tool.str2ushorts(bloks2);
-                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort2.GetRange(0, hlen)))
+                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort2))
                             {
                                 DateTime dt = ReadHeadRecordDateTime(type, bloksUshort2.GetRange(mlen, hlen));
                                 job.EndDateTime = dt;
                             }
                             job.StartPosition = startPosition;
-                            job.EndPosition = endPosition;
+                            // The journal readers take the words up to EndPosition, so it is the
+                            // position just after the final record.
+                            job.EndPosition = endPosition + len;
                             job.StartRowNumber = startPosition / len;
                             job.EndRowNumber = endPosition / len;
                             result.Add(job);
@@ -3655,7 +3663,7 @@ namespace image
                             var startPosition = start * len;
                             var bloks1 = bloks[meas.Position].Substring(startPosition * 4, len * 4);
                             List<ushort> bloksUshort1 = tool.str2ushorts(bloks1);
-                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort1.GetRange(0, hlen)))
+                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort1))
                             {
                                 DateTime dt = ReadHeadRecordDateTime(type, bloksUshort1.GetRange(mlen, hlen));
                                 job.StartDateTime = dt;
@@ -3664,7 +3672,7 @@ namespace image
                             var endPosition = end * len;
                             var bloks2 = bloks[meas.Position].Substring(endPosition * 4, len * 4);
                             List<ushort> bloksUshort2 = tool.str2ushorts(bloks2);
-                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort2.GetRange(0, hlen)))
+                            if (TestCRC(type != 3 ? 0 : 3, bloksUshort2))
                             {
                                 DateTime dt = ReadHeadRecordDateTime(type, bloksUshort2.GetRange(mlen, hlen));
                                 job.EndDateTime = dt;
