@@ -147,6 +147,25 @@ namespace Tests.Open
         }
 
         /// <summary>
+        /// The archive loader raises LoadCompleted when the project block in the tab control's Tag
+        /// already holds the load's error list.
+        /// </summary>
+        [Fact]
+        public void LoadCompletedFindsTheErrorsOnTheProjectBlock()
+        {
+            Ui.WithMainWindow(form =>
+            {
+                var loader = new InfoPortalEX2.FormDataLoader.IxnomexImageLoader(Path.Combine(Data, "arh", "sample.arh"), Ui.Field<Settings.Setting>(form, "config"), Tabs(form));
+                Parser.ErrorList seen = null;
+                bool raised = false;
+                loader.LoadCompleted += (s, e) => { seen = ((ProjectBlock)((Control)s).Tag).LError; raised = true; };
+                Assert.True(loader.LoadImageFile());
+                Ui.WaitFor(() => raised, "LoadCompleted was not raised");
+                Assert.Same(loader.ImageErrors, seen);
+            });
+        }
+
+        /// <summary>
         /// An Orion archive opens through its own loader behind the Directory tab; the status bar
         /// shows its archive info and name. Between ARH archives, nothing of the one before is
         /// left: no project block with the Orion archive, no archive info with the next ARH one.

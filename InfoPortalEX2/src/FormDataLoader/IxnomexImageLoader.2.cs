@@ -229,6 +229,9 @@ namespace InfoPortalEX2.FormDataLoader
                 #endregion
 
 
+                _projectBlock.LError = _imageErrors;
+                _tabControlAdvEx.Tag = _projectBlock;
+
                 if (LoadCompleted != null)
                 {
                     _tabControlAdvEx.Invoke(new MethodInvoker(() =>
@@ -243,9 +246,6 @@ namespace InfoPortalEX2.FormDataLoader
                         }));
                 }
 
-
-                _projectBlock.LError = _imageErrors;
-                _tabControlAdvEx.Tag = _projectBlock;
 
                 _loadImageStates.IsAllCompleted = false;
 

@@ -188,14 +188,19 @@ namespace InfoPortalEX2.FormDataLoader
             }
         }
 
+        // Errors gathered by all threads are attached to the project block, and the block is
+        // stored again as the Tag, so that listeners see the final error list.
+        _projectBlock.LError = _imageErrors;
+        _tabControlAdvEx.Tag = _projectBlock;
+
         if (LoadCompleted != null)
         {
             _tabControlAdvEx.Invoke(new MethodInvoker(() =>
             {
                 try
                 {
-                    // The tab control is passed as sender; its Tag still holds the project block
-                    // set during header parsing.
+                    // The tab control is passed as sender; its Tag holds the project block with
+                    // the error list attached above.
                     LoadCompleted.Invoke(_tabControlAdvEx, new EventArgs());
                 }
                 catch (Exception exc)
@@ -205,10 +210,6 @@ namespace InfoPortalEX2.FormDataLoader
             }));
         }
 
-        // Errors gathered by all threads are attached to the project block, and the block is
-        // stored again as the Tag, so that listeners see the final error list.
-        _projectBlock.LError = _imageErrors;
-        _tabControlAdvEx.Tag = _projectBlock;
         // Cleared so that a later tick, if the timer were restarted, would wait for a fresh set of
         // flags.
         _loadImageStates.IsAllCompleted = false;
@@ -267,6 +268,9 @@ namespace InfoPortalEX2.FormDataLoader
                 }
             }
 
+            _projectBlock.LError = _imageErrors;
+            _tabControlAdvEx.Tag = _projectBlock;
+
             if (LoadCompleted != null)
             {
                 try
@@ -279,8 +283,6 @@ namespace InfoPortalEX2.FormDataLoader
                 }
             }
 
-            _projectBlock.LError = _imageErrors;
-            _tabControlAdvEx.Tag = _projectBlock;
             _loadImageStates.IsAllCompleted = false;
 
             _lImageBlocks?.Clear();

@@ -250,6 +250,8 @@ namespace InfoPortalEX2.FormDataLoader
                     }
                 }
 
+                _projectBlock.LError = _imageErrors;
+                _tabControlAdvEx.Tag = _projectBlock;
                 if (LoadCompleted != null)
                 {
                     _tabControlAdvEx.Invoke(new MethodInvoker(() =>
@@ -265,8 +267,6 @@ namespace InfoPortalEX2.FormDataLoader
                         }
                     }));
                 }
-                _projectBlock.LError = _imageErrors;
-                _tabControlAdvEx.Tag = _projectBlock;
                 _loadImageStates.IsAllCompleted = false;
                 _lImageBlocks.Clear();
             }

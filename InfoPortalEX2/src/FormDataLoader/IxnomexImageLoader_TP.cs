@@ -233,6 +233,13 @@ namespace InfoPortalEX2.FormDataLoader
 					}
 				}
 
+				// сохраняем ссылки в свойствах
+				_projectBlock.LError = _imageErrors;
+				// The error list gathered by all work items is attached to the project block, and
+				// the block is put back into the tab control's Tag for code that reads the result
+				// from there.
+				_tabControlAdvEx.Tag = _projectBlock;
+
 				// Handlers run on the UI thread with the tab control as sender; any exception they
 				// throw is caught and logged.
 				if (LoadCompleted != null)
@@ -249,13 +256,6 @@ namespace InfoPortalEX2.FormDataLoader
 					                                          	}
 					                                          }));
 				}
-
-				// сохраняем ссылки в свойствах
-				_projectBlock.LError = _imageErrors;
-				// The error list gathered by all work items is attached to the project block, and
-				// the block is put back into the tab control's Tag for code that reads the result
-				// from there.
-				_tabControlAdvEx.Tag = _projectBlock;
 				
 				// Reset so the state object no longer reports completion; the timer is already
 				// stopped.
