@@ -168,5 +168,24 @@ namespace Tests.DataTabs
                 Assert.Equal(new[] { 1000.0, 1250.0, 70000.0 }, Enumerable.Range(0, bar.Points.Count).Select(i => bar.Points[i].Y));
             });
         }
+
+        /// <summary>
+        /// The daily page with accumulation lists the meter totals summed per day (the sample has
+        /// one total, on 7 July) and draws them, not the differences of the page without
+        /// accumulation.
+        /// </summary>
+        [Fact]
+        public void AccumulatedDailyPageListsTheTotalsPerDay()
+        {
+            OpenedArchive.Run("arh/sample.arh", a =>
+            {
+                CounterControl accumulated = a.Find<CounterControl>(a.Tabs).Single(c => "Суточный отчет с накоплением".Equals(c.GroupingGridDayCounters.Tag));
+                DataRowView day = Assert.Single(((DataView)accumulated.GroupingGridDayCounters.DataSource).Cast<DataRowView>());
+                Assert.Equal(new DateTime(2024, 7, 7), day[1]);
+
+                CurveItem bar = a.Find<ZedGraphControl>(accumulated).Single().MasterPane.PaneList[0].CurveList.Single(c => c.Label.Text == "А+, кВт*час");
+                Assert.Equal(new[] { 70000.0, 0.0 }, Enumerable.Range(0, bar.Points.Count).Select(i => bar.Points[i].Y));
+            });
+        }
     }
 }

@@ -1348,10 +1348,11 @@ namespace InfoPortalEX2.FormDataLoader
         {
             Dock = DockStyle.Fill
         };
-        _CounterControlDayCounter2.GroupingGridDayCounters.DataSource = dvDiffCounter;
+        // This page binds the totals summed per day.
+        _CounterControlDayCounter2.GroupingGridDayCounters.DataSource = dvDiffCounter1;
         _CounterControlDayCounter2.GroupingGridDayCounters.Tag = LoadImageFormStrings.TabPageName_DailyWithAccumulation;
         _CounterControlDayCounter2.InitGroupingGridForElectricCounters();
-        _CounterControlDayCounter2.CreateBars(dvDiffCounter.Table);
+        _CounterControlDayCounter2.CreateBars(dvDiffCounter1.Table);
         TabPageAdv _tabPageAdvCounterDayCounter2 = new TabPageAdv()
         {
             Controls = { _CounterControlDayCounter2 },
@@ -1466,11 +1467,14 @@ namespace InfoPortalEX2.FormDataLoader
 
     /// <summary>
     /// Sums the four energy columns per calendar day. Example: two rows on the same day at 10:00
-    /// and 18:00 with A+ 1.5 and 2.0 give one row with A+ 3.5.
+    /// and 18:00 with A+ 1.5 and 2.0 give one row with A+ 3.5. The days are numbered from 1 in
+    /// the first column, so the date is column 1 and the sums columns 2 to 5, as on the other
+    /// counter pages.
     /// </summary>
     public DataTable SumByDay(DataTable source)
     {
         DataTable result = new DataTable();
+        result.Columns.Add("№", typeof(int));
         result.Columns.Add("Дата", typeof(DateTime));
         result.Columns.Add("A+", typeof(double));
         result.Columns.Add("A-", typeof(double));
@@ -1493,7 +1497,7 @@ namespace InfoPortalEX2.FormDataLoader
         // source order.
         foreach (var item in grouped)
         {
-            result.Rows.Add(item.Дата, item.Aplus, item.Aminus, item.Rplus, item.Rminus);
+            result.Rows.Add(result.Rows.Count + 1, item.Дата, item.Aplus, item.Aminus, item.Rplus, item.Rminus);
         }
         return result;
     }
