@@ -330,7 +330,7 @@ namespace brasavel
                     }
 
                     // печать График
-                    ScaleImage(bmp, rectTable.Width, rectTable.Height - printHeight);
+                    ScaleImage(bmp, rectTable.Width, rectTable.Height - printHeight).Dispose();
                     // The chart takes all remaining height, so printHeight then equals the content
                     // height and the next object of either kind moves to a new page; with an
                     // 869-unit area and 40 units of headings, the chart is 829 tall.

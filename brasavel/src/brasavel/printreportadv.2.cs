@@ -281,7 +281,7 @@ namespace brasavel
                         indexLine += textRect.Height;
                     }
 
-                    Image img = ScaleImage(bmp, printRect.Width, printRect.Height - indexLine);
+                    ScaleImage(bmp, printRect.Width, printRect.Height - indexLine).Dispose();
 
                     textRect = new Rectangle(printRect.X, printRect.Y + indexLine, printRect.Width, printRect.Height - indexLine);
                     indexLine += textRect.Height;
