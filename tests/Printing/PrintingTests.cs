@@ -4,12 +4,14 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using brasavel;
 using brasavel.CustomGUIComponent;
 using brasavel.Export;
 using InfoPortalEX2;
+using Syncfusion.Windows.Forms.Grid.Grouping;
 using Tests.Service;
 using Xunit;
 
@@ -138,6 +140,15 @@ namespace Tests.Printing
                 .Select(f => Regex.Replace(File.ReadAllText(f), @"\s+", " ")).ToArray();
         }
 
+        /// <summary>
+        /// Makes the wizard take only the named host page's items, as the page's own print command
+        /// does (PrintOnlyThisTabPageName), without the preview that command opens.
+        /// </summary>
+        static void PrintOnlyPage(PrintWizardForm wizard, string page)
+        {
+            typeof(PrintWizardForm).GetField("_printOnlyThisTabPageName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard, page);
+        }
+
         static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
@@ -206,6 +217,38 @@ namespace Tests.Printing
                 Assert.Contains("Orion-5", pages[0]);
                 Assert.Contains("2024-03-01 13:10:00", pages[0]);
                 Assert.All(pages.Skip(1), page => Assert.Contains("Месторождение: 12 Куст: 34 Скважина: 567 Заводской номер СУ: 1001 Orion-5", page));
+            });
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The journal alone (its first group is also its last) on a page with room for its title,
+        /// column header and records but not for its group heading as well: the count made for
+        /// printing leaves room for that heading, so the records that move to the next page print.
+        /// </summary>
+        [Fact]
+        public void ReportOfOneGroupCountsThePageItsGroupHeadingPushesRecordsTo()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("arh", "sample.arh"), main => Ui.Field<PageSettings>(main, "pageSettings").Landscape = false, wizard =>
+            {
+                PrintOnlyPage(wizard, "Журнал");
+                wizard.CreatePrintObjectList();
+                PrintReportAdv report = wizard.PrintReportAdv;
+                int records = ((GridGroupingControl)Assert.Single(report.PrintObjectList)).TableModel.Table.FilteredRecords.Count;
+                int content = report.FontTableTitle.Height + 2 * report.FontHeadTable.Height + records * report.FontTableText.Height;
+                Margins margins = wizard.PageSettings.Margins;
+                margins.Bottom = wizard.PageSettings.PaperSize.Height - margins.Top - 2 * report.FontInfoTitle.Height - 1 - content;
+                wizard.CreatePrintObjectList();
+                wizard.PrintDocumentAdv.PrintController = new TextPrintController();
+                string[] pages = PageTexts(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "text.ps")), folder);
+
+                Assert.Equal(3, report.CountPages);
+                Assert.Equal(report.CountPages, pages.Length);
+                Assert.Contains("Группа: Журнал", pages[1]);
+                string body = string.Join(" ", pages.Skip(1));
+                for (int i = 1; i <= records; i++)
+                    Assert.Contains($"{i:d6}", body);
             });
             Directory.Delete(folder, true);
         }

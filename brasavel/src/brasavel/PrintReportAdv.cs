@@ -912,6 +912,12 @@ namespace brasavel
             // Starts at two: the title page plus the first content page. Each false return from
             // PrintPages(null) is one more page break.
             countPages = 2;
+            // Counting starts as printing does: at the first record, with no previous group or
+            // title and no chart cut off, whatever a previous count or print left.
+            numRow = 0;
+            prevoiusGroup = String.Empty;
+            previousTitleName = String.Empty;
+            isNewChart = true;
             // Each object's minimal heading height must fit an empty content area; otherwise every
             // call stops at the same object and returns false, and the count keeps growing.
             while (PrintPages(null) == false)
@@ -919,11 +925,14 @@ namespace brasavel
 
             // Сбрасываем переменные туда откуда начинать печатать следующие колонки, так как не сброится
             previousRowCount = 0;
-            // Counting leaves the slice state at the last table's values, so it is cleared for
-            // real printing to start with a fresh column slice.
+            // Counting leaves the slice state, the group and the title at the last table's values,
+            // so they are cleared for real printing to start with a fresh column slice and heading.
             previousColumnIndex = 0;
             previousCellIndex = 0;
             maxCellsPerRowPage = 0;
+            prevoiusGroup = String.Empty;
+            previousTitleName = String.Empty;
+            isNewChart = true;
             return countPages;
         }
 

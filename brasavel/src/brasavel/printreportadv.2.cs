@@ -813,6 +813,10 @@ namespace brasavel
         {
             // Первая страница "Титра", если заполнена информация об архиве
             countPages = 2;
+            numRow = 0;
+            prevoiusGroup = String.Empty;
+            previousTitleName = String.Empty;
+            isNewChart = true;
             while (!PrintPages(null))
             {
                 countPages++;
@@ -822,6 +826,9 @@ namespace brasavel
             previousColumnIndex = 0;
             previousCellIndex = 0;
             maxCellsPerRowPage = 0;
+            prevoiusGroup = String.Empty;
+            previousTitleName = String.Empty;
+            isNewChart = true;
             return countPages;
         }
 
