@@ -254,6 +254,38 @@ namespace Tests.Printing
         }
 
         /// <summary>
+        /// The journal on portrait pages with wide margins, too narrow for its columns and too short
+        /// for its records: each page of leading columns is followed by one of the remaining columns
+        /// (Ia, U) for the same records, headed by those columns, and every record is printed.
+        /// </summary>
+        [Fact]
+        public void TableWiderThanThePagePrintsEveryRecordInColumnSlicesHeadedByTheirColumns()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("arh", "sample.arh"), main =>
+            {
+                PageSettings settings = Ui.Field<PageSettings>(main, "pageSettings");
+                settings.Landscape = false;
+                settings.Margins = new Margins(330, 330, 520, 520);
+            }, wizard =>
+            {
+                PrintOnlyPage(wizard, "Журнал");
+                wizard.CreatePrintObjectList();
+                wizard.PrintDocumentAdv.PrintController = new TextPrintController();
+                string[] pages = PageTexts(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "text.ps")), folder);
+
+                string body = string.Join(" ", pages.Skip(1));
+                for (int i = 1; i <= 8; i++)
+                    Assert.Contains($"{i:d6}", body);
+                string[] iaPages = pages.Where(p => p.Contains("12,50") || p.Contains("13,00")).ToArray();
+                Assert.NotEmpty(iaPages);
+                Assert.All(iaPages, p => Assert.Contains("Ia", p));
+                Assert.All(iaPages, p => Assert.DoesNotContain("Дата/Время", p));
+            });
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// Page setup in the main window reaches the wizard (portrait chosen there), and the picture
         /// export writes one JPEG per report page, each the size of the chosen page.
         /// </summary>

@@ -420,8 +420,9 @@ namespace brasavel
 
                     // печать Заголовок
                     int printWidth = 0;
-                    // Column header row, two text lines tall; it is always drawn from column 0,
-                    // because previousColumnIndex is cleared after each pass.
+                    // Column header row, two text lines tall, over the columns of the slice the rows
+                    // below print: from column 0, or from the end of the first slice when the page
+                    // before printed that slice (the same test as for the rows below).
                     pbFormat = new Rectangle(rectTable.X, rectTable.Y + printHeight, rectTable.Width, GetFontDoubleHeightHeadText() ); // формируем область вывода
                     if (gr != null)
                     {
@@ -431,7 +432,7 @@ namespace brasavel
                         strFormat2.Trimming = StringTrimming.Character;
 
                         printWidth = 0;
-                        for (int i = previousColumnIndex; i < groupingGrid.TableDescriptor.VisibleColumns.Count; i++)
+                        for (int i = maxCellsPerRowPage == groupingGrid.TableDescriptor.VisibleColumns.Count ? 0 : maxCellsPerRowPage; i < groupingGrid.TableDescriptor.VisibleColumns.Count; i++)
                         {
                             string text = groupingGrid.TableDescriptor.VisibleColumns[i].Name;
                             // A column is drawn only if its right edge stays strictly inside the
@@ -474,10 +475,13 @@ namespace brasavel
                     }
                     // A stored end short of the last column means the first slice is done; this
                     // pass prints the remaining columns, from that index to the last, starting
-                    // again at the row where the first slice began.
+                    // again at the row where the first slice began and stopping at the row where
+                    // it stopped (kept in previousRowCount; 0 when it reached the last record).
                     if (maxCellsPerRowPage != 0)
                     {
+                        int firstSliceEnd = numRow;
                         numRow = previousRowCount;
+                        previousRowCount = firstSliceEnd;
                         previousCellIndex = maxCellsPerRowPage;
                         maxCellsPerRowPage = groupingGrid.TableDescriptor.VisibleColumns.Count;
                     }
@@ -506,8 +510,9 @@ namespace brasavel
                     {
                         Record record = groupingGrid.TableModel.Table.FilteredRecords[i];
 
-                        // Перенос таблицы на следующую страницу
-                        if (printHeight + GetFontHeightTableText() > rectTable.Height)
+                        // Перенос таблицы на следующую страницу; the second slice also ends where the
+                        // first one ended, so the next page resumes both slices at that row.
+                        if (printHeight + GetFontHeightTableText() > rectTable.Height || (previousCellIndex != 0 && previousRowCount != 0 && i == previousRowCount))
                         {
                             numTable = index;
                             numRow = i;

@@ -389,7 +389,7 @@ namespace brasavel
 
                         int cwidth = 0;
                         bool columnsOverflow = false;
-                        for (int i = previousColumnIndex; i < grid.TableDescriptor.VisibleColumns.Count; i++)
+                        for (int i = maxCellsPerRowPage == grid.TableDescriptor.VisibleColumns.Count ? 0 : maxCellsPerRowPage; i < grid.TableDescriptor.VisibleColumns.Count; i++)
                         {
                             string val = grid.TableDescriptor.VisibleColumns[i].Name;
                             if (cwidth <= textRect.Width)
@@ -426,7 +426,9 @@ namespace brasavel
 
                      if (maxCellsPerRowPage != 0)
                     {
+                        int firstSliceEnd = numRow;
                         numRow = previousRowCount;
+                        previousRowCount = firstSliceEnd;
                         previousCellIndex = maxCellsPerRowPage;
                         maxCellsPerRowPage = grid.TableDescriptor.VisibleColumns.Count;
                     }
@@ -450,7 +452,7 @@ namespace brasavel
                         {
                             Record Row = grid.TableModel.Table.FilteredRecords[i];
 
-                            if (indexLine + GetFontHeightTableText() > printRect.Height)
+                            if (indexLine + GetFontHeightTableText() > printRect.Height || (previousCellIndex != 0 && previousRowCount != 0 && i == previousRowCount))
                             {
                                 // Переходим на следующую страницу
                                 numTable = j;
