@@ -194,6 +194,9 @@ namespace InfoPortalEX2
         {
             if (_printDocument.PrinterSettings.PrintRange == PrintRange.SomePages)
             {
+                _printReportAdv.ResetPrintCounters();
+                for (int page = 1; page < _printDocument.PrinterSettings.FromPage - 1; page++)
+                    _printReportAdv.PrintPages(null);
                 _printReportAdv.CurrentPage = _printDocument.PrinterSettings.FromPage - 1;
             }
             else

@@ -282,10 +282,16 @@ namespace InfoPortalEX2
         private void PrintDocument_BeginPrint(object sender, PrintEventArgs e)
         {
             // Report pages are zero-based and index 0 is the title page. Choosing pages 3–5 starts
-            // the report at index 2. Any other range starts again from the title page, so a
+            // the report again, lays out page 2 without drawing it and starts at index 2, so page 3
+            // shows its own content. Any other range starts again from the title page, so a
             // second run of the document (e.g. from the preview) prints every page.
             if (_printDocument.PrinterSettings.PrintRange == PrintRange.SomePages)
+            {
+                _printReportAdv.ResetPrintCounters();
+                for (int page = 1; page < _printDocument.PrinterSettings.FromPage - 1; page++)
+                    _printReportAdv.PrintPages(null);
                 _printReportAdv.CurrentPage = _printDocument.PrinterSettings.FromPage - 1;
+            }
             else
                 _printReportAdv.ResetPrintCounters();
         }

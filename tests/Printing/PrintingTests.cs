@@ -222,6 +222,31 @@ namespace Tests.Printing
         }
 
         /// <summary>
+        /// A page range prints the range's own pages: page 3 of sample.arh's report is the first
+        /// chart, not the tables of page 2.
+        /// </summary>
+        [Fact]
+        public void PageRangePrintsItsOwnPages()
+        {
+            string folder = TempFolder();
+            WithPrintWizard(Data("arh", "sample.arh"), main => { }, wizard =>
+            {
+                wizard.CreatePrintObjectList();
+                wizard.PrintDocumentAdv.PrintController = new TextPrintController();
+                PrinterSettings settings = wizard.PrintDocumentAdv.PrinterSettings;
+                settings.PrintRange = PrintRange.SomePages;
+                settings.FromPage = 3;
+                settings.ToPage = 3;
+                string page = Assert.Single(PageTexts(PrintToFile(wizard.PrintDocumentAdv, Path.Combine(folder, "text.ps")), folder));
+
+                Assert.Contains("Группа: Диаграммы Работа-простой", page);
+                Assert.Contains($"Страница 3 из {wizard.PrintReportAdv.CountPages}", page);
+                Assert.DoesNotContain("Журнал", page);
+            });
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// The journal alone (its first group is also its last) on a page with room for its title,
         /// column header and records but not for its group heading as well: the count made for
         /// printing leaves room for that heading, so the records that move to the next page print.
