@@ -138,12 +138,14 @@ namespace InfoPortalEX2
             //------        
 
             // Инициализация значений по коллекции дат по умолчанию --- От самого раннего к самому позднему
-            cbStartDateTime.SelectedIndex = 0;
+            if (cbStartDateTime.Items.Count > 0) cbStartDateTime.SelectedIndex = 0;
             cbEndDateTime.SelectedIndex = cbEndDateTime.Items.Count - 1;
 
             // Настройка доступа к элементам
             cbStartDateTime.Enabled = false;
             cbEndDateTime.Enabled = false;
+            // Без дат (в первом гриде нет записей) обрезать по дате нечем
+            cbEnabledStartDateTime.Enabled = cbEnabledEndDateTime.Enabled = dateTimeLst.Length > 0;
             //------
         }
 

@@ -198,6 +198,33 @@ namespace Tests.Exports
         }
 
         /// <summary>
+        /// With the journal filtered to no row the wizard still opens, with no dates to cut the
+        /// journal by, and writes the workbook.
+        /// </summary>
+        [Fact]
+        public void ExcelWizardOnAJournalFilteredToNoRowWritesTheWorkbook()
+        {
+            string file = Path.Combine(folder, "empty.xlsx");
+            WithArchive(form =>
+            {
+                var tabs = Ui.Field<Syncfusion.Windows.Forms.Tools.TabControlAdv>(form, "MainTabControlExt");
+                var journal = tabs.TabPages.Cast<Control>().Select(p => p.Controls[0]).OfType<brasavel.JournalControl>().Single().GroupingGrid;
+                journal.TableDescriptor.RecordFilters.Add("[Mode] = 'none'");
+                Ui.Answer(() => Ui.Click(form, "tsmiExportToExcel"), f => f is ExcelWizardForm, wizard =>
+                {
+                    Assert.False(Ui.Field<CheckBox>(wizard, "cbEnabledStartDateTime").Enabled);
+                    Ui.Field<TextBox>(wizard, "tbSaveFilePath").Text = file;
+                    Button start = Ui.Field<Button>(wizard, "btnExportStart");
+                    start.PerformClick();
+                    Ui.WaitFor(() => start.Enabled, "the export did not end");
+                });
+            });
+
+            using (var book = new XLWorkbook(file))
+                Assert.Contains("Журнал", book.Worksheets.Select(s => s.Name));
+        }
+
+        /// <summary>
         /// File / Parameters by KP to Excel: the workbook is saved in the Excel folder of the user
         /// settings under the well's name, with the tables of the tabs and of the nested counter
         /// pages; the program then opens it (Mono here has no viewer for it: Win32Exception).
