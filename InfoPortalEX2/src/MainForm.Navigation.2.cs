@@ -407,7 +407,7 @@ namespace InfoPortalEX2
             
             GridCurrentCell curr =  targetTableSC.TableControl.CurrentCell;
             
-            Record record = targetTableSC.Table.Records[curr.RowIndex - 4];
+            Record record = targetTableSC.Table.FilteredRecords[curr.RowIndex - 4];
             string column0 = targetTableSC.TableDescriptor.Columns[1].HeaderText;
             DateTime d = Convert.ToDateTime(record[column0]);
             string sSettingsName = Convert.ToString(record[MainFormStrings.Setting]);
@@ -469,7 +469,7 @@ namespace InfoPortalEX2
             
             GridCurrentCell curr =  targetTableSS.TableControl.CurrentCell;
             
-            Record record = targetTableSS.Table.Records[curr.RowIndex - 4];
+            Record record = targetTableSS.Table.FilteredRecords[curr.RowIndex - 4];
             string column0 = targetTableSS.TableDescriptor.Columns[1].HeaderText;
             DateTime d = Convert.ToDateTime(record[column0]);
             string sSettingsName = Convert.ToString(record[MainFormStrings.Setting]);
@@ -536,7 +536,7 @@ namespace InfoPortalEX2
                 if(tabPageSS == null)
                 	return;
                 
-                Record record = targetTable.Table.Records[curr.RowIndex - 4];
+                Record record = targetTable.Table.FilteredRecords[curr.RowIndex - 4];
                 string column0 = targetTable.TableDescriptor.Columns[1].HeaderText;
                 DateTime d = Convert.ToDateTime(record[column0]);
                 string sSettingsName = Convert.ToString(record[targetTable.TableDescriptor.VisibleColumns[2].Name]);
@@ -582,7 +582,7 @@ namespace InfoPortalEX2
 
                     if (tabPageDM.Controls[0] is DynamogramControl)
 					{
-                        Record record = targetTable.Table.Records[curr.RowIndex - 4];
+                        Record record = targetTable.Table.FilteredRecords[curr.RowIndex - 4];
                         string column0 = targetTable.TableDescriptor.Columns[1].HeaderText;
                         DateTime d = Convert.ToDateTime(record[column0]);
 
