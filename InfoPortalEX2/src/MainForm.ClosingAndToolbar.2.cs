@@ -330,6 +330,8 @@ namespace InfoPortalEX2
                 if (record_index >= 0)
                 {
                     gridGroup.Table.SelectedRecords.Clear();
+                    if (gridGroup.TableDescriptor.RecordFilters.Count > 0)
+                        gridGroup.TableDescriptor.RecordFilters.Clear();
                     Record foundRecord = gridGroup.Table.Records[record_index];
                     gridGroup.RecordNavigationBar.CurrentRecord = (record_index + 14);
                     gridGroup.RecordNavigationBar.CurrentRecord = (record_index + 1);

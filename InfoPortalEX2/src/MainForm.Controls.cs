@@ -207,6 +207,10 @@ namespace InfoPortalEX2
                 if (index >= 0)
                 {
                     journalGrouping.Table.SelectedRecords.Clear();
+                    // As in the chart-to-journal path, active record filters are cleared so that
+                    // the navigation bar counts the records the index was computed against.
+                    if (journalGrouping.TableDescriptor.RecordFilters.Count > 0)
+                        journalGrouping.TableDescriptor.RecordFilters.Clear();
                     Record rec = journalGrouping.Table.Records[index];
                     journalGrouping.RecordNavigationBar.CurrentRecord = index + 14;
                     journalGrouping.RecordNavigationBar.CurrentRecord = index + 1;

@@ -257,6 +257,27 @@ namespace Tests.DataTabs
         }
 
         /// <summary>
+        /// Find by date on a filtered journal makes the found row the current one, as the chart jump
+        /// does, so the jumps from the journal take that row.
+        /// </summary>
+        [Fact]
+        public void FindByDateOnFilteredJournalMakesTheRowCurrent()
+        {
+            OpenedArchive.Run("orion/sample.ehf", a =>
+            {
+                GridGroupingControl journal = a.Journal.GroupingGrid;
+                journal.TableDescriptor.RecordFilters.Add("[Дата/Время] >= '" + new DateTime(2024, 3, 1, 10, 0, 0) + "'");
+                a.Get<MaskedTextBox>("maskedTextBox1").Text = "01.03.2024 10:30:00";
+
+                a.Get<ToolStripButton>("tsbFindDateTime").PerformClick();
+                a.Pump(50);
+
+                Assert.Equal(new[] { "000005" }, Selected(journal).Select(r => r.GetValue("№")));
+                Assert.Equal("000005", journal.Table.FilteredRecords[journal.TableControl.CurrentCell.RowIndex - 4].GetValue("№"));
+            });
+        }
+
+        /// <summary>
         /// A double-click on a journal row at the time of a dynamogram shows that dynamogram's
         /// notes on the dynamograms tab (Orion archive).
         /// </summary>
