@@ -150,6 +150,31 @@ namespace Tests.Brasavel
         }
 
         /// <summary>
+        /// The older journal loader drops a record it cannot decode, with a warning: a setting change
+        /// (IDR 10) whose setting is not in the configuration, and a record whose date is not a
+        /// date (month 33).
+        /// </summary>
+        [Fact]
+        public void OlderJournalLoaderDropsSettingChangeWithoutItsSettingAndRecordWithoutADate()
+        {
+            Beus beus = SampleConfiguration();
+            List<string> blocks = SampleBlocks();
+            beus.Settings.ValueInPosition(10).Position = 99;
+            blocks[1] = blocks[1].Remove(3 * 32 + 16, 4).Insert(3 * 32 + 16, "5000")
+                                 .Remove(5 * 32 + 4, 4).Insert(5 * 32 + 4, "0D02");
+            ErrorList errors = new ErrorList();
+            StandartImage image = new StandartImage { MaxCountMixedJournalRow = 1000 };
+            MixedDataViews journal = image.CreateMixedDataViewsShemeAV(beus, blocks, ref errors);
+            image.LoadMixedDataViewsAV1(beus, journal, blocks, ref errors, null);
+
+            DataTable rows = journal.JournalDataView.Table;
+            Assert.Equal(new[] { "Включение питания", "Пуск:Manual start", "On", "Door open", "Останов:Overload", "Отключение питания" },
+                rows.Rows.Cast<DataRow>().Select(r => r[2].ToString()));
+            Assert.Contains(errors.Errors, e => e.Error.Contains("ошибка чтения"));
+            Assert.Contains(errors.Errors, e => e.Error.Contains("ошибка преобразования даты и времени"));
+        }
+
+        /// <summary>
         /// The older journal splitter gives the same parts as the current one: the last part ends
         /// after its last record, so loading it gives all its records, and each part's start date
         /// is read from its first record.

@@ -943,6 +943,7 @@ namespace image
                         {
                             el.Add(CreateErrorDescription(ErrorDescription.ErrorType.Warning,
                                 string.Format(FileImageStrings.ErrorOfReading_Format, caption), data2));
+                            break;
                         }
 
                         if (valueEnum != null)
@@ -973,6 +974,7 @@ namespace image
                         {
                             el.Add(CreateErrorDescription(ErrorDescription.ErrorType.Warning,
                                 string.Format(FileImageStrings.ErrorOfReading_Format, caption), data2));
+                            break;
                         }
 
                         if (valueEnum != null)
@@ -1178,6 +1180,7 @@ namespace image
                         {
                             el.Add(CreateErrorDescription(ErrorDescription.ErrorType.Warning,
                                 string.Format(FileImageStrings.ErrorOfReading_Format, caption), data2));
+                            break;
                         }
 
                         if (valueEnum != null)
@@ -1203,6 +1206,7 @@ namespace image
                         {
                             el.Add(CreateErrorDescription(ErrorDescription.ErrorType.Warning,
                                 string.Format(FileImageStrings.ErrorOfReading_Format, caption), data2));
+                            break;
                         }
 
                         if (valueEnum != null)
@@ -1228,6 +1232,7 @@ namespace image
                         {
                             el.Add(CreateErrorDescription(ErrorDescription.ErrorType.Warning,
                                 string.Format(FileImageStrings.ErrorOfReading_Format, caption), data2));
+                            break;
                         }
 
                         if (valueEnum != null)
@@ -1589,6 +1594,7 @@ namespace image
                             {
                                 () => string.Format(FileImageStrings.ErrorOfReading_Format, caption)
                             }));
+                            break;
                         }
                         if (valueEnum != null)
                         {
@@ -3120,6 +3126,7 @@ namespace image
                                     FileImageStrings.ConversionErrorOfDateTimeRecord_Format,
                                     caption, tmp);
                                 AddRecordError(msg2, dataPart, ref el);
+                                continue;
                             }
 
                             /* --- ширина столбца --- */
