@@ -518,8 +518,8 @@ namespace InfoPortalEX2
         #region ***Метод: Валидация уставки в зависимости от формата***
         /// <summary>
         /// Returns an empty string when settingValue suits formatID, otherwise a message for the
-        /// user; IDs not listed, and 11, 24, 36 and 37, accept any text, and minValue and maxValue
-        /// serve only to compose the message text.
+        /// user; IDs not listed, and 11, 24, 36 and 37, accept any text. A number outside
+        /// minValue..maxValue is refused when minValue is below maxValue.
         /// </summary>
         private string ValidateSettingValue(string settingValue, int formatID, float minValue, float maxValue)
         {
@@ -536,7 +536,7 @@ namespace InfoPortalEX2
                     else
                     {
                         UInt16 value;
-                        if (!UInt16.TryParse(settingValue, out value))
+                        if (!UInt16.TryParse(settingValue, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите целое беззнаковое число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -563,7 +563,7 @@ namespace InfoPortalEX2
                         // Parsing uses the current culture with NumberStyles.Float, which permits
                         // no group separators, so a comma parses only in cultures whose decimal
                         // separator is a comma; elsewhere '1,5' gets the range message.
-                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -586,7 +586,7 @@ namespace InfoPortalEX2
                         {
 
                         float value;
-                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -609,7 +609,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -626,7 +626,7 @@ namespace InfoPortalEX2
                     else
                     {
                         int value;
-                        if (!int.TryParse(settingValue, out value))
+                        if (!int.TryParse(settingValue, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите целое число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -648,7 +648,7 @@ namespace InfoPortalEX2
                         else
                         {
                         float value;
-                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                        if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -731,7 +731,7 @@ namespace InfoPortalEX2
                     else
                     {
                         ushort value;
-                        if (!ushort.TryParse(settingValue, out value))
+                        if (!ushort.TryParse(settingValue, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите целое беззнаковое число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -755,7 +755,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -778,7 +778,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -801,7 +801,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -842,7 +842,7 @@ namespace InfoPortalEX2
                     else
                     {
                         uint value;
-                        if (!UInt32.TryParse(settingValue, out value))
+                        if (!UInt32.TryParse(settingValue, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите целое положительное число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -938,7 +938,7 @@ namespace InfoPortalEX2
                     else
                     {
                         uint value;
-                        if (!UInt32.TryParse(settingValue, out value))
+                        if (!UInt32.TryParse(settingValue, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                         {
                             res = "Введите целое положительное число в диапазоне:" + minValue + '-' + maxValue;
                         }
@@ -962,7 +962,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -985,7 +985,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -1008,7 +1008,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }
@@ -1033,7 +1033,7 @@ namespace InfoPortalEX2
                         {
 
                             float value;
-                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                            if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out value) || (minValue < maxValue && (value < minValue || value > maxValue)))
                             {
                                 res = "Введите число в диапазоне:" + minValue + '-' + maxValue;
                             }

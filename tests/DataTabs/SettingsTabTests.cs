@@ -44,6 +44,17 @@ namespace Tests.DataTabs
                 Assert.Equal("120", grid.Table.FilteredRecords[0].GetValue(grid.TableDescriptor.Columns[2].Name).ToString());
                 view.CancelEdit();
                 view.EndEdit();
+
+                // A number of the right format above the setting's maximum is refused too.
+                Tests.Service.Ui.Field<image.ProjectBlock>(settings, "_projectBlock").Beus.Settings.ValueInPosition(10).MaxValue = 130;
+                message = OpenedArchive.CloseNextDialog();
+                view.BeginEdit(true);
+                view.EditingControl.Text = "140";
+                view.EndEdit();
+                a.Pump(100);
+                Assert.Contains("в диапазоне:0-130", message());
+                view.CancelEdit();
+                view.EndEdit();
             });
         }
 

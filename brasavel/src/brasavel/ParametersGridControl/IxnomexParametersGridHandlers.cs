@@ -166,8 +166,8 @@ namespace brasavel.ParametersGridControl
         /// </summary>
         private static string ValidateSettingValue(string settingValue, int formatID, float minValue, float maxValue)
         {
-            // formatID selects the rule. minValue and maxValue appear only in message text; no
-            // comparison with them is made. Codes 11, 24, 36 and 37, and any code without a case,
+            // formatID selects the rule. A number outside minValue..maxValue is refused when
+            // minValue is below maxValue. Codes 11, 24, 36 and 37, and any code without a case,
             // accept any text, including an empty string.
             switch (formatID) 
             { 
@@ -178,7 +178,7 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Length >= 6)
                         return "Значение не может содержать более 5 разрядов!";
                     ushort w;
-                    if (!ushort.TryParse(settingValue, out w))
+                    if (!ushort.TryParse(settingValue, out w) || (minValue < maxValue && (w < minValue || w > maxValue)))
                         return "Введите целое беззнаковое число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 1:     //F1 - Значение с 1-им типом
@@ -194,7 +194,7 @@ namespace brasavel.ParametersGridControl
                     float f1;
                     // The parse uses the current culture's number format with NumberStyles.Float.
                     // That style allows a leading sign, surrounding white space and an exponent.
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f1))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f1) || (minValue < maxValue && (f1 < minValue || f1 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 // The same rule as code 1, but with up to two fractional digits, e.g. "123,45" is
@@ -207,7 +207,7 @@ namespace brasavel.ParametersGridControl
                         if (qw1[1].Length > 2)
                             return "Превышено число знаков после запятой! - " + qw1[1].Length;
                     float f2;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f2))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f2) || (minValue < maxValue && (f2 < minValue || f2 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 // Up to three fractional digits within six characters, e.g. "12,345".
@@ -219,7 +219,7 @@ namespace brasavel.ParametersGridControl
                         if (qw2[1].Length > 3)
                             return "Превышено число знаков после запятой! - " + qw2[1].Length;
                     float f3;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f3))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f3) || (minValue < maxValue && (f3 < minValue || f3 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 4:     //I32 - Целочисленное со знаком (4 байта)
@@ -228,7 +228,7 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Length >= 6)
                         return "Значение не может содержать более 5 разрядов!";
                     int i;
-                    if (!int.TryParse(settingValue, out i))
+                    if (!int.TryParse(settingValue, out i) || (minValue < maxValue && (i < minValue || i > maxValue)))
                         return "Введите целое число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 5:     //относительное изменение
@@ -241,7 +241,7 @@ namespace brasavel.ParametersGridControl
                         if (qw3[1].Length > 1)
                             return "Превышено число знаков после запятой! - " + qw3[1].Length;
                     float per;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out per))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out per) || (minValue < maxValue && (per < minValue || per > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 6:     //время в формате Txч21мин
@@ -309,7 +309,7 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Length >= 6)
                         return "Значение не может содержать более 5 разрядов!";
                     ushort w1;
-                    if (!ushort.TryParse(settingValue, out w1))
+                    if (!ushort.TryParse(settingValue, out w1) || (minValue < maxValue && (w1 < minValue || w1 > maxValue)))
                         return "Введите целое беззнаковое число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 14:     //F1 - Значение с 1-им типом
@@ -320,7 +320,7 @@ namespace brasavel.ParametersGridControl
                         if (qw4[1].Length > 1)
                             return "Превышено число знаков после запятой! - " + qw4[1].Length;
                     float f14;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f14))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f14) || (minValue < maxValue && (f14 < minValue || f14 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 15:     //F2 - Значение со 2-им типом
@@ -331,7 +331,7 @@ namespace brasavel.ParametersGridControl
                         if (qw15[1].Length > 2)
                             return "Превышено число знаков после запятой! - " + qw15[1].Length;
                     float f15;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f15))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f15) || (minValue < maxValue && (f15 < minValue || f15 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 16:     //F3 - Значение с 3-им типом
@@ -342,7 +342,7 @@ namespace brasavel.ParametersGridControl
                         if (qw16[1].Length > 3)
                             return "Превышено число знаков после запятой! - " + qw16[1].Length;
                     float f16;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f16))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f16) || (minValue < maxValue && (f16 < minValue || f16 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 19:   //ip адрес
@@ -364,7 +364,7 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Length >= 11)
                         return "Значение не может содержать более 11 разрядов!";
                     uint l;
-                    if (!uint.TryParse(settingValue, out l))
+                    if (!uint.TryParse(settingValue, out l) || (minValue < maxValue && (l < minValue || l > maxValue)))
                         return "Введите целое положительное число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 22:     //серийный номер HEX макс 4 разряда
@@ -430,7 +430,7 @@ namespace brasavel.ParametersGridControl
                     if (settingValue.Length >= 11)
                         return "Значение не может содержать более 11 разрядов!";
                     uint ll;
-                    if (!uint.TryParse(settingValue, out ll))
+                    if (!uint.TryParse(settingValue, out ll) || (minValue < maxValue && (ll < minValue || ll > maxValue)))
                         return "Введите целое положительное число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 30:     //F1 - Значение с 1-им типом
@@ -443,7 +443,7 @@ namespace brasavel.ParametersGridControl
                         if (qw5[1].Length > 1)
                             return "Превышено число знаков после запятой! - " + qw5[1].Length;
                     float f4;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f4))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f4) || (minValue < maxValue && (f4 < minValue || f4 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 31:     //F2 - Значение со 2-им типом
@@ -454,7 +454,7 @@ namespace brasavel.ParametersGridControl
                         if (qw6[1].Length > 2)
                             return "Превышено число знаков после запятой! - " + qw6[1].Length;
                     float f5;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f5))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f5) || (minValue < maxValue && (f5 < minValue || f5 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 32:     //F3 - Значение с 3-им типом
@@ -465,7 +465,7 @@ namespace brasavel.ParametersGridControl
                         if (qw7[1].Length > 3)
                             return "Превышено число знаков после запятой! - " + qw7[1].Length;
                     float f6;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f6))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f6) || (minValue < maxValue && (f6 < minValue || f6 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 33:     //F4 - Значение с 4-им типом
@@ -477,7 +477,7 @@ namespace brasavel.ParametersGridControl
                         if (qw8[1].Length > 4)
                             return "Превышено число знаков после запятой! - " + qw8[1].Length;
                     float f7;
-                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f7))
+                    if (!float.TryParse(settingValue, NumberStyles.Float, CultureInfo.CurrentCulture, out f7) || (minValue < maxValue && (f7 < minValue || f7 > maxValue)))
                         return "Введите число в диапазоне:" + minValue.ToString() + "-" + maxValue.ToString();
                     break;
                 case 34:         //formatClassic - 2016.03.15  - 10 символов
