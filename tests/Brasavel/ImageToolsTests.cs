@@ -31,6 +31,7 @@ namespace Tests.Brasavel
         [InlineData(18, 0x0008, 0x0A1E, "08:10:30")]
         [InlineData(21, 0x0001, 0x0002, "65538")]
         [InlineData(1, 0xFFFE, 0, "###")]
+        [InlineData(37, 5, 0, "5")]
         public void ConvertFormatGivesTheWordInItsFormat(int format, int word, int nextWord, string expected)
         {
             VValue value = new ImageTools().ConvertFormat(SampleConfiguration(), 5, format, (ushort)word, (ushort)nextWord, new List<ushort>());
@@ -57,11 +58,24 @@ namespace Tests.Brasavel
         [InlineData(34, "2024.05.07", 0x18, 0x0507)]
         [InlineData(35, "08:10:05", 8, 0x0A05)]
         [InlineData(37, "-1", 0xFFFF)]
+        [InlineData(37, "5", 5)]
         public void DeconvertFormatReadsBackTheTextConvertFormatWrites(int format, string text, params int[] expected)
         {
             List<ushort> words = new ImageTools().DeconvertFormat(SampleConfiguration(), 5, format, 0, text);
 
             Assert.Equal(expected.Select(w => (ushort)w), words);
+        }
+
+        /// <summary>
+        /// Format 36 sets the bit of each position that names a value other than the enumeration's
+        /// first: "Work mode" (third of enumeration 0) at position 1, "Setting B" at position 2.
+        /// </summary>
+        [Fact]
+        public void DeconvertFormatSetsTheFlagBitOfEachNamedValueButTheFirst()
+        {
+            List<ushort> words = new ImageTools().DeconvertFormat(SampleConfiguration(), 0, 36, 0, "Setting A-Work mode-Setting B");
+
+            Assert.Equal(new ushort[] { 6 }, words);
         }
 
         [Fact]

@@ -930,7 +930,7 @@ namespace image
                     res = new VValue(s, typeof(string));
                     break;
                 case 37:
-                    res = new VValue(v - 65536, typeof(System.Int16));
+                    res = new VValue((short)v, typeof(System.Int16));
                     break;
                 case 38:
                     List<ushort> List = new List<ushort>();
@@ -1391,10 +1391,11 @@ namespace image
                             }
                         }
                     }
+                    // A position naming any value but the enumeration's first sets its bit.
                     string number = "";
                     for (int i = pvEF.Length-1; i>= 0; i--)
                     {
-                        number += pvEF[i].ToString();
+                        number += pvEF[i] != 0 ? "1" : "0";
                     }
                     ushort znach = Convert.ToUInt16(number, 2);
 
@@ -1404,7 +1405,7 @@ namespace image
                     Int32 inputInt37 = 0;
                     if (Int32.TryParse(inputValueString, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out inputInt37))
                     {
-                        res.Add(Convert.ToUInt16(65536 - Math.Abs(inputInt37)));
+                        res.Add((ushort)inputInt37);
                     }
 
                     return res;
