@@ -280,18 +280,21 @@ namespace Tests.Printing
 
         /// <summary>
         /// The journal on portrait pages with wide margins, too narrow for its columns and too short
-        /// for its records: each page of leading columns is followed by one of the remaining columns
-        /// (Ia, U) for the same records, headed by those columns, and every record is printed.
+        /// for its records: each page of leading columns is followed by pages of the next columns
+        /// that fit (two slices at 330, three at 370: №, Дата/Время, the rest) for the same records,
+        /// headed by those columns, and every record and value is printed once.
         /// </summary>
-        [Fact]
-        public void TableWiderThanThePagePrintsEveryRecordInColumnSlicesHeadedByTheirColumns()
+        [Theory]
+        [InlineData(330)]
+        [InlineData(370)]
+        public void TableWiderThanThePagePrintsEveryRecordInColumnSlicesHeadedByTheirColumns(int margin)
         {
             string folder = TempFolder();
             WithPrintWizard(Data("arh", "sample.arh"), main =>
             {
                 PageSettings settings = Ui.Field<PageSettings>(main, "pageSettings");
                 settings.Landscape = false;
-                settings.Margins = new Margins(330, 330, 520, 520);
+                settings.Margins = new Margins(margin, margin, 520, 520);
             }, wizard =>
             {
                 PrintOnlyPage(wizard, "Журнал");
@@ -301,9 +304,11 @@ namespace Tests.Printing
 
                 string body = string.Join(" ", pages.Skip(1));
                 for (int i = 1; i <= 8; i++)
-                    Assert.Contains($"{i:d6}", body);
+                    Assert.Single(Regex.Matches(body, $"{i:d6}").Cast<Match>());
+                foreach (string text in new[] { "14.05.2024 8:00:20", "14.05.2024 8:05:00", "380", "381" })
+                    Assert.Single(Regex.Matches(body, text).Cast<Match>());
                 string[] iaPages = pages.Where(p => p.Contains("12,50") || p.Contains("13,00")).ToArray();
-                Assert.NotEmpty(iaPages);
+                Assert.Equal(2, iaPages.Length);
                 Assert.All(iaPages, p => Assert.Contains("Ia", p));
                 Assert.All(iaPages, p => Assert.DoesNotContain("Дата/Время", p));
             });

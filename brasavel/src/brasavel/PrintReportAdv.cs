@@ -103,6 +103,9 @@ namespace brasavel
         /// <summary>По индексу строки, на котором закончился вывод на предыдущей странице в таблицу по индексу числу 1 номеру таблицы</summary>
         private int previousRowCount;
 
+        /// <summary>Row at which the first column slice stopped, where each later slice stops too (0: the last record).</summary>
+        private int sliceEndRow;
+
         /// <summary>По индексу числу 2 предыдущей колонки при печатанные вывода таблицы по индексу номера таблицы numTable</summary>
         private int previousColumnIndex;
 
@@ -403,9 +406,9 @@ namespace brasavel
                     previousTitleName = titleName;
 
                     // The title and the column widths are produced only when the table starts from
-                    // its first row; a continuation page reuses the columnWidths measured where the table
-                    // began.
-                    if (titleName.Length != 0 && numRow == 0)
+                    // its first row with no column slice still to print; a continuation page reuses
+                    // the columnWidths measured where the table began.
+                    if (titleName.Length != 0 && numRow == 0 && (maxCellsPerRowPage == 0 || maxCellsPerRowPage == groupingGrid.TableDescriptor.VisibleColumns.Count))
                     {
                         // печать Загаловка таблицы
                         pbFormat = new Rectangle(rectTable.X, rectTable.Y + printHeight, rectTable.Width, GetFontHeightTitleName()); // формируем область вывода
@@ -473,17 +476,19 @@ namespace brasavel
                         previousCellIndex = 0;
                         maxCellsPerRowPage = 0;
                     }
-                    // A stored end short of the last column means the first slice is done; this
-                    // pass prints the remaining columns, from that index to the last, starting
-                    // again at the row where the first slice began and stopping at the row where
-                    // it stopped (kept in previousRowCount; 0 when it reached the last record).
+                    // A stored end short of the last column means the slice before is done; this
+                    // pass prints the next columns that fit the page (at least one), from that
+                    // index on, starting again at the row where the first slice began and stopping
+                    // at the row where the first slice stopped (kept in sliceEndRow; 0 when it
+                    // reached the last record).
                     if (maxCellsPerRowPage != 0)
                     {
-                        int firstSliceEnd = numRow;
+                        if (previousCellIndex == 0)
+                            sliceEndRow = numRow;
                         numRow = previousRowCount;
-                        previousRowCount = firstSliceEnd;
                         previousCellIndex = maxCellsPerRowPage;
-                        maxCellsPerRowPage = groupingGrid.TableDescriptor.VisibleColumns.Count;
+                        for (int sliceWidth = 0; maxCellsPerRowPage < columnWidths.Count && (maxCellsPerRowPage == previousCellIndex || sliceWidth + columnWidths[maxCellsPerRowPage] < pbFormat.Width); maxCellsPerRowPage++)
+                            sliceWidth += columnWidths[maxCellsPerRowPage];
                     }
                     if (maxCellsPerRowPage == 0)
                     {
@@ -510,9 +515,9 @@ namespace brasavel
                     {
                         Record record = groupingGrid.TableModel.Table.FilteredRecords[i];
 
-                        // Перенос таблицы на следующую страницу; the second slice also ends where the
-                        // first one ended, so the next page resumes both slices at that row.
-                        if (printHeight + GetFontHeightTableText() > rectTable.Height || (previousCellIndex != 0 && previousRowCount != 0 && i == previousRowCount))
+                        // Перенос таблицы на следующую страницу; each later slice also ends where the
+                        // first one ended, so the next page resumes all slices at that row.
+                        if (printHeight + GetFontHeightTableText() > rectTable.Height || (previousCellIndex != 0 && sliceEndRow != 0 && i == sliceEndRow))
                         {
                             numTable = index;
                             numRow = i;
@@ -644,7 +649,7 @@ namespace brasavel
                     // If the table was printed only up to a slice edge, the page ends here so the
                     // remaining columns start on a fresh page with the same table, since numTable
                     // stays on this index.
-                    if (previousCellIndex == 0 && maxCellsPerRowPage - groupingGrid.TableDescriptor.VisibleColumns.Count != 0)
+                    if (maxCellsPerRowPage - groupingGrid.TableDescriptor.VisibleColumns.Count != 0)
                     {
                         numTable = index;
                         return false;

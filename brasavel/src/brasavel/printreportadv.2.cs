@@ -70,6 +70,8 @@ namespace brasavel
 
         int previousRowCount = 0;
 
+        int sliceEndRow = 0;
+
         int previousColumnIndex = 0;
 
         int previousCellIndex = 0;
@@ -364,7 +366,7 @@ namespace brasavel
                     previousTitleName = titleName;
 
 
-                    if (titleName.Length != 0 && numRow == 0)
+                    if (titleName.Length != 0 && numRow == 0 && (maxCellsPerRowPage == 0 || maxCellsPerRowPage == grid.TableDescriptor.VisibleColumns.Count))
                     {
                         textRect = new Rectangle(printRect.X, printRect.Y + indexLine, printRect.Width, GetFontHeightTitleName());
 
@@ -426,11 +428,12 @@ namespace brasavel
 
                      if (maxCellsPerRowPage != 0)
                     {
-                        int firstSliceEnd = numRow;
+                        if (previousCellIndex == 0)
+                            sliceEndRow = numRow;
                         numRow = previousRowCount;
-                        previousRowCount = firstSliceEnd;
                         previousCellIndex = maxCellsPerRowPage;
-                        maxCellsPerRowPage = grid.TableDescriptor.VisibleColumns.Count;
+                        for (int sliceWidth = 0; maxCellsPerRowPage < wcols.Count && (maxCellsPerRowPage == previousCellIndex || sliceWidth + wcols[maxCellsPerRowPage] < textRect.Width); maxCellsPerRowPage++)
+                            sliceWidth += wcols[maxCellsPerRowPage];
                     }
 
                     if (maxCellsPerRowPage == 0)
@@ -452,7 +455,7 @@ namespace brasavel
                         {
                             Record Row = grid.TableModel.Table.FilteredRecords[i];
 
-                            if (indexLine + GetFontHeightTableText() > printRect.Height || (previousCellIndex != 0 && previousRowCount != 0 && i == previousRowCount))
+                            if (indexLine + GetFontHeightTableText() > printRect.Height || (previousCellIndex != 0 && sliceEndRow != 0 && i == sliceEndRow))
                             {
                                 // Переходим на следующую страницу
                                 numTable = j;
@@ -564,13 +567,10 @@ namespace brasavel
 
                         numRow = 0;
                         
-                        if (previousCellIndex == 0)
+                        if (maxCellsPerRowPage - grid.TableDescriptor.VisibleColumns.Count != 0)
                         {
-                            if (maxCellsPerRowPage - grid.TableDescriptor.VisibleColumns.Count != 0)
-                            {
-                                numTable = j;
-                                return false;
-                            }
+                            numTable = j;
+                            return false;
                         }
                 }
             }
