@@ -1219,8 +1219,8 @@ namespace InfoPortalEX2
                     b.LError = imerrors;
             }
 
-            // For the second format, counts and messages come only from the static parser's
-            // ErrorsList. The error-list button stays disabled here.
+            // For the second format, counts and messages come from the static parser's
+            // ErrorsList and the worker's error. The error-list button stays disabled here.
             if (brasavel.HelperClasses.ArhiveExtensions.OrionArhiveFileExtensions.Contains(ext))
             {
                 button2.Enabled = true;
@@ -1229,13 +1229,15 @@ namespace InfoPortalEX2
                 int cerors = 0;
 
                  warnings = brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage.ErrorsList.ContainCountErrors(ErrorDescription.ErrorType.Warning);
-                 cerors = brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage.ErrorsList.ContainCountErrors(ErrorDescription.ErrorType.Error);
+                 cerors = brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage.ErrorsList.ContainCountErrors(ErrorDescription.ErrorType.Error) + (arg.Error != null ? 1 : 0);
 
                  label5.Text = string.Format(LocalizationStringsResources.LoadImageFormStrings.Warnings +"{0:d}", warnings);
                  label6.Text = string.Format(LocalizationStringsResources.LoadImageFormStrings.Errors +"{0:d}", cerors);
 
                  imerrors.Clear();
                  imerrors.Errors.AddRange(brasavel.IxnomexEHFParserWrapper.IxnomexEHFImage.ErrorsList.Errors);
+                 if (arg.Error != null)
+                     imerrors.Add(new ErrorDescription(ErrorDescription.ErrorType.Error, arg.Error.Message));
 
                 timer1.Stop();
                 UpdateTime();
